@@ -1,0 +1,1222 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using System.Windows.Media.Imaging;
+using Newtonsoft.Json;
+
+/// <summary>
+/// Containers for the recognition service's JSON reply. Only the nested types carry data.
+/// </summary>
+public sealed class OcrModels8
+{
+	public OcrModels8()
+	{
+	}
+
+	public sealed class TextBlock
+	{
+		public TextBlock()
+		{
+		}
+
+		/// <summary>
+		/// The JSON key is pinned to "box", so this property can be renamed freely. The score
+		/// property below has no attribute, so its C# name is its JSON key.
+		/// </summary>
+		[JsonProperty("box")]
+		public List<List<int>> Boxes
+		{
+			get
+			{
+				return this.boxes;
+			}
+			set
+			{
+				this.boxes = value;
+			}
+		}
+
+		public double score
+		{
+			get
+			{
+				return this.scoreValue;
+			}
+			set
+			{
+				this.scoreValue = value;
+			}
+		}
+
+		[JsonProperty("text")]
+		public string Text
+		{
+			get
+			{
+				return this.text;
+			}
+			set
+			{
+				this.text = value;
+			}
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private List<List<int>> boxes;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private double scoreValue;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private string text;
+	}
+
+	public sealed class ApiResponse
+	{
+		public ApiResponse()
+		{
+		}
+
+		[JsonProperty("code")]
+		public int StatusCode
+		{
+			get
+			{
+				return this.statusCode;
+			}
+			set
+			{
+				this.statusCode = value;
+			}
+		}
+
+		/// <summary>
+		/// Newtonsoft leaves this null when the reply has no "data" key, so callers must check for
+		/// null before iterating.
+		/// </summary>
+		[JsonProperty("data")]
+		public List<TextBlock> Blocks
+		{
+			get
+			{
+				return this.blocks;
+			}
+			set
+			{
+				this.blocks = value;
+			}
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private int statusCode;
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private List<TextBlock> blocks;
+	}
+}
+
+/// <summary>
+/// Properties without a JsonProperty attribute use their C# names as JSON keys. Renaming one
+/// changes which key is read and written.
+/// </summary>
+public sealed class UserAccount
+{
+	public UserAccount()
+	{
+	}
+
+	public bool isallface
+	{
+		get
+		{
+			return this.dtm;
+		}
+		set
+		{
+			this.dtm = value;
+		}
+	}
+
+	public string email
+	{
+		get
+		{
+			return this.dtn;
+		}
+		set
+		{
+			this.dtn = value;
+		}
+	}
+
+	public string nickname
+	{
+		get
+		{
+			return this.dto;
+		}
+		set
+		{
+			this.dto = value;
+		}
+	}
+
+	public string password
+	{
+		get
+		{
+			return this.dtp;
+		}
+		set
+		{
+			this.dtp = value;
+		}
+	}
+
+	[JsonProperty("vip")]
+	public string Vip
+	{
+		get
+		{
+			return this.dtq;
+		}
+		set
+		{
+			this.dtq = value;
+		}
+	}
+
+	[JsonProperty("pcnum")]
+	public int PcNum
+	{
+		get
+		{
+			return this.dtr;
+		}
+		set
+		{
+			this.dtr = value;
+		}
+	}
+
+	[JsonProperty("id")]
+	public int UserId
+	{
+		get
+		{
+			return this.dts;
+		}
+		set
+		{
+			this.dts = value;
+		}
+	}
+
+	public string uploaddate
+	{
+		get
+		{
+			return this.dtt;
+		}
+		set
+		{
+			this.dtt = value;
+		}
+	}
+
+	public string money
+	{
+		get
+		{
+			return this.dtu;
+		}
+		set
+		{
+			this.dtu = value;
+		}
+	}
+
+	public string free_txt_tencent_appid
+	{
+		get
+		{
+			return this.dtv;
+		}
+		set
+		{
+			this.dtv = value;
+		}
+	}
+
+	public string free_txt_tencent_secretId
+	{
+		get
+		{
+			return this.dtw;
+		}
+		set
+		{
+			this.dtw = value;
+		}
+	}
+
+	public string free_txt_tencent_secretKey
+	{
+		get
+		{
+			return this.dtx;
+		}
+		set
+		{
+			this.dtx = value;
+		}
+	}
+
+	public string free_txt_tencent_userid
+	{
+		get
+		{
+			return this.dty;
+		}
+		set
+		{
+			this.dty = value;
+		}
+	}
+
+	public string free_txt_Sougou_apikey
+	{
+		get
+		{
+			return this.dtz;
+		}
+		set
+		{
+			this.dtz = value;
+		}
+	}
+
+	public string free_txt_Sougou_secretkey
+	{
+		get
+		{
+			return this.dua;
+		}
+		set
+		{
+			this.dua = value;
+		}
+	}
+
+	public string free_txt_baidu_appid
+	{
+		get
+		{
+			return this.dub;
+		}
+		set
+		{
+			this.dub = value;
+		}
+	}
+
+	public string free_txt_baidu_secretkey
+	{
+		get
+		{
+			return this.duc;
+		}
+		set
+		{
+			this.duc = value;
+		}
+	}
+
+	public string free_table_baidu_appid
+	{
+		get
+		{
+			return this.dud;
+		}
+		set
+		{
+			this.dud = value;
+		}
+	}
+
+	public string free_table_baidu_secretkey
+	{
+		get
+		{
+			return this.due;
+		}
+		set
+		{
+			this.due = value;
+		}
+	}
+
+	public string free_table_tencent_appid
+	{
+		get
+		{
+			return this.duf;
+		}
+		set
+		{
+			this.duf = value;
+		}
+	}
+
+	public string free_table_tencent_secretId
+	{
+		get
+		{
+			return this.dug;
+		}
+		set
+		{
+			this.dug = value;
+		}
+	}
+
+	public string free_table_tencent_secretKey
+	{
+		get
+		{
+			return this.duh;
+		}
+		set
+		{
+			this.duh = value;
+		}
+	}
+
+	public string free_table_tencent_userid
+	{
+		get
+		{
+			return this.dui;
+		}
+		set
+		{
+			this.dui = value;
+		}
+	}
+
+	public string free_trans_tencent_appid
+	{
+		get
+		{
+			return this.duj;
+		}
+		set
+		{
+			this.duj = value;
+		}
+	}
+
+	public string free_trans_tencent_key
+	{
+		get
+		{
+			return this.duk;
+		}
+		set
+		{
+			this.duk = value;
+		}
+	}
+
+	public string txt_sougou_pid
+	{
+		get
+		{
+			return this.dul;
+		}
+		set
+		{
+			this.dul = value;
+		}
+	}
+
+	public string txt_sougou_key
+	{
+		get
+		{
+			return this.dum;
+		}
+		set
+		{
+			this.dum = value;
+		}
+	}
+
+	public string txt_baidu_appid
+	{
+		get
+		{
+			return this.dun;
+		}
+		set
+		{
+			this.dun = value;
+		}
+	}
+
+	public string txt_baidu_secretkey
+	{
+		get
+		{
+			return this.duo;
+		}
+		set
+		{
+			this.duo = value;
+		}
+	}
+
+	public string txt_youdao_appid
+	{
+		get
+		{
+			return this.dup;
+		}
+		set
+		{
+			this.dup = value;
+		}
+	}
+
+	public string txt_youdao_secretkey
+	{
+		get
+		{
+			return this.duq;
+		}
+		set
+		{
+			this.duq = value;
+		}
+	}
+
+	public string table_aliappcode
+	{
+		get
+		{
+			return this.dur;
+		}
+		set
+		{
+			this.dur = value;
+		}
+	}
+
+	public string trans_google_key
+	{
+		get
+		{
+			return this.dus;
+		}
+		set
+		{
+			this.dus = value;
+		}
+	}
+
+	public string math_mathpix_appid
+	{
+		get
+		{
+			return this.dut;
+		}
+		set
+		{
+			this.dut = value;
+		}
+	}
+
+	public string math_mathpix_secretkey
+	{
+		get
+		{
+			return this.duu;
+		}
+		set
+		{
+			this.duu = value;
+		}
+	}
+
+	public string math_youdao_appid
+	{
+		get
+		{
+			return this.duv;
+		}
+		set
+		{
+			this.duv = value;
+		}
+	}
+
+	public string math_youdao_secretkey
+	{
+		get
+		{
+			return this.duw;
+		}
+		set
+		{
+			this.duw = value;
+		}
+	}
+
+	public string math_Bearer
+	{
+		get
+		{
+			return this.dux;
+		}
+		set
+		{
+			this.dux = value;
+		}
+	}
+
+	public double money_txt
+	{
+		get
+		{
+			return this.duy;
+		}
+		set
+		{
+			this.duy = value;
+		}
+	}
+
+	public double money_table
+	{
+		get
+		{
+			return this.duz;
+		}
+		set
+		{
+			this.duz = value;
+		}
+	}
+
+	public double money_column
+	{
+		get
+		{
+			return this.dva;
+		}
+		set
+		{
+			this.dva = value;
+		}
+	}
+
+	public double money_math
+	{
+		get
+		{
+			return this.dvb;
+		}
+		set
+		{
+			this.dvb = value;
+		}
+	}
+
+	public double money_mathplus
+	{
+		get
+		{
+			return this.dvc;
+		}
+		set
+		{
+			this.dvc = value;
+		}
+	}
+
+	public List<string> list_baidu
+	{
+		get
+		{
+			return this.dvd;
+		}
+		set
+		{
+			this.dvd = value;
+		}
+	}
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool dtm;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtn;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dto;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtp;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtq;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int dtr;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int dts;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtt;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtu;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtv;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtw;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtx;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dty;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dtz;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dua;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dub;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duc;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dud;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string due;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duf;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dug;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duh;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dui;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duj;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duk;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dul;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dum;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dun;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duo;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dup;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duq;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dur;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dus;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dut;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duu;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duv;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string duw;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string dux;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private double duy;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private double duz;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private double dva;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private double dvb;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private double dvc;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private List<string> dvd;
+}
+
+/// <summary>
+/// Undoable command built from the shapes present at construction time. Redo removes every shape
+/// whose id matches one of them, and Undo puts them back.
+/// </summary>
+internal sealed class ItemDeduplicator : ICommand
+{
+	/// <summary>
+	/// The list is captured once, here. Later Redo and Undo calls always work from this same set,
+	/// not from the collection's current contents.
+	/// </summary>
+	public ItemDeduplicator(ReportCollection l, AnnotationForm m)
+	{
+		this.form = m;
+		this.items = new List<ReportBase>();
+		foreach (ReportBase r in l.Enumerate())
+		{
+			this.items.Add(r.Describe());
+		}
+	}
+
+	public override void Undo(ReportCollection l)
+	{
+		l.DeselectAll();
+		foreach (ReportBase p in this.items)
+		{
+			l.PushFront(p);
+		}
+	}
+
+	public override void Redo(ReportCollection l)
+	{
+		int m = l.CountShapes();
+		int p = m - 1;
+		// Walks from the last index down so that RemoveAt never shifts an index that has not been
+		// visited yet.
+		while (p >= 0)
+		{
+			bool r = false;
+			ReportBase x = l[p];
+			// Matching is by GetId, not by reference, so a shape counts as found even when the
+			// collection holds a different object with the same id. Each step scans the whole
+			// list, so the cost grows as shapes times items.
+			foreach (ReportBase other in this.items)
+			{
+				bool by = x.GetId() == other.GetId();
+				if (by)
+				{
+					r = true;
+					break;
+				}
+			}
+			bool found = r;
+			if (found)
+			{
+				l.RemoveAt(p);
+			}
+			p--;
+		}
+	}
+
+	private List<ReportBase> items;
+
+	private AnnotationForm form;
+}
+
+/// <summary>
+/// Edits pixels through a managed byte copy. Load locks the bitmap and fills the array. Get and set
+/// calls touch only the array. Then exactly one of Commit, Release or CopyRegion unlocks it, and
+/// only Commit writes the edits back.
+/// </summary>
+public sealed class PixelBuffer
+{
+	public PixelBuffer(BitmapSource l)
+	{
+		this.source = l;
+	}
+
+	public byte[] GetPixelData()
+	{
+		return this.pixelData;
+	}
+
+	public void SetPixelData(byte[] l)
+	{
+		this.pixelData = l;
+	}
+
+	public int GetBitsPerPixel()
+	{
+		return this.bitsPerPixel;
+	}
+
+	private void SetBitsPerPixel(int l)
+	{
+		this.bitsPerPixel = l;
+	}
+
+	public int GetWidth()
+	{
+		return this.width;
+	}
+
+	private void SetWidth(int l)
+	{
+		this.width = l;
+	}
+
+	public int GetHeight()
+	{
+		return this.height;
+	}
+
+	private void SetHeight(int l)
+	{
+		this.height = l;
+	}
+
+	public void Load()
+	{
+		this.SetWidth(this.source.PixelWidth);
+		this.SetHeight(this.source.PixelHeight);
+		int l = this.GetWidth() * this.GetHeight();
+		this.SetBitsPerPixel(this.source.Format.BitsPerPixel);
+		// The depth is checked before the WriteableBitmap is created and locked, so an unsupported
+		// format throws with no lock held.
+		bool flag = this.GetBitsPerPixel() != 32 && this.GetBitsPerPixel() != 24;
+		if (flag)
+		{
+			throw new ArgumentException("Not Support Bite Per Pix!!");
+		}
+		this.bitmap = new WriteableBitmap(this.source);
+		this.bitmap.Lock();
+		int m = this.GetBitsPerPixel() / 8;
+		// Rows are treated as packed end to end with no padding. A 100 by 50 image at 32 bits per
+		// pixel gives 5000 pixels times 4 = 20000 bytes.
+		this.SetPixelData(new byte[l * m]);
+		// This pointer is only meaningful while the bitmap stays locked. Commit writes through it
+		// before unlocking.
+		this.backBuffer = this.bitmap.BackBuffer;
+		Marshal.Copy(this.backBuffer, this.GetPixelData(), 0, this.GetPixelData().Length);
+	}
+
+	public WriteableBitmap Commit()
+	{
+		Marshal.Copy(this.GetPixelData(), 0, this.backBuffer, this.GetPixelData().Length);
+		this.bitmap.Unlock();
+		GC.Collect(1);
+		return this.bitmap;
+	}
+
+	/// <summary>
+	/// Unlocks without copying the array back, so any SetPixel changes are dropped.
+	/// </summary>
+	public WriteableBitmap Release()
+	{
+		this.bitmap.Unlock();
+		GC.Collect(1);
+		return this.bitmap;
+	}
+
+	public WriteableBitmap CopyRegion(System.Windows.Int32Rect l)
+	{
+		int width = this.bitmap.PixelWidth;
+		int num = this.source.Format.BitsPerPixel / 8;
+		byte[] array = new byte[l.Width * l.Height * num];
+		for (int i = 0; i <= l.Height - 1; i++)
+		{
+			// The source offset for row i is ((Y + i) * width + X) * bytes. For X = 10, Y = 5,
+			// width 100 at 4 bytes, row 0 starts at (5 * 100 + 10) * 4 = 2040. The region must lie
+			// inside the image, or Array.Copy throws.
+			int sourceIndex = ((l.Y + i) * width + l.X) * num;
+			int destinationIndex = i * l.Width * num;
+			Array.Copy(this.GetPixelData(), sourceIndex, array, destinationIndex, l.Width * num);
+		}
+		WriteableBitmap writeableBitmap = new WriteableBitmap(l.Width, l.Height, this.source.DpiX, this.source.DpiY, this.source.Format, this.source.Palette);
+		writeableBitmap.Lock();
+		Marshal.Copy(array, 0, writeableBitmap.BackBuffer, array.Length);
+		writeableBitmap.Unlock();
+		// This also unlocks the loaded bitmap, so taking a region ends the editing session the
+		// same way Release does. Edits are not written back.
+		this.bitmap.Unlock();
+		GC.Collect(1);
+		return writeableBitmap;
+	}
+
+	public System.Windows.Media.Color GetPixel(int l, int m)
+	{
+		int num = this.GetBitsPerPixel() / 8;
+		// The index is (row * width + column) * bytes. Pixel (3, 2) in a 10-wide 32-bit image
+		// starts at (2 * 10 + 3) * 4 = 92.
+		int num2 = (m * this.GetWidth() + l) * num;
+		// Only an index past the end is caught, and it yields Transparent. Negative coordinates
+		// are not checked.
+		if (num2 > this.GetPixelData().Length - num)
+		{
+			return System.Windows.Media.Colors.Transparent;
+		}
+		System.Windows.Media.Color transparent = System.Windows.Media.Colors.Transparent;
+		if (this.GetBitsPerPixel() == 32)
+		{
+			// Bytes are stored in blue, green, red, alpha order, which is why they are reversed
+			// when building the Color.
+			byte b = this.GetPixelData()[num2];
+			byte b2 = this.GetPixelData()[num2 + 1];
+			byte b3 = this.GetPixelData()[num2 + 2];
+			byte a = this.GetPixelData()[num2 + 3];
+			transparent = System.Windows.Media.Color.FromArgb(a, b3, b2, b);
+		}
+		else if (this.GetBitsPerPixel() == 24)
+		{
+			byte b4 = this.GetPixelData()[num2];
+			byte b5 = this.GetPixelData()[num2 + 1];
+			byte b6 = this.GetPixelData()[num2 + 2];
+			transparent = System.Windows.Media.Color.FromRgb(b6, b5, b4);
+		}
+		else if (this.GetBitsPerPixel() == 8 || this.GetBitsPerPixel() == 4 || this.GetBitsPerPixel() == 2 || this.GetBitsPerPixel() == 1)
+		{
+			int index = (int)this.GetPixelData()[num2];
+			if (this.source.Palette != null)
+			{
+				transparent = this.source.Palette.Colors[index];
+			}
+		}
+		return transparent;
+	}
+
+	public System.Windows.Media.Color AverageColor(int l, int m, int p, int r)
+	{
+		int num = 0;
+		int num2 = 0;
+		int num3 = 0;
+		int num4 = 0;
+		// Averages the rectangle whose top-left is (l, m), p pixels wide and r pixels tall. Pixels
+		// whose index runs past the array end are skipped, not counted.
+		int num5 = this.GetBitsPerPixel() / 8;
+		for (int i = l; i < p + l; i++)
+		{
+			for (int j = m; j < r + m; j++)
+			{
+				int num6 = (j * this.GetWidth() + i) * num5;
+				if (num6 <= this.GetPixelData().Length - num5)
+				{
+					num3 += (int)this.GetPixelData()[num6];
+					num2 += (int)this.GetPixelData()[num6 + 1];
+					num += (int)this.GetPixelData()[num6 + 2];
+					num4++;
+				}
+			}
+		}
+		// If no pixel was counted, the count is zero and this throws DivideByZeroException.
+		// Integer division truncates, so reds of 10 and 11 average to 10. Alpha is always 255,
+		// whatever the source alpha was.
+		return System.Windows.Media.Color.FromArgb(byte.MaxValue, (byte)(num / num4), (byte)(num2 / num4), (byte)(num3 / num4));
+	}
+
+	public List<System.Windows.Media.Color> ReadColors()
+	{
+		List<System.Windows.Media.Color> list = new List<System.Windows.Media.Color>();
+		if (this.GetBitsPerPixel() == 32)
+		{
+			int num = 0;
+			// The loop stops once fewer than a whole pixel's bytes remain. Depths other than 32 or
+			// 24 return an empty list.
+			while (num + 3 < this.GetPixelData().Length)
+			{
+				list.Add(new System.Windows.Media.Color
+				{
+					B = this.GetPixelData()[num],
+					G = this.GetPixelData()[num + 1],
+					R = this.GetPixelData()[num + 2],
+					A = this.GetPixelData()[num + 3]
+				});
+				num += 4;
+			}
+		}
+		else if (this.GetBitsPerPixel() == 24)
+		{
+			int num2 = 0;
+			while (num2 + 2 < this.GetPixelData().Length)
+			{
+				// A is never set here, so every 24-bit color comes back with alpha 0.
+				list.Add(new System.Windows.Media.Color
+				{
+					B = this.GetPixelData()[num2],
+					G = this.GetPixelData()[num2 + 1],
+					R = this.GetPixelData()[num2 + 2]
+				});
+				num2 += 3;
+			}
+		}
+		return list;
+	}
+
+	public void SetPixel(int l, int m, System.Windows.Media.Color p)
+	{
+		int num = this.GetBitsPerPixel() / 8;
+		int num2 = (m * this.GetWidth() + l) * num;
+		// Writes past the array end are ignored without error. For 24-bit data the color's alpha
+		// is discarded.
+		if (num2 > this.GetPixelData().Length - num)
+		{
+			return;
+		}
+		if (this.GetBitsPerPixel() == 32)
+		{
+			this.GetPixelData()[num2] = p.B;
+			this.GetPixelData()[num2 + 1] = p.G;
+			this.GetPixelData()[num2 + 2] = p.R;
+			this.GetPixelData()[num2 + 3] = p.A;
+			return;
+		}
+		if (this.GetBitsPerPixel() == 24)
+		{
+			this.GetPixelData()[num2] = p.B;
+			this.GetPixelData()[num2 + 1] = p.G;
+			this.GetPixelData()[num2 + 2] = p.R;
+		}
+	}
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private byte[] pixelData;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int bitsPerPixel;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int width;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int height;
+
+	private readonly BitmapSource source = null;
+
+	private WriteableBitmap bitmap = null;
+
+	private IntPtr backBuffer = IntPtr.Zero;
+}
+
+public sealed partial class MainForm2 : Form
+{
+	/// <summary>
+	/// Dialog asking for an account and a password. The state object wires the confirm button,
+	/// while Cancel is handled on the form itself.
+	/// </summary>
+	public MainForm2()
+	{
+		FormState l = new MainForm2.FormState();
+		l.Owner = this;
+		ControlFactory.InitDialog(this, "请输入Bearer", 360, 260);
+		RoundedPanel panel = new RoundedPanel();
+		panel.BackColor = ControlFactory.PanelColor;
+		panel.SetCornerRadius(ControlFactory.Scale(12));
+		panel.Size = new Size(ControlFactory.Scale(310), ControlFactory.Scale(195));
+		panel.Location = new Point(ControlFactory.Scale(20), ControlFactory.Scale(15));
+		base.Controls.Add(panel);
+		panel.Controls.Add(ControlFactory.CreateInputRow("账号：", 20, 20, 270, out l.FirstBox, true));
+		panel.Controls.Add(ControlFactory.CreateInputRow("密码：", 20, 75, 270, out l.SecondBox, true));
+		l.ConfirmButton = ControlFactory.CreatePrimaryButton("确定", 20, 135, 130, 40);
+		ActionButton value = ControlFactory.CreateButton("取消", 160, 135, 130);
+		panel.Controls.Add(l.ConfirmButton);
+		panel.Controls.Add(value);
+		l.ConfirmButton.Click += l.OnConfirmClick;
+		value.Click += this.OnCancelClick;
+	}
+
+	public string GetFirstInput()
+	{
+		return this.firstInput;
+	}
+
+	private void SetFirstInput(string l)
+	{
+		this.firstInput = l;
+	}
+
+	public string GetSecondInput()
+	{
+		return this.secondInput;
+	}
+
+	private void SetSecondInput(string l)
+	{
+		this.secondInput = l;
+	}
+
+	public bool IsAccepted()
+	{
+		return this.accepted;
+	}
+
+	private void SetAccepted(bool l)
+	{
+		this.accepted = l;
+	}
+
+	/// <summary>
+	/// Closing from here never calls SetAccepted or the input setters, so IsAccepted stays false
+	/// and both inputs stay empty.
+	/// </summary>
+	private void OnCancelClick(object l, EventArgs m)
+	{
+		this.Close();
+	}
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string firstInput = string.Empty;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string secondInput = string.Empty;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private bool accepted = false;
+
+	private sealed partial class FormState
+	{
+		public FormState()
+		{
+		}
+
+		public PlaceholderTextBox FirstBox;
+
+		public PlaceholderTextBox SecondBox;
+
+		public ActionButton ConfirmButton;
+
+		public MainForm2 Owner;
+	}
+}

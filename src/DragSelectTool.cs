@@ -1,0 +1,88 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed class DragSelectTool : ShapeTool
+{
+    private RegionReporterTwo region;
+    public string Caption;
+    public DragSelectTool()
+    {
+    }
+    public override void OnMouseDown(AnnotationForm sender, MouseEventArgs e)
+    {
+        // Without CursorTwo, a left press hands over to select mode through bcl[3], and other
+        // buttons do nothing.
+        if (sender.Cursor != CursorSet.CursorTwo)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                OverlayState.SetTheme(sender.khs());
+                sender.bgt(ShapeKind.Select);
+                sender.bcl[3].OnMouseDown(sender, e);
+            }
+            return;
+        }
+        // The 99 limit keeps bbx at most 99, so the index bbx - 1 is at most 98.
+        if (sender.kht().kzt() >= 99 || sender.bbx >= 99)return;
+        region = new RegionReporterTwo(e.X, e.Y, sender);
+        this.AddItem(sender, region);
+        int amount = 0;
+        foreach (ReportBase ht in sender.kht().gaj)
+        {
+            if (ht.Describe() == ShapeKind.Region)
+                amount++;
+        }
+        // When the new region is the only one, numbering restarts and the label comes from bbz[0].
+        if (amount == 1)
+            sender.bbx = 0;
+        sender.bbx++;
+        region.Label("第" + sender.bbz[sender.bbx - 1].ToString() + "区");
+    }
+
+    protected void AddItem(AnnotationForm sender, ReportBase item)
+    {
+        sender.kht().gap();
+        sender.kht().gam(item);
+        // Capture keeps mouse events coming to the form while dragging outside it.
+        sender.Capture = true;
+        item.cya(true);
+        sender.Refresh();
+    }
+    public override void OnMouseMove(AnnotationForm sender, MouseEventArgs e)
+    {
+        this.UpdateCursor(sender, e);
+        if (e.Button == MouseButtons.Left)
+        {
+            if (region != null)
+            {
+                region.cyb(true);
+            }
+            else
+            {
+                sender.bgt(ShapeKind.Move);
+            }
+        }
+    }
+    public override void OnDoubleClick(AnnotationForm sender, MouseEventArgs e)
+    {
+        // Nothing happens unless a press created a region. The bounds are saved before the size
+        // check, so they are kept on both paths.
+        if (region != null)
+        {
+            sender.bfj.bvp(((ReportBase)region).GetHandleCount());
+            
+            OverlayState.SetSavedBounds(((ReportBase)region).GetBounds());
+            if (GeometryHelper2.IsSizable(((ReportBase)region).GetBounds()))
+            {
+                using (RegionScope undo = new RegionScope(sender, ((ReportBase)region).GetPaddedBounds))
+                {
+                    ((ReportBase)region).GetHandleCount();
+                    sender.bgt(new SourceVisitor(region));
+                }
+                return;
+            }
+            sender.kht().kzz(0);
+            
+        }
+    }
+}

@@ -1,0 +1,7 @@
+internal sealed class EmptyMarker
+{
+    public EmptyMarker()
+    {
+
+    }
+}

@@ -1,0 +1,68 @@
+using System.Drawing;
+
+/// <summary>
+/// Display-only box that reports no hit and no handle for any point.
+/// </summary>
+internal sealed class HighlightRectangle : RegionReporterFour
+{
+    public HighlightRectangle() : this(0, 0, 1, 1)
+    {
+    }
+
+    public HighlightRectangle(int x, int y, int width, int height)
+    {
+        SetBounds(new Rectangle(x, y, width, height));
+        kmv();
+    }
+
+    public override void MoveBy(int dx, int dy)
+    {
+        bounds.X += dx;
+    }
+
+    /// <summary>
+    /// Returns a new HighlightRectangle with the same bounds.
+    /// </summary>
+    public override ReportBase Describe()
+    {
+        HighlightRectangle copy = new HighlightRectangle();
+        copy.SetBounds(((ReportBase)this).GetBounds());
+        this.cya(copy);
+        ReportBase result = copy;
+        return result;
+    }
+
+    public override bool HitTest(Point point)
+    {
+        return false;
+    }
+
+    public override int GetHandleIndexAt(Point point)
+    {
+        return -1;
+    }
+
+    public override void Draw(Graphics g)
+    {
+        Rectangle rect = RegionReporterFour.Normalized(((ReportBase)this).GetBounds());
+        bool visible = GeometryHelper2.IsSizable(((ReportBase)this).GetBounds());
+        if (visible)
+        {
+            using (Pen pen = new Pen(Color.FromArgb(66, 133, 244)))
+            {
+                // Alpha 60 of 255 keeps the fill translucent, so whatever lies beneath stays
+                // visible.
+                using (Brush fill = new SolidBrush(Color.FromArgb(60, 153, 204, 255)))
+                {
+                    g.FillRectangle(fill, rect);
+                    g.DrawRectangle(pen, rect);
+                }
+            }
+        }
+    }
+
+    public override ShapeKind Kind
+    {
+        get { return ShapeKind.Highlight; }
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+/// <summary>
+/// Region that shows a blurred copy of the image underneath it.
+/// </summary>
+internal sealed class ImageSlice : RegionReporterFour
+{
+    /// <summary>
+    /// Defaults to a 1×1 region at the origin.
+    /// </summary>
+    public ImageSlice() : this(0, 0, 1, 1)
+    {
+    }
+
+    public ImageSlice(int x, int y, int width, int height)
+    {
+        SetBounds(new Rectangle(x, y, width, height));
+        kmv();
+    }
+
+    public override ReportBase Clone()
+    {
+        ImageSlice copy = new ImageSlice();
+        copy.SetBounds(GetBounds());
+        copy.cyb(kmn());
+        this.cya(copy);
+        return copy;
+    }
+
+    /// <summary>
+    /// Hit test on the normalized bounds, so a rectangle dragged right to left still matches.
+    /// </summary>
+    public override bool GetHandleIndexAt(Point point)
+    {
+        Rectangle bounds = GeometryHelper2.Normalized(GetBounds());
+        if (bounds.Contains(point) && this.cya())
+        {
+            return true;
+        }
+        return bounds.Contains(point) && __nf927fb22a702377570607182(ActionKind.Select);
+    }
+
+    // Methods
+    public Bitmap CropImage(Image source, Rectangle region)
+    {
+        // The output size equals the region size. Example: region (10,20,30,40) gives a 30×40
+        // bitmap, with source pixel (10,20) at (0,0). The caller owns the returned bitmap.
+        Rectangle target = new Rectangle(0, 0, region.Width, region.Height);
+        Bitmap result = new Bitmap(target.Width, target.Height);
+        Graphics graphics = Graphics.FromImage(result);
+        graphics.InterpolationMode = InterpolationMode.NearestNeighbor;
+        // NearestNeighbor with Half offset copies pixels one to one, with no blending and no
+        // half-pixel shift.
+        graphics.PixelOffsetMode = PixelOffsetMode.Half;
+        graphics.Clear(Color.FromArgb(0, 0, 0, 0));
+        graphics.DrawImage(source, target, region, GraphicsUnit.Pixel);
+        graphics.Dispose();
+        return result;
+    }
+
+    public override void Draw(Graphics graphics)
+    {
+        graphics.SmoothingMode = SmoothingMode.HighQuality;
+        Rectangle bounds = RegionReporterFour.Normalized(GetBounds());
+        // Degenerate rectangles draw nothing.
+        if (!GeometryHelper2.IsSizable(bounds))
+        {
+            return;
+        }
+
+        Bitmap slice;
+        // The bounds differ from kml(), so the slice is cropped again.
+        if (kml() != bounds)
+        {
+            slice = CropImage(kmn(), bounds);
+            if (__n2846d3076fdde50e95ab2e64() || __n504d5b1ba264a9c1541f211b())
+            {
+                // The flag is cleared first, so later draws with the same bounds skip this branch.
+                __n504d5b1ba264a9c1541f211b(false);
+                this.cya(slice);
+                cyb(bounds);
+                BitmapExtensions.Blur(slice, klw());
+                graphics.DrawImage(slice, bounds);
+            }
+            else
+            {
+                // Alpha 50 of 255 is about 20% black. It shades the region until a blur is
+                // applied.
+                using (Brush shade = new SolidBrush(Color.FromArgb(50, Color.Black)))
+                {
+                    graphics.FillRectangle(shade, bounds);
+                }
+            }
+            return;
+        }
+
+        slice = klx();
+        if (__n504d5b1ba264a9c1541f211b())
+        {
+            slice = CropImage(kmn(), bounds);
+            __n504d5b1ba264a9c1541f211b(false);
+            BitmapExtensions.Blur(slice, klw());
+            this.cya(slice);
+            graphics.DrawImage(slice, bounds);
+        }
+        else if (slice.Width > 6 && slice.Height > 6)
+        {
+            graphics.DrawImage(slice, bounds);
+        }
+    }
+
+    public override ShapeKind Describe()
+    {
+        return ShapeKind.Blur;
+    }
+}

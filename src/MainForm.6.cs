@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Threading;
+
+public sealed partial class MainForm : BaseForm
+{
+    void TranslateHtmlContent()
+    {
+        ProgressContext context = new ProgressContext();
+        context.mainForm = this;
+        context.pendingTask = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
+        context.pendingTask.__n378f381a32aa64e53ca697b1(new object[] { AppPaths.ktc() });
+
+        string text = "";
+        mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503794059));
+        for (int t = 0; t < allTables.length; t++)
+        {
+            object table = allTables.item(t, Type.Missing);
+            // The row count is read late-bound on each check, and the dynamic comparison lets it
+            // be compared to the int counter.
+            for (int row = 0; row < (dynamic)GetComMember(GetComMember(table, StringTable.ays(1503794186)), StringTable.ays(1503794298)); row++)
+            {
+                object rowObject = InvokeComMember(table, StringTable.ays(1503794186), row);
+                for (int col = 0; col < (dynamic)GetComMember(GetComMember(rowObject, StringTable.ays(1503794286)), StringTable.ays(1503794298)); col++)
+                {
+                    ///获取单元格对象
+                    mshtml.IHTMLTableCell YCell = (mshtml.IHTMLTableCell)InvokeComMember(rowObject, StringTable.ays(1503794286), col);
+                    if (YCell != null)
+                    {
+                        ///获取文本
+                        string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
+                        // Cells skipped here must also be skipped in the write-back pass, since
+                        // every kept cell consumes exactly one translated line.
+                        if (lfl(YSTR) || YSTR == null || YSTR == "" || YSTR.Trim() == "")
+                        {
+                            continue;
+                        }
+                        text += YSTR + StringTable.ays(1503817065);
+                    }
+                }
+            }
+        }
+
+        mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503850995));
+        for (int i = 0; i < all.length; i++)
+        {
+            string HtmlParagraph = ((mshtml.IHTMLElement)all.item(i, Type.Missing)).innerText;
+            if (HtmlParagraph != null && HtmlParagraph.Trim() != "")
+            {
+                text += HtmlParagraph + StringTable.ays(1503817065);
+            }
+        }
+
+        // Original lines are split before translation, and the result is trimmed and split the
+        // same way, so the two counts can be compared line for line.
+        string[] strShuZu = text.Trim().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+
+        text = RunTranslation(text.Trim(), out bool flag);
+
+        string[] zzzzzzzz = text.Trim().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+
+        if (!flag)
+        {
+            Notifier.emo(text);
+        }
+        else
+        {
+            // A count mismatch means translated lines cannot be paired with their cells and
+            // paragraphs, so the translated text is only shown and the document is left unchanged.
+            if (strShuZu.Length != zzzzzzzz.Length)
+            {
+                // A set pause flag is cleared here and a fixed message is shown instead of the
+                // translation.
+                if (isPaused)
+                {
+                    isPaused = false;
+                    Notifier.emo(StringTable.ays(1503850955));
+                }
+                else
+                {
+                    Notifier.emo(text);
+                }
+            }
+            else
+            {
+
+                Queue<string> str = new Queue<string>();
+                for (int i = 0; i < zzzzzzzz.Length; i++)
+                {
+                    str.Enqueue(zzzzzzzz[i]);
+                }
+
+                // This pass must visit cells in the same order and with the same filter as the
+                // collection pass, or each dequeued line lands in the wrong element.
+                for (int t = 0; t < allTables.length; t++)
+                {
+                    object table = allTables.item(t, Type.Missing);
+                    for (int row = 0; row < (dynamic)GetComMember(GetComMember(table, StringTable.ays(1503794186)), StringTable.ays(1503794298)); row++)
+                    {
+                        object rowObject = InvokeComMember(table, StringTable.ays(1503794186), row);
+                        for (int col = 0; col < (dynamic)GetComMember(GetComMember(rowObject, StringTable.ays(1503794286)), StringTable.ays(1503794298)); col++)
+                        {
+                            ///获取单元格对象
+                            mshtml.IHTMLTableCell YCell = (mshtml.IHTMLTableCell)InvokeComMember(rowObject, StringTable.ays(1503794286), col);
+                            if (YCell != null)
+                            {
+                                ///获取文本
+                                string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
+                                if (!lfl(YSTR) && YSTR != null && YSTR.Trim() != "")
+                                {
+                                    ((mshtml.IHTMLElement)YCell).innerText = str.Dequeue();
+                                }
+                            }
+                        }
+                    }
+                }
+
+                mshtml.IHTMLElementCollection all2 = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503850995));
+
+                for (int i = 0; i < all2.length; i++)
+                {
+                    string HtmlParagraph = ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText;
+                    if (!lfl(HtmlParagraph) && HtmlParagraph != null && HtmlParagraph.Trim() != "")
+                    {
+                        ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText = str.Dequeue();
+                    }
+                }
+
+                // This runs only after every matched element has been rewritten.
+                AppSettings3.GetActiveProfile().Invoke(new ThreadStart(context.hwj));
+
+            }
+        }
+    }
+
+    static object GetComMember(object target, string name)
+    {
+        return target.GetType().InvokeMember(name, BindingFlags.GetProperty, null, target, null);
+    }
+
+    /// <summary>
+    /// Both flags are given so an indexed member is found whether it is exposed as a method or as
+    /// an indexed property.
+    /// </summary>
+    static object InvokeComMember(object target, string name, int index)
+    {
+        return target.GetType().InvokeMember(name, BindingFlags.InvokeMethod | BindingFlags.GetProperty, null, target, new object[] { index });
+    }
+}

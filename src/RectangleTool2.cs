@@ -1,0 +1,121 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// 矩形绘制
+/// </summary>
+internal sealed class RectangleTool2 : ShapeTool
+{
+    private RectangleShape2 den;
+
+    /// <summary>
+    /// 鼠标按下
+    /// </summary>
+    /// <param name="sender">AnnotationForm</param>
+    /// <param name="e">MouseEventArgs</param>
+    public override void OnMouseDown(AnnotationForm sender, MouseEventArgs e)
+    {
+        // With any cursor other than CursorTwo no rectangle is started. A left press switches to
+        // Select and passes the same event to bcl[3]; other buttons do nothing.
+        if (sender.Cursor != CursorSet.CursorTwo)
+        {
+            if (e.Button == MouseButtons.Left)
+            {
+                OverlayState.SetHandles(sender.khs());
+                sender.bgt(ShapeKind.Select);
+                sender.bcl[0x3].OnMouseDown(sender, e);
+            }
+
+            return;
+        }
+
+        // The shape starts at 1x1 on the press point and grows while dragging.
+        den = new RectangleShape2(e.X, e.Y, 1, 1);
+        den.cyb(sender.GetEditedBitmap());
+        StartDrawing(sender, den);
+    }
+
+    /// <summary>
+    /// 开始绘画
+    /// </summary>
+    /// <param name="sender">AnnotationForm</param>
+    /// <param name="newRect">图形</param>
+    protected void StartDrawing(AnnotationForm sender, ReportBase newRect)
+    {
+        sender.kht().gap();
+        sender.kht().gam(newRect);
+        // Capturing the mouse keeps move events arriving when the pointer leaves the form
+        // mid-drag.
+        sender.Capture = true;
+        newRect.cya(true);
+        sender.Refresh();
+    }
+
+    /// <summary>
+    /// 移动鼠标
+    /// </summary>
+    /// <param name="sender">AnnotationForm</param>
+    /// <param name="e">MouseEventArgs</param>
+    public override void OnMouseMove(AnnotationForm sender, MouseEventArgs e)
+    {
+        UpdateCursor(sender, e);
+
+        if (e.Button != MouseButtons.Left)
+        {
+            return;
+        }
+
+
+        // With no shape started, a left drag switches to Move.
+        if (den == null)
+        {
+            sender.bgt(ShapeKind.Move);
+            return;
+        }
+
+        den.cyb(true);
+
+        using (var sb = new RegionScope(sender, den.GetPaddedBounds))
+        {
+            // Handle 5 is dragged to the pointer, with the KeepRatio result passed through.
+            den.MoveHandle(e.Location, 0x5, sender.bgt(ActionKind.KeepRatio));
+        }
+    }
+
+    /// <summary>
+    /// 鼠标离开
+    /// </summary>
+    /// <param name="sender">AnnotationForm</param>
+    /// <param name="e">MouseEventArgs</param>
+    public override void OnDoubleClick(AnnotationForm sender, MouseEventArgs e)
+    {
+        if (den == null)
+        {
+            return;
+        }
+
+        // Bounds are saved before the size check, so they are kept even when the shape is not
+        // sizable.
+        OverlayState.SetSavedBounds(den.GetBounds());
+        den.__n2846d3076fdde50e95ab2e64(true);
+        var isSizable = GeometryHelper2.IsSizable(den.GetBounds());
+        if (!isSizable)
+        {
+            sender.kht().kzz(0);
+        }
+        else
+        {
+            var scope = new RegionScope(sender, den.GetPaddedBounds);
+
+            // try/finally disposes the scope even if bgt throws.
+            try
+            {
+                den.GetHandleCount();
+                sender.bgt(new SourceVisitor(den));
+            }
+            finally
+            {
+                scope.Dispose();
+            }
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System.Windows.Forms;
+
+sealed class RegionSelectTool2 : ShapeTool {
+	ArrowConnector shape;
+
+	public RegionSelectTool2() {}
+
+	public override void OnMouseDown(AnnotationForm form, MouseEventArgs e) {
+		// Unless the cursor is CursorTwo, a left press is handed to the tool at bcl index 3, and
+		// this tool starts no shape.
+		if (form.Cursor != CursorSet.CursorTwo) {
+			if (e.Button == MouseButtons.Left) {
+				OverlayState.SetClientArea(form.khs());
+				form.bgt(ShapeKind.CORE_AERO_TO_FORM);
+				form.bcl[3].OnMouseDown(form, e);
+			}
+		} else {
+			// The 1x1 extent gives the connector a nonzero size before the first move.
+			shape = new ArrowConnector(e.X, e.Y, e.X + 1, e.Y + 1);
+			StartShape(form, shape);
+		}
+	}
+
+	public override void OnMouseMove(AnnotationForm form, MouseEventArgs e) {
+		UpdateCursor(form, e);
+		if (e.Button == MouseButtons.Left) {
+			if (shape == null) {
+				form.bgt(ShapeKind.STOP_TIMER);
+			} else {
+				shape.cyb(true);
+				using (new RegionScope(form, shape.GetPaddedBounds))
+					shape.MoveHandle(e.Location, 2, form.bgt(ActionKind.OCR_SPECIAL_OCR));
+			}
+		}
+	}
+
+	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e) {
+		if (shape == null) {
+			return;
+		}
+		// Bounds are saved before the size check, so both branches below see them stored.
+		OverlayState.SetSavedBounds(shape.GetBounds());
+		if (!GeometryHelper2.IsSizable(shape.GetBounds()))
+			form.kht().kzz(0);
+		else
+			using (new RegionScope(form, shape.GetPaddedBounds)) {
+				shape.GetHandleCount();
+				form.bgt(new SourceVisitor(shape));
+			}
+	}
+}

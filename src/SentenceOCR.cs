@@ -1,0 +1,1104 @@
+using DSkin.DirectUI;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Net;
+using System.Text;
+using System.Windows.Forms;
+
+public sealed partial class HttpResponseInfo
+{
+	public HttpResponseInfo()
+	{
+	}
+
+	public string GetUrl()
+	{
+		return this.url;
+	}
+
+	public void SetUrl(string value)
+	{
+		this.url = value;
+	}
+
+	public global::System.Net.CookieCollection GetCookies()
+	{
+		return this.cookies;
+	}
+
+	public void SetCookies(global::System.Net.CookieCollection value)
+	{
+		this.cookies = value;
+	}
+
+	public string GetCharset()
+	{
+		string result = this.charset;
+		return result;
+	}
+
+	public void SetCharset(string value)
+	{
+		this.charset = value;
+	}
+
+	public byte[] GetBody()
+	{
+		return this.body;
+	}
+
+	public void SetBody(byte[] value)
+	{
+		this.body = value;
+	}
+
+	public global::System.Net.WebHeaderCollection GetHeaders()
+	{
+		return this.headers;
+	}
+
+	public void SetHeaders(global::System.Net.WebHeaderCollection value)
+	{
+		this.headers = value;
+	}
+
+	public string GetContentType()
+	{
+		return this.contentType;
+	}
+
+	public void SetContentType(string value)
+	{
+		this.contentType = value;
+	}
+
+	public global::System.Net.HttpStatusCode GetStatusCode()
+	{
+		return this.statusCode;
+	}
+
+	public void SetStatusCode(global::System.Net.HttpStatusCode value)
+	{
+		this.statusCode = value;
+	}
+
+	public string GetBaseUrl()
+	{
+		return this.baseUrl;
+	}
+
+	public void SetBaseUrl(string value)
+	{
+		this.baseUrl = value;
+	}
+
+	public string GetRedirectUrl()
+	{
+		string result;
+		try
+		{
+			bool flag = this.GetHeaders() != null && this.GetHeaders().Count > 0;
+			if (flag)
+			{
+				bool flag2 = System.Linq.Enumerable.Any<string>(this.GetHeaders().AllKeys, HttpResponseInfo.IsRedirectHeader);
+				if (flag2)
+				{
+					// Trimmed here. The lower-case copy serves only the prefix test, so the
+					// returned address keeps its case.
+					string text = this.GetHeaders()[StringTable.ays(1503835218)].ToString().Trim();
+					string text2 = text.ToLower();
+					bool flag3 = !string.IsNullOrWhiteSpace(text2);
+					if (flag3)
+					{
+						// A value without either prefix is resolved against GetBaseUrl. A null or
+						// malformed base URL throws and falls through to the empty result.
+						bool flag4 = text2.StartsWith(StringTable.ays(1503835297)) || text2.StartsWith(StringTable.ays(1503851151));
+						bool flag5 = !flag4;
+						if (flag5)
+						{
+							text = new global::System.Uri(new global::System.Uri(this.GetBaseUrl()), text).AbsoluteUri;
+						}
+					}
+					result = text;
+					return result;
+				}
+			}
+		}
+		catch
+		{
+		}
+		// Reached when there are no headers, no matching key, or any step threw. Never returns
+		// null.
+		result = string.Empty;
+		return result;
+	}
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string url;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private global::System.Net.CookieCollection cookies;
+
+	private string charset = string.Empty;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private byte[] body;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private global::System.Net.WebHeaderCollection headers;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string contentType;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private global::System.Net.HttpStatusCode statusCode;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private string baseUrl;
+}
+public sealed class GridPictureBox : DuiPictureBox
+{
+	public GridPictureBox()
+	{
+	}
+
+	public int Row
+	{
+		get
+		{
+			return this.row;
+		}
+		set
+		{
+			this.row = value;
+		}
+	}
+
+	public int Column
+	{
+		get
+		{
+			return this.column;
+		}
+		set
+		{
+			this.column = value;
+		}
+	}
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int row;
+
+	[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+	private int column;
+}
+
+internal sealed class RectangleShape2 : RegionReporterFour
+{
+	public RectangleShape2()
+		: this(0, 0, 1, 1)
+	{
+	}
+
+	public RectangleShape2(int x, int y, int width, int height)
+	{
+		this.SetBounds(new Rectangle(x, y, width, height));
+		this.kmv();
+	}
+
+	public override ReportBase Describe()
+	{
+		RectangleShape2 copy = new RectangleShape2();
+		copy.SetBounds(this.GetBounds());
+		copy.cyb(this.kmn());
+		this.cya(copy);
+		return copy;
+	}
+
+	public override bool HitTest(Point point)
+	{
+		// Bounds are normalised first because Rectangle.Contains is false for every point when
+		// width or height is negative.
+		Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
+		bool flag = rectangle.Contains(point) && this.cya();
+		bool result;
+		if (flag)
+		{
+			result = true;
+		}
+		else
+		{
+			bool flag2 = rectangle.Contains(point) && base.__nf927fb22a702377570607182(ActionKind.Selected);
+			if (flag2)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+		}
+		return result;
+	}
+
+	public Bitmap CropImage(Image image, Rectangle source)
+	{
+		Rectangle rectangle = new Rectangle(0, 0, source.Width, source.Height);
+		Bitmap bitmap = new Bitmap(rectangle.Width, rectangle.Height);
+		Graphics graphics = Graphics.FromImage(bitmap);
+		// Nearest-neighbour sampling with a half-pixel offset copies pixels 1:1 without smoothing
+		// or shifting at the edges. Parts of source outside the image stay transparent after the
+		// clear. The caller owns the returned bitmap.
+		graphics.InterpolationMode = global::System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+		graphics.PixelOffsetMode = global::System.Drawing.Drawing2D.PixelOffsetMode.Half;
+		graphics.Clear(Color.FromArgb(0, 0, 0, 0));
+		graphics.DrawImage(image, rectangle, source, GraphicsUnit.Pixel);
+		graphics.Dispose();
+		return bitmap;
+	}
+
+	public void DrawBackground(Graphics graphics)
+	{
+		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+		Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+		bool flag = GeometryHelper2.IsSizable(rectangle);
+		if (flag)
+		{
+			// LightGray is replaced through cya with White before the brush is built from klw().
+			bool flag2 = this.klw() == ThemeColors.LightGray;
+			if (flag2)
+			{
+				this.cya(Color.White);
+			}
+			Brush brush = new SolidBrush(this.klw());
+			try
+			{
+				graphics.FillRectangle(brush, rectangle);
+			}
+			finally
+			{
+				if (brush != null)
+				{
+					((global::System.IDisposable)brush).Dispose();
+				}
+			}
+		}
+	}
+
+	public void DrawContent(Graphics graphics)
+	{
+		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+		Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+		bool flag = GeometryHelper2.IsSizable(rectangle);
+		if (flag)
+		{
+			// The crop is redone only when the bounds differ from kml() or the
+			// __n45a92ef10dd363a718a5d8ea flag is set. Otherwise the cached bitmap from klx() is
+			// reused.
+			bool flag2 = this.kml() != rectangle || this.__n45a92ef10dd363a718a5d8ea();
+			if (flag2)
+			{
+				Bitmap bitmap = this.CropImage(this.kmn(), rectangle);
+				// The effect is applied only when one of these flags holds. The bitmap and
+				// rectangle are then stored with cya and cyb, and __n504d5b1ba264a9c1541f211b is
+				// cleared so it fires once.
+				bool flag3 = this.__n2846d3076fdde50e95ab2e64() || this.__n504d5b1ba264a9c1541f211b();
+				if (flag3)
+				{
+					this.__n504d5b1ba264a9c1541f211b(false);
+					this.cya(bitmap);
+					this.cyb(rectangle);
+					bool flag4 = this.kmi() == ReportBase.BrushKind.Blur;
+					if (flag4)
+					{
+						BitmapExtensions.Blur(bitmap, 15);
+					}
+					else
+					{
+						bool flag5 = this.kmi() == ReportBase.BrushKind.Pixelate;
+						if (flag5)
+						{
+							BitmapExtensions.Pixelate(bitmap, 15);
+						}
+						else
+						{
+							bool flag6 = this.kmi() == ReportBase.BrushKind.Tint;
+							if (flag6)
+							{
+								BitmapExtensions.Tint(bitmap, this.klw());
+							}
+						}
+					}
+					graphics.DrawImage(bitmap, rectangle);
+				}
+				else
+				{
+					// Until then the area is shown as black at alpha 50, about 20% opacity
+					// (50/255).
+					Brush brush = new SolidBrush(Color.FromArgb(50, Color.Black));
+					try
+					{
+						graphics.FillRectangle(brush, rectangle);
+					}
+					finally
+					{
+						if (brush != null)
+						{
+							((global::System.IDisposable)brush).Dispose();
+						}
+					}
+				}
+			}
+			else
+			{
+				Bitmap bitmap = this.klx();
+				// With the bounds unchanged, this flag forces a fresh crop, which is tinted with
+				// klw() and cached.
+				bool flag7 = this.__n504d5b1ba264a9c1541f211b();
+				if (flag7)
+				{
+					bitmap = this.CropImage(this.kmn(), rectangle);
+					this.__n504d5b1ba264a9c1541f211b(false);
+					BitmapExtensions.Tint(bitmap, this.klw());
+					this.cya(bitmap);
+					graphics.DrawImage(bitmap, rectangle);
+				}
+				else
+				{
+					// Cached bitmaps of 6 pixels or less on either side are skipped: 6x40 is not
+					// drawn, 7x7 is.
+					bool flag8 = bitmap.Width > 6 && bitmap.Height > 6;
+					if (flag8)
+					{
+						graphics.DrawImage(bitmap, rectangle);
+					}
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Blur, Pixelate and Tint share DrawContent, and Fill paints a solid rectangle. Any other
+	/// BrushKind draws nothing.
+	/// </summary>
+	public override void Draw(Graphics graphics)
+	{
+		bool flag = this.kmi() == ReportBase.BrushKind.Blur;
+		if (flag)
+		{
+			this.DrawContent(graphics);
+		}
+		else
+		{
+			bool flag2 = this.kmi() == ReportBase.BrushKind.Pixelate;
+			if (flag2)
+			{
+				this.DrawContent(graphics);
+			}
+			else
+			{
+				bool flag3 = this.kmi() == ReportBase.BrushKind.Tint;
+				if (flag3)
+				{
+					this.DrawContent(graphics);
+				}
+				else
+				{
+					bool flag4 = this.kmi() == ReportBase.BrushKind.Fill;
+					if (flag4)
+					{
+						this.DrawBackground(graphics);
+					}
+				}
+			}
+		}
+	}
+
+	public override ShapeKind Kind
+	{
+		get
+		{
+			return ShapeKind.Effect;
+		}
+	}
+}
+
+internal sealed partial class SelectionTool4 : Tool
+{
+	private ReportBase selectedShape;
+
+	private int handleIndex;
+
+	private SelectionTool4.DragState dragState = SelectionTool4.DragState.None;
+
+	private Point startPoint = new Point(0, 0);
+
+	private Point lastPoint = new Point(0, 0);
+
+	public SelectionTool4()
+	{
+	}
+
+	public void HandleMouseDown(AnnotationForm form, MouseEventArgs e)
+	{
+		ReportBase shape = form.FindFirstPending();
+		bool flag = shape == null;
+		if (!flag)
+		{
+			form.kht().gap();
+			shape.cya(true);
+			this.dragState = SelectionTool4.DragState.None;
+			form.bhi();
+			Point p = new Point(e.X, e.Y);
+			int num = shape.GetHandleIndexAt(p);
+			// Handle indexes above 0 start a resize. Any other press, even outside the shape,
+			// falls through to a move.
+			bool flag2 = num > 0;
+			if (flag2)
+			{
+				this.dragState = SelectionTool4.DragState.Resizing;
+				this.selectedShape = shape;
+				this.handleIndex = num;
+			}
+			bool flag3 = this.dragState == SelectionTool4.DragState.None;
+			if (flag3)
+			{
+				this.dragState = SelectionTool4.DragState.Moving;
+				form.Cursor = CursorSet.CursorFour;
+			}
+			// Both points start at the press position, so the first move is measured from here.
+			this.startPoint.X = e.X;
+			this.startPoint.Y = e.Y;
+			this.lastPoint.X = e.X;
+			this.lastPoint.Y = e.Y;
+			// Capture keeps mouse events coming to the form while the pointer is outside it.
+			form.Capture = true;
+			form.Refresh();
+		}
+	}
+
+	public override void OnMouseDown(AnnotationForm form, MouseEventArgs e)
+	{
+		this.HandleMouseDown(form, e);
+	}
+
+	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+	{
+		form.bgu(this.selectedShape);
+		form.Capture = false;
+		form.kht().gap();
+		form.Refresh();
+	}
+}
+internal sealed class OcrRecognizer
+{
+	public OcrRecognizer()
+	{
+	}
+
+	public static string RecognizeText(Image image, string notes)
+	{
+		string apiKey = OcrRecognizer.ApiKey;
+		string secretKey = OcrRecognizer.SecretKey;
+		string address = StringTable.ays(1503802239) + apiKey + StringTable.ays(1503802246) + secretKey;
+		string text = StringTable.ays(1503802348);
+		// A new token is fetched on every call. Network and JSON errors from both requests reach
+		// the caller.
+		string json = NetUtil.FetchText(address);
+		string token = ((JObject)JsonConvert.DeserializeObject(json))[StringTable.ays(1503802352)].ToString();
+		// Base64 text can hold '+', '/' and '=', so it is URL-encoded before being sent as form
+		// data.
+		string data = StringTable.ays(1503802307) + NetUtil.UrlEncodeCustom(NetUtil.ImageToBase64(image));
+		string url = StringTable.ays(1503802320) + text + StringTable.ays(1503802368) + token;
+		string responseJson = NetUtil.PostText(url, data);
+		OcrRecognizer.OcrResponse response = JsonConvert.DeserializeObject<OcrRecognizer.OcrResponse>(responseJson);
+		OcrModels10.OcrResult2 result = new OcrModels10.OcrResult2();
+		result.result = new List<OcrModels10.TextBlock>();
+		result.isHasLocation = false;
+		int num = 0;
+		while (num < response.words_result.Count)
+		{
+			OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+			block.Text = response.words_result[num].words.ToString();
+			// The parsed response carries no positions, so all corners are (0,0) and isHasLocation
+			// is false.
+			block.TopLeft = new Point(0, 0);
+			block.TopRight = new Point(0, 0);
+			block.BottomRight = new Point(0, 0);
+			block.BottomLeft = new Point(0, 0);
+			result.result.Add(block);
+			num++;
+		}
+		// Returns this tool's own result JSON, with blocks in the order of words_result.
+		return JsonConvert.SerializeObject(result);
+	}
+
+	/// <summary>
+	/// The property names must match the JSON field names, since Json.NET binds by name. A renamed
+	/// property leaves its value null.
+	/// </summary>
+	public sealed class OcrResponse
+	{
+		public List<OcrRecognizer.OcrWord2> words_result
+		{
+			get
+			{
+				return this.wordsResult;
+			}
+			set
+			{
+				this.wordsResult = value;
+			}
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private List<OcrRecognizer.OcrWord2> wordsResult;
+	}
+
+	public sealed class OcrWord2
+	{
+		public string words
+		{
+			get
+			{
+				return this.wordsText;
+			}
+			set
+			{
+				this.wordsText = value;
+			}
+		}
+
+		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
+		private string wordsText;
+	}
+
+	public static string ApiKey = StringTable.ays(1503802169);
+
+	public static string SecretKey = StringTable.ays(1503802136);
+}
+
+public class PaletteQuantizer2 : ColorQuantizer
+{
+	/// <summary>
+	/// Every list element must be a System.Windows.Media.Color, or ArrayList.CopyTo throws
+	/// InvalidCastException. Later changes to the list do not reach the palette.
+	/// </summary>
+	public PaletteQuantizer2(global::System.Collections.ArrayList colors)
+		: base(true)
+	{
+		this.colorCache = new global::System.Collections.Hashtable();
+		this.paletteColors = new System.Windows.Media.Color[colors.Count];
+		colors.CopyTo(this.paletteColors);
+	}
+
+	protected override byte __n1ee581bd3f64e75ca39dadd7(System.Windows.Media.Color color)
+	{
+		byte b = 0;
+		// The cache key packs A, R, G and B into one int, with A as the low byte on little-endian
+		// machines. For example, A=255, R=0x10, G=0x20, B=0x30 gives 0x302010FF.
+		bool flag = this.colorCache.ContainsKey(BitConverter.ToInt32(new byte[] { color.A, color.R, color.G, color.B }, 0));
+		if (flag)
+		{
+			b = (byte)this.colorCache[BitConverter.ToInt32(new byte[] { color.A, color.R, color.G, color.B }, 0)];
+		}
+		else
+		{
+			// A fully transparent colour maps to the first palette entry with alpha 0, or to index
+			// 0 if there is none. An empty palette maps every colour to 0.
+			bool flag2 = color.A == 0;
+			if (flag2)
+			{
+				for (int i = 0; i < this.paletteColors.Length; i++)
+				{
+					bool flag3 = this.paletteColors[i].A != 0;
+					if (!flag3)
+					{
+						b = (byte)i;
+						break;
+					}
+				}
+			}
+			else
+			{
+				// Otherwise the nearest entry by squared RGB distance wins, and alpha is ignored.
+				// For (10,20,30) against (13,16,30) the distance is 9+16+0=25. The strict < keeps
+				// the lower index on ties, and an exact match ends the search.
+				int num = int.MaxValue;
+				int r = (int)color.R;
+				int g = (int)color.G;
+				int b2 = (int)color.B;
+				for (int j = 0; j < this.paletteColors.Length; j++)
+				{
+					System.Windows.Media.Color paletteColor = this.paletteColors[j];
+					int num2 = (int)(paletteColor.R - r);
+					int num3 = (int)(paletteColor.G - g);
+					int num4 = (int)(paletteColor.B - b2);
+					int num5 = num2 * num2 + num3 * num3 + num4 * num4;
+					bool flag4 = num5 < num;
+					if (flag4)
+					{
+						b = (byte)j;
+						num = num5;
+						bool flag5 = num5 == 0;
+						if (flag5)
+						{
+							break;
+						}
+					}
+				}
+			}
+			this.colorCache.Add(BitConverter.ToInt32(new byte[] { color.A, color.R, color.G, color.B }, 0), b);
+		}
+		return b;
+	}
+
+	protected override global::System.Collections.Generic.List<System.Windows.Media.Color> BuildPalette()
+	{
+		// Returns a new list on each call.
+		global::System.Collections.Generic.List<System.Windows.Media.Color> list = System.Linq.Enumerable.ToList<System.Windows.Media.Color>(this.paletteColors);
+		return list;
+	}
+
+	private readonly global::System.Collections.Hashtable colorCache;
+
+	protected System.Windows.Media.Color[] paletteColors;
+}
+internal sealed class ApiHelper
+{
+	public ApiHelper()
+	{
+	}
+
+	public static string AccessKey = string.Empty;
+	public static string SecretKey = string.Empty;
+	
+	private static int ToUnixTime(DateTime time)
+	{
+		DateTime d = System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+		TimeSpan timeSpan = time - d;
+		int result = (int)timeSpan.TotalSeconds;
+		return result;
+	}
+
+	/// <summary>
+	/// The method is lower-cased and the path gets the fixed prefix if it lacks one. Callers here
+	/// use the returned string as a header value, and SignRequest also appends it to the URL.
+	/// </summary>
+	public static string BuildSignedUrl(string method, string path, string headerList, string paramList)
+	{
+		method = method.ToLower();
+		bool flag = path.IndexOf(StringTable.ays(1503819521)) != 0;
+		if (flag)
+		{
+			path = StringTable.ays(1503819521) + path;
+		}
+		string text = string.Empty;
+		int num = ApiHelper.ToUnixTime(DateTime.Now);
+		int num2 = ApiHelper.ToUnixTime(DateTime.Now.AddMinutes(15.0));
+		text = num.ToString() + StringTable.ays(1503803404) + num2.ToString();
+		// The result is HMAC hex text, and that text, not the raw digest bytes, becomes the key of
+		// the final HMAC below.
+		string text2 = ApiHelper.ComputeHmacSha1(text, ApiHelper.SecretKey);
+		// The key time is the start and end second joined by a separator, a window of 15 minutes;
+		// for example a start of 1000 gives an end of 1900.
+		string text3 = string.Concat(new string[]
+		{
+			method,
+			StringTable.ays(1503809754),
+			path,
+			StringTable.ays(1503809754),
+			paramList,
+			StringTable.ays(1503809754),
+			headerList,
+			StringTable.ays(1503809754)
+		});
+		string text4 = string.Empty;
+		text4 = ApiHelper.ComputeSha1(text3);
+		string text5 = string.Concat(new string[]
+		{
+			StringTable.ays(1503879599),
+			text,
+			StringTable.ays(1503809754),
+			text4,
+			StringTable.ays(1503809754)
+		});
+		string arg = ApiHelper.ComputeHmacSha1(text5, text2);
+		string result = string.Concat(new string[]
+		{
+			StringTable.ays(1503879611),
+			ApiHelper.AccessKey,
+			StringTable.ays(1503879581),
+			text,
+			StringTable.ays(1503879649),
+			text,
+			StringTable.ays(1503879668),
+			headerList,
+			StringTable.ays(1503879642),
+			paramList,
+			StringTable.ays(1503879715),
+			arg
+		});
+		return result;
+	}
+
+	public static string ComputeSha1(string input)
+	{
+		byte[] bytes = Encoding.UTF8.GetBytes(input);
+		byte[] array = System.Security.Cryptography.SHA1.Create().ComputeHash(bytes);
+		StringBuilder stringBuilder = new StringBuilder();
+		byte[] array2 = array;
+		for (int i = 0; i < array2.Length; i++)
+		{
+			byte b = array2[i];
+			stringBuilder.Append(b.ToString(StringTable.ays(1503800349)));
+		}
+		// Lower-cased so the digest text is lowercase whatever case the per-byte format gives.
+		return stringBuilder.ToString().ToLower();
+	}
+
+	public static string ComputeHmacSha1(string input, string key)
+	{
+		// Unlike ComputeSha1, this encodes with Encoding.Default, the machine's ANSI code page on
+		// .NET Framework, so non-ASCII keys or input give different bytes than UTF-8. The hex case
+		// is not normalised.
+		System.Security.Cryptography.HMACSHA1 hmacsha = new System.Security.Cryptography.HMACSHA1(Encoding.Default.GetBytes(key));
+		byte[] value = hmacsha.ComputeHash(Encoding.Default.GetBytes(input));
+		StringBuilder stringBuilder = new StringBuilder();
+		byte[] array = value;
+		for (int i = 0; i < array.Length; i++)
+		{
+			byte b = array[i];
+			stringBuilder.AppendFormat(StringTable.ays(1503879735), b);
+		}
+		return stringBuilder.ToString();
+	}
+
+	public static string SignRequest(string baseUrl, string key, string filePath)
+	{
+		// The signed path gets the prefix if it is missing, while the URL uses key unchanged.
+		string text = ApiHelper.BuildSignedUrl(StringTable.ays(1503879684), key, string.Empty, string.Empty);
+		string url = baseUrl + key + StringTable.ays(1503879710) + text;
+		string result = ApiHelper.UploadFile(url, filePath, text);
+		return result;
+	}
+
+	public static string UploadFile(string url, string filePath, string authorization)
+	{
+		string text = StringTable.ays(1503825226);
+		System.Net.WebClient webClient = new System.Net.WebClient();
+		webClient.Headers.Add(StringTable.ays(1503836554), authorization);
+		webClient.Credentials = System.Net.CredentialCache.DefaultCredentials;
+		// The file is opened before the try, so a missing or locked file throws to the caller
+		// instead of returning a message.
+		global::System.IO.FileStream fileStream = new global::System.IO.FileStream(filePath, System.IO.FileMode.Open, global::System.IO.FileAccess.Read);
+		global::System.IO.BinaryReader reader = new global::System.IO.BinaryReader(fileStream);
+		try
+		{
+			byte[] buffer = reader.ReadBytes((int)fileStream.Length);
+			global::System.IO.Stream stream = webClient.OpenWrite(url, StringTable.ays(1503879787));
+			bool canWrite = stream.CanWrite;
+			if (canWrite)
+			{
+				stream.Write(buffer, 0, buffer.Length);
+			}
+			// WebClient sends the upload and reads the response when the stream is closed, so
+			// server errors surface here, inside the try.
+			stream.Close();
+		}
+		catch (WebException ex)
+		{
+			text = ex.Message;
+		}
+		// Returns the initial text on success, or the WebException message.
+		return text;
+	}
+
+	public static string SendRequest(string baseUrl, string key)
+	{
+		string text = StringTable.ays(1503825226);
+		// The same method value is used for signing and for the request; they must match.
+		string text2 = ApiHelper.BuildSignedUrl(StringTable.ays(1503879781), key, string.Empty, string.Empty);
+		string address = baseUrl + key;
+		System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(address);
+		httpWebRequest.Method = StringTable.ays(1503879781);
+		httpWebRequest.Headers.Add(StringTable.ays(1503836554), text2);
+		try
+		{
+			// GetResponse throws WebException for error status codes, so those return the message.
+			// The body is read and discarded.
+			System.Net.HttpWebResponse httpWebResponse = (System.Net.HttpWebResponse)httpWebRequest.GetResponse();
+			new global::System.IO.StreamReader(httpWebResponse.GetResponseStream()).ReadToEnd();
+		}
+		catch (Exception ex)
+		{
+			text = ex.Message;
+		}
+		return text;
+	}
+
+	public static string DownloadFile(string baseUrl, string key, string savePath)
+	{
+		string text = StringTable.ays(1503825226);
+		string directoryName = global::System.IO.Path.GetDirectoryName(savePath);
+		string path = directoryName + StringTable.ays(1503879794);
+		global::System.IO.Directory.CreateDirectory(path);
+		// The download goes to a temporary file, which is deleted first so that Append mode starts
+		// it empty.
+		string text2 = path + StringTable.ays(1503819831) + global::System.IO.Path.GetFileName(savePath) + StringTable.ays(1503879758);
+		bool flag = global::System.IO.File.Exists(text2);
+		if (flag)
+		{
+			global::System.IO.File.Delete(text2);
+		}
+		try
+		{
+			global::System.IO.FileStream fileStream = new global::System.IO.FileStream(text2, global::System.IO.FileMode.Append, global::System.IO.FileAccess.Write, global::System.IO.FileShare.ReadWrite);
+			System.Net.HttpWebRequest httpWebRequest = System.Net.WebRequest.Create(baseUrl + key) as System.Net.HttpWebRequest;
+			httpWebRequest.Method = StringTable.ays(1503796063);
+			string text3 = ApiHelper.BuildSignedUrl(StringTable.ays(1503796063), key, string.Empty, string.Empty);
+			httpWebRequest.Headers.Add(StringTable.ays(1503836554), text3);
+			System.Net.HttpWebResponse httpWebResponse = httpWebRequest.GetResponse() as System.Net.HttpWebResponse;
+			global::System.IO.Stream responseStream = httpWebResponse.GetResponseStream();
+			byte[] array = new byte[1024];
+			int num = responseStream.Read(array, 0, array.Length);
+			while (num > 0)
+			{
+				fileStream.Write(array, 0, num);
+				num = responseStream.Read(array, 0, array.Length);
+			}
+			// Both streams are closed before the move, because the open FileStream would keep the
+			// file locked.
+			fileStream.Close();
+			responseStream.Close();
+			// File.Move throws if savePath already exists. Any exception returns its message and
+			// can leave the temporary folder behind.
+			global::System.IO.File.Move(text2, savePath);
+			// Deletes the whole temporary folder recursively, together with anything else in it.
+			global::System.IO.Directory.Delete(path, true);
+		}
+		catch (Exception ex)
+		{
+			text = ex.Message;
+		}
+		return text;
+	}
+}
+public sealed class FailureEventArgs : System.EventArgs
+{
+	private string message;
+
+	private System.Exception exception;
+
+	public FailureEventArgs(string message, System.Exception exception)
+	{
+		this.message = message;
+		this.exception = exception;
+	}
+
+	public string GetMessage()
+	{
+		string result = this.message;
+		return result;
+	}
+
+	public System.Exception GetException()
+	{
+		System.Exception result = this.exception;
+		return result;
+	}
+}
+internal sealed class ImageShape : RegionReporterFour
+{
+	public ImageShape()
+		: this(0, 0, 1, 1)
+	{
+	}
+
+	public ImageShape(int x, int y, int width, int height)
+	{
+		this.SetBounds(new Rectangle(x, y, width, height));
+		this.kmv();
+	}
+
+	public override ReportBase Describe()
+	{
+		ImageShape copy = new ImageShape();
+		copy.SetBounds(this.GetBounds());
+		copy.cyb(this.kmn());
+		this.cya(copy);
+		return copy;
+	}
+
+	public override bool HitTest(Point point)
+	{
+		Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
+		bool flag = rectangle.Contains(point) && this.cya();
+		bool result;
+		if (flag)
+		{
+			result = true;
+		}
+		else
+		{
+			bool flag2 = rectangle.Contains(point) && base.__nf927fb22a702377570607182(ActionKind.Selected);
+			if (flag2)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+		}
+		return result;
+	}
+
+	public Bitmap CropImage(Image image, Rectangle source)
+	{
+		Rectangle rectangle = new Rectangle(0, 0, source.Width, source.Height);
+		Bitmap bitmap = new Bitmap(rectangle.Width, rectangle.Height);
+		Graphics graphics = Graphics.FromImage(bitmap);
+		graphics.InterpolationMode = global::System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+		graphics.PixelOffsetMode = global::System.Drawing.Drawing2D.PixelOffsetMode.Half;
+		graphics.Clear(Color.FromArgb(0, 0, 0, 0));
+		graphics.DrawImage(image, rectangle, source, GraphicsUnit.Pixel);
+		graphics.Dispose();
+		return bitmap;
+	}
+
+	public override void Draw(Graphics graphics)
+	{
+		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+		Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+		bool flag = GeometryHelper2.IsSizable(rectangle);
+		if (flag)
+		{
+			bool flag2 = this.kml() != rectangle;
+			if (flag2)
+			{
+				Bitmap bitmap = this.CropImage(this.kmn(), rectangle);
+				// Only Pixelate at 15 is applied here, and only when this flag holds. Otherwise a
+				// 50-alpha black overlay is shown.
+				bool flag3 = this.__n2846d3076fdde50e95ab2e64();
+				if (flag3)
+				{
+					this.cya(bitmap);
+					this.cyb(rectangle);
+					BitmapExtensions.Pixelate(bitmap, 15);
+					graphics.DrawImage(bitmap, rectangle);
+				}
+				else
+				{
+					Brush brush = new SolidBrush(Color.FromArgb(50, Color.Black));
+					try
+					{
+						graphics.FillRectangle(brush, rectangle);
+					}
+					finally
+					{
+						if (brush != null)
+						{
+							((global::System.IDisposable)brush).Dispose();
+						}
+					}
+				}
+			}
+			else
+			{
+				Bitmap bitmap = this.klx();
+				// Same 6-pixel threshold as RectangleShape2: smaller cached bitmaps are not drawn.
+				bool flag4 = bitmap.Width > 6 && bitmap.Height > 6;
+				if (flag4)
+				{
+					graphics.DrawImage(bitmap, rectangle);
+				}
+			}
+		}
+	}
+
+	public override ShapeKind Kind
+	{
+		get
+		{
+			return ShapeKind.Mosaic;
+		}
+	}
+}
+internal sealed class GuideDragTool : ShapeTool
+{
+	public GuideDragTool()
+	{
+	}
+
+	public override void OnMouseDown(AnnotationForm form, MouseEventArgs e)
+	{
+		// With any other cursor, a left press switches to the Rectangle tool and hands this same
+		// press to it.
+		bool flag = form.Cursor != CursorSet.CursorTwo;
+		if (flag)
+		{
+			bool flag2 = e.Button == MouseButtons.Left;
+			if (flag2)
+			{
+				OverlayState.SetTheme(form.khs());
+				form.bgt(ShapeKind.Rectangle);
+				form.bcl[3].OnMouseDown(form, e);
+			}
+		}
+		else
+		{
+			bool flag3 = !OverlayState.Current.bfz.klb();
+			if (flag3)
+			{
+				Rectangle rectangle = OverlayState.Current.kif();
+				bool flag4 = rectangle.Contains(e.Location);
+				if (flag4)
+				{
+					// The guide spans the full width of kif() at the press height. For X=100,
+					// Width=300 and Y=50 it runs from (100,50) to (400,50).
+					int x = rectangle.X;
+					int num = rectangle.X + rectangle.Width;
+					this.guideLine = new CurveShape(x, e.Y, num, e.Y);
+					this.BeginDrag(form, this.guideLine);
+				}
+			}
+		}
+	}
+
+	protected void BeginDrag(AnnotationForm form, ReportBase shape)
+	{
+		form.kht().gap();
+		form.kht().gam(shape);
+		form.Capture = true;
+		form.Refresh();
+	}
+
+	public override void OnMouseMove(AnnotationForm form, MouseEventArgs e)
+	{
+		this.UpdateCursor(form, e);
+		ReportBase shape = OverlayState.Current.FindFirstPending();
+		bool flag = shape != null;
+		if (flag)
+		{
+			// Nothing runs inside the block; any effect comes from creating and disposing the
+			// scope with the padded bounds.
+			using (RegionScope scope = new RegionScope(form, new System.Func<Rectangle>(shape.GetPaddedBounds)))
+			{
+			}
+		}
+	}
+
+	/// <summary>
+	/// Overridden without calling the base, so a double-click does nothing with this tool.
+	/// </summary>
+	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+	{
+	}
+
+	private CurveShape guideLine;
+}
