@@ -197,13 +197,13 @@ public sealed partial class ActionBar : DSkin.DirectUI.DuiBaseControl
 
 	private void RunEnvironnmentInfo_Load(object sender, EventArgs e)
 	{
-		this.btnCus.ImageSize = new Size(DpiScaler.dri(22), DpiScaler.dri(22));
-		this.btnCus.Width = DpiScaler.dri(this.btnCus.Width);
-		this.btnRemove.ImageSize = new Size(DpiScaler.dri(22), DpiScaler.dri(22));
-		this.btnRemove.Width = DpiScaler.dri(this.btnRemove.Width);
-		this.btnIsEnable.ImageSize = new Size(DpiScaler.dri(22), DpiScaler.dri(22));
-		this.btnIsEnable.Width = DpiScaler.dri(this.btnIsEnable.Width);
-		this.btnRemove.Margin = new Padding(0, 0, DpiScaler.dri(10), 0);
+		this.btnCus.ImageSize = new Size(DpiHelper.ScaleByDpi(22), DpiHelper.ScaleByDpi(22));
+		this.btnCus.Width = DpiHelper.ScaleByDpi(this.btnCus.Width);
+		this.btnRemove.ImageSize = new Size(DpiHelper.ScaleByDpi(22), DpiHelper.ScaleByDpi(22));
+		this.btnRemove.Width = DpiHelper.ScaleByDpi(this.btnRemove.Width);
+		this.btnIsEnable.ImageSize = new Size(DpiHelper.ScaleByDpi(22), DpiHelper.ScaleByDpi(22));
+		this.btnIsEnable.Width = DpiHelper.ScaleByDpi(this.btnIsEnable.Width);
+		this.btnRemove.Margin = new Padding(0, 0, DpiHelper.ScaleByDpi(10), 0);
 		this.btnIsEnable.ToolTip = StringTable.ays(1503800564);
 	}
 
@@ -247,7 +247,7 @@ public sealed partial class ActionBar : DSkin.DirectUI.DuiBaseControl
 			if (flag)
 			{
 				this.duiLabel1.ForeColor = Color.FromArgb(32, 145, 255);
-				this.btnIsEnable.Margin = new Padding(0, 0, DpiScaler.dri(10), 0);
+				this.btnIsEnable.Margin = new Padding(0, 0, DpiHelper.ScaleByDpi(10), 0);
 				this.IsEnable = true;
 				this.Controls.Clear();
 				this.Controls.Add(this.btnIsEnable);

@@ -106,7 +106,7 @@ public sealed class BorderedDropDownRenderer : ToolStripProfessionalRenderer
             else
             {
                 // Otherwise the text starts 12 units in, scaled by Dpi().
-                int toolWidth = 12.Dpi();
+                int toolWidth = DpiHelper.ScaleByDpi(12);
                 e.TextRectangle = new Rectangle(toolWidth, 0, e.ToolStrip.Size.Width - toolWidth, (int)e.Graphics.VisibleClipBounds.Height);
             }
             e.TextFormat |= TextFormatFlags.VerticalCenter;

@@ -151,12 +151,12 @@ public partial class CaptionForm : System.Windows.Forms.Form
             if (this.Text == "DSkinForm")
             {
                 e.Graphics.DrawString(TitleBar.Text, this.Font, brush,
-                                      new Point(DpiScaler.Scale(6), DpiScaler.Scale(6)));
+                                      new Point(DpiHelper.ScaleByDpi(6), DpiHelper.ScaleByDpi(6)));
             }
             else
             {
                 e.Graphics.DrawString(this.Text, this.Font, brush,
-                                          new Point(DpiScaler.Scale(6), DpiScaler.Scale(6)));
+                                          new Point(DpiHelper.ScaleByDpi(6), DpiHelper.ScaleByDpi(6)));
             }
         }
         finally

@@ -60,7 +60,7 @@ public sealed class DesCrypto
     {
         try
         {
-            byte[] keyBytes = Encoding.UTF8.GetBytes(key);
+            byte[] keyBytes = ASCIIEncoding.ASCII.GetBytes(key.Substring(0, 8));
             byte[] iv = keyBytes;
             using (DESCryptoServiceProvider des = new DESCryptoServiceProvider())
             {

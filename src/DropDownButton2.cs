@@ -67,7 +67,7 @@ public sealed class DropDownButton2 : FlatHoverButton
             {
                 ItemButtons[i] = new DropDownItem();
                 ItemButtons[i].AutoSize = false;
-                ItemButtons[i].Size = new Size(DpiScaler.dri(this.Size.Width), DpiScaler.dri(this.Size.Height - 5));
+                ItemButtons[i].Size = new Size(DpiHelper.ScaleByDpi(this.Size.Width), DpiHelper.ScaleByDpi(this.Size.Height - 5));
                 ItemButtons[i].Text = ItemNames[i];
                 ItemButtons[i].Click += SetChild;
                 i++;

@@ -145,7 +145,7 @@ public sealed partial class FloatingToolbarForm : Form
         AutoScaleMode = AutoScaleMode.Font;
         AutoScaleDimensions = new SizeF(8f, 19f);
         Padding = new Padding(0);
-        Size = new Size(DpiScaler.dri((object)Size.Width), DpiScaler.dri((object)Size.Height));
+        Size = new Size(DpiHelper.ScaleByDpi((object)Size.Width), DpiHelper.ScaleByDpi((object)Size.Height));
         ScalePanelButtons(toolPanel);
         virtualScreen = SystemInformation.VirtualScreen;
         // A failing config load is ignored, and toolsMode keeps its field default.
@@ -379,7 +379,7 @@ public sealed partial class FloatingToolbarForm : Form
             if (flag)
             {
                 DSkinPictureBox pictureBox = (DSkinPictureBox)obj;
-                pictureBox.Size = new Size(DpiScaler.dri((object)pictureBox.Size.Width), DpiScaler.dri((object)pictureBox.Size.Height));
+                pictureBox.Size = new Size(DpiHelper.ScaleByDpi((object)pictureBox.Size.Width), DpiHelper.ScaleByDpi((object)pictureBox.Size.Height));
             }
         }
     }
@@ -472,11 +472,11 @@ public sealed partial class FloatingToolbarForm : Form
     public void LayoutTopStack()
     {
         dragHandle.Visible = true;
-        toolPanel.Size = new Size(DpiScaler.dri((object)30), toolPanel.Height);
+        toolPanel.Size = new Size(DpiHelper.ScaleByDpi((object)30), toolPanel.Height);
         int num = 0;
         foreach (Control control in toolPanel.Controls)
         {
-            control.Size = new Size(DpiScaler.dri((object)30), DpiScaler.dri((object)30));
+            control.Size = new Size(DpiHelper.ScaleByDpi((object)30), DpiHelper.ScaleByDpi((object)30));
             control.Dock = DockStyle.Top;
             bool flag = control.Visible;
             if (flag)
@@ -484,8 +484,8 @@ public sealed partial class FloatingToolbarForm : Form
                 num += control.Height;
             }
         }
-        Width = DpiScaler.dri((object)38);
-        this.Height = num + DpiScaler.dri((object)10);
+        Width = DpiHelper.ScaleByDpi((object)38);
+        this.Height = num + DpiHelper.ScaleByDpi((object)10);
     }
 
     /// <summary>
@@ -495,11 +495,11 @@ public sealed partial class FloatingToolbarForm : Form
     public void LayoutLeftStack()
     {
         dragHandle.Visible = true;
-        toolPanel.Size = new Size(toolPanel.Width, DpiScaler.dri((object)30));
+        toolPanel.Size = new Size(toolPanel.Width, DpiHelper.ScaleByDpi((object)30));
         int num = 0;
         foreach (Control control in toolPanel.Controls)
         {
-            control.Size = new Size(DpiScaler.dri((object)30), DpiScaler.dri((object)30));
+            control.Size = new Size(DpiHelper.ScaleByDpi((object)30), DpiHelper.ScaleByDpi((object)30));
             control.Dock = DockStyle.Left;
             bool flag = control.Visible;
             if (flag)
@@ -507,8 +507,8 @@ public sealed partial class FloatingToolbarForm : Form
                 num += control.Width;
             }
         }
-        this.Height = DpiScaler.dri((object)38);
-        Width = num + DpiScaler.dri((object)10);
+        this.Height = DpiHelper.ScaleByDpi((object)38);
+        Width = num + DpiHelper.ScaleByDpi((object)10);
     }
 
     private void RebuildChoiceMenus()
@@ -585,7 +585,7 @@ public sealed partial class FloatingToolbarForm : Form
         if (flag3)
         {
             Rectangle workingArea = screen.WorkingArea;
-            Location = new Point(workingArea.Width / 2 - Width / 2, DpiScaler.dri((object)60));
+            Location = new Point(workingArea.Width / 2 - Width / 2, DpiHelper.ScaleByDpi((object)60));
         }
         else
         {
@@ -598,7 +598,7 @@ public sealed partial class FloatingToolbarForm : Form
             else
             {
                 Rectangle workingArea = screen.WorkingArea;
-                Location = new Point(workingArea.Width / 2 - Width / 2, DpiScaler.dri((object)60));
+                Location = new Point(workingArea.Width / 2 - Width / 2, DpiHelper.ScaleByDpi((object)60));
             }
         }
         MaximizedBounds = screen.WorkingArea;

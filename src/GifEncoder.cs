@@ -474,8 +474,8 @@ public sealed class GifEncoder : IDisposable
     {
         int count = 0;
         Bitmap bitmap = new Bitmap(_currentImage);
-        BitmapReader reader = new BitmapReader(bitmap);
-        reader.LockBits();
+        BitmapPixelAccessor2 reader = new BitmapPixelAccessor2(bitmap);
+        reader.Lock();
         colorList = new List<Color>();
         _currentImageBytes = new byte[3 * _currentImage.Width * _currentImage.Height];
         for (int y = 0; y < _currentImage.Height; y++)
@@ -489,7 +489,7 @@ public sealed class GifEncoder : IDisposable
                 _currentImageBytes[count++] = color.R;
             }
         }
-        reader.UnlockBits();
+        reader.Unlock();
     }
 
     /// <summary>

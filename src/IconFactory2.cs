@@ -14,7 +14,7 @@ public static class IconFactory2
         // Each icon method draws into a new bitmap whose untouched pixels stay transparent. The
         // caller owns the returned image and must dispose it. Most pens are 1f wide whatever dri
         // returns; only some icons use dri-scaled widths.
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.Gray, 1f))
@@ -23,8 +23,8 @@ public static class IconFactory2
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
                 // The ring radius dri(6) lies inside the tick length dri(8), so every tick crosses
                 // the ring.
-                DrawCenteredCircle(graphics, pen, point, DpiScaler.dri(6));
-                int num = DpiScaler.dri(8);
+                DrawCenteredCircle(graphics, pen, point, DpiHelper.ScaleByDpi(6));
+                int num = DpiHelper.ScaleByDpi(8);
                 // Four ticks on the axes, each from num out to num/4 from the centre, leaving the
                 // middle open. With num = 8 at 30 px the top tick runs (15,7) to (15,13), leaving
                 // 2 px clear on each side of (15,15).
@@ -44,16 +44,16 @@ public static class IconFactory2
     {
         // 28 px, like the other window-button icons. color fills the whole background, while the
         // mark uses the active border colour at alpha 200 with a dri(2) pen.
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(28), DpiScaler.dri(28));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(28), DpiHelper.ScaleByDpi(28));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiScaler.dri(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                    int num = DpiScaler.dri(5);
+                    int num = DpiHelper.ScaleByDpi(5);
                     // The fill runs from -1 to the full width. With HighQuality smoothing set
                     // above, pixel centres fall on whole coordinates, so a fill starting at 0
                     // would cover only half of the first row and column and leave them partly
@@ -74,9 +74,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ToggleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -115,9 +115,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image PlusIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -137,9 +137,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image PlusBoxIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -161,11 +161,11 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image SmallPlusIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
         // Smaller half-size dri(6): box (9,9,12,12) at 30 px. The lines lie at x 15 and y 15 from
         // 9 to 21, and no box is drawn.
-        int num = DpiScaler.dri(6);
+        int num = DpiHelper.ScaleByDpi(6);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -184,9 +184,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image MinusIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(6);
+        int num = DpiHelper.ScaleByDpi(6);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -205,11 +205,11 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image TextBoxIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         // The centre is moved down by dri(2), so at 30 px the tile is (7,9,16,16) and its bottom
         // edge sits at 25 instead of 23.
-        System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 + DpiScaler.dri(2));
-        int num = DpiScaler.dri(8);
+        System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 + DpiHelper.ScaleByDpi(2));
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -239,9 +239,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ColumnsIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -268,9 +268,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image TextTileIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -298,9 +298,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image BadgeIcon(System.Drawing.Color color, bool isText)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
-        System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 + DpiScaler.dri(2));
-        int num = DpiScaler.dri(8);
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
+        System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 + DpiHelper.ScaleByDpi(2));
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -345,17 +345,17 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image FolderIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         // The box is shifted right by dri(2), leaving room at the left: (9,7,16,16) at 30 px.
-        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num + DpiScaler.dri(2), point.Y - num, num * 2, num * 2);
+        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num + DpiHelper.ScaleByDpi(2), point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                int num2 = DpiScaler.dri(4);
+                int num2 = DpiHelper.ScaleByDpi(4);
                 // Folder strokes, with box (9,7,16,16) and num2 = 4: a diagonal (13,19)→(21,11);
                 // the left side at x 9 from y 11 to 23; a top stub from x 9 to 14 at y 11; the
                 // bottom from x 21 back to 9 at y 23; a short right side at x 21 from y 23 up to
@@ -392,15 +392,15 @@ public static class IconFactory2
     private static System.Drawing.Image DrawUnderlinedText(System.Drawing.Color color, string text)
     {
         // Shared by the three underline icons, which differ only in text.
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
-                int num2 = DpiScaler.dri(2);
+                int num2 = DpiHelper.ScaleByDpi(2);
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                 System.Drawing.Rectangle rect = new System.Drawing.Rectangle(rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
                 using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
@@ -426,15 +426,15 @@ public static class IconFactory2
         // width is used as given, with no dri scaling, while the height is dri(30). The text band
         // spans the full width, is two num tall and is centred vertically: with width 100 and a 30
         // px height it is (0,7,100,16).
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - bitmap.Width / 2, point.Y - num, bitmap.Width, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
-                int num2 = DpiScaler.dri(2);
+                int num2 = DpiHelper.ScaleByDpi(2);
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                 System.Drawing.Rectangle rect = new System.Drawing.Rectangle(rectangle.X, rectangle.Y, rectangle.Width, rectangle.Height);
                 using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(backColor))
@@ -475,14 +475,14 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image DiagonalCrossIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                int num = DpiScaler.dri(6);
+                int num = DpiHelper.ScaleByDpi(6);
                 // The diagonals run num each way: (9,9)→(21,21) and (21,9)→(9,21) at 30 px.
                 graphics.DrawLine(pen, point.X - num, point.Y - num, point.X + num, point.Y + num);
                 graphics.DrawLine(pen, point.X + num, point.Y - num, point.X - num, point.Y + num);
@@ -496,16 +496,16 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image BracketsIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
-                int num2 = DpiScaler.dri(4);
-                int num3 = DpiScaler.dri(2);
+                int num2 = DpiHelper.ScaleByDpi(4);
+                int num3 = DpiHelper.ScaleByDpi(2);
                 DrawCornerBrackets(graphics, pen, point, rectangle, num3);
                 // A dash across the centre, x 11 to 19 at y 15. No smoothing mode is set here, so
                 // the Graphics default applies.
@@ -520,16 +520,16 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image CrossArrowsIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
-                int num2 = DpiScaler.dri(4);
-                int num3 = DpiScaler.dri(2);
+                int num2 = DpiHelper.ScaleByDpi(4);
+                int num3 = DpiHelper.ScaleByDpi(2);
                 DrawCornerBrackets(graphics, pen, point, rectangle, num3);
                 // A T inside the brackets: the bar lies num2 above the centre, from x 11 to 19 at
                 // y 11, and the stem at x 15 runs from y 11 to 19.
@@ -560,8 +560,8 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image CornerLinesIcon(System.Drawing.Color color)
     {
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
@@ -601,15 +601,15 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image MarkedCrossIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(130, 130, 130), 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                int num = DpiScaler.dri(6);
-                int num2 = DpiScaler.dri(3);
+                int num = DpiHelper.ScaleByDpi(6);
+                int num2 = DpiHelper.ScaleByDpi(3);
                 using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
                 {
                     graphics.DrawLine(pen, point.X - num, point.Y - num, point.X + num, point.Y + num);
@@ -632,24 +632,24 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image HandleIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int size = DpiScaler.dri(8);
-        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - size + DpiScaler.dri(2), point.Y - size, size * 2, size * 2);
+        int size = DpiHelper.ScaleByDpi(8);
+        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - size + DpiHelper.ScaleByDpi(2), point.Y - size, size * 2, size * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
-                int num = DpiScaler.dri(2);
-                int num2 = DpiScaler.dri(4);
+                int num = DpiHelper.ScaleByDpi(2);
+                int num2 = DpiHelper.ScaleByDpi(4);
                 using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
                 {
                     // Three bullets on the box's left edge at the top, bottom and middle rows,
                     // dri(2) in from the top and bottom: rows y 9, 21 and 15 for box (9,7,16,16).
-                    IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + num), DpiScaler.dri(1));
-                    IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height - num), DpiScaler.dri(1));
-                    IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height / 2), DpiScaler.dri(1));
+                    IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + num), DpiHelper.ScaleByDpi(1));
+                    IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height - num), DpiHelper.ScaleByDpi(1));
+                    IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height / 2), DpiHelper.ScaleByDpi(1));
                 }
                 // The text lines start num2 right of the bullets and stop num2 short of the box's
                 // right edge: x 13 to 21.
@@ -666,17 +666,17 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ListLinesIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int size = DpiScaler.dri(8);
-        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - size + DpiScaler.dri(2), point.Y - size, size * 2, size * 2);
+        int size = DpiHelper.ScaleByDpi(8);
+        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - size + DpiHelper.ScaleByDpi(2), point.Y - size, size * 2, size * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
-                int num2 = DpiScaler.dri(2);
-                int num3 = DpiScaler.dri(4);
+                int num2 = DpiHelper.ScaleByDpi(2);
+                int num3 = DpiHelper.ScaleByDpi(4);
                 // The first row is indented by num3, and the other two start at the box's left
                 // edge. All three stop num3 short of the right edge: x 13 to 21 for the first row,
                 // 9 to 21 for the others, at y 9, 21 and 15.
@@ -693,17 +693,17 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image LeftListIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int size = DpiScaler.dri(8);
-        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - size + DpiScaler.dri(2), point.Y - size, size * 2, size * 2);
+        int size = DpiHelper.ScaleByDpi(8);
+        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - size + DpiHelper.ScaleByDpi(2), point.Y - size, size * 2, size * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
-                int num2 = DpiScaler.dri(2);
-                int num3 = DpiScaler.dri(4);
+                int num2 = DpiHelper.ScaleByDpi(2);
+                int num3 = DpiHelper.ScaleByDpi(4);
                 // All three rows start at the box's left edge: x 9 to 21 at 30 px.
                 graphics.DrawLine(pen, new System.Drawing.Point(rectangle.X, rectangle.Y + num2), new System.Drawing.Point(rectangle.X + rectangle.Width - num3, rectangle.Y + num2));
                 graphics.DrawLine(pen, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height - num2), new System.Drawing.Point(rectangle.X + rectangle.Width - num3, rectangle.Y + rectangle.Height - num2));
@@ -718,9 +718,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image SearchIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -745,26 +745,26 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image LabelSymbolIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
-                int num2 = DpiScaler.dri(4);
+                int num2 = DpiHelper.ScaleByDpi(4);
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 // Selected draws the dot as an outline only; not selected fills it. The dot sits
                 // num2 up and left of the centre: (11,11) with radius dri(2) at 30 px.
                 if (selected)
                 {
-                    DrawCenteredCircle(graphics, pen, new System.Drawing.Point(point.X - num2, point.Y - num2), DpiScaler.dri(2));
+                    DrawCenteredCircle(graphics, pen, new System.Drawing.Point(point.X - num2, point.Y - num2), DpiHelper.ScaleByDpi(2));
                 }
                 else
                 {
                     using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
                     {
-                        FillCenteredCircle(graphics, brush, new System.Drawing.Point(point.X - num2, point.Y - num2), DpiScaler.dri(2));
+                        FillCenteredCircle(graphics, brush, new System.Drawing.Point(point.X - num2, point.Y - num2), DpiHelper.ScaleByDpi(2));
                     }
                 }
                 using (System.Drawing.StringFormat format = new System.Drawing.StringFormat())
@@ -777,7 +777,7 @@ public static class IconFactory2
                         // runs from x 15 to 31, past the right edge, and from y 9 to 25. Drawing
                         // is clipped at the bitmap, and centring in this box puts the symbol to
                         // the right of and below the dot.
-                        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(point.X, point.Y - num + DpiScaler.dri(2), num * 2, num * 2);
+                        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(point.X, point.Y - num + DpiHelper.ScaleByDpi(2), num * 2, num * 2);
                         // AntiAlias is set on this method's own Graphics, which is disposed on
                         // return.
                         graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
@@ -794,8 +794,8 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image SpeakerIcon(System.Drawing.Color color)
     {
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(6), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(6), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
@@ -828,10 +828,10 @@ public static class IconFactory2
         // angles clockwise from the positive x-axis, so the sweep is centred on the right. The
         // ellipse width is a fixed dri(10) rather than a share of rect, so it does not follow
         // rect's size.
-        graphics.DrawArc(pen, new System.Drawing.Rectangle(rect.X + rect.Width / 2, rect.Y + rect.Width / 10, DpiScaler.dri(10), rect.Width - rect.Width / 10), -75f, 150f);
+        graphics.DrawArc(pen, new System.Drawing.Rectangle(rect.X + rect.Width / 2, rect.Y + rect.Width / 10, DpiHelper.ScaleByDpi(10), rect.Width - rect.Width / 10), -75f, 150f);
         // Inner wave: same ellipse height, box moved left to a sixth of rect's width, and a
         // narrower 80° sweep, so it shows as a shorter arc closer to the body.
-        graphics.DrawArc(pen, new System.Drawing.Rectangle(rect.X + rect.Width / 6, rect.Y + rect.Width / 10, DpiScaler.dri(10), rect.Width - rect.Width / 10), -40f, 80f);
+        graphics.DrawArc(pen, new System.Drawing.Rectangle(rect.X + rect.Width / 6, rect.Y + rect.Width / 10, DpiHelper.ScaleByDpi(10), rect.Width - rect.Width / 10), -40f, 80f);
     }
 
     /// <summary>
@@ -860,9 +860,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image CornerHandlesIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(7);
+        int num = DpiHelper.ScaleByDpi(7);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -893,16 +893,16 @@ public static class IconFactory2
         // Handles are filled first and outlined afterwards, both centred on the corners. The fill
         // covers the box outline under each handle, so the caller has to draw the box outline
         // before this call.
-        IconFactory.FillSquare(graphics, brush, array[0], DpiScaler.dri(2));
-        IconFactory.FillSquare(graphics, brush, array[1], DpiScaler.dri(2));
-        IconFactory.FillSquare(graphics, brush, array[2], DpiScaler.dri(2));
-        IconFactory.FillSquare(graphics, brush, array[3], DpiScaler.dri(2));
+        IconFactory.FillSquare(graphics, brush, array[0], DpiHelper.ScaleByDpi(2));
+        IconFactory.FillSquare(graphics, brush, array[1], DpiHelper.ScaleByDpi(2));
+        IconFactory.FillSquare(graphics, brush, array[2], DpiHelper.ScaleByDpi(2));
+        IconFactory.FillSquare(graphics, brush, array[3], DpiHelper.ScaleByDpi(2));
         // Each handle is outlined as a square of half-side dri(2). DrawRectangle covers width + 1
         // pixels, so at dri(2) = 2 each handle is 5 px across.
-        DrawCenteredRectangle(graphics, pen, array[0], DpiScaler.dri(2));
-        DrawCenteredRectangle(graphics, pen, array[1], DpiScaler.dri(2));
-        DrawCenteredRectangle(graphics, pen, array[2], DpiScaler.dri(2));
-        DrawCenteredRectangle(graphics, pen, array[3], DpiScaler.dri(2));
+        DrawCenteredRectangle(graphics, pen, array[0], DpiHelper.ScaleByDpi(2));
+        DrawCenteredRectangle(graphics, pen, array[1], DpiHelper.ScaleByDpi(2));
+        DrawCenteredRectangle(graphics, pen, array[2], DpiHelper.ScaleByDpi(2));
+        DrawCenteredRectangle(graphics, pen, array[3], DpiHelper.ScaleByDpi(2));
     }
 
     /// <summary>
@@ -910,9 +910,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image RectangleDotIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(7);
+        int num = DpiHelper.ScaleByDpi(7);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -922,7 +922,7 @@ public static class IconFactory2
                 // A box of half-size dri(7), (8,8,14,14) at 30 px, with a 5 px square at the
                 // centre.
                 graphics.DrawRectangle(pen, rectangle);
-                DrawCenteredRectangle(graphics, pen, point, DpiScaler.dri(2));
+                DrawCenteredRectangle(graphics, pen, point, DpiHelper.ScaleByDpi(2));
             }
         }
         return bitmap;
@@ -933,9 +933,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ToggleBoxIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(7);
+        int num = DpiHelper.ScaleByDpi(7);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -997,9 +997,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ArrowToggleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -1018,8 +1018,8 @@ public static class IconFactory2
             }
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
-                int num2 = DpiScaler.dri(4);
-                int num3 = DpiScaler.dri(2);
+                int num2 = DpiHelper.ScaleByDpi(4);
+                int num3 = DpiHelper.ScaleByDpi(2);
                 DrawCornerBrackets(graphics, pen, point, rectangle, num3);
                 graphics.DrawLine(pen, new System.Drawing.Point(point.X - num2, point.Y), new System.Drawing.Point(point.X + num2, point.Y));
             }
@@ -1032,9 +1032,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image TextRectangleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -1083,9 +1083,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ColumnsToggleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -1109,9 +1109,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ColumnsFillIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -1134,9 +1134,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ColumnsLinesIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -1173,16 +1173,16 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image BinIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
-                int num = DpiScaler.dri(8);
+                int num = DpiHelper.ScaleByDpi(8);
                 // The bin centre sits a quarter of num above the bitmap centre, then dri(1) back
                 // down. With 30 px and num = 8 that gives (15, 15 - 2 + 1) = (15,14).
-                System.Drawing.Point location = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 - num / 4 + DpiScaler.dri(1));
+                System.Drawing.Point location = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 - num / 4 + DpiHelper.ScaleByDpi(1));
                 // Bin body: left edge four fifths of num left of centre, top half a num above
                 // centre, width two num minus two fifths of num, height two num minus a third of
                 // num. With num = 8: 32/5 = 6, 16/5 = 3 and 8/3 = 2, so the body is (9,10,13,14).
@@ -1209,15 +1209,15 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image CrossDotsIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-                int num = DpiScaler.dri(6);
-                int num2 = DpiScaler.dri(3);
+                int num = DpiHelper.ScaleByDpi(6);
+                int num2 = DpiHelper.ScaleByDpi(3);
                 using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(230, 230, 230)))
                 {
                     using (System.Drawing.SolidBrush brush2 = new System.Drawing.SolidBrush(System.Drawing.Color.White))
@@ -1260,8 +1260,8 @@ public static class IconFactory2
     {
         // rect (8,8,16,16) is centred at 16, one pixel right of and below the centre of this 30 px
         // bitmap.
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
@@ -1305,8 +1305,8 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image PentagonGridIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
@@ -1328,15 +1328,15 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image PentagonCrossIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                 System.Drawing.Rectangle rectangle = DrawStackedFrames(graphics, pen, rect);
-                int num = DpiScaler.dri(4);
+                int num = DpiHelper.ScaleByDpi(4);
                 // A T centred in the front frame. With frame (11,11,12,12), centre (17,17) and num
                 // = 4, the bar lies at y 13 from x 13 to 21 and the stem at x 17 from y 13 to 21.
                 System.Drawing.Point center = new System.Drawing.Point(rectangle.X + rectangle.Width / 2, rectangle.Y + rectangle.Height / 2);
@@ -1352,8 +1352,8 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image PentagonLinesIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
@@ -1422,15 +1422,15 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image PentagonLabelIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
         // 32 px instead of 30, so the (8,8,16,16) work area is centred in the bitmap.
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(32), DpiScaler.dri(32));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(32), DpiHelper.ScaleByDpi(32));
         using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color2))
         {
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
                 // The pen is dri(1) wide, so unlike the 1f pens elsewhere its width follows dri.
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(color, (float)DpiScaler.dri(1)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(color, (float)DpiHelper.ScaleByDpi(1)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     graphics.FillRectangle(brush, -1, -1, bitmap.Size.Width + 1, bitmap.Size.Height + 1);
@@ -1450,10 +1450,10 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image BoxLinesIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
         // 32 px bitmap with the (8,8,16,16) work area centred; the background fill covers all of
         // it.
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(32), DpiScaler.dri(32));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(32), DpiHelper.ScaleByDpi(32));
         using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color2))
         {
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
@@ -1475,8 +1475,8 @@ public static class IconFactory2
     public static System.Drawing.Image SpeakerAltIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
         // The speaker sits at x 8 here, against 6 in SpeakerIcon.
-        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Rectangle rect = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color2))
         {
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
@@ -1497,14 +1497,14 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image ListDashIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                int num = DpiScaler.dri(6);
+                int num = DpiHelper.ScaleByDpi(6);
                 // Two horizontal lines a third of num above and below centre, each with one barb,
                 // pointing opposite ways. With num = 6 at 30 px the lines lie at y 13 and 17 from
                 // x 9 to 21. The upper barb runs from the right end up to (15,9), the lower one
@@ -1561,12 +1561,12 @@ public static class IconFactory2
     public static System.Drawing.Image SizedLabelIcon(System.Drawing.Size size, string text1, string text2, System.Drawing.Color color)
     {
         int num;
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(100), DpiScaler.dri(100));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(100), DpiHelper.ScaleByDpi(100));
         using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
         {
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(110, 110, 110), (float)DpiScaler.dri(1)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(110, 110, 110), (float)DpiHelper.ScaleByDpi(1)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                     graphics.FillRectangle(brush, -1, -1, bitmap.Size.Width + 1, bitmap.Size.Height + 1);
@@ -1574,7 +1574,7 @@ public static class IconFactory2
                     // text2. With a 100 px bitmap: centre (50,33), radius 15, circle box
                     // (35,18,30,30).
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 3);
-                    num = DpiScaler.dri(15);
+                    num = DpiHelper.ScaleByDpi(15);
                     DrawCenteredCircle(graphics, pen, point, num);
                     System.Drawing.Rectangle rect = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
                     // text1's font is fitted to the circle: the shorter side 30 minus radius 15
@@ -1586,7 +1586,7 @@ public static class IconFactory2
                     System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(point.X - num * 3, point.Y + num, num * 6, num * 2);
                     // Pixel-unit font, so the caption is dri(11) pixels tall whatever DPI the
                     // Graphics reports.
-                    using (System.Drawing.Font font = new System.Drawing.Font(StringTable.ays(1503818032), (float)DpiScaler.dri(11), System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel))
+                    using (System.Drawing.Font font = new System.Drawing.Font(StringTable.ays(1503818032), (float)DpiHelper.ScaleByDpi(11), System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel))
                     {
                         using (System.Drawing.StringFormat format2 = new System.Drawing.StringFormat())
                         {
@@ -1613,7 +1613,7 @@ public static class IconFactory2
     /// <param name="color">背景颜色</param>
     public static System.Drawing.Image SizedCircleLabelIcon(System.Drawing.Size size, string text1, string text2, System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(100), DpiScaler.dri(100));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(100), DpiHelper.ScaleByDpi(100));
         using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
         {
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
@@ -1623,7 +1623,7 @@ public static class IconFactory2
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
                 // A circle-sized box at the bitmap centre. No ring is drawn; only text1 is fitted
                 // into it, at 30 - 15 = 15 px with a 100 px bitmap.
-                int num = DpiScaler.dri(15);
+                int num = DpiHelper.ScaleByDpi(15);
                 System.Drawing.Rectangle rect = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
                 DrawFittedText(graphics, text1, System.Drawing.Color.Black, rect, num);
             }
@@ -1703,8 +1703,8 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image CircleLineIcon(System.Drawing.Color color, System.Drawing.Color color2)
     {
-        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(DpiScaler.dri(8), DpiScaler.dri(8), DpiScaler.dri(16), DpiScaler.dri(16));
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(32), DpiScaler.dri(32));
+        System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(8), DpiHelper.ScaleByDpi(16), DpiHelper.ScaleByDpi(16));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(32), DpiHelper.ScaleByDpi(32));
         using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color2))
         {
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
@@ -1729,9 +1729,9 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image CircleToggleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        int num = DpiScaler.dri(8);
+        int num = DpiHelper.ScaleByDpi(8);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -1755,16 +1755,16 @@ public static class IconFactory2
     /// <param name="selected">是否显示还原样式</param>
     public static System.Drawing.Image SquareToggleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(28), DpiScaler.dri(28));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(28), DpiHelper.ScaleByDpi(28));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiScaler.dri(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                    int num = DpiScaler.dri(5);
+                    int num = DpiHelper.ScaleByDpi(5);
                     graphics.FillRectangle(brush, -1, -1, bitmap.Size.Width + 1, bitmap.Size.Height + 1);
                     if (selected)
                     {
@@ -1797,16 +1797,16 @@ public static class IconFactory2
     /// <param name="color">背景颜色</param>
     public static System.Drawing.Image CrossFillIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(28), DpiScaler.dri(28));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(28), DpiHelper.ScaleByDpi(28));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiScaler.dri(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                    int num = DpiScaler.dri(5);
+                    int num = DpiHelper.ScaleByDpi(5);
                     graphics.FillRectangle(brush, -1, -1, bitmap.Size.Width + 1, bitmap.Size.Height + 1);
                     // A single line num below the centre: y 19 from x 9 to 19 at 28 px.
                     graphics.DrawLine(pen, point.X - num, point.Y + num, point.X + num, point.Y + num);
@@ -1822,17 +1822,17 @@ public static class IconFactory2
     /// <param name="color">背景颜色</param>
     public static System.Drawing.Image TripleLinesIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(28), DpiScaler.dri(28));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(28), DpiHelper.ScaleByDpi(28));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiScaler.dri(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                    int num = DpiScaler.dri(5);
-                    int num2 = DpiScaler.dri(2);
+                    int num = DpiHelper.ScaleByDpi(5);
+                    int num2 = DpiHelper.ScaleByDpi(2);
                     graphics.FillRectangle(brush, -1, -1, bitmap.Size.Width + 1, bitmap.Size.Height + 1);
                     // Three lines num apart, each reaching num2 beyond num on both sides: at 28
                     // px, x 7 to 21 at y 9, 14 and 19.
@@ -1850,14 +1850,14 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image SquareArrowIcon(System.Drawing.Color color)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(28), DpiScaler.dri(28));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(28), DpiHelper.ScaleByDpi(28));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                int num = DpiScaler.dri(5);
+                int num = DpiHelper.ScaleByDpi(5);
                 // A box of side 2·num around the centre: (9,9,10,10) at 28 px and num = 5.
                 graphics.DrawRectangle(pen, point.X - num, point.Y - num, num * 2, num * 2);
                 // A diagonal from half a num left of the box, at centre height, up to half a num
@@ -1876,15 +1876,15 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image LinesToggleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
-            using (System.Drawing.Pen pen = new System.Drawing.Pen(color, (float)DpiScaler.dri(2)))
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(color, (float)DpiHelper.ScaleByDpi(2)))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                int num = DpiScaler.dri(5);
-                int num2 = DpiScaler.dri(2);
+                int num = DpiHelper.ScaleByDpi(5);
+                int num2 = DpiHelper.ScaleByDpi(2);
                 FillSelectionBackground(graphics, bitmap, selected);
                 // The same three lines as TripleLinesIcon, on a 30 px bitmap: x 8 to 22 at y 10,
                 // 15 and 20, with a dri(2) pen in the given colour.
@@ -1901,14 +1901,14 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image CrossFillToggleIcon(System.Drawing.Color color, bool selected)
     {
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(30), DpiScaler.dri(30));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
-            using (System.Drawing.Pen pen = new System.Drawing.Pen(color, (float)DpiScaler.dri(2)))
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(color, (float)DpiHelper.ScaleByDpi(2)))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                int num = DpiScaler.dri(5);
+                int num = DpiHelper.ScaleByDpi(5);
                 FillSelectionBackground(graphics, bitmap, selected);
                 // A cross with arms of num = dri(5) and a dri(2) pen, drawn after the background
                 // so it stays visible.
@@ -1942,11 +1942,11 @@ public static class IconFactory2
     {
         // 25 px square, smaller than the other icons. With dri(n) = n the centre is (12,12) and
         // the disc of radius 10 spans 2 to 22, leaving a 2 px margin.
-        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiScaler.dri(25), DpiScaler.dri(25));
+        System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(25), DpiHelper.ScaleByDpi(25));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
             // White strokes dri(2) wide, drawn over the filled disc.
-            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 255, 255), (float)DpiScaler.dri(2)))
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 255, 255), (float)DpiHelper.ScaleByDpi(2)))
             {
                 using (System.Drawing.SolidBrush greenBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(51, 182, 56)))
                 {
@@ -1954,12 +1954,12 @@ public static class IconFactory2
                     {
                         graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                         System.Drawing.Point center = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                        int bigRadius = DpiScaler.dri(10);
-                        int num = DpiScaler.dri(5);
+                        int bigRadius = DpiHelper.ScaleByDpi(10);
+                        int num = DpiHelper.ScaleByDpi(5);
                         // num2 is a fifth of dri(5) in whole pixels and sets the tick's
                         // proportions. When dri(5) is below 5 it becomes 0, and the tick turns
                         // into a V whose arms both end at the centre.
-                        int num2 = DpiScaler.dri(5) / 5;
+                        int num2 = DpiHelper.ScaleByDpi(5) / 5;
                         // In both branches the filled disc is drawn before the white strokes; in
                         // the other order the disc would cover the mark.
                         if (!isOk)

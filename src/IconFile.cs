@@ -349,7 +349,7 @@ public sealed partial class IconFile
         FileStream fs = new FileStream(path, FileMode.Create, FileAccess.Write);
         header = new IconHeader();			//初始化ICOHEADER，并写入
 
-        fs.Write(new byte[] { 0, 0, 2, 0 }, 0, 4);			//写IcoType
+        fs.Write(new byte[] { 0, 0, 1, 0 }, 0, 4);			//写IcoType
         fs.Write(BitConverter.GetBytes((ushort)images.Count), 0, 2);	//写xCount
 
         List<byte[]> bitByteList = new List<byte[]>();//命名 文件中图像实际位数组列表
@@ -404,7 +404,7 @@ public sealed partial class IconFile
         System.IO.Stream fs = new System.IO.MemoryStream();
         header = new IconHeader();			//初始化ICOHEADER，并写入
 
-        fs.Write(new byte[] { 0, 0, 2, 0 }, 0, 4);			//写IcoType
+        fs.Write(new byte[] { 0, 0, 1, 0 }, 0, 4);			//写IcoType
         fs.Write(BitConverter.GetBytes((ushort)images.Count), 0, 2);	//写xCount
 
         List<byte[]> bitByteList = new List<byte[]>();//命名 文件中图像实际位数组列表
@@ -461,7 +461,7 @@ public sealed partial class IconFile
         MemoryStream fs = new MemoryStream();
         header = new IconHeader();			//初始化ICOHEADER，并写入
 
-        fs.Write(new byte[] { 0, 0, 2, 0 }, 0, 4);			//写IcoType
+        fs.Write(new byte[] { 0, 0, 1, 0 }, 0, 4);			//写IcoType
         fs.Write(BitConverter.GetBytes((ushort)images.Count), 0, 2);	//写xCount
 
         List<byte[]> bitByteList = new List<byte[]>();//命名 文件中图像实际位数组列表
@@ -709,6 +709,33 @@ public sealed partial class IconFile
 
             this.SetImageSize(System.BitConverter.ToUInt32(icomains, 14)); //图像数据长度
             this.SetImageOffset(System.BitConverter.ToUInt32(icomains, 18)); //图像数据偏移量
+        }
+
+        public ushort GetCount() { return System.BitConverter.ToUInt16(count, 0); }
+        public void SetCount(ushort value) { count = System.BitConverter.GetBytes(value); }
+        public byte GetWidth() { return width; }
+        public void SetWidth(byte value) { width = value; }
+        public byte GetHeight() { return height; }
+        public void SetHeight(byte value) { height = value; }
+        public void SetColorCount(byte value) { colorCount = value; }
+        public uint GetImageSize() { return System.BitConverter.ToUInt32(imageSize, 0); }
+        public void SetImageSize(uint value) { imageSize = System.BitConverter.GetBytes(value); }
+        public uint GetImageOffset() { return System.BitConverter.ToUInt32(imageOffset, 0); }
+        public void SetImageOffset(uint value) { imageOffset = System.BitConverter.GetBytes(value); }
+
+        /// <summary>
+        /// The 16-byte directory entry of one image: size, colour count, reserved, data length, data offset.
+        /// </summary>
+        public byte[] GetEntryBytes()
+        {
+            byte[] entry = new byte[16];
+            entry[0] = width;
+            entry[1] = height;
+            entry[2] = colorCount;
+            System.Array.Copy(entryReserved, 0, entry, 3, 5);
+            System.Array.Copy(imageSize, 0, entry, 8, 4);
+            System.Array.Copy(imageOffset, 0, entry, 12, 4);
+            return entry;
         }
     }
 }

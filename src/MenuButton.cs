@@ -77,7 +77,7 @@ public class MenuButton : DSkinButton
     public void SetLabel(string tips)
     {
         this.Text = string.Empty;
-        this.ImageSize = new Size(DpiScaler.dri(30), DpiScaler.dri(30));
+        this.ImageSize = new Size(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         // Only the shown hint drops '*'. tooltipText keeps it, and the click and menu switches
         // match that raw text, so a caption containing '*' matches no case.
         tooltipText = tips;

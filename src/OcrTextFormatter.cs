@@ -569,9 +569,9 @@ public static partial class OcrTextFormatter
     public static void BuildTabbedText(List<TextBlock> textOCR, out string text)
     {
         int num = System.Linq.Enumerable.Min(textOCR, (TextBlock k) => k.LeftDown.Y - k.LeftTop.Y);
-        // The base tolerance here is DpiScaler.Scale(8), raised to the smallest block height when
+        // The base tolerance here is DpiHelper.ScaleByDpi(8), raised to the smallest block height when
         // that is larger.
-        int num2 = DpiScaler.Scale(8);
+        int num2 = DpiHelper.ScaleByDpi(8);
         bool flag = num > num2;
         if (flag)
         {

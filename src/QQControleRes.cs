@@ -451,7 +451,7 @@ public static class ImageExtensions
 }
 public sealed class GridForm : DSkinForm
 {
-    private int margin = DpiScaler.dri(8);
+    private int margin = DpiHelper.ScaleByDpi(8);
     private System.ComponentModel.IContainer components = null;
 	public GridForm()
 	{
@@ -463,8 +463,8 @@ public sealed class GridForm : DSkinForm
 		dUIImageControl.AutoSize = false;
 		dUIImageControl.BackColor = System.Drawing.Color.Silver;
 		dUIImageControl.Font = new Font("微软雅黑", 9f, FontStyle.Regular);
-		dUIImageControl.Location = new Point(DpiScaler.dri(point.X), DpiScaler.dri(point.Y));
-		dUIImageControl.Size = new Size(DpiScaler.dri(80), DpiScaler.dri(80));
+		dUIImageControl.Location = new Point(DpiHelper.ScaleByDpi(point.X), DpiHelper.ScaleByDpi(point.Y));
+		dUIImageControl.Size = new Size(DpiHelper.ScaleByDpi(80), DpiHelper.ScaleByDpi(80));
 		dUIImageControl.SizeMode = PictureBoxSizeMode.Normal;
 		dUIImageControl.Row = row;
 		dUIImageControl.Column = column;

@@ -22,7 +22,7 @@ internal sealed class ScriptBrowser : DSkinBrowser
 		// The value must be digits followed by the suffix stripped here. Anything else throws
 		// FormatException, and null throws on Replace.
 		int number = System.Convert.ToInt32(value.Replace(StringTable.Get(1503818273), string.Empty));
-		value = DpiScaler.Scale(number).ToString() + StringTable.Get(1503818273);
+		value = DpiHelper.ScaleByDpi(number).ToString() + StringTable.Get(1503818273);
 		InvokeJS(StringTable.Get(1503882320) + value + StringTable.Get(1503882311));
 	}
 }

@@ -213,15 +213,15 @@ public sealed partial class SettingsForm : CaptionForm
         // panelA is a 1-pixel-wide vertical divider. Positions are DPI-scaled, and
         // SetChildIndex(…, 0) brings it to the front of the z-order. panelA must already be a
         // child of the form, or SetChildIndex throws.
-        this.panelA.Location = new Point(DpiScaler.dri((object)92), DpiScaler.dri((object)36));
+        this.panelA.Location = new Point(DpiHelper.ScaleByDpi((object)92), DpiHelper.ScaleByDpi((object)36));
         this.panelA.Width = 1;
-        this.panelA.Height = this.MainTabs.Height - DpiScaler.dri((object)10);
+        this.panelA.Height = this.MainTabs.Height - DpiHelper.ScaleByDpi((object)10);
         this.Controls.SetChildIndex(this.panelA, 0);
         // contentPanel is a 1-pixel-high horizontal line. It is added before it is moved to the
         // front, and it starts hidden.
-        this.contentPanel.Width = this.MainTabs.Width - DpiScaler.dri((object)50);
+        this.contentPanel.Width = this.MainTabs.Width - DpiHelper.ScaleByDpi((object)50);
         this.contentPanel.Height = 1;
-        this.contentPanel.Location = new Point(DpiScaler.dri((object)92), DpiScaler.dri((object)65));
+        this.contentPanel.Location = new Point(DpiHelper.ScaleByDpi((object)92), DpiHelper.ScaleByDpi((object)65));
         this.Controls.Add(contentPanel);
         this.Controls.SetChildIndex(this.contentPanel, 0);
         this.contentPanel.Visible = false;
@@ -286,7 +286,7 @@ public sealed partial class SettingsForm : CaptionForm
             if (ctrl is DSkinCheckBox)
             {
                 DSkinCheckBox checkBox = (DSkinCheckBox)ctrl;
-                checkBox.CheckRectWidth = DpiScaler.dri((object)checkBox.CheckRectWidth);
+                checkBox.CheckRectWidth = DpiHelper.ScaleByDpi((object)checkBox.CheckRectWidth);
             }
             if (ctrl is DSkinRadioButton)
             {

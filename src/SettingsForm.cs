@@ -333,14 +333,14 @@ public sealed partial class SettingsForm : CaptionForm
         MainTabs.SelectTab(l);
         // Every size goes through DpiScaler.Scale and then an int cast, which drops any fraction
         // of the scaled value.
-        MainTabs.ItemSize = new System.Drawing.Size((int)DpiScaler.Scale(30), (int)DpiScaler.Scale(90));
-        tabControlLayout.ItemSize = new System.Drawing.Size((int)DpiScaler.Scale(90), (int)DpiScaler.Scale(30));
-        QualityTrackBar.MainLineWidth = (int)DpiScaler.Scale(5);
-        QualityTrackBar.PointButtonSize = new System.Drawing.Size((int)DpiScaler.Scale(10), (int)DpiScaler.Scale(10));
-        ScaleTrackBar.MainLineWidth = (int)DpiScaler.Scale(5);
-        ScaleTrackBar.PointButtonSize = new System.Drawing.Size((int)DpiScaler.Scale(10), (int)DpiScaler.Scale(10));
-        trackAnimFps.MainLineWidth = (int)DpiScaler.Scale(5);
-        trackAnimFps.PointButtonSize = new System.Drawing.Size((int)DpiScaler.Scale(10), (int)DpiScaler.Scale(10));
+        MainTabs.ItemSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(30), (int)DpiHelper.ScaleByDpi(90));
+        tabControlLayout.ItemSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(90), (int)DpiHelper.ScaleByDpi(30));
+        QualityTrackBar.MainLineWidth = (int)DpiHelper.ScaleByDpi(5);
+        QualityTrackBar.PointButtonSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(10), (int)DpiHelper.ScaleByDpi(10));
+        ScaleTrackBar.MainLineWidth = (int)DpiHelper.ScaleByDpi(5);
+        ScaleTrackBar.PointButtonSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(10), (int)DpiHelper.ScaleByDpi(10));
+        trackAnimFps.MainLineWidth = (int)DpiHelper.ScaleByDpi(5);
+        trackAnimFps.PointButtonSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(10), (int)DpiHelper.ScaleByDpi(10));
         // Hotkey codes are set before the tooltips and sizes. Double buffering is enabled last, so
         // it reaches every control created up to this point.
         this.InitHotkeys();
@@ -379,32 +379,32 @@ public sealed partial class SettingsForm : CaptionForm
     /// </summary>
     public void ApplySizes()
     {
-        this.EngineBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(30));
+        this.EngineBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
         this.EngineBox.SetItems(AppSettings3.GetTextItems());
-        this.EngineBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(25));
+        this.EngineBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
-        this.ServiceBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(30));
+        this.ServiceBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
         this.ServiceBox.SetItems(AppSettings3.GetTableItems());
-        this.ServiceBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(25));
+        this.ServiceBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
-        this.MathBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(30));
+        this.MathBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
         this.MathBox.SetItems(AppSettings3.GetMathItems());
-        this.MathBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(25));
+        this.MathBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
-        this.AppIdBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(30));
+        this.AppIdBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
         this.AppIdBox.SetItems(AppSettings3.GetTransItems());
-        this.AppIdBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(25));
+        this.AppIdBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
-        this.ColumnBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(30));
+        this.ColumnBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
         this.ColumnBox.SetItems(AppSettings3.GetColumnItems());
-        this.ColumnBox.Size = new System.Drawing.Size((int)DpiScaler.Scale(136), (int)DpiScaler.Scale(25));
+        this.ColumnBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
         // The five side buttons share one scaled 20 by 20 icon size.
-        this.btnBase4.ImageSize = new System.Drawing.Size((int)DpiScaler.Scale(20), (int)DpiScaler.Scale(20));
-        this.btnBase2.ImageSize = new System.Drawing.Size((int)DpiScaler.Scale(20), (int)DpiScaler.Scale(20));
-        this.btnBase1.ImageSize = new System.Drawing.Size((int)DpiScaler.Scale(20), (int)DpiScaler.Scale(20));
-        this.btnBase3.ImageSize = new System.Drawing.Size((int)DpiScaler.Scale(20), (int)DpiScaler.Scale(20));
-        this.btnBase5.ImageSize = new System.Drawing.Size((int)DpiScaler.Scale(20), (int)DpiScaler.Scale(20));
+        this.btnBase4.ImageSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(20), (int)DpiHelper.ScaleByDpi(20));
+        this.btnBase2.ImageSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(20), (int)DpiHelper.ScaleByDpi(20));
+        this.btnBase1.ImageSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(20), (int)DpiHelper.ScaleByDpi(20));
+        this.btnBase3.ImageSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(20), (int)DpiHelper.ScaleByDpi(20));
+        this.btnBase5.ImageSize = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(20), (int)DpiHelper.ScaleByDpi(20));
     }
     /// <summary>
     /// The request is synchronous and returns the response body as a string. When called on the UI
@@ -453,7 +453,7 @@ public sealed partial class SettingsForm : CaptionForm
                 // Calling InitTooltips again would add a second MouseDown handler to each button.
                 // The constructor calls it once.
                 p.MouseDown += this.OnToolButtonClick;
-                p.Size = new Size((int)DpiScaler.Scale(30), (int)DpiScaler.Scale(35));
+                p.Size = new Size((int)DpiHelper.ScaleByDpi(30), (int)DpiHelper.ScaleByDpi(35));
                 this.RefreshToolIcons(c.Name);
             }
         }                        

@@ -31,7 +31,7 @@ public sealed class SpinnerForm : Form
         InitializeComponent();
         // The size is fixed at 21x5 units: four 4-unit bars with five 1-unit gaps across, and a
         // 1-unit margin above and below the 3-unit bars. With a unit of 5 the form is 105x25.
-        var wight = DpiScaler.dri(5);
+        var wight = DpiHelper.ScaleByDpi(5);
         this.MaximumSize = new Size(wight * 21, wight * 5);
         this.MinimumSize = new Size(wight * 21, wight * 5);
     }
@@ -76,7 +76,7 @@ public sealed class SpinnerForm : Form
             Graphics g = e.Graphics;
             // Bars start at 1, 6, 11 and 16 units and are 4 units wide, which leaves 1-unit gaps
             // between them.
-            int jianju = DpiScaler.dri(5);
+            int jianju = DpiHelper.ScaleByDpi(5);
             g.DrawRectangle(pen, new Rectangle(0, 0, Width - 1, Height - 1));
             if (_flag == 1)
             {

@@ -127,8 +127,8 @@ public sealed partial class ThumbnailGridForm : Form
 
         //窗口可拖拽
         this.AllowDrop = true;
-        this.Width = DpiScaler.dri(this.Width);
-        this.Height = DpiScaler.dri(this.Height);
+        this.Width = DpiHelper.ScaleByDpi(this.Width);
+        this.Height = DpiHelper.ScaleByDpi(this.Height);
 
         //组合菜单的细节
         customMenuStrip.DropShadowEnabled = false;

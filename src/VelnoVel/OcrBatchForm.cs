@@ -189,12 +189,12 @@ namespace VelnoVel
         private void OcrBatchForm_Load(object sender, EventArgs e)
         {
             //设置自适应
-            fileGrid.ColumnHeadersHeight = DpiScaler.Scale(30);
+            fileGrid.ColumnHeadersHeight = DpiHelper.ScaleByDpi(30);
             fileGrid.RowTemplate.Height = fileGrid.ColumnHeadersHeight;
-            indexColumn.Width = DpiScaler.Scale(60);
-            fileNameColumn.Width = DpiScaler.Scale(183);
-            statusColumn.Width = DpiScaler.Scale(80);
-            progressColumn.Width = DpiScaler.Scale(80);
+            indexColumn.Width = DpiHelper.ScaleByDpi(60);
+            fileNameColumn.Width = DpiHelper.ScaleByDpi(183);
+            statusColumn.Width = DpiHelper.ScaleByDpi(80);
+            progressColumn.Width = DpiHelper.ScaleByDpi(80);
             // The last visible column takes the rest of the grid width. With unscaled sizes this
             // is 500 − 60 − 183 − 80 − 80 = 97.
             saveColumn.Width = fileGrid.Width - indexColumn.Width - fileNameColumn.Width - statusColumn.Width - progressColumn.Width;

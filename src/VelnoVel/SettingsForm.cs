@@ -159,7 +159,7 @@ namespace VelnoVel
 				tableContext.parentHandlers.keyForm.urlPanel.Visible = false;
 				tableContext.parentHandlers.keyForm.websiteButton.Text = StringTable.Get(1503853496);
 				// The width is passed through DpiScaler rather than set as a raw pixel count.
-				tableContext.parentHandlers.keyForm.Width = DpiScaler.Scale(430);
+				tableContext.parentHandlers.keyForm.Width = DpiHelper.ScaleByDpi(430);
 				// An empty but visible spacer label, together with the browse button, turns this
 				// dialog into a path picker rather than a key form.
 				tableContext.parentHandlers.keyForm.spacerLabel.Text = string.Empty;

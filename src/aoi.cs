@@ -1,0 +1,18 @@
+using System.Collections.Concurrent;
+
+/// <summary>
+/// Queue helpers.
+/// </summary>
+internal static class aoi
+{
+    /// <summary>
+    /// Empties the queue, dropping every item it holds.
+    /// </summary>
+    internal static void jbd<T>(ConcurrentQueue<T> queue)
+    {
+        T item;
+        while (queue.TryDequeue(out item))
+        {
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using Xunit;
+
+public class EncoderTests
+{
+    [Fact]
+    public void IconFileWritesAnIconThatSystemDrawingLoads()
+    {
+        Bitmap bitmap = new Bitmap(32, 32);
+        using (Graphics g = Graphics.FromImage(bitmap))
+        {
+            g.Clear(Color.Transparent);
+            g.FillEllipse(Brushes.Red, 4, 4, 24, 24);
+        }
+        IconFile file = new IconFile();
+        file.SetImages(new List<Image> { bitmap });
+        using (MemoryStream stream = new MemoryStream(file.SaveToBytes(true)))
+        using (Icon icon = new Icon(stream))
+        {
+            Assert.Equal(new Size(32, 32), icon.Size);
+            Assert.Equal(Color.Red.ToArgb(), icon.ToBitmap().GetPixel(16, 16).ToArgb());
+        }
+        IconFile back = new IconFile(file.SaveToBytes(true));
+        Assert.Single(back.GetImages());
+        Assert.Equal(Color.Red.ToArgb(), ((Bitmap)back.GetImages()[0]).GetPixel(16, 16).ToArgb());
+    }
+
+    [Fact]
+    public void PaletteQuantizerGivesAtMost256Colours()
+    {
+        byte[] pixels = new byte[64 * 64 * 3];
+        int n = 0;
+        for (int y = 0; y < 64; y++)
+        {
+            for (int x = 0; x < 64; x++)
+            {
+                pixels[n++] = (byte)(x * 4);
+                pixels[n++] = (byte)(y * 4);
+                pixels[n++] = (byte)((x + y) * 2);
+            }
+        }
+        PaletteQuantizer quantizer = new PaletteQuantizer(pixels, 10);
+        byte[] palette = quantizer.Quantize();
+        Assert.Equal(256 * 3, palette.Length);
+        HashSet<int> used = new HashSet<int>();
+        for (int i = 0; i < pixels.Length; i += 3)
+        {
+            used.Add(quantizer.FindClosestIndex(pixels[i], pixels[i + 1], pixels[i + 2]));
+        }
+        Assert.InRange(used.Count, 2, 256);
+    }
+}
