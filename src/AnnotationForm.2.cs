@@ -744,7 +744,7 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerOutlineIcon(true);
-                ReportBase.SetEndCap(ReportBase.EndCapMode.Both);
+                ReportBase.SetEndCap(ReportBase.EndCapMode.Outline);
             }
             else if (optionName == StringTable.Get(1503819097))
             {
@@ -760,7 +760,7 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerLeftIcon(true);
-                ReportBase.SetEndCap(ReportBase.EndCapMode.Single);
+                ReportBase.SetEndCap(ReportBase.EndCapMode.Left);
             }
             else if (optionName == StringTable.Get(1503819145))
             {

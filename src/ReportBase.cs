@@ -860,4 +860,31 @@ public abstract partial class ReportBase
     private Bitmap image;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private static string defaultFontName = StringTable.ays(1503818032);
+    /// <summary>
+    /// The end of a polyline or arrow: the three end-cap buttons set Outline, Partial and Left.
+    /// </summary>
+    public enum EndCapMode
+    {
+        Outline,
+        Partial,
+        Left,
+        Double,
+        Single,
+        Filled
+    }
+
+    /// <summary>
+    /// The brush tool's tip and the effect a mosaic shape applies.
+    /// </summary>
+    public enum BrushKind
+    {
+        Solid,
+        HalfShade,
+        Circle,
+        Soft,
+        Tint,
+        Pixelate,
+        Blur,
+        Fill
+    }
 }
