@@ -69,7 +69,7 @@ internal sealed class ActionHistory
 		if (!flag)
 		{
 			ICommand action = this.actions[this.position];
-			action.ats(this.target);
+			action.Undo(this.target);
 			// Moves back only after the action runs, so an exception leaves the position
 			// unchanged.
 			this.position--;
@@ -83,7 +83,7 @@ internal sealed class ActionHistory
 		{
 			int index = this.position + 1;
 			ICommand action = this.actions[index];
-			action.atr(this.target);
+			action.Redo(this.target);
 			this.position++;
 		}
 	}

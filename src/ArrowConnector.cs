@@ -308,7 +308,7 @@ internal sealed class ArrowConnector : ReportBase
     /// </summary>
     /// <param name="index"></param>
     /// <returns></returns>
-    public override Point Shape_PointGet(int index)
+    public override Point GetHandlePoint(int index)
     {
         // Index 1 is m_Point1; every other index maps to m_Point2.
         if (index == 1)
@@ -339,7 +339,7 @@ internal sealed class ArrowConnector : ReportBase
                 }
             }
         }
-        if (IsInRange(p))
+        if (HitTest(p))
         {
             return 0;
         }
@@ -349,7 +349,7 @@ internal sealed class ArrowConnector : ReportBase
     /// 判断点p是否在线段上
     /// </summary>
     /// <returns></returns>
-    public override bool IsInRange(Point p)
+    public override bool HitTest(Point p)
     {
         System.Drawing.Drawing2D.GraphicsPath GP;
         System.Drawing.Pen PP;

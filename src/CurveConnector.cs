@@ -76,7 +76,7 @@ internal sealed class CurveConnector : ReportBase
         return 2;
     }
 
-    public override Point GetHandle(int pointIndex)
+    public override Point GetHandlePoint(int pointIndex)
     {
         bool flag = pointIndex == 1;
         Point result;

@@ -96,7 +96,7 @@ public sealed class CurveShape : ReportBase
     /// 复制元素
     /// </summary>
     /// <returns></returns>
-    public override ReportBase CopyElement()
+    public override ReportBase Clone()
     {
         CurveShape el = new CurveShape();
         // Point is a struct, so the copy gets its own end points and moving them leaves this line
@@ -161,7 +161,7 @@ public sealed class CurveShape : ReportBase
     /// 获取序号点
     /// </summary>
     /// <returns></returns>
-    public override Point GetOperationPoint(int i)
+    public override Point GetHandlePoint(int i)
     {
         // Any index other than 1, including 0, returns EndPoint.
         if (i == 1)
@@ -211,7 +211,7 @@ public sealed class CurveShape : ReportBase
 
         //看鼠标是否选择的是该元素
 
-        bool isIfend = this.IsHitPoint(p);
+        bool isIfend = this.HitTest(p);
 
         if (isIfend)
         {
@@ -230,7 +230,7 @@ public sealed class CurveShape : ReportBase
     /// </summary>
     /// <param name="p"></param>
     /// <returns></returns>
-    public override bool IsHitPoint(Point p)
+    public override bool HitTest(Point p)
     {
         //是否已初始化
         bool isVisterGlo = OverlayState.Current.ImageList.IsReady();

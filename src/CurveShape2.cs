@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-internal sealed class CurveShape2 : ShapeBase
+internal sealed class CurveShape2 : ReportBase
 {
     public List<Point> Points;
     public CurveShape2()
@@ -126,7 +126,7 @@ internal sealed class CurveShape2 : ShapeBase
     /// Handles are 1-based and clamped. With 5 points, handle 0 gives Points[0] and handle 9 gives
     /// Points[4]. An empty Points throws.
     /// </summary>
-    public override Point GetPoint(int handle)
+    public override Point GetHandlePoint(int handle)
     {
         if (handle < 1)
         {

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Runtime.Serialization;
 
-[Serializable]
 public sealed partial class ReportCollection : ISerializable
 {
     /// <summary>
@@ -19,47 +18,47 @@ public sealed partial class ReportCollection : ISerializable
         // A null Shapes, or a null entry in it, throws here rather than being skipped.
         foreach (ReportBase drawobject in this.Shapes)
         {
-            drawobject.Describe();
+            drawobject.WriteTrace();
         }
     }
 }
 
 internal sealed partial class RegionReporterOne : ReportBase
 {
-    public override void Describe()
+    public override void WriteTrace()
     {
         // Base output comes first so the type name and position precede the bounds lines.
-        base.Describe();
+        base.WriteTrace();
         // Bounds are written as X, Y, Width, Height. Every reporter uses the same order so blocks
         // line up.
-        Trace.WriteLine(StringTable.GetString(1503821552) + this.Bounds.X.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821509) + this.Bounds.Y.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821610) + this.Bounds.Width.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821619) + this.Bounds.Height.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821552) + this.GetBounds().X.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821509) + this.GetBounds().Y.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821610) + this.GetBounds().Width.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821619) + this.GetBounds().Height.ToString(CultureInfo.InvariantCulture));
     }
 }
 
 internal sealed partial class RegionReporterTwo : ReportBase
 {
-    public override void Describe()
+    public override void WriteTrace()
     {
-        base.Describe();
-        Trace.WriteLine(StringTable.GetString(1503821552) + this.Bounds.X.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821509) + this.Bounds.Y.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821610) + this.Bounds.Width.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821619) + this.Bounds.Height.ToString(CultureInfo.InvariantCulture));
+        base.WriteTrace();
+        Trace.WriteLine(StringTable.GetString(1503821552) + this.GetBounds().X.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821509) + this.GetBounds().Y.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821610) + this.GetBounds().Width.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821619) + this.GetBounds().Height.ToString(CultureInfo.InvariantCulture));
     }
 }
 
 internal sealed partial class RegionReporterThree : ReportBase
 {
-    public override void Describe()
+    public override void WriteTrace()
     {
-        base.Describe();
-        Trace.WriteLine(StringTable.GetString(1503821552) + this.bounds.X.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821509) + this.bounds.Y.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821610) + this.bounds.Width.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821619) + this.bounds.Height.ToString(CultureInfo.InvariantCulture));
+        base.WriteTrace();
+        Trace.WriteLine(StringTable.GetString(1503821552) + this.GetBounds().X.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821509) + this.GetBounds().Y.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821610) + this.GetBounds().Width.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821619) + this.GetBounds().Height.ToString(CultureInfo.InvariantCulture));
     }
 }
 
@@ -69,35 +68,35 @@ public abstract partial class ReportBase
     /// Writes the concrete type name, then the position on one line. Overrides call this first, so
     /// every block starts the same way.
     /// </summary>
-    public virtual void Describe()
+    public virtual void WriteTrace()
     {
         Trace.WriteLine(this.GetType().Name);
         // Invariant culture keeps the numbers identical whatever the machine locale, so logs from
         // different machines compare directly.
-        Trace.WriteLine(StringTable.GetString(1503821597) + this.X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString(1503821679) + this.Y.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821597) + this.GetBounds().X.ToString(CultureInfo.InvariantCulture) + StringTable.GetString(1503821679) + this.GetBounds().Y.ToString(CultureInfo.InvariantCulture));
     }
 }
 
 internal partial class RegionReporterFour : ReportBase
 {
-    public override void Describe()
+    public override void WriteTrace()
     {
-        base.Describe();
-        Trace.WriteLine(StringTable.GetString(1503821552) + this.bounds.X.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821509) + this.bounds.Y.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821610) + this.bounds.Width.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821619) + this.bounds.Height.ToString(CultureInfo.InvariantCulture));
+        base.WriteTrace();
+        Trace.WriteLine(StringTable.GetString(1503821552) + this.GetBounds().X.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821509) + this.GetBounds().Y.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821610) + this.GetBounds().Width.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821619) + this.GetBounds().Height.ToString(CultureInfo.InvariantCulture));
     }
 }
 
 public sealed partial class RegionReporterFive : ReportBase
 {
-    public override void Describe()
+    public override void WriteTrace()
     {
-        base.Describe();
-        Trace.WriteLine(StringTable.GetString(1503821552) + this.bounds.X.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821509) + this.bounds.Y.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821610) + this.bounds.Width.ToString(CultureInfo.InvariantCulture));
-        Trace.WriteLine(StringTable.GetString(1503821619) + this.bounds.Height.ToString(CultureInfo.InvariantCulture));
+        base.WriteTrace();
+        Trace.WriteLine(StringTable.GetString(1503821552) + this.GetBounds().X.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821509) + this.GetBounds().Y.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821610) + this.GetBounds().Width.ToString(CultureInfo.InvariantCulture));
+        Trace.WriteLine(StringTable.GetString(1503821619) + this.GetBounds().Height.ToString(CultureInfo.InvariantCulture));
     }
 }

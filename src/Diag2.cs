@@ -808,7 +808,7 @@ internal sealed class ItemDeduplicator : ICommand
 		this.items = new List<ReportBase>();
 		foreach (ReportBase r in l.Enumerate())
 		{
-			this.items.Add(r.Describe());
+			this.items.Add(r.Clone());
 		}
 	}
 

@@ -62,7 +62,7 @@ internal sealed class EllipseShape : RegionReporterFour
     /// sized 100×60 give an outer box at (5,5) sized 110×70 and an inner box at (15,15) sized
     /// 90×50.
     /// </summary>
-    public override bool GetHandleIndexAt(Point point)
+    public override bool HitTest(Point point)
     {
         Rectangle rectangle = GeometryHelper2.Normalized(GetBounds());
         Rectangle rectangle2 = new Rectangle(rectangle.X - 5, rectangle.Y - 5, rectangle.Width + 10, rectangle.Height + 10);

@@ -38,7 +38,7 @@ internal sealed class FilledRectangle : RegionReporterFour
     /// 复制元素
     /// </summary>
     /// <returns></returns>
-    public override ReportBase CopyElement()
+    public override ReportBase Clone()
     {
         FilledRectangle el = new FilledRectangle();
         el.SetBounds(this.GetBounds());
@@ -57,7 +57,7 @@ internal sealed class FilledRectangle : RegionReporterFour
     /// <summary>
     /// 鼠标点是否选中当前元素
     /// </summary> 
-    public override bool IsHitPoint(Point p)
+    public override bool HitTest(Point p)
     {
         // Normalizing lets rectangles drawn up or left, with negative size, still contain points.
         // An unfilled rectangle that is not current ignores clicks.

@@ -23,7 +23,7 @@ internal sealed class HighlightRectangle : RegionReporterFour
     /// <summary>
     /// Returns a new HighlightRectangle with the same bounds.
     /// </summary>
-    public override ReportBase Describe()
+    public override ReportBase Clone()
     {
         HighlightRectangle copy = new HighlightRectangle();
         copy.SetBounds(((ReportBase)this).GetBounds());
@@ -61,8 +61,8 @@ internal sealed class HighlightRectangle : RegionReporterFour
         }
     }
 
-    public override ShapeKind Kind
+    public override ShapeKind Describe()
     {
-        get { return ShapeKind.Highlight; }
+        return ShapeKind.Highlight;
     }
 }

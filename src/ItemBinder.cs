@@ -10,11 +10,11 @@ internal sealed class ItemBinder : ICommand
         int num = collection.CountShapes();
         for (int i = num - 1; i >= 0; i--)
         {
-            shapes.Add(collection[i].Describe());
+            shapes.Add(collection[i].Clone());
         }
     }
 
-    public override void __nd75dcda8fd80559e97acea72(ReportCollection collection)
+    public override void Undo(ReportCollection collection)
     {
         foreach (ReportBase shape in this.shapes)
         {
@@ -22,7 +22,7 @@ internal sealed class ItemBinder : ICommand
         }
     }
 
-    public override void __n0421dc6bea4ebea8e7d01c39(ReportCollection collection)
+    public override void Redo(ReportCollection collection)
     {
         collection.ClearAll();
     }

@@ -81,7 +81,7 @@ sealed class LabelShape : RegionReporterFour
     /// 返回副本
     /// </summary>
     /// <returns></returns>
-    public override ReportBase Describe()
+    public override ReportBase Clone()
     {
         // The copy takes bounds, text, style and the same Font object, not a clone. Its render
         // cache starts fresh, because no cache fields are copied.
@@ -98,7 +98,7 @@ sealed class LabelShape : RegionReporterFour
     /// </summary>
     /// <param name="point"></param>
     /// <returns></returns>
-    public override bool GetHandleIndexAt(Point point)
+    public override bool HitTest(Point point)
     {
         // Hit testing uses the normalized rectangle and ignores the selection padding.
         Rectangle bounds = GeometryHelper2.Normalized(GetBounds());
@@ -422,12 +422,9 @@ sealed class LabelShape : RegionReporterFour
         }
     }
 
-    public override ShapeKind Kind
+    public override ShapeKind Describe()
     {
-        get
-        {
-            return ShapeKind.Label;
-        }
+        return ShapeKind.Label;
     }
 
     public override string Label

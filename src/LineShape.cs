@@ -134,7 +134,7 @@ public sealed class LineShape : ReportBase
 						}
 					}
 				}
-				bool flag5 = this.ContainsPoint(p);
+				bool flag5 = this.HitTest(p);
 				if (flag5)
 				{
 					result = 0;
@@ -148,7 +148,7 @@ public sealed class LineShape : ReportBase
 		return result;
 	}
 
-	public override bool ContainsPoint(Point p)
+	public override bool HitTest(Point p)
 	{
 		bool flag = !OverlayState.Current.LinesVisibleButton.IsChecked();
 		bool result;

@@ -229,7 +229,7 @@ public sealed class QuadShape : ReportBase
 			}
 		}
 		int result;
-		if (this.ContainsPoint(point))
+		if (this.HitTest(point))
 		{
 			result = 0;
 		}
@@ -273,7 +273,7 @@ public sealed class QuadShape : ReportBase
 	/// <summary>
 	/// Only a band 5 px either side of the outline counts as a hit. The interior does not.
 	/// </summary>
-	public override bool ContainsPoint(Point p)
+	public override bool HitTest(Point p)
 	{
 		Point[] rectIn = this.InsetCorners(this.corners);
 		Point[] rectOut = this.OutsetCorners(this.corners);
@@ -471,7 +471,7 @@ public sealed class QuadShape : ReportBase
 		this.UpdateHandles();
 	}
 
-	public override void NormalizeBounds()
+	public override void Normalize()
 	{
 		this.Frame = QuadShape.Normalize(this.Frame);
 	}

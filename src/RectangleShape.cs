@@ -42,7 +42,7 @@ internal sealed class RectangleShape : RegionReporterFour
     /// 克隆自身
     /// </summary>
     /// <returns></returns>
-    public override ReportBase Describe()
+    public override ReportBase Clone()
     {
         var cRectTangleTransformer = new RectangleShape();
         cRectTangleTransformer.SetBounds(GetBounds());
@@ -55,7 +55,7 @@ internal sealed class RectangleShape : RegionReporterFour
     /// </summary>
     /// <param name="theLocation"></param>
     /// <returns></returns>
-    public override bool ContainsPoint(System.Drawing.Point theLocation)
+    public override bool HitTest(System.Drawing.Point theLocation)
     {
         // When klb() is false, the shape never takes a hit.
         var b = OverlayState.Current.bft.klb();
@@ -107,7 +107,7 @@ internal sealed class RectangleShape : RegionReporterFour
                 }
         }
 
-        if (ContainsPoint(theLocation)) return 0;
+        if (HitTest(theLocation)) return 0;
         return -1;
     }
 
@@ -115,8 +115,8 @@ internal sealed class RectangleShape : RegionReporterFour
     {
     }
 
-    public override ShapeKind Kind
+    public override ShapeKind Describe()
     {
-        get { return ShapeKind.Rectangle; }
+        return ShapeKind.Rectangle;
     }
 }

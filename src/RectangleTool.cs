@@ -75,7 +75,7 @@ internal class RectangleTool : ShapeTool
 			{
 				using (new RegionScope(form, new Func<Rectangle>(this.currentShape.GetPaddedBounds)))
 				{
-					this.currentShape.NormalizeBounds();
+					this.currentShape.Normalize();
 					form.ExecuteCommand(new SourceVisitor(this.currentShape));
 				}
 			}

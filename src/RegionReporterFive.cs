@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 /// <summary>
 /// Selection rectangle with eight resize handles and a size label.
 /// </summary>
-public sealed class RegionReporterFive : ReportBase
+public sealed partial class RegionReporterFive : ReportBase
 {
     /// <summary>
     /// The default region is 1x1 at the origin.
@@ -270,7 +270,7 @@ public sealed class RegionReporterFive : ReportBase
     /// bottom-right, 6 bottom-middle, 7 bottom-left, 8 left-middle. Raw bounds are used, so they
     /// follow a flipped rect.
     /// </summary>
-    public override Point GetHandle(int nHandle)
+    public override Point GetHandlePoint(int nHandle)
     {
         int x, y;
         // Integer division truncates, e.g. X 10 and Width 101 give a center of 60.
@@ -330,7 +330,7 @@ public sealed class RegionReporterFive : ReportBase
                 }
             }
         }
-        if (TestHit(point))
+        if (HitTest(point))
         {
             return 0;
         }
@@ -349,14 +349,14 @@ public sealed class RegionReporterFive : ReportBase
                 return i;
             }
         }
-        if (TestHit(point))
+        if (HitTest(point))
         {
             return 0;
         }
         return -1;
     }
 
-    public override bool TestHit(Point point)
+    public override bool HitTest(Point point)
     {
         Rectangle rect = GeometryHelper2.Normalized(GetBounds());
            // The hit band runs 5 pixels past each edge and 5 inside it. For a 100x100 rect at 0,0,

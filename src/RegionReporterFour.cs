@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-internal class RegionReporterFour : ReportBase
+internal partial class RegionReporterFour : ReportBase
 {
     public RegionReporterFour() : this(0, 0, 1, 1)
     {

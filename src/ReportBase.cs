@@ -100,7 +100,7 @@ public abstract partial class ReportBase
 		this.viewRegion = l;
 	}
 
-    public virtual string Describe()
+    public virtual string GetDescription()
     {
         return this.description;
     }
@@ -166,12 +166,12 @@ public abstract partial class ReportBase
 		this.pinned = l;
 	}
 
-	public virtual bool GetPaddedBounds()
+	public virtual bool IsPaddingEnabled()
 	{
 		return this.padded;
 	}
 
-	public virtual void SetPaddedBounds(bool l)
+	public virtual void SetPaddingEnabled(bool l)
 	{
 		this.padded = l;
 	}
@@ -283,7 +283,7 @@ public abstract partial class ReportBase
 	{
 		get
 		{
-			return this.markType;
+			return this.Describe();
 		}
 		set
 		{
@@ -646,6 +646,34 @@ public abstract partial class ReportBase
 	{
 		return -1;
 	}
+
+    /// <summary>
+    /// The kind this shape draws; the base gives the kind set through MarkType.
+    /// </summary>
+    public virtual ShapeKind Describe()
+    {
+        return this.markType;
+    }
+
+    public virtual ReportBase Clone()
+    {
+        return (ReportBase)this.MemberwiseClone();
+    }
+
+    /// <summary>
+    /// The box to repaint around the shape, its handles included.
+    /// </summary>
+    public virtual Rectangle GetPaddedBounds()
+    {
+        return this.GetBounds();
+    }
+
+    /// <summary>
+    /// Turns a rectangle drawn up or to the left into one with positive width and height.
+    /// </summary>
+    public virtual void Normalize()
+    {
+    }
 
 	public virtual int HitTestHandle(Point l)
 	{

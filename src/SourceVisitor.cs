@@ -5,10 +5,10 @@ internal sealed class SourceVisitor : ICommand
     public SourceVisitor(ReportBase start)
     {
         // Stores what Describe returns, not start itself; SetSource later replaces it directly.
-        source = start.Describe();
+        source = start.Clone();
     }
 
-    public override void __nd75dcda8fd80559e97acea72(ReportCollection reader)
+    public override void Undo(ReportCollection reader)
     {
         reader.RemoveFirst();
     }
@@ -21,7 +21,7 @@ internal sealed class SourceVisitor : ICommand
         source = grammarElementExpression;
     }
 
-    public override void __n0421dc6bea4ebea8e7d01c39(ReportCollection reader)
+    public override void Redo(ReportCollection reader)
     {
         // Selection is cleared before source is pushed to the front.
         reader.DeselectAll();

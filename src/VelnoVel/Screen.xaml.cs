@@ -114,7 +114,7 @@ namespace VelnoVel
         /// 绑定
         /// </summary>
         /// <returns></returns>
-        public override ReportBase Bind()
+        public override ReportBase Clone()
         {
             RegionReporterThree rect = new RegionReporterThree();
             // Rectangle is a struct, so the new instance gets its own copy of the bounds.
@@ -337,7 +337,7 @@ namespace VelnoVel
 
             // 0 means the point is on the border band and -1 means it is outside.
             int result;
-            bool num = ((ReportBase)this).IsOnBorder(p);
+            bool num = ((ReportBase)this).HitTest(p);
             if (num)
             {
                 result = 0;
@@ -366,7 +366,7 @@ namespace VelnoVel
 
                 }
             }
-            bool flag2 = ((ReportBase)this).IsOnBorder(p);
+            bool flag2 = ((ReportBase)this).HitTest(p);
             int result;
             if (flag2)
             {
@@ -384,7 +384,7 @@ namespace VelnoVel
         /// </summary>
         /// <param name="p"></param>
         /// <returns></returns>
-        public override bool IsOnBorder(Point p)
+        public override bool HitTest(Point p)
         {
             bool result;
             Rectangle rectangle = GeometryHelper2.Normalized(((ReportBase)this).GetBounds());
