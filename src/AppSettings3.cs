@@ -11,16 +11,6 @@ public static class AppSettings3
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private static MainForm activeProfile;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static string[] textItems = DefaultTextItems;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static string[] tableItems = DefaultTableItems;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static string[] mathItems = DefaultMathItems;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static string[] transItems = DefaultTransItems;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static string[] columnItems = DefaultColumnItems;
 
     /// <summary>
     /// The second column entry is the same string ApplyOcrSettings passes as the fallback for text,
@@ -74,6 +64,16 @@ public static class AppSettings3
     StringTable.ays(1503789449),
     StringTable.ays(1503789464),
     StringTable.ays(1503789564)};
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private static string[] textItems = DefaultTextItems;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private static string[] tableItems = DefaultTableItems;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private static string[] mathItems = DefaultMathItems;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private static string[] transItems = DefaultTransItems;
+    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
+    private static string[] columnItems = DefaultColumnItems;
 
     /// <summary>
     /// Path.GetTempPath ends with a separator, so the name is joined without adding one.

@@ -65,8 +65,13 @@ public partial class CaptionForm : System.Windows.Forms.Form
     {
         // Capture must be released before the message. Otherwise the title bar keeps the mouse and
         // the window does not follow it.
-        ReleaseCapture();
-        SendMessage(this.Handle, 0x112, 0xf012, 0);
+        try
+        {
+            ReleaseCapture();
+            SendMessage(this.Handle, 0x112, 0xf012, 0);
+        }
+        catch (DllNotFoundException) { }
+        catch (EntryPointNotFoundException) { }
     }
 
 

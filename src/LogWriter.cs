@@ -15,7 +15,8 @@ internal sealed class LogWriter
     /// </summary>
     public static void WriteLog(string strApiName, string strParam)
     {
-        string stackPath = UserDataStore.AppDataFolder + "log\\api\\GDImgSDKLog.txt";
+        string stackPath = UserDataStore.AppDataFolder + "\\log\\api\\GDImgSDKLog.txt";
+        Directory.CreateDirectory(Path.GetDirectoryName(stackPath));
         // CR and LF are removed from the parameters so each call stays on one line. A null
         // strParam throws here.
         string strWrite = "[" + DateTime.Now.ToString() + "] " + strApiName + "接口调用, 传入参数：" + strParam.Replace("\r", string.Empty).Replace("\n", string.Empty) + "\r\n";

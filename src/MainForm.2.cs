@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using mshtml;
 
-public sealed partial class MainForm : BaseForm
+public sealed partial class MainForm : CaptionForm
 {
 	[DllImport("user32.dll")]
 	public static extern bool ShowWindow(IntPtr hWnd, int command);

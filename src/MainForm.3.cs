@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using ZXing;
 
 
-public sealed partial class MainForm : BaseForm
+public sealed partial class MainForm : CaptionForm
 {
     [DllImport("user32.dll", EntryPoint = "ShowWindow", CharSet = CharSet.Auto)]
     public static extern bool ShowWindow(IntPtr hWnd, int flag);

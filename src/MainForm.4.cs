@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using System.Windows.Forms;
 
-public sealed partial class MainForm : BaseForm
+public sealed partial class MainForm : CaptionForm
 {
 
     [DllImport("user32.dll", EntryPoint = "ShowWindow")]

@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using System.Timers;
 using System.Windows.Forms;
 
-public sealed partial class MainForm : BaseForm
+public sealed partial class MainForm : CaptionForm
 {
 	[DllImport("user32.dll", EntryPoint = "ShowWindow")]
 	public static extern bool ShowWindow(nint hWnd, int nCmdShow);

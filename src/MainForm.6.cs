@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 
-public sealed partial class MainForm : BaseForm
+public sealed partial class MainForm : CaptionForm
 {
     void TranslateHtmlContent()
     {

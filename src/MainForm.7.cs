@@ -10,7 +10,7 @@ using System.Timers;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 
-public sealed partial class MainForm : BaseForm
+public sealed partial class MainForm : CaptionForm
 {
     [DllImport("user32.dll", EntryPoint = "ShowWindow")]
     public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);

@@ -13,7 +13,7 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 
-public sealed partial class MainForm : BaseForm
+public sealed partial class MainForm : CaptionForm
 {
     [DllImport("user32.dll")]
     public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);

@@ -71,7 +71,7 @@ public static partial class OcrHelper2
         item.SetCachePolicy(ResponseFormat.Text);
         item.SetRequestEncoding(Encoding.UTF8);
 
-        string json = http.Send(item, useBuiltIn, false).fru();
+        string json = http.Send(item, useBuiltIn, false).GetHtml();
         OcrModels5.OcrResponse root = JsonConvert.DeserializeObject<OcrModels5.OcrResponse>(json);
 
         // builtInMarker holds this value only on the built-in key path, so the worker starts only
@@ -216,7 +216,7 @@ public static partial class OcrHelper2
         item.SetKeepAlive(true);
         item.SetCachePolicy(ResponseFormat.Text);
 
-        string json = http.Send(item, false, false).fru();
+        string json = http.Send(item, false, false).GetHtml();
 
         try
         {
@@ -490,7 +490,7 @@ public static partial class OcrHelper2
         item.SetKeepAlive(true);
         item.SetCachePolicy(ResponseFormat.Text);
 
-        string json = http.Send(item, useBuiltIn, false).fru();
+        string json = http.Send(item, useBuiltIn, false).GetHtml();
         ek.BaiduOcrResponse root = JsonConvert.DeserializeObject<ek.BaiduOcrResponse>(json);
 
         if (ShellExtensions.ToInt32(root.errorCode) == 0 && builtInMarker == StringTable.ays(1503833609))
@@ -587,7 +587,7 @@ public static partial class OcrHelper2
         item.SetCachePolicy(ResponseFormat.Text);
         item.SetRequestEncoding(Encoding.UTF8);
 
-        string json = http.Send(item, false, false).fru();
+        string json = http.Send(item, false, false).GetHtml();
         UploadModels.UploadResponse response = JsonConvert.DeserializeObject<UploadModels.UploadResponse>(json);
         // A response without Data throws NullReferenceException here.
         return response.Data.url;
@@ -672,7 +672,7 @@ public static partial class OcrHelper2
         item.SetProxy(null);
         item.SetRequestEncoding(Encoding.UTF8);
 
-        return http.Send(item, false, false).fru();
+        return http.Send(item, false, false).GetHtml();
     }
 
     #endregion

@@ -603,7 +603,7 @@ public static partial class OcrHelper2
         builder.SetRequestEncoding(Encoding.UTF8);
         builder.SetCachePolicy(ResponseFormat.String);
         RequestOptions request = builder;
-        string response = client.Send(request, false, false).fru();
+        string response = client.Send(request, false, false).GetHtml();
         try
         {
             string token = ((Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(response))[StringTable.ays(1503802352)].ToString();
@@ -702,7 +702,7 @@ public static partial class OcrHelper2
         // The authorization value is computed here, at send time, so its timestamp matches this
         // request.
         request.GetHeaders().Add(HttpRequestHeader.Authorization, BuildAuthHeader());
-        string response = client.Send(request, false, false).fru();
+        string response = client.Send(request, false, false).GetHtml();
         result = string.Empty;
         try
         {
@@ -860,7 +860,7 @@ public static partial class OcrHelper2
         builder.SetRequestEncoding(Encoding.UTF8);
         builder.SetCachePolicy(ResponseFormat.String);
         RequestOptions request = builder;
-        string response = client.Send(request, false, false).fru();
+        string response = client.Send(request, false, false).GetHtml();
         result = string.Empty;
         try
         {

@@ -49,7 +49,7 @@ public sealed class RegistrationForm : CaptionForm
             options.SetReferer(StringTable.ays(1503801726));
             options.SetRequestEncoding(Encoding.UTF8);
             options.SetCachePolicy(ResponseFormat.String);
-            response = client.Send(options, false, true).fru();
+            response = client.Send(options, false, true).GetHtml();
             result = response.Trim();
         }
         catch

@@ -66,7 +66,7 @@ public sealed partial class TranslationService
 		requestOptions.SetMaxResponseSize(8000);
 		requestOptions.SetKeepAlive(true);
 		requestOptions.SetCachePolicy(ResponseFormat.String);
-		string text3 = httpClientHelper.Send(requestOptions, false, false).fru();
+		string text3 = httpClientHelper.Send(requestOptions, false, false).GetHtml();
 		bool flag = text3.Contains("error_code");
 		string result;
 		if (flag)
@@ -407,7 +407,7 @@ public sealed partial class TranslationService
 			requestOptions.SetUrl(url);
 			requestOptions.SetUserAgent("get");
 			requestOptions.SetCachePolicy(ResponseFormat.String);
-			string html = httpClientHelper.Send(requestOptions, flag, false).fru();
+			string html = httpClientHelper.Send(requestOptions, flag, false).GetHtml();
 			bool flag3 = text2 == StringTable.ays(1503833609);
 			if (flag3)
 			{
@@ -516,7 +516,7 @@ public sealed partial class TranslationService
 		string result;
 		try
 		{
-			text = httpClientHelper.Send(requestOptions, false, true).fru();
+			text = httpClientHelper.Send(requestOptions, false, true).GetHtml();
 			text = TranslationService.ReplaceByRegexEvaluator(DesCrypto.DecryptFromHex(HttpUtility.UrlDecode(text.Trim()), StringTable.ays(1503809580)));
 			bool flag = text.Contains("请先登录");
 			if (flag)
@@ -594,7 +594,7 @@ public sealed partial class TranslationService
 		requestOptions.SetMode(RequestBodyKind.String);
 		requestOptions.SetKeepAlive(true);
 		requestOptions.SetCachePolicy(ResponseFormat.String);
-		text4 = httpClientHelper.Send(requestOptions, false, false).fru();
+		text4 = httpClientHelper.Send(requestOptions, false, false).GetHtml();
 		string result;
 		try
 		{
@@ -664,7 +664,7 @@ public sealed partial class TranslationService
 		requestOptions.SetKeepAlive(true);
 		requestOptions.SetCachePolicy(ResponseFormat.String);
 		requestOptions.GetHeaders().Add(StringTable.ays(1503881407), StringTable.ays(1503881347));
-		string text = httpClientHelper.Send(requestOptions, false, false).fru();
+		string text = httpClientHelper.Send(requestOptions, false, false).GetHtml();
 		string result;
 		try
 		{

@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading;
 using System.Web;
 using Newtonsoft.Json;
+using VelnoVel;
 
 public static partial class UserDataStore
 {
@@ -112,17 +113,6 @@ public static partial class UserDataStore
         var config = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(decrypted);
         var result = config;
         return result;
-    }
-
-    /// <summary>
-    ///     解密配置文件并写入指定路径
-    /// </summary>
-    public static void DecryptFileTo(string url, string upath)
-    {
-        var jsons = TextFileIO.ReadAllText(url);
-        var deserbe = DesCrypto.DecryptFromHex(jsons, DesKey);
-        ShellExtensions.ShowInfoMessage(deserbe);
-        TextFileIO.WriteAllText(upath,deserbe);
     }
 
     /// <summary>
@@ -313,41 +303,6 @@ public static partial class UserDataStore
         }
     }
 
-    /// <summary>
-    ///     存储配置文件
-    /// </summary>
-    public static void UploadConfig(DateTime currentmachine)
-    {
-        try
-        {
-            var content = String.Empty;
-            var data = LoadOrCreateConfig();
-            //记录保存位置
-            data.Set.PanelLocation = AppSettings3.GetActiveProfile().FloatPanel.Location;
-            //上传不記錄臨時
-            data.CustOCRTemp = null;
-
-            ApplyOnUiThread(data);
-            content = JsonConvert.SerializeObject(data);
-            content = StripJsonWhitespace(content);
-            content = DesCrypto.EncryptToHex(content,DesKey);
-            PostUploadRequest(ApiKeys.Account, ApiKeys.Password, content,currentmachine);
-            //上传提示
-            ShellExtensions.RunOnUiThread("配置已上传");
-            //更新账号信息
-            var deserbe = LoadUploadRecord();
-
-            ApiKeys.UploadDate = deserbe.uploaddate = currentmachine.ToString();
-            SaveUploadRecord(deserbe);
-        }
-        catch
-        {
-            //提示保存失败
-            ShellExtensions.RunUiTask("配置保存失败");
-        }
-    }
-
-
     public static string StripJsonWhitespace(string jsonstr)
     {
         int last = -1;
@@ -438,7 +393,7 @@ public static partial class UserDataStore
         hitem.SetCachePolicy(ResponseFormat.String);
         var hstart = hitem;
 
-        ihigh.Send(hstart, false, true).ReadResponse();
+        ihigh.Send(hstart, false, true).GetHtml();
     }
     
     public static void WriteConfigFile(AppSettings2.AppConfiguration profileData, string path)

@@ -1,11 +1,11 @@
 /// <summary>
-/// Returns AppInfo.ism's result unchanged, without caching, on every call.
+/// Returns the local version (DefaultKeys.GetDefaultKey) unchanged, without caching, on every call.
 /// </summary>
 internal sealed class VersionInfo
 {
     public static string GetVersionString()
     {
-        string result = AppInfo.ism();
+        string result = DefaultKeys.GetDefaultKey();
         return result;
     }
 }

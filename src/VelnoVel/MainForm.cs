@@ -12,7 +12,7 @@ using DSkin.Controls;
 
 namespace VelnoVel
 {
-	public sealed partial class MainForm : BaseForm
+	public sealed partial class MainForm : CaptionForm
 	{
 		[DllImport("user32.dll", EntryPoint = "ShowWindow")]
 		public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);

@@ -1,0 +1,6 @@
+public enum ProxyMode
+{
+    None,
+    SystemProxy,
+    Custom
+}

@@ -1,0 +1,81 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+public class ConfigTests
+{
+    private static string ConfigKey()
+    {
+        return (string)typeof(UserDataStore).GetField("DesKey", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue();
+    }
+
+    // Runs against the real store under the user's local application data; files present before
+    // the test are put back afterwards.
+    [Fact]
+    public void ConfigurationIsCreatedFromDefaultsSavedAndReadBack()
+    {
+        string[] paths = { UserDataStore.MainDataPath, UserDataStore.RecordPath };
+        byte[][] before = new byte[paths.Length][];
+        for (int i = 0; i < paths.Length; i++)
+        {
+            before[i] = File.Exists(paths[i]) ? File.ReadAllBytes(paths[i]) : null;
+            File.Delete(paths[i]);
+        }
+        try
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            Assert.True(File.Exists(UserDataStore.MainDataPath));
+            Assert.DoesNotContain("CheckTime", File.ReadAllText(UserDataStore.MainDataPath));
+            Assert.Equal("6", config.Set.CheckTime);
+            Assert.Equal("OFF", config.Form.OCR.OCRStatus);
+            Assert.NotNull(config.Hotkey.HotKeyOCRTxt);
+
+            using (MainForm form = new MainForm())
+            {
+                IntPtr handle = form.Handle;
+                AppSettings3.SetActiveProfile(form);
+                config.Set.CheckTime = "12";
+                UserDataStore.ApplyOnUiThread(config);
+            }
+
+            Assert.Equal("12", UserDataStore.LoadOrCreateConfig().Set.CheckTime);
+        }
+        finally
+        {
+            AppSettings3.SetActiveProfile(null);
+            for (int i = 0; i < paths.Length; i++)
+            {
+                if (before[i] == null) File.Delete(paths[i]);
+                else File.WriteAllBytes(paths[i], before[i]);
+            }
+        }
+    }
+
+    [Fact]
+    public void ProfileListsHoldTheDefaultsOnFirstUse()
+    {
+        Assert.Equal(AppSettings3.DefaultTextItems, AppSettings3.GetTextItems());
+        Assert.Equal(AppSettings3.DefaultTableItems, AppSettings3.GetTableItems());
+        Assert.Equal(AppSettings3.DefaultMathItems, AppSettings3.GetMathItems());
+        Assert.Equal(AppSettings3.DefaultTransItems, AppSettings3.GetTransItems());
+        Assert.Equal(AppSettings3.DefaultColumnItems, AppSettings3.GetColumnItems());
+    }
+
+    [Fact]
+    public void ConfigKeyEncryptsAndDecryptsBack()
+    {
+        string hex = DesCrypto.EncryptToHex("{\"Set\":{\"CheckTime\":\"6\"}} 中文", ConfigKey());
+        Assert.Matches("^[0-9A-F]+$", hex);
+        Assert.Equal("{\"Set\":{\"CheckTime\":\"6\"}} 中文", DesCrypto.DecryptFromHex(hex, ConfigKey()));
+    }
+
+    // A damaged file is logged and its own error reaches the caller.
+    [Fact]
+    public void DecryptingDamagedTextLogsAndThrowsItsOwnError()
+    {
+        string log = Path.Combine(UserDataStore.AppDataFolder, "log", "api", "GDImgSDKLog.txt");
+        Assert.Throws<FormatException>(() => DesCrypto.DecryptFromHex("zz", ConfigKey()));
+        Assert.Contains("DESWithKey.Decrypt()", File.ReadAllText(log));
+    }
+}
