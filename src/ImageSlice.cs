@@ -32,7 +32,7 @@ internal sealed class ImageSlice : RegionReporterFour
     /// <summary>
     /// Hit test on the normalized bounds, so a rectangle dragged right to left still matches.
     /// </summary>
-    public override bool GetHandleIndexAt(Point point)
+    public override bool HitTest(Point point)
     {
         Rectangle bounds = GeometryHelper2.Normalized(GetBounds());
         if (bounds.Contains(point) && this.cya())

@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed class ImageShape : RegionReporterFour
+{
+	public ImageShape()
+		: this(0, 0, 1, 1)
+	{
+	}
+
+	public ImageShape(int x, int y, int width, int height)
+	{
+		this.SetBounds(new Rectangle(x, y, width, height));
+		this.kmv();
+	}
+
+	public override ReportBase Clone()
+	{
+		ImageShape copy = new ImageShape();
+		copy.SetBounds(this.GetBounds());
+		copy.cyb(this.kmn());
+		this.cya(copy);
+		return copy;
+	}
+
+	public override bool HitTest(Point point)
+	{
+		Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
+		bool flag = rectangle.Contains(point) && this.cya();
+		bool result;
+		if (flag)
+		{
+			result = true;
+		}
+		else
+		{
+			bool flag2 = rectangle.Contains(point) && base.__nf927fb22a702377570607182(ActionKind.Selected);
+			if (flag2)
+			{
+				result = true;
+			}
+			else
+			{
+				result = false;
+			}
+		}
+		return result;
+	}
+
+	public Bitmap CropImage(Image image, Rectangle source)
+	{
+		Rectangle rectangle = new Rectangle(0, 0, source.Width, source.Height);
+		Bitmap bitmap = new Bitmap(rectangle.Width, rectangle.Height);
+		Graphics graphics = Graphics.FromImage(bitmap);
+		graphics.InterpolationMode = global::System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+		graphics.PixelOffsetMode = global::System.Drawing.Drawing2D.PixelOffsetMode.Half;
+		graphics.Clear(Color.FromArgb(0, 0, 0, 0));
+		graphics.DrawImage(image, rectangle, source, GraphicsUnit.Pixel);
+		graphics.Dispose();
+		return bitmap;
+	}
+
+	public override void Draw(Graphics graphics)
+	{
+		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
+		Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+		bool flag = GeometryHelper2.IsSizable(rectangle);
+		if (flag)
+		{
+			bool flag2 = this.kml() != rectangle;
+			if (flag2)
+			{
+				Bitmap bitmap = this.CropImage(this.kmn(), rectangle);
+				// Only Pixelate at 15 is applied here, and only when this flag holds. Otherwise a
+				// 50-alpha black overlay is shown.
+				bool flag3 = this.__n2846d3076fdde50e95ab2e64();
+				if (flag3)
+				{
+					this.cya(bitmap);
+					this.cyb(rectangle);
+					BitmapExtensions.Pixelate(bitmap, 15);
+					graphics.DrawImage(bitmap, rectangle);
+				}
+				else
+				{
+					Brush brush = new SolidBrush(Color.FromArgb(50, Color.Black));
+					try
+					{
+						graphics.FillRectangle(brush, rectangle);
+					}
+					finally
+					{
+						if (brush != null)
+						{
+							((global::System.IDisposable)brush).Dispose();
+						}
+					}
+				}
+			}
+			else
+			{
+				Bitmap bitmap = this.klx();
+				// Same 6-pixel threshold as RectangleShape2: smaller cached bitmaps are not drawn.
+				bool flag4 = bitmap.Width > 6 && bitmap.Height > 6;
+				if (flag4)
+				{
+					graphics.DrawImage(bitmap, rectangle);
+				}
+			}
+		}
+	}
+
+	public override ShapeKind Describe()
+	{
+		return ShapeKind.Mosaic;
+	}
+}
