@@ -27,7 +27,7 @@ internal sealed class ArrowConnector : ReportBase
     {
         m_Point1.X = x1; m_Point1.Y=y1;
         m_Point2.X = x2; m_Point2.Y=y2;
-        UpdateShape();
+        ApplyDefaults();
     }
 #endregion
 #region 构造图形路径及区域
@@ -36,7 +36,7 @@ internal sealed class ArrowConnector : ReportBase
         using (System.Drawing.Drawing2D.GraphicsPath myPath = GetLinePath())
         {
             RectangleF rect = myPath.GetBounds();
-            if (Selected())
+            if (IsSelected())
             {
                 // When selected, the bounds grow by 8 DPI-scaled pixels on each side. Ceiling
                 // rounds outward so no partial pixel is clipped.
@@ -65,7 +65,7 @@ internal sealed class ArrowConnector : ReportBase
 
         // Double mode uses the plain line path; otherwise the arrow outline, with headSize taken
         // from a pen of twice the line width.
-        if (CurrentEndCapMode() == EndCapMode.Double)
+        if (GetEndCap() == EndCapMode.Double)
         {
             myPath = GetCurvePath();
         }
@@ -85,7 +85,7 @@ internal sealed class ArrowConnector : ReportBase
         ArrowConnector P = new ArrowConnector();
         P.m_Point1 = m_Point1;
         P.m_Point2 = m_Point2;
-        ActualCloneTo(P);
+        CopyTo(P);
         return P;
     }
 
@@ -117,7 +117,7 @@ internal sealed class ArrowConnector : ReportBase
             //两点间距过短时，不加起点箭头
             if (VectorMath.Distance((FloatPoint)m_Point1, (FloatPoint)m_Point2) > A * penWidth * 2)
             {
-                if (GetEndCapMode() == EndCapMode.Double)
+                if (GetEndCap() == EndCapMode.Double)
                 {
                     myPen.CustomStartCap = myCap;
                 }
@@ -136,8 +136,8 @@ internal sealed class ArrowConnector : ReportBase
         double D = System.Math.Sqrt((System.Math.Abs(m_Point1.X - m_Point2.X) * System.Math.Abs(m_Point1.X - m_Point2.X) + System.Math.Abs(m_Point1.Y - m_Point2.Y) * System.Math.Abs(m_Point1.Y - m_Point2.Y)));
         int SW = System.Convert.ToInt32(D);
         int SH = System.Convert.ToInt32(D);
-        SelectBL1 = m_Point1;
-        SelectBL2 = m_Point2;
+        startPoint = m_Point1;
+        endPoint = m_Point2;
         SetBounds(new Rectangle(0, 0, SW, SH));
         if ((SW > 6 || SH > 6))
         {
@@ -154,8 +154,8 @@ internal sealed class ArrowConnector : ReportBase
         double D = System.Math.Sqrt((System.Math.Abs(m_Point1.X - m_Point2.X) * System.Math.Abs(m_Point1.X - m_Point2.X) + System.Math.Abs(m_Point1.Y - m_Point2.Y) * System.Math.Abs(m_Point1.Y - m_Point2.Y)));
         int SW = System.Convert.ToInt32(D);
         int SH = System.Convert.ToInt32(D);
-        SelectBL1 = m_Point1;
-        SelectBL2 = m_Point2;
+        startPoint = m_Point1;
+        endPoint = m_Point2;
         SetBounds(new Rectangle(0, 0, SW, SH));
         if ((SW > 6 || SH > 6))
         {
@@ -193,15 +193,15 @@ internal sealed class ArrowConnector : ReportBase
 
     public override void Draw(Graphics g)
     {
-        if (GetEndCapMode() == EndCapMode.Double)
+        if (GetEndCap() == EndCapMode.Double)
         {
             DrawConnector(g);
         }
-        else if (GetEndCapMode() == EndCapMode.Single)
+        else if (GetEndCap() == EndCapMode.Single)
         {
             DrawConnector(g);
         }
-        else if (GetEndCapMode() == EndCapMode.Filled)
+        else if (GetEndCap() == EndCapMode.Filled)
         {
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             int dx = System.Math.Abs(m_Point1.X - m_Point2.X);
@@ -209,8 +209,8 @@ internal sealed class ArrowConnector : ReportBase
             double D = System.Math.Sqrt(dx * dx + dy * dy);
             int SW = System.Convert.ToInt32(D);
             int SH = System.Convert.ToInt32(D);
-            SelectBL1 = m_Point1;
-            SelectBL2 = m_Point2;
+            startPoint = m_Point1;
+            endPoint = m_Point2;
             SetBounds(new Rectangle(0, 0, SW, SH));
             if (SW > 6 || SH > 6)
             {
@@ -329,11 +329,11 @@ internal sealed class ArrowConnector : ReportBase
     {
         // Vertex handles are tested before the body, so a click on an endpoint returns its 1-based
         // index rather than 0.
-        if (ShowVertex())
+        if (AreHandlesVisible())
         {
             for (int i = 1; i <= GetHandleCount(); i++)
             {
-                if (Shape_PointGetRange(i).Contains(p))
+                if (GetHandleSquare(i).Contains(p))
                 {
                     return i;
                 }
@@ -436,7 +436,7 @@ internal sealed class ArrowConnector : ReportBase
                 {
                     // With Alt held, the dragged point is computed from the other endpoint as
                     // anchor with 45 and 0. Indexes other than 1 and 2 change nothing.
-                    m_Point1 = Transform_GetFixedPoint(m_Point2, p, Angle, SN);
+                    m_Point1 = ReportBase.SnapToAngle(m_Point2, p, Angle, SN);
                 }
                 else
                 {
@@ -446,7 +446,7 @@ internal sealed class ArrowConnector : ReportBase
             case 2:
                 if (AltKey)
                 {
-                    m_Point2 = Transform_GetFixedPoint(m_Point1, p, Angle, SN);
+                    m_Point2 = ReportBase.SnapToAngle(m_Point1, p, Angle, SN);
                 }
                 else
                 {

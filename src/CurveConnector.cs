@@ -19,7 +19,7 @@ internal sealed class CurveConnector : ReportBase
         this.StartPoint.Y = y1;
         this.EndPoint.X = x2;
         this.EndPoint.Y = y2;
-        this.kmv();
+        this.ApplyDefaults();
     }
 
     public override Rectangle GetPaddedBounds()
@@ -28,7 +28,7 @@ internal sealed class CurveConnector : ReportBase
         using (GraphicsPath graphicsPath = this.CreatePath())
         {
             RectangleF bounds = graphicsPath.GetBounds();
-            if (this.cyb())
+            if (this.IsPaddingEnabled())
             {
                 int value = DpiHelper.ScaleByDpi(10);
                 bounds.Inflate(value, value);
@@ -50,7 +50,7 @@ internal sealed class CurveConnector : ReportBase
         CurveConnector connector = new CurveConnector();
         connector.StartPoint = this.StartPoint;
         connector.EndPoint = this.EndPoint;
-        this.cya(connector);
+        this.CopyTo(connector);
         return connector;
     }
 
@@ -108,12 +108,12 @@ internal sealed class CurveConnector : ReportBase
             }
             else
             {
-                bool flag3 = this.cya();
+                bool flag3 = this.IsSelected();
                 if (flag3)
                 {
                     for (int i = 1; i <= this.GetHandleCount(); i++)
                     {
-                        bool flag4 = this.GetHandleRectangle(i).Contains(pt);
+                        bool flag4 = this.GetHandleSquare(i).Contains(pt);
                         if (flag4)
                         {
                             result = i;
@@ -225,10 +225,10 @@ internal sealed class CurveConnector : ReportBase
         switch (pointIndex)
         {
             case 1:
-                this.StartPoint = (horizontal ? ReportBase.cya(this.EndPoint, pos, angle, tolorance) : pos);
+                this.StartPoint = (horizontal ? ReportBase.SnapToAngle(this.EndPoint, pos, angle, tolorance) : pos);
                 break;
             case 2:
-                this.EndPoint = (horizontal ? ReportBase.cya(this.StartPoint, pos, angle, tolorance) : pos);
+                this.EndPoint = (horizontal ? ReportBase.SnapToAngle(this.StartPoint, pos, angle, tolorance) : pos);
                 break;
         }
     }

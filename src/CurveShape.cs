@@ -30,7 +30,7 @@ public sealed class CurveShape : ReportBase
         EndPoint.X = x2;
         EndPoint.Y = y2;
 
-        InitEvnent();
+        ApplyDefaults();
     }
 
     #endregion
@@ -65,7 +65,7 @@ public sealed class CurveShape : ReportBase
             RectangleF rect = gp.GetBounds();
 
             //一点宽度
-            bool isVisibilityAppearan = HasEffectedBorder();
+            bool isVisibilityAppearan = IsPaddingEnabled();
             if (isVisibilityAppearan)
             {
                 int expant = DpiHelper.ScaleByDpi(10);
@@ -105,7 +105,7 @@ public sealed class CurveShape : ReportBase
         el.EndPoint = this.EndPoint;
 
         //复制属性
-        this.CopyPropertyTo(el);
+        this.CopyTo(el);
 
         return el;
     }
@@ -191,7 +191,7 @@ public sealed class CurveShape : ReportBase
 
         if (!OverlayState.Current.ActivePage.IsReady()) return -1;
 
-        bool isCurrent = this.IsCurrentElement();
+        bool isCurrent = this.IsSelected();
 
         //重选
         if (isCurrent)
@@ -200,7 +200,7 @@ public sealed class CurveShape : ReportBase
             // when both contain the point.
             for (int i = 1; i <= this.GetHandleCount(); i++)
             {
-                bool isContainas = this.GetOperationPointRect(i).Contains(p);
+                bool isContainas = this.GetHandleSquare(i).Contains(p);
 
                 if (isContainas)
                 {
@@ -365,12 +365,12 @@ public sealed class CurveShape : ReportBase
         {
             case 1:
 
-                this.StartPoint = isShiftKey == true ? ReportBase.GetCirclePointAtShift(EndPoint, p, angle, startAngel) : p;
+                this.StartPoint = isShiftKey == true ? ReportBase.SnapToAngle(EndPoint, p, angle, startAngel) : p;
 
                 break;
 
             case 2:
-                this.EndPoint = isShiftKey == true ? ReportBase.GetCirclePointAtShift(StartPoint, p, angle, startAngel) : p;
+                this.EndPoint = isShiftKey == true ? ReportBase.SnapToAngle(StartPoint, p, angle, startAngel) : p;
                 break;
 
         }

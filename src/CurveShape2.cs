@@ -9,14 +9,14 @@ internal sealed class CurveShape2 : ReportBase
     public CurveShape2()
     {
         Points = new List<Point>();
-        kmv();
+        ApplyDefaults();
     }
     public CurveShape2(int x1, int y1, int x2, int y2)
     {
         Points = new List<Point>();
         Points.Add(new Point(x1, y1));
         Points.Add(new Point(x2, y2));
-        kmv();
+        ApplyDefaults();
     }
     public override ShapeKind Describe()
     {
@@ -29,13 +29,13 @@ internal sealed class CurveShape2 : ReportBase
         {
             copy.Points.Add(point);
         }
-        cya(copy);
+        CopyTo(copy);
         return copy;
     }
     public override void Draw(Graphics g)
     {
         g.SmoothingMode = SmoothingMode.HighQuality;
-        using (Pen pen = new Pen(klw(), klz()))
+        using (Pen pen = new Pen(GetColor(), GetLineWidth()))
         using (GraphicsPath path = new GraphicsPath())
         {
             path.AddCurve(Points.ToArray());
@@ -48,9 +48,9 @@ internal sealed class CurveShape2 : ReportBase
         {
             path.AddCurve(Points.ToArray(), 7f);
             RectangleF bounds = path.GetBounds();
-            if (cyb())
+            if (IsPaddingEnabled())
             {
-                // When cyb() is true, the box grows by a DPI-scaled 5 pixels on each side.
+                // When IsPaddingEnabled() is true, the box grows by a DPI-scaled 5 pixels on each side.
                 // Rectangle.Ceiling rounds each value up.
                 int padding = DpiHelper.ScaleByDpi(5);
                 bounds.Inflate(padding, padding);
@@ -63,7 +63,7 @@ internal sealed class CurveShape2 : ReportBase
         // This needs at least one point. The box is one DPI-scaled pixel square at the last point.
         Point last = Points[Points.Count - 1];
         Rectangle bounds = new Rectangle(last.X, last.Y, DpiHelper.ScaleByDpi(1), DpiHelper.ScaleByDpi(1));
-        if (cyb())
+        if (IsPaddingEnabled())
         {
             int padding = DpiHelper.ScaleByDpi(5);
             bounds.Inflate(padding, padding);
@@ -79,44 +79,44 @@ internal sealed class CurveShape2 : ReportBase
         // The region is cached and only rebuilt after DisposeGraphics clears the path. Code that
         // changes Points must call DisposeGraphics, or hit tests use the old shape.
         BuildOutline();
-        return lhs().IsVisible(point);
+        return GetHitRegion().IsVisible(point);
     }
     protected void DisposeGraphics()
     {
-        if (ijr() != null)
+        if (GetPath() != null)
         {
-            ijr().Dispose();
-            base.ijq((GraphicsPath)null);
+            GetPath().Dispose();
+            base.SetPath(null);
         }
-        if (lhr() != null)
+        if (GetPathPen() != null)
         {
-            lhr().Dispose();
-            base.ijq((Pen)null);
+            GetPathPen().Dispose();
+            base.SetPathPen(null);
         }
-        if (lhs() != null)
+        if (GetHitRegion() != null)
         {
-            lhs().Dispose();
-            base.ijq((Region)null);
+            GetHitRegion().Dispose();
+            base.SetHitRegion(null);
         }
     }
     protected void BuildOutline()
     {
-        if (ijr() != null)
+        if (GetPath() != null)
         {
             return;
         }
-        ijq(new GraphicsPath());
+        SetPath(new GraphicsPath());
         // The 20-pixel pen widens the curve into a band about 10 pixels on each side, which is the
         // hit tolerance. If Widen throws, the region is built from the unwidened path.
-        ijq(new Pen(Color.Black, 20f));
-        ijr().AddCurve(Points.ToArray());
+        SetPathPen(new Pen(Color.Black, 20f));
+        GetPath().AddCurve(Points.ToArray());
         try
         {
-            ijr().Widen(lhr());
+            GetPath().Widen(GetPathPen());
         }
         catch (Exception) { }
-        ijr().CloseAllFigures();
-        ijq(new Region(ijr()));
+        GetPath().CloseAllFigures();
+        SetHitRegion(new Region(GetPath()));
     }
     public override int GetHandleCount()
     {

@@ -132,7 +132,7 @@ internal sealed class ItemDeduplicator : ICommand
 	{
 		this.form = m;
 		this.items = new List<ReportBase>();
-		foreach (ReportBase r in l.Enumerate())
+		foreach (ReportBase r in l.GetVisibleShapes())
 		{
 			this.items.Add(r.Clone());
 		}

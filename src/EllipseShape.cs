@@ -14,14 +14,14 @@ internal sealed class EllipseShape : RegionReporterFour
     public EllipseShape(int x, int y, int width, int height)
     {
         SetBounds(new Rectangle(x, y, width, height));
-        kmv();
+        ApplyDefaults();
     }
 
     public override ReportBase Clone()
     {
         EllipseShape shape = new EllipseShape();
         shape.SetBounds(this.GetBounds());
-        cya(shape);
+        CopyTo(shape);
         return shape;
     }
 
@@ -33,9 +33,9 @@ internal sealed class EllipseShape : RegionReporterFour
         if (GeometryHelper2.IsSizable(bounds))
         {
             Pen pen = new Pen(Color.White);
-            pen.Color = klw();
-            pen.Width = DpiHelper.ScaleByDpi(klz());
-            if (cyd())
+            pen.Color = GetColor();
+            pen.Width = DpiHelper.ScaleByDpi(GetLineWidth());
+            if (IsFlagged())
             {
                 // Dash and gap are each three pen widths long, because GDI+ measures dash patterns
                 // in pen widths.

@@ -26,7 +26,7 @@ internal sealed class FilledRectangle : RegionReporterFour
         // The parameterless overload starts at 1x1, so the rectangle is never empty.
         SetBounds(new Rectangle(x, y, width, height));
 
-        InitEvnent();
+        ApplyDefaults();
     }
 
     #endregion
@@ -44,7 +44,7 @@ internal sealed class FilledRectangle : RegionReporterFour
         el.SetBounds(this.GetBounds());
 
         //复制属性
-        this.CopyPropertyTo(el);
+        this.CopyTo(el);
 
         return el;
     }
@@ -63,11 +63,11 @@ internal sealed class FilledRectangle : RegionReporterFour
         // An unfilled rectangle that is not current ignores clicks.
         Rectangle rect = GeometryHelper2.Normalized(this.GetBounds());
 
-        if (rect.Contains(p) && this.IsCurrentElement())
+        if (rect.Contains(p) && this.IsSelected())
         {
             return true;
         }
-        else if (rect.Contains(p) && this.HasSolidFill(ActionKind.Fill))
+        else if (rect.Contains(p) && this.IsFlagged())
         {
             return true;
         }
@@ -98,14 +98,14 @@ internal sealed class FilledRectangle : RegionReporterFour
         {
             // A light grey fill is replaced by white permanently before painting, so drawing
             // changes the stored color.
-            bool isBottom = this.GetFillColor() == ThemeColors.LightGray;
+            bool isBottom = this.GetColor() == ThemeColors.LightGray;
 
             if (isBottom)
             {
-                this.SetSolidFillColor(Color.White);
+                this.SetColor(Color.White);
             }
 
-            Brush brush = new SolidBrush(this.GetFillColor());
+            Brush brush = new SolidBrush(this.GetColor());
             try
             {
                 g.FillRectangle(brush, rect);

@@ -12,7 +12,7 @@ internal sealed class HighlightRectangle : RegionReporterFour
     public HighlightRectangle(int x, int y, int width, int height)
     {
         SetBounds(new Rectangle(x, y, width, height));
-        kmv();
+        ApplyDefaults();
     }
 
     public override void MoveBy(int dx, int dy)
@@ -27,7 +27,7 @@ internal sealed class HighlightRectangle : RegionReporterFour
     {
         HighlightRectangle copy = new HighlightRectangle();
         copy.SetBounds(((ReportBase)this).GetBounds());
-        this.cya(copy);
+        this.CopyTo(copy);
         ReportBase result = copy;
         return result;
     }

@@ -14,22 +14,22 @@ internal sealed class ImageShape : RegionReporterFour
 	public ImageShape(int x, int y, int width, int height)
 	{
 		this.SetBounds(new Rectangle(x, y, width, height));
-		this.kmv();
+		this.ApplyDefaults();
 	}
 
 	public override ReportBase Clone()
 	{
 		ImageShape copy = new ImageShape();
 		copy.SetBounds(this.GetBounds());
-		copy.cyb(this.kmn());
-		this.cya(copy);
+		copy.setImg(this.getImg());
+		this.CopyTo(copy);
 		return copy;
 	}
 
 	public override bool HitTest(Point point)
 	{
 		Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
-		bool flag = rectangle.Contains(point) && this.cya();
+		bool flag = rectangle.Contains(point) && this.IsSelected();
 		bool result;
 		if (flag)
 		{
@@ -37,7 +37,7 @@ internal sealed class ImageShape : RegionReporterFour
 		}
 		else
 		{
-			bool flag2 = rectangle.Contains(point) && base.__nf927fb22a702377570607182(ActionKind.Selected);
+			bool flag2 = rectangle.Contains(point) && base.IsModifierPressed(ActionKind.Selected);
 			if (flag2)
 			{
 				result = true;
@@ -70,17 +70,17 @@ internal sealed class ImageShape : RegionReporterFour
 		bool flag = GeometryHelper2.IsSizable(rectangle);
 		if (flag)
 		{
-			bool flag2 = this.kml() != rectangle;
+			bool flag2 = this.GetRegion() != rectangle;
 			if (flag2)
 			{
-				Bitmap bitmap = this.CropImage(this.kmn(), rectangle);
+				Bitmap bitmap = this.CropImage(this.getImg(), rectangle);
 				// Only Pixelate at 15 is applied here, and only when this flag holds. Otherwise a
 				// 50-alpha black overlay is shown.
-				bool flag3 = this.__n2846d3076fdde50e95ab2e64();
+				bool flag3 = this.IsCommitted();
 				if (flag3)
 				{
-					this.cya(bitmap);
-					this.cyb(rectangle);
+					this.SetBitmap(bitmap);
+					this.SetRegion(rectangle);
 					BitmapExtensions.Pixelate(bitmap, 15);
 					graphics.DrawImage(bitmap, rectangle);
 				}
@@ -102,7 +102,7 @@ internal sealed class ImageShape : RegionReporterFour
 			}
 			else
 			{
-				Bitmap bitmap = this.klx();
+				Bitmap bitmap = this.GetBitmap();
 				// Same 6-pixel threshold as RectangleShape2: smaller cached bitmaps are not drawn.
 				bool flag4 = bitmap.Width > 6 && bitmap.Height > 6;
 				if (flag4)

@@ -17,15 +17,15 @@ internal sealed class ImageSlice : RegionReporterFour
     public ImageSlice(int x, int y, int width, int height)
     {
         SetBounds(new Rectangle(x, y, width, height));
-        kmv();
+        ApplyDefaults();
     }
 
     public override ReportBase Clone()
     {
         ImageSlice copy = new ImageSlice();
         copy.SetBounds(GetBounds());
-        copy.cyb(kmn());
-        this.cya(copy);
+        copy.setImg(getImg());
+        this.CopyTo(copy);
         return copy;
     }
 
@@ -35,11 +35,11 @@ internal sealed class ImageSlice : RegionReporterFour
     public override bool HitTest(Point point)
     {
         Rectangle bounds = GeometryHelper2.Normalized(GetBounds());
-        if (bounds.Contains(point) && this.cya())
+        if (bounds.Contains(point) && this.IsSelected())
         {
             return true;
         }
-        return bounds.Contains(point) && __nf927fb22a702377570607182(ActionKind.Select);
+        return bounds.Contains(point) && IsModifierPressed(ActionKind.Select);
     }
 
     // Methods
@@ -71,17 +71,17 @@ internal sealed class ImageSlice : RegionReporterFour
         }
 
         Bitmap slice;
-        // The bounds differ from kml(), so the slice is cropped again.
-        if (kml() != bounds)
+        // The bounds differ from GetRegion(), so the slice is cropped again.
+        if (GetRegion() != bounds)
         {
-            slice = CropImage(kmn(), bounds);
-            if (__n2846d3076fdde50e95ab2e64() || __n504d5b1ba264a9c1541f211b())
+            slice = CropImage(getImg(), bounds);
+            if (IsCommitted() || IsModified())
             {
                 // The flag is cleared first, so later draws with the same bounds skip this branch.
-                __n504d5b1ba264a9c1541f211b(false);
-                this.cya(slice);
-                cyb(bounds);
-                BitmapExtensions.Blur(slice, klw());
+                SetModified(false);
+                this.SetBitmap(slice);
+                SetRegion(bounds);
+                BitmapExtensions.Blur(slice, GetLineWidth());
                 graphics.DrawImage(slice, bounds);
             }
             else
@@ -96,13 +96,13 @@ internal sealed class ImageSlice : RegionReporterFour
             return;
         }
 
-        slice = klx();
-        if (__n504d5b1ba264a9c1541f211b())
+        slice = GetBitmap();
+        if (IsModified())
         {
-            slice = CropImage(kmn(), bounds);
-            __n504d5b1ba264a9c1541f211b(false);
-            BitmapExtensions.Blur(slice, klw());
-            this.cya(slice);
+            slice = CropImage(getImg(), bounds);
+            SetModified(false);
+            BitmapExtensions.Blur(slice, GetLineWidth());
+            this.SetBitmap(slice);
             graphics.DrawImage(slice, bounds);
         }
         else if (slice.Width > 6 && slice.Height > 6)

@@ -34,7 +34,7 @@ sealed class LabelShape : RegionReporterFour
         SetBounds(new Rectangle(x, y, width, height));
 
         //设置默认颜色
-        ApplyDefaultColor();
+        ApplyDefaults();
 
         //边框输入
         Label = "请输入文本";
@@ -89,7 +89,7 @@ sealed class LabelShape : RegionReporterFour
         obj.SetBounds(GetBounds());
         obj.Label = Label;
         obj.Font = Font;
-        CopyStyleTo(obj);
+        CopyTo(obj);
         return obj;
     }
 
@@ -151,7 +151,7 @@ sealed class LabelShape : RegionReporterFour
             // The cache is reused only when bounds and text both match and no redraw was
             // requested. A change of color or outline style alone does not invalidate it, so the
             // redraw flag must be set for such changes.
-            bool needsRender = !((GetCacheBounds() == bounds && GetCachedText() == Label) && !(NeedsRedraw()));
+            bool needsRender = !((GetRegion() == bounds && GetDescription() == Label) && !(IsModified()));
             if (needsRender)
             {
                 // Only committed labels are rendered into the cache. While still being placed, the
@@ -160,9 +160,9 @@ sealed class LabelShape : RegionReporterFour
                 if (committed)
                 {
                     //创建缓存位图
-                    SetCacheBounds(bounds);
-                    SetNeedsRedraw(false);
-                    SetCachedText(Label);
+                    SetRegion(bounds);
+                    SetModified(false);
+                    SetDescription(Label);
                     OverlayState.SetLabel(Label);
 
                     //创建缓存位图
@@ -185,7 +185,7 @@ sealed class LabelShape : RegionReporterFour
                     }
 
                     //设置缓存
-                    SetCacheImage(cache);
+                    SetBitmap(cache);
 
                     //绘制位图
                     g.DrawImage(cache, bounds);
@@ -226,7 +226,7 @@ sealed class LabelShape : RegionReporterFour
             else
             {
                 // Reuses the image stored by the last committed render.
-                g.DrawImage(GetCacheImage(), bounds);
+                g.DrawImage(GetBitmap(), bounds);
             }
         }
     }

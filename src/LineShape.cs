@@ -21,7 +21,7 @@ public sealed class LineShape : ReportBase
 	{
 		StartPoint = new Point(x1, y1);
 		EndPoint = new Point(x2, y2);
-		base.InitializeShape();
+		base.ApplyDefaults();
 	}
 
 	/// <summary>
@@ -32,7 +32,7 @@ public sealed class LineShape : ReportBase
 		using (GraphicsPath linePath = CreateLinePath())
 		{
 			RectangleF rect = linePath.GetBounds();
-			bool flag = base.IsCreating();
+			bool flag = base.IsPaddingEnabled();
 			if (flag)
 			{
 				int padding = DpiHelper.ScaleByDpi(10);
@@ -126,7 +126,7 @@ public sealed class LineShape : ReportBase
 				{
 					for (int i = 1; i <= this.GetHandleCount(); i++)
 					{
-						bool flag4 = this.GetHandleRectangle(i).Contains(p);
+						bool flag4 = this.GetHandleSquare(i).Contains(p);
 						if (flag4)
 						{
 							result = i;

@@ -27,7 +27,7 @@ public sealed class QuadShape : ReportBase
 	public QuadShape(int x, int y, int width, int height)
 	{
 		Frame = new Rectangle(x, y, width, height);
-		base.InitializeShape();
+		base.ApplyDefaults();
 	}
 
 	/// <summary>
@@ -222,7 +222,7 @@ public sealed class QuadShape : ReportBase
 		{
 			for (int index = 1; index <= this.GetHandleCount(); index++)
 			{
-				if (this.GetHandleRectangle(index).Contains(point))
+				if (this.GetHandleSquare(index).Contains(point))
 				{
 					return index;
 				}

@@ -23,7 +23,7 @@ internal sealed class RectangleShape : RegionReporterFour
     public RectangleShape(int theLocX, int theLocY, int theRectW, int theRectH)
     {
         SetBounds(new System.Drawing.Rectangle(theLocX, theLocY, theRectW, theRectH));
-        kmv();
+        ApplyDefaults();
     }
 
     /// <summary>
@@ -46,7 +46,7 @@ internal sealed class RectangleShape : RegionReporterFour
     {
         var cRectTangleTransformer = new RectangleShape();
         cRectTangleTransformer.SetBounds(GetBounds());
-        cya(cRectTangleTransformer);
+        CopyTo(cRectTangleTransformer);
         return cRectTangleTransformer;
     }
 
@@ -95,13 +95,13 @@ internal sealed class RectangleShape : RegionReporterFour
             return -1;
         }
 
-        // Handles are tested only when cya() is true, and before the edge band, so a handle wins
+        // Handles are tested only when IsSelected() is true, and before the edge band, so a handle wins
         // over the outline. The result is 1 to GetHandleCount() for a handle, 0 for the edge and
         // -1 for a miss.
-        if (cya())
+        if (IsSelected())
         {
             for (int j = 1; j <= GetHandleCount(); j++)
-                if (GetHandleCursor(j).Contains(theLocation))
+                if (GetHandleSquare(j).Contains(theLocation))
                 {
                     return j;
                 }

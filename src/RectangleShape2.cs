@@ -14,15 +14,15 @@ internal sealed class RectangleShape2 : RegionReporterFour
 	public RectangleShape2(int x, int y, int width, int height)
 	{
 		this.SetBounds(new Rectangle(x, y, width, height));
-		this.kmv();
+		this.ApplyDefaults();
 	}
 
 	public override ReportBase Clone()
 	{
 		RectangleShape2 copy = new RectangleShape2();
 		copy.SetBounds(this.GetBounds());
-		copy.cyb(this.kmn());
-		this.cya(copy);
+		copy.setImg(this.getImg());
+		this.CopyTo(copy);
 		return copy;
 	}
 
@@ -31,7 +31,7 @@ internal sealed class RectangleShape2 : RegionReporterFour
 		// Bounds are normalised first because Rectangle.Contains is false for every point when
 		// width or height is negative.
 		Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
-		bool flag = rectangle.Contains(point) && this.cya();
+		bool flag = rectangle.Contains(point) && this.IsSelected();
 		bool result;
 		if (flag)
 		{
@@ -39,7 +39,7 @@ internal sealed class RectangleShape2 : RegionReporterFour
 		}
 		else
 		{
-			bool flag2 = rectangle.Contains(point) && base.__nf927fb22a702377570607182(ActionKind.Selected);
+			bool flag2 = rectangle.Contains(point) && base.IsModifierPressed(ActionKind.Selected);
 			if (flag2)
 			{
 				result = true;
@@ -75,13 +75,13 @@ internal sealed class RectangleShape2 : RegionReporterFour
 		bool flag = GeometryHelper2.IsSizable(rectangle);
 		if (flag)
 		{
-			// LightGray is replaced through cya with White before the brush is built from klw().
-			bool flag2 = this.klw() == ThemeColors.LightGray;
+			// LightGray is replaced through cya with White before the brush is built from GetColor().
+			bool flag2 = this.GetColor() == ThemeColors.LightGray;
 			if (flag2)
 			{
-				this.cya(Color.White);
+				this.SetColor(Color.White);
 			}
-			Brush brush = new SolidBrush(this.klw());
+			Brush brush = new SolidBrush(this.GetColor());
 			try
 			{
 				graphics.FillRectangle(brush, rectangle);
@@ -103,40 +103,40 @@ internal sealed class RectangleShape2 : RegionReporterFour
 		bool flag = GeometryHelper2.IsSizable(rectangle);
 		if (flag)
 		{
-			// The crop is redone only when the bounds differ from kml() or the
-			// __n45a92ef10dd363a718a5d8ea flag is set. Otherwise the cached bitmap from klx() is
+			// The crop is redone only when the bounds differ from GetRegion() or the
+			// modified flag is set. Otherwise the cached bitmap from GetBitmap() is
 			// reused.
-			bool flag2 = this.kml() != rectangle || this.__n45a92ef10dd363a718a5d8ea();
+			bool flag2 = this.GetRegion() != rectangle || this.IsModified();
 			if (flag2)
 			{
-				Bitmap bitmap = this.CropImage(this.kmn(), rectangle);
+				Bitmap bitmap = this.CropImage(this.getImg(), rectangle);
 				// The effect is applied only when one of these flags holds. The bitmap and
 				// rectangle are then stored with cya and cyb, and __n504d5b1ba264a9c1541f211b is
 				// cleared so it fires once.
-				bool flag3 = this.__n2846d3076fdde50e95ab2e64() || this.__n504d5b1ba264a9c1541f211b();
+				bool flag3 = this.IsCommitted() || this.IsModified();
 				if (flag3)
 				{
-					this.__n504d5b1ba264a9c1541f211b(false);
-					this.cya(bitmap);
-					this.cyb(rectangle);
-					bool flag4 = this.kmi() == ReportBase.BrushKind.Blur;
+					this.SetModified(false);
+					this.SetBitmap(bitmap);
+					this.SetRegion(rectangle);
+					bool flag4 = this.GetBrushKind() == ReportBase.BrushKind.Blur;
 					if (flag4)
 					{
 						BitmapExtensions.Blur(bitmap, 15);
 					}
 					else
 					{
-						bool flag5 = this.kmi() == ReportBase.BrushKind.Pixelate;
+						bool flag5 = this.GetBrushKind() == ReportBase.BrushKind.Pixelate;
 						if (flag5)
 						{
 							BitmapExtensions.Pixelate(bitmap, 15);
 						}
 						else
 						{
-							bool flag6 = this.kmi() == ReportBase.BrushKind.Tint;
+							bool flag6 = this.GetBrushKind() == ReportBase.BrushKind.Tint;
 							if (flag6)
 							{
-								BitmapExtensions.Tint(bitmap, this.klw());
+								BitmapExtensions.Tint(bitmap, this.GetColor());
 							}
 						}
 					}
@@ -162,16 +162,16 @@ internal sealed class RectangleShape2 : RegionReporterFour
 			}
 			else
 			{
-				Bitmap bitmap = this.klx();
+				Bitmap bitmap = this.GetBitmap();
 				// With the bounds unchanged, this flag forces a fresh crop, which is tinted with
-				// klw() and cached.
-				bool flag7 = this.__n504d5b1ba264a9c1541f211b();
+				// GetColor() and cached.
+				bool flag7 = this.IsModified();
 				if (flag7)
 				{
-					bitmap = this.CropImage(this.kmn(), rectangle);
-					this.__n504d5b1ba264a9c1541f211b(false);
-					BitmapExtensions.Tint(bitmap, this.klw());
-					this.cya(bitmap);
+					bitmap = this.CropImage(this.getImg(), rectangle);
+					this.SetModified(false);
+					BitmapExtensions.Tint(bitmap, this.GetColor());
+					this.SetBitmap(bitmap);
 					graphics.DrawImage(bitmap, rectangle);
 				}
 				else
@@ -194,28 +194,28 @@ internal sealed class RectangleShape2 : RegionReporterFour
 	/// </summary>
 	public override void Draw(Graphics graphics)
 	{
-		bool flag = this.kmi() == ReportBase.BrushKind.Blur;
+		bool flag = this.GetBrushKind() == ReportBase.BrushKind.Blur;
 		if (flag)
 		{
 			this.DrawContent(graphics);
 		}
 		else
 		{
-			bool flag2 = this.kmi() == ReportBase.BrushKind.Pixelate;
+			bool flag2 = this.GetBrushKind() == ReportBase.BrushKind.Pixelate;
 			if (flag2)
 			{
 				this.DrawContent(graphics);
 			}
 			else
 			{
-				bool flag3 = this.kmi() == ReportBase.BrushKind.Tint;
+				bool flag3 = this.GetBrushKind() == ReportBase.BrushKind.Tint;
 				if (flag3)
 				{
 					this.DrawContent(graphics);
 				}
 				else
 				{
-					bool flag4 = this.kmi() == ReportBase.BrushKind.Fill;
+					bool flag4 = this.GetBrushKind() == ReportBase.BrushKind.Fill;
 					if (flag4)
 					{
 						this.DrawBackground(graphics);

@@ -28,12 +28,12 @@ public sealed partial class RegionReporterFive : ReportBase
         bounds.Y = y;
         bounds.Width = cx;
         bounds.Height = cy;
-        kmv();
+        ApplyDefaults();
     }
     public RegionReporterFive(Rectangle rect)
     {
         bounds = rect;
-        kmv();
+        ApplyDefaults();
     }
     /// <summary>
     /// Grows the normalized bounds by 3 DPI-scaled pixels per side so handles drawn on the edge
@@ -133,7 +133,7 @@ public sealed partial class RegionReporterFive : ReportBase
                     // Handles are numbered from 1 to GetHandleCount.
                     for (int i = 1; i <= GetHandleCount(); i++)
                     {
-                        g.FillRectangle(curBrush, GetHandleRect(i));
+                        g.FillRectangle(curBrush, GetHandleSquare(i));
                     }
                 }
                 if (ScreenCatcher.GetActiveTool() == StringTable.ays(1503818210))
@@ -320,11 +320,11 @@ public sealed partial class RegionReporterFive : ReportBase
     /// </summary>
     public override int GetHandleIndexAt(Point point)
     {
-        if (this.GetSelected())
+        if (this.IsSelected())
         {
             for (int i = 1; i <= GetHandleCount(); ++i)
             {
-                if (GetHandleRect(i).Contains(point))
+                if (GetHandleSquare(i).Contains(point))
                 {
                     return i;
                 }
@@ -344,7 +344,7 @@ public sealed partial class RegionReporterFive : ReportBase
     {
         for (int i = 1; i <= GetHandleCount(); ++i)
         {
-            if (GetHandleRect(i).Contains(point))
+            if (GetHandleSquare(i).Contains(point))
             {
                 return i;
             }

@@ -15,13 +15,13 @@ internal partial class RegionReporterFour : ReportBase
         this.bounds.Y = y;
         this.bounds.Width = width;
         this.bounds.Height = height;
-        this.Initialize();
+        this.ApplyDefaults();
     }
 
     public override Rectangle GetPaddedBounds()
     {
         Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
-        bool flag = base.IsHighlighted();
+        bool flag = base.IsPaddingEnabled();
         if (flag)
         {
             int num = 15;
@@ -44,7 +44,7 @@ internal partial class RegionReporterFour : ReportBase
     {
         RegionReporterFour clone = new RegionReporterFour();
         clone.bounds = this.bounds;
-        base.CopyPropertiesTo(clone);
+        base.CopyTo(clone);
         return clone;
     }
 
@@ -56,8 +56,8 @@ internal partial class RegionReporterFour : ReportBase
         if (flag)
         {
             Pen pen = new Pen(Color.White);
-            pen.Color = this.GetPenColor();
-            pen.Width = (float)DpiHelper.ScaleByDpi(this.GetPenWidth());
+            pen.Color = this.GetColor();
+            pen.Width = (float)DpiHelper.ScaleByDpi(this.GetLineWidth());
             bool flag2 = base.IsDashed();
             if (flag2)
             {
@@ -144,7 +144,7 @@ internal partial class RegionReporterFour : ReportBase
         {
             for (int i = 1; i <= this.GetHandleCount(); i++)
             {
-                bool flag2 = this.GetHandleRectangle(i).Contains(point);
+                bool flag2 = this.GetHandleSquare(i).Contains(point);
                 if (flag2)
                 {
                     return i;
@@ -227,7 +227,7 @@ internal partial class RegionReporterFour : ReportBase
             switch (handle)
             {
                 case 1:
-                    this.bounds = ReportBase.ToSquare(this.bounds);
+                    this.bounds = ReportBase.MakeSquare(this.bounds);
                     this.bounds.X = num3 - this.bounds.Width;
                     this.bounds.Y = num4 - this.bounds.Height;
                     break;
@@ -236,7 +236,7 @@ internal partial class RegionReporterFour : ReportBase
                     this.bounds.Width = ReportBase.Sign(this.bounds.Width) * Math.Abs(this.bounds.Height);
                     break;
                 case 3:
-                    this.bounds = ReportBase.ToSquare(this.bounds);
+                    this.bounds = ReportBase.MakeSquare(this.bounds);
                     this.bounds.X = num;
                     this.bounds.Y = num4 - this.bounds.Height;
                     break;
@@ -245,10 +245,10 @@ internal partial class RegionReporterFour : ReportBase
                     this.bounds.Height = ReportBase.Sign(this.bounds.Height) * Math.Abs(this.bounds.Width);
                     break;
                 case 5:
-                    this.bounds = ReportBase.ToSquare(this.bounds);
+                    this.bounds = ReportBase.MakeSquare(this.bounds);
                     break;
                 case 7:
-                    this.bounds = ReportBase.ToSquare(this.bounds);
+                    this.bounds = ReportBase.MakeSquare(this.bounds);
                     this.bounds.X = num3 - this.bounds.Width;
                     this.bounds.Y = num2;
                     break;

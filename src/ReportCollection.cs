@@ -289,7 +289,7 @@ public sealed partial class ReportCollection : ISerializable
     public int CountItems()
     {
         int count = 0;
-        foreach (ReportBase shape in Enumerate())
+        foreach (ReportBase shape in GetVisibleShapes())
         {
             count++;
         }
@@ -345,7 +345,7 @@ public sealed partial class ReportCollection : ISerializable
     {
         foreach (ReportBase shape in Shapes)
         {
-            if (target.GetKey() == shape.GetKey())
+            if (target.GetId() == shape.GetId())
             {
                 target.SetSelected(true);
                 break;
@@ -530,17 +530,17 @@ public sealed partial class ReportCollection : ISerializable
         int width = 1;
         bool sameColor = true;
         bool sameWidth = true;
-        foreach (ReportBase shape in Enumerate())
+        foreach (ReportBase shape in GetVisibleShapes())
         {
             if (first)
             {
-                argb = shape.GetLineColor().ToArgb();
+                argb = shape.GetColor().ToArgb();
                 width = shape.GetLineWidth();
                 first = false;
             }
             else
             {
-                if (!(shape.GetLineColor().ToArgb() == argb))
+                if (!(shape.GetColor().ToArgb() == argb))
                 {
                     sameColor = false;
                 }
@@ -573,51 +573,51 @@ public sealed partial class ReportCollection : ISerializable
         {
             if (shape.IsSelected())
             {
-                if (shape.GetLineColor() != ReportBase.DefaultLineColor())
+                if (shape.GetColor() != ReportBase.GetDefaultColor())
                 {
-                    shape.SetLineColor(ReportBase.DefaultLineColor());
+                    shape.SetColor(ReportBase.GetDefaultColor());
                     changed = true;
                 }
 
-                if (!(shape.GetLineWidth() == ReportBase.DefaultLineWidth()))
+                if (!(shape.GetLineWidth() == ReportBase.GetDefaultLineWidth()))
                 {
-                    shape.SetLineWidth(ReportBase.DefaultLineWidth());
+                    shape.SetLineWidth(ReportBase.GetDefaultLineWidth());
                     changed = true;
                 }
 
-                if (!(shape.GetFilled() == ReportBase.DefaultFilled()))
+                if (!(shape.IsFlagged() == ReportBase.GetFilled()))
                 {
-                    shape.SetFilled(ReportBase.DefaultFilled());
+                    shape.SetFlagged(ReportBase.GetFilled());
                     changed = true;
                 }
 
-                if (!(shape.GetDashStyle() == ReportBase.DefaultDashStyle()))
+                if (!(shape.IsDashed() == ReportBase.GetDefaultDashed()))
                 {
-                    shape.SetDashStyle(ReportBase.DefaultDashStyle());
+                    shape.SetDashed(ReportBase.GetDefaultDashed());
                     changed = true;
                 }
 
-                if (!(shape.GetArrowStyle() == ReportBase.DefaultArrowStyle()))
+                if (!(shape.GetEndCap() == ReportBase.GetDefaultEndCap()))
                 {
-                    shape.SetArrowStyle(ReportBase.DefaultArrowStyle());
+                    shape.SetEndCap(ReportBase.GetDefaultEndCap());
                     changed = true;
                 }
 
-                if (!(shape.GetFontSize() == ReportBase.DefaultFontSize()))
+                if (!(shape.GetFontSize() == ReportBase.GetDefaultFontSize()))
                 {
-                    shape.SetFontSize(ReportBase.DefaultFontSize());
+                    shape.SetFontSize(ReportBase.GetDefaultFontSize());
                     changed = true;
                 }
 
-                if (!(shape.GetFontStyle() == ReportBase.DefaultFontStyle()))
+                if (!(shape.GetFontStyle() == ReportBase.GetDefaultFontStyle()))
                 {
-                    shape.SetFontStyle(ReportBase.DefaultFontStyle());
+                    shape.SetFontStyle(ReportBase.GetDefaultFontStyle());
                     changed = true;
                 }
 
-                if (shape.GetTextColor() != ReportBase.DefaultTextColor())
+                if (shape.GetColor() != ReportBase.GetDefaultColor())
                 {
-                    shape.SetTextColor(ReportBase.DefaultTextColor());
+                    shape.SetColor(ReportBase.GetDefaultColor());
                     changed = true;
                 }
             }

@@ -37,7 +37,7 @@ namespace VelnoVel
             bounds.Y = y;
             bounds.Width = width;
             bounds.Height = height;
-            kmv();
+            ApplyDefaults();
         }
 
         /// <summary>
@@ -47,7 +47,7 @@ namespace VelnoVel
         public RegionReporterThree(Rectangle rect)
         {
             bounds = rect;
-            kmv();
+            ApplyDefaults();
         }
         #endregion
 
@@ -57,12 +57,12 @@ namespace VelnoVel
         public override Rectangle GetPaddedBounds()
         {
             Rectangle rectangle = GeometryHelper2.Normalized(((ReportBase)this).GetBounds());
-            bool flag = cyb();
-            // Inflates by half of cxz, scaled for DPI, only when cyb() is true. Otherwise the
+            bool flag = IsPaddingEnabled();
+            // Inflates by half of handleSize, scaled for DPI, only when IsPaddingEnabled() is true. Otherwise the
             // normalized bounds are returned as they are.
             if (flag)
             {
-                int num = DpiHelper.ScaleByDpi(cxz / 2);
+                int num = DpiHelper.ScaleByDpi(handleSize / 2);
                 rectangle.Inflate(num, num);
             }
             return rectangle;
@@ -74,9 +74,9 @@ namespace VelnoVel
         /// <returns></returns>
         public Rectangle GetHandleBounds()
         {
-            Rectangle rectangle = GeometryHelper2.Normalized(((ReportBase)this).__n504d5b1ba264a9c1541f211b());
+            Rectangle rectangle = GeometryHelper2.Normalized(((ReportBase)this).GetBounds());
             // Unlike GetPaddedBounds, this always inflates.
-            int num = DpiHelper.ScaleByDpi(cxz / 2);
+            int num = DpiHelper.ScaleByDpi(handleSize / 2);
             rectangle.Inflate(num, num);
             return rectangle;
         }
@@ -119,7 +119,7 @@ namespace VelnoVel
             RegionReporterThree rect = new RegionReporterThree();
             // Rectangle is a struct, so the new instance gets its own copy of the bounds.
             rect.bounds = bounds;
-            this.cya(rect);
+            this.CopyTo(rect);
             return rect;
         }
 
@@ -196,7 +196,7 @@ namespace VelnoVel
                 point.X = OverlayState.GetClientArea().Width - size.Width;
             }
             Rectangle rectangle = new Rectangle(point.X, point.Y, size.Width, size.Height);
-            __n2846d3076fdde50e95ab2e64(rectangle);
+            FindAutoSizeRect(rectangle);
             int num3 = DpiHelper.ScaleByDpi(2);
             // The background is padded by num3 on each side. At scale 1 that is 2 px, so it is 4
             // px wider and taller, and the text below moves 4 px right.
@@ -236,7 +236,7 @@ namespace VelnoVel
                 point.X = OverlayState.GetClientArea().Width - size.Width;
             }
             Rectangle rectangle = new Rectangle(point.X, point.Y, size.Width, size.Height);
-            __n2846d3076fdde50e95ab2e64(rectangle);
+            FindAutoSizeRect(rectangle);
             GeometryHelper2.DrawTextWithShadow(g, s, rectangle.Location, font, Brushes.White, Brushes.Black);
         }
 
@@ -320,14 +320,14 @@ namespace VelnoVel
         /// <returns></returns>
         public override int GetHandleIndexAt(Point p)
         {
-            bool flag = this.cya();
-            // Handles are tested only when cya() returns true, and a handle wins over the border
+            bool flag = this.IsSelected();
+            // Handles are tested only when IsSelected() returns true, and a handle wins over the border
             // band.
             if (flag)
             {
                 for (int i = 1; i <= ((ReportBase)this).GetHandleCount(); i++)
                 {
-                    bool flag2 = ((ReportBase)this).GetHandleRectangle(i).Contains(p);
+                    bool flag2 = ((ReportBase)this).GetHandleSquare(i).Contains(p);
                     if (flag2)
                     {
                         return i;
@@ -359,7 +359,7 @@ namespace VelnoVel
             // Same as GetHandleIndexAt, except that the handles are always tested.
             for (int i = 1; i <= ((ReportBase)this).GetHandleCount(); i++)
             {
-                bool flag = ((ReportBase)this).GetHandleRectangle(i).Contains(p);
+                bool flag = ((ReportBase)this).GetHandleSquare(i).Contains(p);
                 if (flag)
                 {
                     return i;
