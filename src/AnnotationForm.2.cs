@@ -12,7 +12,7 @@ public sealed partial class AnnotationForm : Form
     /// </summary>
     public void BeginRegionCapture()
     {
-        GetShapeList().ClearSelection();
+        GetShapes().DeselectAll();
         DeactivateSelectTool();
         HideFirstTool();
         HideToolOptions();
@@ -25,8 +25,8 @@ public sealed partial class AnnotationForm : Form
             // Placeholder corners. The real ones are set from the pending region a few lines
             // below.
             OverlayState.SetRenderer(new QuadShape(0, 0, 1, 1));
-            GetShapeList().ClearSelection();
-            GetShapeList().Select(OverlayState.GetRenderer());
+            GetShapes().DeselectAll();
+            GetShapes().SelectMatching(OverlayState.GetRenderer());
             // Releases the form's mouse capture, so a press still in progress no longer routes its
             // events to this form.
             this.Capture = false;
@@ -49,7 +49,7 @@ public sealed partial class AnnotationForm : Form
     /// </summary>
     public void ResetCaptureMode()
     {
-        GetShapeList().ClearSelection();
+        GetShapes().DeselectAll();
         DeactivateSelectTool();
         HideFirstTool();
         HideToolOptions();
@@ -90,7 +90,7 @@ public sealed partial class AnnotationForm : Form
                 bool panelVisible = captureOptionsPanel.Visible;
                 if (panelVisible)
                 {
-                    captureOptionsButton.SetChecked(false);
+                    selectButton.SetChecked(false);
                     captureOptionsPanel.Visible = false;
                 }
                 else
@@ -114,7 +114,7 @@ public sealed partial class AnnotationForm : Form
                         }
                         this.RefreshToolbar();
 
-                        editButton.SetChecked(true);
+                        selectButton.SetChecked(true);
                         ShapeKind selectKind = ShapeKind.Select;
                         OverlayState.SetTheme(selectKind);
                         SetShapeKind(selectKind);
@@ -193,8 +193,8 @@ public sealed partial class AnnotationForm : Form
                 // This tool shows the capture options panel in place of the tool options, and
                 // leaves Select as the active kind.
                 captureOptionsPanel.Visible = true;
-                captureOptionsButton.SetChecked(true);
-                GetShapeList().ClearSelection();
+                selectButton.SetChecked(true);
+                GetShapes().DeselectAll();
                 ShapeKind all = ShapeKind.Select;
                 OverlayState.SetTheme(all);
                 SetShapeKind(all);
@@ -800,7 +800,7 @@ public sealed partial class AnnotationForm : Form
             }
 
             // Repaints only when Select returns true.
-            bool applied = GetShapeList().Select(this);
+            bool applied = GetShapes().PublishTo(this);
             if (applied)
             {
                 ReportBase top = FindTopSelected(this);

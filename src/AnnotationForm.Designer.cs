@@ -3,22 +3,22 @@ partial class AnnotationForm
     public void InitializeComponent()
     {
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AnnotationForm));
-        this.toolPanel = new System.Windows.Forms.Panel();
-        this.toolButton1 = new System.Windows.Forms.PictureBox();
-        this.toolButton2 = new System.Windows.Forms.PictureBox();
-        this.toolButton3 = new System.Windows.Forms.PictureBox();
-        this.toolButton4 = new System.Windows.Forms.PictureBox();
-        this.toolButton5 = new System.Windows.Forms.PictureBox();
-        this.toolButton6 = new System.Windows.Forms.PictureBox();
-        this.toolButton7 = new System.Windows.Forms.PictureBox();
-        this.toolButton8 = new System.Windows.Forms.PictureBox();
+        this.panelNavigator = new System.Windows.Forms.Panel();
+        this.rectangleButton = new System.Windows.Forms.PictureBox();
+        this.ellipseButton = new System.Windows.Forms.PictureBox();
+        this.arrowButton = new System.Windows.Forms.PictureBox();
+        this.cornerButton = new System.Windows.Forms.PictureBox();
+        this.diagonalButton = new System.Windows.Forms.PictureBox();
+        this.splitLinesButton = new System.Windows.Forms.PictureBox();
+        this.fillButton = new System.Windows.Forms.PictureBox();
+        this.numberButton = new System.Windows.Forms.PictureBox();
         this.toolButton9 = new System.Windows.Forms.PictureBox();
         this.toolButton10 = new System.Windows.Forms.PictureBox();
         this.saveToDirectoryButton = new System.Windows.Forms.PictureBox();
         this.toolButton11 = new System.Windows.Forms.PictureBox();
         this.toolIcon1 = new IconPictureBox();
-        this.toolIcon2 = new IconPictureBox();
-        this.toolButton12 = new System.Windows.Forms.PictureBox();
+        this.selectButton = new IconPictureBox();
+        this.shadedShapeButton = new System.Windows.Forms.PictureBox();
         this.toolButton13 = new System.Windows.Forms.PictureBox();
         this.toolButton14 = new System.Windows.Forms.PictureBox();
         this.toolButton15 = new System.Windows.Forms.PictureBox();
@@ -28,44 +28,44 @@ partial class AnnotationForm
         this.toolButton19 = new System.Windows.Forms.PictureBox();
         this.toolButton20 = new System.Windows.Forms.PictureBox();
         this.saveFileDialog = new System.Windows.Forms.SaveFileDialog();
-        this.colorPanel = new System.Windows.Forms.Panel();
+        this.toolOptionsPanel = new System.Windows.Forms.Panel();
         this.colorSpacer = new SpacerBox();
         this.colorPanelButton1 = new FlatButton2();
         this.colorPanelButton2 = new FlatButton2();
-        this.colorButton1 = new System.Windows.Forms.PictureBox();
-        this.colorButton2 = new System.Windows.Forms.PictureBox();
-        this.colorButton3 = new System.Windows.Forms.PictureBox();
-        this.colorButton4 = new System.Windows.Forms.PictureBox();
-        this.colorButton5 = new System.Windows.Forms.PictureBox();
-        this.colorButton6 = new System.Windows.Forms.PictureBox();
-        this.colorButton7 = new System.Windows.Forms.PictureBox();
-        this.colorButton8 = new System.Windows.Forms.PictureBox();
-        this.colorButton9 = new System.Windows.Forms.PictureBox();
-        this.colorButton10 = new System.Windows.Forms.PictureBox();
-        this.colorButton11 = new System.Windows.Forms.PictureBox();
-        this.colorButton12 = new System.Windows.Forms.PictureBox();
-        this.colorButton13 = new System.Windows.Forms.PictureBox();
-        this.colorButton14 = new System.Windows.Forms.PictureBox();
-        this.colorButton15 = new System.Windows.Forms.PictureBox();
-        this.colorButton16 = new System.Windows.Forms.PictureBox();
-        this.colorButton17 = new System.Windows.Forms.PictureBox();
-        this.colorButton18 = new System.Windows.Forms.PictureBox();
-        this.colorButton19 = new System.Windows.Forms.PictureBox();
-        this.colorButton20 = new System.Windows.Forms.PictureBox();
-        this.colorButton21 = new System.Windows.Forms.PictureBox();
-        this.colorButton22 = new System.Windows.Forms.PictureBox();
-        this.colorButton23 = new System.Windows.Forms.PictureBox();
+        this.rectangleFillButton = new System.Windows.Forms.PictureBox();
+        this.ellipseFillButton = new System.Windows.Forms.PictureBox();
+        this.arrowFillButton = new System.Windows.Forms.PictureBox();
+        this.capLeftButton = new System.Windows.Forms.PictureBox();
+        this.capPartialButton = new System.Windows.Forms.PictureBox();
+        this.capOutlineButton = new System.Windows.Forms.PictureBox();
+        this.brushSolidButton = new System.Windows.Forms.PictureBox();
+        this.brushHalfButton = new System.Windows.Forms.PictureBox();
+        this.brushCircleButton = new System.Windows.Forms.PictureBox();
+        this.brushSoftButton = new System.Windows.Forms.PictureBox();
+        this.highlightButton = new System.Windows.Forms.PictureBox();
+        this.sizeButton1 = new System.Windows.Forms.PictureBox();
+        this.sizeButton2 = new System.Windows.Forms.PictureBox();
+        this.sizeButton3 = new System.Windows.Forms.PictureBox();
+        this.penOptionButton1 = new System.Windows.Forms.PictureBox();
+        this.customColorButton = new System.Windows.Forms.PictureBox();
+        this.redColorButton = new System.Windows.Forms.PictureBox();
+        this.orangeColorButton = new System.Windows.Forms.PictureBox();
+        this.blueColorButton = new System.Windows.Forms.PictureBox();
+        this.greenColorButton = new System.Windows.Forms.PictureBox();
+        this.extraColorButton = new System.Windows.Forms.PictureBox();
+        this.darkGrayColorButton = new System.Windows.Forms.PictureBox();
+        this.lightGrayColorButton = new System.Windows.Forms.PictureBox();
         this.sidePanel = new System.Windows.Forms.Panel();
-        this.sideButton1 = new System.Windows.Forms.PictureBox();
-        this.sideButton2 = new System.Windows.Forms.PictureBox();
-        this.sideButton3 = new System.Windows.Forms.PictureBox();
+        this.actionButton1 = new System.Windows.Forms.PictureBox();
+        this.actionButton2 = new System.Windows.Forms.PictureBox();
+        this.actionButton3 = new System.Windows.Forms.PictureBox();
         this.dropDownPanel = new System.Windows.Forms.Panel();
         this.dropDownButton1 = new FlatButton2();
         this.dropDownButton2 = new FlatButton2();
         this.dropDownButton3 = new FlatButton2();
         this.dropDownButton4 = new FlatButton2();
         this.dropDownButton5 = new FlatButton2();
-        this.optionPanel = new System.Windows.Forms.Panel();
+        this.captureOptionsPanel = new System.Windows.Forms.Panel();
         this.optionIcon1 = new IconPictureBox();
         this.optionIcon2 = new IconPictureBox();
         this.optionIcon3 = new IconPictureBox();
@@ -79,22 +79,22 @@ partial class AnnotationForm
         this.trackBarButton1 = new FlatButton2();
         this.trackBar2 = new DSkin.Controls.DSkinTrackBar();
         this.trackBarButton2 = new FlatButton2();
-        this.toolPanel.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton1)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton2)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton3)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton4)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton5)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton6)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton7)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton8)).BeginInit();
+        this.panelNavigator.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(this.rectangleButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ellipseButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.arrowButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.cornerButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.diagonalButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.splitLinesButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.fillButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.numberButton)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton9)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton10)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.saveToDirectoryButton)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton11)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolIcon1)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolIcon2)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton12)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.selectButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.shadedShapeButton)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton13)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton14)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton15)).BeginInit();
@@ -103,37 +103,37 @@ partial class AnnotationForm
         ((System.ComponentModel.ISupportInitialize)(this.toolButton18)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton19)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton20)).BeginInit();
-        this.colorPanel.SuspendLayout();
+        this.toolOptionsPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.colorSpacer)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton1)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton2)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton3)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton4)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton5)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton6)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton7)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton8)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton9)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton10)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton11)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton12)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton13)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton14)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton15)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton16)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton17)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton18)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton19)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton20)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton21)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton22)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton23)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.rectangleFillButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ellipseFillButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.arrowFillButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.capLeftButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.capPartialButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.capOutlineButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushSolidButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushHalfButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushCircleButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushSoftButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.highlightButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.sizeButton1)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.sizeButton2)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.sizeButton3)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.penOptionButton1)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.customColorButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.redColorButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.orangeColorButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.blueColorButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.greenColorButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.extraColorButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.darkGrayColorButton)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.lightGrayColorButton)).BeginInit();
         this.sidePanel.SuspendLayout();
-        ((System.ComponentModel.ISupportInitialize)(this.sideButton1)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.sideButton2)).BeginInit();
-        ((System.ComponentModel.ISupportInitialize)(this.sideButton3)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.actionButton1)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.actionButton2)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(this.actionButton3)).BeginInit();
         this.dropDownPanel.SuspendLayout();
-        this.optionPanel.SuspendLayout();
+        this.captureOptionsPanel.SuspendLayout();
         ((System.ComponentModel.ISupportInitialize)(this.optionIcon1)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.optionIcon2)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.optionIcon3)).BeginInit();
@@ -145,145 +145,145 @@ partial class AnnotationForm
         ((System.ComponentModel.ISupportInitialize)(this.saveAsButton)).BeginInit();
         this.SuspendLayout();
         // 
-        // toolPanel
+        // panelNavigator
         // 
-        this.toolPanel.AutoSize = true;
-        this.toolPanel.BackColor = System.Drawing.Color.White;
-        this.toolPanel.Controls.Add(this.toolButton1);
-        this.toolPanel.Controls.Add(this.toolButton2);
-        this.toolPanel.Controls.Add(this.toolButton3);
-        this.toolPanel.Controls.Add(this.toolButton4);
-        this.toolPanel.Controls.Add(this.toolButton5);
-        this.toolPanel.Controls.Add(this.toolButton6);
-        this.toolPanel.Controls.Add(this.toolButton7);
-        this.toolPanel.Controls.Add(this.toolButton8);
-        this.toolPanel.Controls.Add(this.toolButton9);
-        this.toolPanel.Controls.Add(this.toolButton10);
-        this.toolPanel.Controls.Add(this.toolButton11);
-        this.toolPanel.Controls.Add(this.saveToDirectoryButton);
-        this.toolPanel.Controls.Add(this.toolIcon1);
-        this.toolPanel.Controls.Add(this.toolIcon2);
-        this.toolPanel.Controls.Add(this.toolButton12);
-        this.toolPanel.Controls.Add(this.toolButton13);
-        this.toolPanel.Controls.Add(this.toolButton14);
-        this.toolPanel.Controls.Add(this.toolButton15);
-        this.toolPanel.Controls.Add(this.toolButton16);
-        this.toolPanel.Controls.Add(this.toolButton17);
-        this.toolPanel.Controls.Add(this.toolButton18);
-        this.toolPanel.Controls.Add(this.toolButton19);
-        this.toolPanel.Controls.Add(this.toolButton20);
-        this.toolPanel.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolPanel.Location = new System.Drawing.Point(26, 12);
-        this.toolPanel.MaximumSize = new System.Drawing.Size(0, 35);
-        this.toolPanel.MinimumSize = new System.Drawing.Size(0, 35);
-        this.toolPanel.Name = StringTable.ays(1503819917);
-        this.toolPanel.Size = new System.Drawing.Size(793, 35);
-        this.toolPanel.TabIndex = 1;
-        this.toolPanel.Visible = false;
+        this.panelNavigator.AutoSize = true;
+        this.panelNavigator.BackColor = System.Drawing.Color.White;
+        this.panelNavigator.Controls.Add(this.rectangleButton);
+        this.panelNavigator.Controls.Add(this.ellipseButton);
+        this.panelNavigator.Controls.Add(this.arrowButton);
+        this.panelNavigator.Controls.Add(this.cornerButton);
+        this.panelNavigator.Controls.Add(this.diagonalButton);
+        this.panelNavigator.Controls.Add(this.splitLinesButton);
+        this.panelNavigator.Controls.Add(this.fillButton);
+        this.panelNavigator.Controls.Add(this.numberButton);
+        this.panelNavigator.Controls.Add(this.toolButton9);
+        this.panelNavigator.Controls.Add(this.toolButton10);
+        this.panelNavigator.Controls.Add(this.toolButton11);
+        this.panelNavigator.Controls.Add(this.saveToDirectoryButton);
+        this.panelNavigator.Controls.Add(this.toolIcon1);
+        this.panelNavigator.Controls.Add(this.selectButton);
+        this.panelNavigator.Controls.Add(this.shadedShapeButton);
+        this.panelNavigator.Controls.Add(this.toolButton13);
+        this.panelNavigator.Controls.Add(this.toolButton14);
+        this.panelNavigator.Controls.Add(this.toolButton15);
+        this.panelNavigator.Controls.Add(this.toolButton16);
+        this.panelNavigator.Controls.Add(this.toolButton17);
+        this.panelNavigator.Controls.Add(this.toolButton18);
+        this.panelNavigator.Controls.Add(this.toolButton19);
+        this.panelNavigator.Controls.Add(this.toolButton20);
+        this.panelNavigator.Cursor = System.Windows.Forms.Cursors.Default;
+        this.panelNavigator.Location = new System.Drawing.Point(26, 12);
+        this.panelNavigator.MaximumSize = new System.Drawing.Size(0, 35);
+        this.panelNavigator.MinimumSize = new System.Drawing.Size(0, 35);
+        this.panelNavigator.Name = StringTable.ays(1503819917);
+        this.panelNavigator.Size = new System.Drawing.Size(793, 35);
+        this.panelNavigator.TabIndex = 1;
+        this.panelNavigator.Visible = false;
         // 
-        // toolButton1
+        // rectangleButton
         // 
-        this.toolButton1.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton1.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton1.Location = new System.Drawing.Point(103, 0);
-        this.toolButton1.Name = StringTable.ays(1503819042);
-        this.toolButton1.Size = new System.Drawing.Size(30, 35);
-        this.toolButton1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton1.TabIndex = 0;
-        this.toolButton1.TabStop = false;
-        this.toolButton1.Tag = StringTable.ays(1503819934);
-        this.toolButton1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.rectangleButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.rectangleButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.rectangleButton.Location = new System.Drawing.Point(103, 0);
+        this.rectangleButton.Name = StringTable.ays(1503819042);
+        this.rectangleButton.Size = new System.Drawing.Size(30, 35);
+        this.rectangleButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.rectangleButton.TabIndex = 0;
+        this.rectangleButton.TabStop = false;
+        this.rectangleButton.Tag = StringTable.ays(1503819934);
+        this.rectangleButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton2
+        // ellipseButton
         // 
-        this.toolButton2.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton2.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton2.Location = new System.Drawing.Point(133, 0);
-        this.toolButton2.Name = StringTable.ays(1503818960);
-        this.toolButton2.Size = new System.Drawing.Size(30, 35);
-        this.toolButton2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton2.TabIndex = 1;
-        this.toolButton2.TabStop = false;
-        this.toolButton2.Tag = StringTable.ays(1503820009);
-        this.toolButton2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.ellipseButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.ellipseButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.ellipseButton.Location = new System.Drawing.Point(133, 0);
+        this.ellipseButton.Name = StringTable.ays(1503818960);
+        this.ellipseButton.Size = new System.Drawing.Size(30, 35);
+        this.ellipseButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.ellipseButton.TabIndex = 1;
+        this.ellipseButton.TabStop = false;
+        this.ellipseButton.Tag = StringTable.ays(1503820009);
+        this.ellipseButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton3
+        // arrowButton
         // 
-        this.toolButton3.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton3.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton3.Location = new System.Drawing.Point(163, 0);
-        this.toolButton3.Name = StringTable.ays(1503818991);
-        this.toolButton3.Size = new System.Drawing.Size(30, 35);
-        this.toolButton3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton3.TabIndex = 2;
-        this.toolButton3.TabStop = false;
-        this.toolButton3.Tag = StringTable.ays(1503820004);
-        this.toolButton3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.arrowButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.arrowButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.arrowButton.Location = new System.Drawing.Point(163, 0);
+        this.arrowButton.Name = StringTable.ays(1503818991);
+        this.arrowButton.Size = new System.Drawing.Size(30, 35);
+        this.arrowButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.arrowButton.TabIndex = 2;
+        this.arrowButton.TabStop = false;
+        this.arrowButton.Tag = StringTable.ays(1503820004);
+        this.arrowButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton4
+        // cornerButton
         // 
-        this.toolButton4.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton4.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton4.Location = new System.Drawing.Point(193, 0);
-        this.toolButton4.Name = StringTable.ays(1503818944);
-        this.toolButton4.Size = new System.Drawing.Size(30, 35);
-        this.toolButton4.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton4.TabIndex = 15;
-        this.toolButton4.TabStop = false;
-        this.toolButton4.Tag = StringTable.ays(1503820031);
-        this.toolButton4.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.cornerButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.cornerButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.cornerButton.Location = new System.Drawing.Point(193, 0);
+        this.cornerButton.Name = StringTable.ays(1503818944);
+        this.cornerButton.Size = new System.Drawing.Size(30, 35);
+        this.cornerButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.cornerButton.TabIndex = 15;
+        this.cornerButton.TabStop = false;
+        this.cornerButton.Tag = StringTable.ays(1503820031);
+        this.cornerButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton5
+        // diagonalButton
         // 
-        this.toolButton5.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton5.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton5.Location = new System.Drawing.Point(223, 0);
-        this.toolButton5.Name = StringTable.ays(1503819006);
-        this.toolButton5.Size = new System.Drawing.Size(30, 35);
-        this.toolButton5.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton5.TabIndex = 18;
-        this.toolButton5.TabStop = false;
-        this.toolButton5.Tag = StringTable.ays(1503819978);
-        this.toolButton5.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.diagonalButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.diagonalButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.diagonalButton.Location = new System.Drawing.Point(223, 0);
+        this.diagonalButton.Name = StringTable.ays(1503819006);
+        this.diagonalButton.Size = new System.Drawing.Size(30, 35);
+        this.diagonalButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.diagonalButton.TabIndex = 18;
+        this.diagonalButton.TabStop = false;
+        this.diagonalButton.Tag = StringTable.ays(1503819978);
+        this.diagonalButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton6
+        // splitLinesButton
         // 
-        this.toolButton6.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton6.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton6.Location = new System.Drawing.Point(253, 0);
-        this.toolButton6.Name = StringTable.ays(1503818896);
-        this.toolButton6.Size = new System.Drawing.Size(30, 35);
-        this.toolButton6.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton6.TabIndex = 4;
-        this.toolButton6.TabStop = false;
-        this.toolButton6.Tag = StringTable.ays(1503819973);
-        this.toolButton6.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.splitLinesButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.splitLinesButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.splitLinesButton.Location = new System.Drawing.Point(253, 0);
+        this.splitLinesButton.Name = StringTable.ays(1503818896);
+        this.splitLinesButton.Size = new System.Drawing.Size(30, 35);
+        this.splitLinesButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.splitLinesButton.TabIndex = 4;
+        this.splitLinesButton.TabStop = false;
+        this.splitLinesButton.Tag = StringTable.ays(1503819973);
+        this.splitLinesButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton7
+        // fillButton
         // 
-        this.toolButton7.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton7.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton7.Location = new System.Drawing.Point(283, 0);
-        this.toolButton7.Name = StringTable.ays(1503818878);
-        this.toolButton7.Size = new System.Drawing.Size(30, 35);
-        this.toolButton7.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton7.TabIndex = 6;
-        this.toolButton7.TabStop = false;
-        this.toolButton7.Tag = StringTable.ays(1503819984);
-        this.toolButton7.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.fillButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.fillButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.fillButton.Location = new System.Drawing.Point(283, 0);
+        this.fillButton.Name = StringTable.ays(1503818878);
+        this.fillButton.Size = new System.Drawing.Size(30, 35);
+        this.fillButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.fillButton.TabIndex = 6;
+        this.fillButton.TabStop = false;
+        this.fillButton.Tag = StringTable.ays(1503819984);
+        this.fillButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton8
+        // numberButton
         // 
-        this.toolButton8.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton8.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton8.Location = new System.Drawing.Point(313, 0);
-        this.toolButton8.Name = StringTable.ays(1503818631);
-        this.toolButton8.Size = new System.Drawing.Size(30, 35);
-        this.toolButton8.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton8.TabIndex = 17;
-        this.toolButton8.TabStop = false;
-        this.toolButton8.Tag = StringTable.ays(1503820075);
-        this.toolButton8.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.numberButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.numberButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.numberButton.Location = new System.Drawing.Point(313, 0);
+        this.numberButton.Name = StringTable.ays(1503818631);
+        this.numberButton.Size = new System.Drawing.Size(30, 35);
+        this.numberButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.numberButton.TabIndex = 17;
+        this.numberButton.TabStop = false;
+        this.numberButton.Tag = StringTable.ays(1503820075);
+        this.numberButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
         // toolButton9
         // 
@@ -354,34 +354,34 @@ partial class AnnotationForm
         this.toolIcon1.Visible = false;
         this.toolIcon1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolIcon2
+        // selectButton
         // 
-        this.toolIcon2.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolIcon2.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolIcon2.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.ays(1503820147))));
-        this.toolIcon2.Location = new System.Drawing.Point(493, 0);
-        this.toolIcon2.Name = StringTable.ays(1503818594);
-        this.toolIcon2.SetDarkTheme(false);
-        this.toolIcon2.Size = new System.Drawing.Size(30, 35);
-        this.toolIcon2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolIcon2.TabIndex = 22;
-        this.toolIcon2.TabStop = false;
-        this.toolIcon2.Tag = StringTable.ays(1503820121);
-        this.toolIcon2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.selectButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.selectButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.selectButton.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.ays(1503820147))));
+        this.selectButton.Location = new System.Drawing.Point(493, 0);
+        this.selectButton.Name = StringTable.ays(1503818594);
+        this.selectButton.SetDarkTheme(false);
+        this.selectButton.Size = new System.Drawing.Size(30, 35);
+        this.selectButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.selectButton.TabIndex = 22;
+        this.selectButton.TabStop = false;
+        this.selectButton.Tag = StringTable.ays(1503820121);
+        this.selectButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // toolButton12
+        // shadedShapeButton
         // 
-        this.toolButton12.Cursor = System.Windows.Forms.Cursors.Default;
-        this.toolButton12.Dock = System.Windows.Forms.DockStyle.Right;
-        this.toolButton12.Location = new System.Drawing.Point(523, 0);
-        this.toolButton12.Name = StringTable.ays(1503818880);
-        this.toolButton12.Size = new System.Drawing.Size(30, 35);
-        this.toolButton12.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.toolButton12.TabIndex = 5;
-        this.toolButton12.TabStop = false;
-        this.toolButton12.Tag = StringTable.ays(1503820121);
-        this.toolButton12.Visible = false;
-        this.toolButton12.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
+        this.shadedShapeButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.shadedShapeButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.shadedShapeButton.Location = new System.Drawing.Point(523, 0);
+        this.shadedShapeButton.Name = StringTable.ays(1503818880);
+        this.shadedShapeButton.Size = new System.Drawing.Size(30, 35);
+        this.shadedShapeButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.shadedShapeButton.TabIndex = 5;
+        this.shadedShapeButton.TabStop = false;
+        this.shadedShapeButton.Tag = StringTable.ays(1503820121);
+        this.shadedShapeButton.Visible = false;
+        this.shadedShapeButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
         // toolButton13
         // 
@@ -488,42 +488,42 @@ partial class AnnotationForm
         this.toolButton20.Tag = StringTable.ays(1503820260);
         this.toolButton20.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnToolButtonClick);
         // 
-        // colorPanel
+        // toolOptionsPanel
         // 
-        this.colorPanel.BackColor = System.Drawing.Color.White;
-        this.colorPanel.Controls.Add(this.colorSpacer);
-        this.colorPanel.Controls.Add(this.colorPanelButton1);
-        this.colorPanel.Controls.Add(this.colorPanelButton2);
-        this.colorPanel.Controls.Add(this.colorButton1);
-        this.colorPanel.Controls.Add(this.colorButton2);
-        this.colorPanel.Controls.Add(this.colorButton3);
-        this.colorPanel.Controls.Add(this.colorButton4);
-        this.colorPanel.Controls.Add(this.colorButton5);
-        this.colorPanel.Controls.Add(this.colorButton6);
-        this.colorPanel.Controls.Add(this.colorButton7);
-        this.colorPanel.Controls.Add(this.colorButton8);
-        this.colorPanel.Controls.Add(this.colorButton9);
-        this.colorPanel.Controls.Add(this.colorButton10);
-        this.colorPanel.Controls.Add(this.colorButton11);
-        this.colorPanel.Controls.Add(this.colorButton12);
-        this.colorPanel.Controls.Add(this.colorButton13);
-        this.colorPanel.Controls.Add(this.colorButton14);
-        this.colorPanel.Controls.Add(this.colorButton15);
-        this.colorPanel.Controls.Add(this.colorButton16);
-        this.colorPanel.Controls.Add(this.colorButton17);
-        this.colorPanel.Controls.Add(this.colorButton18);
-        this.colorPanel.Controls.Add(this.colorButton19);
-        this.colorPanel.Controls.Add(this.colorButton20);
-        this.colorPanel.Controls.Add(this.colorButton21);
-        this.colorPanel.Controls.Add(this.colorButton22);
-        this.colorPanel.Controls.Add(this.colorButton23);
-        this.colorPanel.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorPanel.Location = new System.Drawing.Point(26, 65);
-        this.colorPanel.Margin = new System.Windows.Forms.Padding(0);
-        this.colorPanel.Name = StringTable.ays(1503820287);
-        this.colorPanel.Size = new System.Drawing.Size(869, 35);
-        this.colorPanel.TabIndex = 12;
-        this.colorPanel.Visible = false;
+        this.toolOptionsPanel.BackColor = System.Drawing.Color.White;
+        this.toolOptionsPanel.Controls.Add(this.colorSpacer);
+        this.toolOptionsPanel.Controls.Add(this.colorPanelButton1);
+        this.toolOptionsPanel.Controls.Add(this.colorPanelButton2);
+        this.toolOptionsPanel.Controls.Add(this.rectangleFillButton);
+        this.toolOptionsPanel.Controls.Add(this.ellipseFillButton);
+        this.toolOptionsPanel.Controls.Add(this.arrowFillButton);
+        this.toolOptionsPanel.Controls.Add(this.capLeftButton);
+        this.toolOptionsPanel.Controls.Add(this.capPartialButton);
+        this.toolOptionsPanel.Controls.Add(this.capOutlineButton);
+        this.toolOptionsPanel.Controls.Add(this.brushSolidButton);
+        this.toolOptionsPanel.Controls.Add(this.brushHalfButton);
+        this.toolOptionsPanel.Controls.Add(this.brushCircleButton);
+        this.toolOptionsPanel.Controls.Add(this.brushSoftButton);
+        this.toolOptionsPanel.Controls.Add(this.highlightButton);
+        this.toolOptionsPanel.Controls.Add(this.sizeButton1);
+        this.toolOptionsPanel.Controls.Add(this.sizeButton2);
+        this.toolOptionsPanel.Controls.Add(this.sizeButton3);
+        this.toolOptionsPanel.Controls.Add(this.penOptionButton1);
+        this.toolOptionsPanel.Controls.Add(this.customColorButton);
+        this.toolOptionsPanel.Controls.Add(this.redColorButton);
+        this.toolOptionsPanel.Controls.Add(this.orangeColorButton);
+        this.toolOptionsPanel.Controls.Add(this.blueColorButton);
+        this.toolOptionsPanel.Controls.Add(this.greenColorButton);
+        this.toolOptionsPanel.Controls.Add(this.extraColorButton);
+        this.toolOptionsPanel.Controls.Add(this.darkGrayColorButton);
+        this.toolOptionsPanel.Controls.Add(this.lightGrayColorButton);
+        this.toolOptionsPanel.Cursor = System.Windows.Forms.Cursors.Default;
+        this.toolOptionsPanel.Location = new System.Drawing.Point(26, 65);
+        this.toolOptionsPanel.Margin = new System.Windows.Forms.Padding(0);
+        this.toolOptionsPanel.Name = StringTable.ays(1503820287);
+        this.toolOptionsPanel.Size = new System.Drawing.Size(869, 35);
+        this.toolOptionsPanel.TabIndex = 12;
+        this.toolOptionsPanel.Visible = false;
         // 
         // colorSpacer
         // 
@@ -568,311 +568,311 @@ partial class AnnotationForm
         this.colorPanelButton2.Text = StringTable.ays(1503818032);
         this.colorPanelButton2.UseVisualStyleBackColor = true;
         // 
-        // colorButton1
+        // rectangleFillButton
         // 
-        this.colorButton1.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton1.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton1.Location = new System.Drawing.Point(178, 0);
-        this.colorButton1.Name = StringTable.ays(1503819062);
-        this.colorButton1.Size = new System.Drawing.Size(30, 35);
-        this.colorButton1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton1.TabIndex = 10;
-        this.colorButton1.TabStop = false;
-        this.colorButton1.Tag = StringTable.ays(1503820396);
-        this.colorButton1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.rectangleFillButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.rectangleFillButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.rectangleFillButton.Location = new System.Drawing.Point(178, 0);
+        this.rectangleFillButton.Name = StringTable.ays(1503819062);
+        this.rectangleFillButton.Size = new System.Drawing.Size(30, 35);
+        this.rectangleFillButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.rectangleFillButton.TabIndex = 10;
+        this.rectangleFillButton.TabStop = false;
+        this.rectangleFillButton.Tag = StringTable.ays(1503820396);
+        this.rectangleFillButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton2
+        // ellipseFillButton
         // 
-        this.colorButton2.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton2.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton2.Location = new System.Drawing.Point(208, 0);
-        this.colorButton2.Name = StringTable.ays(1503819033);
-        this.colorButton2.Size = new System.Drawing.Size(30, 35);
-        this.colorButton2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton2.TabIndex = 12;
-        this.colorButton2.TabStop = false;
-        this.colorButton2.Tag = StringTable.ays(1503820409);
-        this.colorButton2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.ellipseFillButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.ellipseFillButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.ellipseFillButton.Location = new System.Drawing.Point(208, 0);
+        this.ellipseFillButton.Name = StringTable.ays(1503819033);
+        this.ellipseFillButton.Size = new System.Drawing.Size(30, 35);
+        this.ellipseFillButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.ellipseFillButton.TabIndex = 12;
+        this.ellipseFillButton.TabStop = false;
+        this.ellipseFillButton.Tag = StringTable.ays(1503820409);
+        this.ellipseFillButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton3
+        // arrowFillButton
         // 
-        this.colorButton3.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton3.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton3.Location = new System.Drawing.Point(238, 0);
-        this.colorButton3.Name = StringTable.ays(1503819114);
-        this.colorButton3.Size = new System.Drawing.Size(30, 35);
-        this.colorButton3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton3.TabIndex = 11;
-        this.colorButton3.TabStop = false;
-        this.colorButton3.Tag = StringTable.ays(1503820406);
-        this.colorButton3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.arrowFillButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.arrowFillButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.arrowFillButton.Location = new System.Drawing.Point(238, 0);
+        this.arrowFillButton.Name = StringTable.ays(1503819114);
+        this.arrowFillButton.Size = new System.Drawing.Size(30, 35);
+        this.arrowFillButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.arrowFillButton.TabIndex = 11;
+        this.arrowFillButton.TabStop = false;
+        this.arrowFillButton.Tag = StringTable.ays(1503820406);
+        this.arrowFillButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton4
+        // capLeftButton
         // 
-        this.colorButton4.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton4.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton4.Location = new System.Drawing.Point(268, 0);
-        this.colorButton4.Name = StringTable.ays(1503819128);
-        this.colorButton4.Size = new System.Drawing.Size(30, 35);
-        this.colorButton4.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton4.TabIndex = 21;
-        this.colorButton4.TabStop = false;
-        this.colorButton4.Tag = StringTable.ays(1503820355);
-        this.colorButton4.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.capLeftButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.capLeftButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.capLeftButton.Location = new System.Drawing.Point(268, 0);
+        this.capLeftButton.Name = StringTable.ays(1503819128);
+        this.capLeftButton.Size = new System.Drawing.Size(30, 35);
+        this.capLeftButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.capLeftButton.TabIndex = 21;
+        this.capLeftButton.TabStop = false;
+        this.capLeftButton.Tag = StringTable.ays(1503820355);
+        this.capLeftButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton5
+        // capPartialButton
         // 
-        this.colorButton5.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton5.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton5.Location = new System.Drawing.Point(298, 0);
-        this.colorButton5.Name = StringTable.ays(1503819097);
-        this.colorButton5.Size = new System.Drawing.Size(30, 35);
-        this.colorButton5.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton5.TabIndex = 20;
-        this.colorButton5.TabStop = false;
-        this.colorButton5.Tag = StringTable.ays(1503820370);
-        this.colorButton5.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.capPartialButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.capPartialButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.capPartialButton.Location = new System.Drawing.Point(298, 0);
+        this.capPartialButton.Name = StringTable.ays(1503819097);
+        this.capPartialButton.Size = new System.Drawing.Size(30, 35);
+        this.capPartialButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.capPartialButton.TabIndex = 20;
+        this.capPartialButton.TabStop = false;
+        this.capPartialButton.Tag = StringTable.ays(1503820370);
+        this.capPartialButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton6
+        // capOutlineButton
         // 
-        this.colorButton6.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton6.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton6.Location = new System.Drawing.Point(328, 0);
-        this.colorButton6.Name = StringTable.ays(1503819081);
-        this.colorButton6.Size = new System.Drawing.Size(30, 35);
-        this.colorButton6.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton6.TabIndex = 14;
-        this.colorButton6.TabStop = false;
-        this.colorButton6.Tag = StringTable.ays(1503820449);
-        this.colorButton6.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.capOutlineButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.capOutlineButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.capOutlineButton.Location = new System.Drawing.Point(328, 0);
+        this.capOutlineButton.Name = StringTable.ays(1503819081);
+        this.capOutlineButton.Size = new System.Drawing.Size(30, 35);
+        this.capOutlineButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.capOutlineButton.TabIndex = 14;
+        this.capOutlineButton.TabStop = false;
+        this.capOutlineButton.Tag = StringTable.ays(1503820449);
+        this.capOutlineButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton7
+        // brushSolidButton
         // 
-        this.colorButton7.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton7.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton7.Location = new System.Drawing.Point(358, 0);
-        this.colorButton7.Name = StringTable.ays(1503819145);
-        this.colorButton7.Size = new System.Drawing.Size(30, 35);
-        this.colorButton7.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton7.TabIndex = 22;
-        this.colorButton7.TabStop = false;
-        this.colorButton7.Tag = StringTable.ays(1503820464);
-        this.colorButton7.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.brushSolidButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.brushSolidButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.brushSolidButton.Location = new System.Drawing.Point(358, 0);
+        this.brushSolidButton.Name = StringTable.ays(1503819145);
+        this.brushSolidButton.Size = new System.Drawing.Size(30, 35);
+        this.brushSolidButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.brushSolidButton.TabIndex = 22;
+        this.brushSolidButton.TabStop = false;
+        this.brushSolidButton.Tag = StringTable.ays(1503820464);
+        this.brushSolidButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton8
+        // brushHalfButton
         // 
-        this.colorButton8.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton8.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton8.Location = new System.Drawing.Point(388, 0);
-        this.colorButton8.Name = StringTable.ays(1503819162);
-        this.colorButton8.Size = new System.Drawing.Size(30, 35);
-        this.colorButton8.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton8.TabIndex = 23;
-        this.colorButton8.TabStop = false;
-        this.colorButton8.Tag = StringTable.ays(1503820431);
-        this.colorButton8.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.brushHalfButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.brushHalfButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.brushHalfButton.Location = new System.Drawing.Point(388, 0);
+        this.brushHalfButton.Name = StringTable.ays(1503819162);
+        this.brushHalfButton.Size = new System.Drawing.Size(30, 35);
+        this.brushHalfButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.brushHalfButton.TabIndex = 23;
+        this.brushHalfButton.TabStop = false;
+        this.brushHalfButton.Tag = StringTable.ays(1503820431);
+        this.brushHalfButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton9
+        // brushCircleButton
         // 
-        this.colorButton9.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton9.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton9.Location = new System.Drawing.Point(418, 0);
-        this.colorButton9.Name = StringTable.ays(1503819245);
-        this.colorButton9.Size = new System.Drawing.Size(30, 35);
-        this.colorButton9.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton9.TabIndex = 24;
-        this.colorButton9.TabStop = false;
-        this.colorButton9.Tag = StringTable.ays(1503820444);
-        this.colorButton9.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.brushCircleButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.brushCircleButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.brushCircleButton.Location = new System.Drawing.Point(418, 0);
+        this.brushCircleButton.Name = StringTable.ays(1503819245);
+        this.brushCircleButton.Size = new System.Drawing.Size(30, 35);
+        this.brushCircleButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.brushCircleButton.TabIndex = 24;
+        this.brushCircleButton.TabStop = false;
+        this.brushCircleButton.Tag = StringTable.ays(1503820444);
+        this.brushCircleButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton10
+        // brushSoftButton
         // 
-        this.colorButton10.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton10.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton10.Location = new System.Drawing.Point(448, 0);
-        this.colorButton10.Name = StringTable.ays(1503819251);
-        this.colorButton10.Size = new System.Drawing.Size(30, 35);
-        this.colorButton10.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton10.TabIndex = 25;
-        this.colorButton10.TabStop = false;
-        this.colorButton10.Tag = StringTable.ays(1503820523);
-        this.colorButton10.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.brushSoftButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.brushSoftButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.brushSoftButton.Location = new System.Drawing.Point(448, 0);
+        this.brushSoftButton.Name = StringTable.ays(1503819251);
+        this.brushSoftButton.Size = new System.Drawing.Size(30, 35);
+        this.brushSoftButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.brushSoftButton.TabIndex = 25;
+        this.brushSoftButton.TabStop = false;
+        this.brushSoftButton.Tag = StringTable.ays(1503820523);
+        this.brushSoftButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton11
+        // highlightButton
         // 
-        this.colorButton11.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton11.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton11.Location = new System.Drawing.Point(478, 0);
-        this.colorButton11.Name = StringTable.ays(1503819179);
-        this.colorButton11.Size = new System.Drawing.Size(30, 35);
-        this.colorButton11.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton11.TabIndex = 13;
-        this.colorButton11.TabStop = false;
-        this.colorButton11.Tag = StringTable.ays(1503820538);
-        this.colorButton11.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.highlightButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.highlightButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.highlightButton.Location = new System.Drawing.Point(478, 0);
+        this.highlightButton.Name = StringTable.ays(1503819179);
+        this.highlightButton.Size = new System.Drawing.Size(30, 35);
+        this.highlightButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.highlightButton.TabIndex = 13;
+        this.highlightButton.TabStop = false;
+        this.highlightButton.Tag = StringTable.ays(1503820538);
+        this.highlightButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton12
+        // sizeButton1
         // 
-        this.colorButton12.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton12.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton12.Location = new System.Drawing.Point(508, 0);
-        this.colorButton12.Name = StringTable.ays(1503819229);
-        this.colorButton12.Size = new System.Drawing.Size(30, 35);
-        this.colorButton12.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton12.TabIndex = 1;
-        this.colorButton12.TabStop = false;
-        this.colorButton12.Tag = StringTable.ays(1503820489);
-        this.colorButton12.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.sizeButton1.Cursor = System.Windows.Forms.Cursors.Default;
+        this.sizeButton1.Dock = System.Windows.Forms.DockStyle.Right;
+        this.sizeButton1.Location = new System.Drawing.Point(508, 0);
+        this.sizeButton1.Name = StringTable.ays(1503819229);
+        this.sizeButton1.Size = new System.Drawing.Size(30, 35);
+        this.sizeButton1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.sizeButton1.TabIndex = 1;
+        this.sizeButton1.TabStop = false;
+        this.sizeButton1.Tag = StringTable.ays(1503820489);
+        this.sizeButton1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton13
+        // sizeButton2
         // 
-        this.colorButton13.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton13.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton13.Location = new System.Drawing.Point(538, 0);
-        this.colorButton13.Name = StringTable.ays(1503819308);
-        this.colorButton13.Size = new System.Drawing.Size(30, 35);
-        this.colorButton13.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton13.TabIndex = 2;
-        this.colorButton13.TabStop = false;
-        this.colorButton13.Tag = StringTable.ays(1503820482);
-        this.colorButton13.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.sizeButton2.Cursor = System.Windows.Forms.Cursors.Default;
+        this.sizeButton2.Dock = System.Windows.Forms.DockStyle.Right;
+        this.sizeButton2.Location = new System.Drawing.Point(538, 0);
+        this.sizeButton2.Name = StringTable.ays(1503819308);
+        this.sizeButton2.Size = new System.Drawing.Size(30, 35);
+        this.sizeButton2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.sizeButton2.TabIndex = 2;
+        this.sizeButton2.TabStop = false;
+        this.sizeButton2.Tag = StringTable.ays(1503820482);
+        this.sizeButton2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton14
+        // sizeButton3
         // 
-        this.colorButton14.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton14.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton14.Location = new System.Drawing.Point(568, 0);
-        this.colorButton14.Name = StringTable.ays(1503819323);
-        this.colorButton14.Size = new System.Drawing.Size(30, 35);
-        this.colorButton14.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton14.TabIndex = 3;
-        this.colorButton14.TabStop = false;
-        this.colorButton14.Tag = StringTable.ays(1503820507);
-        this.colorButton14.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.sizeButton3.Cursor = System.Windows.Forms.Cursors.Default;
+        this.sizeButton3.Dock = System.Windows.Forms.DockStyle.Right;
+        this.sizeButton3.Location = new System.Drawing.Point(568, 0);
+        this.sizeButton3.Name = StringTable.ays(1503819323);
+        this.sizeButton3.Size = new System.Drawing.Size(30, 35);
+        this.sizeButton3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.sizeButton3.TabIndex = 3;
+        this.sizeButton3.TabStop = false;
+        this.sizeButton3.Tag = StringTable.ays(1503820507);
+        this.sizeButton3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton15
+        // penOptionButton1
         // 
-        this.colorButton15.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton15.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton15.Location = new System.Drawing.Point(598, 0);
-        this.colorButton15.Name = StringTable.ays(1503819193);
-        this.colorButton15.Size = new System.Drawing.Size(30, 35);
-        this.colorButton15.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton15.TabIndex = 18;
-        this.colorButton15.TabStop = false;
-        this.colorButton15.Tag = StringTable.ays(1503820500);
-        this.colorButton15.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSpecialColorButtonMouseDown);
+        this.penOptionButton1.Cursor = System.Windows.Forms.Cursors.Default;
+        this.penOptionButton1.Dock = System.Windows.Forms.DockStyle.Right;
+        this.penOptionButton1.Location = new System.Drawing.Point(598, 0);
+        this.penOptionButton1.Name = StringTable.ays(1503819193);
+        this.penOptionButton1.Size = new System.Drawing.Size(30, 35);
+        this.penOptionButton1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.penOptionButton1.TabIndex = 18;
+        this.penOptionButton1.TabStop = false;
+        this.penOptionButton1.Tag = StringTable.ays(1503820500);
+        this.penOptionButton1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSpecialColorButtonMouseDown);
         // 
-        // colorButton16
+        // customColorButton
         // 
-        this.colorButton16.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton16.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton16.Location = new System.Drawing.Point(628, 0);
-        this.colorButton16.Name = StringTable.ays(1503819274);
-        this.colorButton16.Size = new System.Drawing.Size(30, 35);
-        this.colorButton16.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton16.TabIndex = 19;
-        this.colorButton16.TabStop = false;
-        this.colorButton16.Tag = StringTable.ays(1503820579);
-        this.colorButton16.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.customColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.customColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.customColorButton.Location = new System.Drawing.Point(628, 0);
+        this.customColorButton.Name = StringTable.ays(1503819274);
+        this.customColorButton.Size = new System.Drawing.Size(30, 35);
+        this.customColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.customColorButton.TabIndex = 19;
+        this.customColorButton.TabStop = false;
+        this.customColorButton.Tag = StringTable.ays(1503820579);
+        this.customColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton17
+        // redColorButton
         // 
-        this.colorButton17.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton17.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton17.Location = new System.Drawing.Point(658, 0);
-        this.colorButton17.Name = StringTable.ays(1503819293);
-        this.colorButton17.Size = new System.Drawing.Size(30, 35);
-        this.colorButton17.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton17.TabIndex = 4;
-        this.colorButton17.TabStop = false;
-        this.colorButton17.Tag = StringTable.ays(1503820594);
-        this.colorButton17.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.redColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.redColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.redColorButton.Location = new System.Drawing.Point(658, 0);
+        this.redColorButton.Name = StringTable.ays(1503819293);
+        this.redColorButton.Size = new System.Drawing.Size(30, 35);
+        this.redColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.redColorButton.TabIndex = 4;
+        this.redColorButton.TabStop = false;
+        this.redColorButton.Tag = StringTable.ays(1503820594);
+        this.redColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton18
+        // orangeColorButton
         // 
-        this.colorButton18.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton18.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton18.Location = new System.Drawing.Point(688, 0);
-        this.colorButton18.Name = StringTable.ays(1503819374);
-        this.colorButton18.Size = new System.Drawing.Size(30, 35);
-        this.colorButton18.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton18.TabIndex = 5;
-        this.colorButton18.TabStop = false;
-        this.colorButton18.Tag = StringTable.ays(1503820557);
-        this.colorButton18.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.orangeColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.orangeColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.orangeColorButton.Location = new System.Drawing.Point(688, 0);
+        this.orangeColorButton.Name = StringTable.ays(1503819374);
+        this.orangeColorButton.Size = new System.Drawing.Size(30, 35);
+        this.orangeColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.orangeColorButton.TabIndex = 5;
+        this.orangeColorButton.TabStop = false;
+        this.orangeColorButton.Tag = StringTable.ays(1503820557);
+        this.orangeColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton19
+        // blueColorButton
         // 
-        this.colorButton19.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton19.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton19.Location = new System.Drawing.Point(718, 0);
-        this.colorButton19.Name = StringTable.ays(1503819391);
-        this.colorButton19.Size = new System.Drawing.Size(30, 35);
-        this.colorButton19.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton19.TabIndex = 6;
-        this.colorButton19.TabStop = false;
-        this.colorButton19.Tag = StringTable.ays(1503820568);
-        this.colorButton19.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.blueColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.blueColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.blueColorButton.Location = new System.Drawing.Point(718, 0);
+        this.blueColorButton.Name = StringTable.ays(1503819391);
+        this.blueColorButton.Size = new System.Drawing.Size(30, 35);
+        this.blueColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.blueColorButton.TabIndex = 6;
+        this.blueColorButton.TabStop = false;
+        this.blueColorButton.Tag = StringTable.ays(1503820568);
+        this.blueColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton20
+        // greenColorButton
         // 
-        this.colorButton20.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton20.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton20.Location = new System.Drawing.Point(748, 0);
-        this.colorButton20.Name = StringTable.ays(1503819328);
-        this.colorButton20.Size = new System.Drawing.Size(30, 35);
-        this.colorButton20.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton20.TabIndex = 7;
-        this.colorButton20.TabStop = false;
-        this.colorButton20.Tag = StringTable.ays(1503820563);
-        this.colorButton20.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.greenColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.greenColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.greenColorButton.Location = new System.Drawing.Point(748, 0);
+        this.greenColorButton.Name = StringTable.ays(1503819328);
+        this.greenColorButton.Size = new System.Drawing.Size(30, 35);
+        this.greenColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.greenColorButton.TabIndex = 7;
+        this.greenColorButton.TabStop = false;
+        this.greenColorButton.Tag = StringTable.ays(1503820563);
+        this.greenColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton21
+        // extraColorButton
         // 
-        this.colorButton21.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton21.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton21.Location = new System.Drawing.Point(778, 0);
-        this.colorButton21.Name = StringTable.ays(1503819345);
-        this.colorButton21.Size = new System.Drawing.Size(30, 35);
-        this.colorButton21.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton21.TabIndex = 8;
-        this.colorButton21.TabStop = false;
-        this.colorButton21.Tag = StringTable.ays(1503820654);
-        this.colorButton21.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.extraColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.extraColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.extraColorButton.Location = new System.Drawing.Point(778, 0);
+        this.extraColorButton.Name = StringTable.ays(1503819345);
+        this.extraColorButton.Size = new System.Drawing.Size(30, 35);
+        this.extraColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.extraColorButton.TabIndex = 8;
+        this.extraColorButton.TabStop = false;
+        this.extraColorButton.Tag = StringTable.ays(1503820654);
+        this.extraColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton22
+        // darkGrayColorButton
         // 
-        this.colorButton22.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton22.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton22.Location = new System.Drawing.Point(808, 0);
-        this.colorButton22.Name = StringTable.ays(1503819426);
-        this.colorButton22.Size = new System.Drawing.Size(30, 35);
-        this.colorButton22.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton22.TabIndex = 9;
-        this.colorButton22.TabStop = false;
-        this.colorButton22.Tag = StringTable.ays(1503820665);
-        this.colorButton22.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.darkGrayColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.darkGrayColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.darkGrayColorButton.Location = new System.Drawing.Point(808, 0);
+        this.darkGrayColorButton.Name = StringTable.ays(1503819426);
+        this.darkGrayColorButton.Size = new System.Drawing.Size(30, 35);
+        this.darkGrayColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.darkGrayColorButton.TabIndex = 9;
+        this.darkGrayColorButton.TabStop = false;
+        this.darkGrayColorButton.Tag = StringTable.ays(1503820665);
+        this.darkGrayColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
-        // colorButton23
+        // lightGrayColorButton
         // 
-        this.colorButton23.Cursor = System.Windows.Forms.Cursors.Default;
-        this.colorButton23.Dock = System.Windows.Forms.DockStyle.Right;
-        this.colorButton23.Location = new System.Drawing.Point(838, 0);
-        this.colorButton23.Name = StringTable.ays(1503819443);
-        this.colorButton23.Size = new System.Drawing.Size(31, 35);
-        this.colorButton23.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.colorButton23.TabIndex = 0;
-        this.colorButton23.TabStop = false;
-        this.colorButton23.Tag = StringTable.ays(1503820660);
-        this.colorButton23.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
+        this.lightGrayColorButton.Cursor = System.Windows.Forms.Cursors.Default;
+        this.lightGrayColorButton.Dock = System.Windows.Forms.DockStyle.Right;
+        this.lightGrayColorButton.Location = new System.Drawing.Point(838, 0);
+        this.lightGrayColorButton.Name = StringTable.ays(1503819443);
+        this.lightGrayColorButton.Size = new System.Drawing.Size(31, 35);
+        this.lightGrayColorButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.lightGrayColorButton.TabIndex = 0;
+        this.lightGrayColorButton.TabStop = false;
+        this.lightGrayColorButton.Tag = StringTable.ays(1503820660);
+        this.lightGrayColorButton.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnColorButtonClick);
         // 
         // sidePanel
         // 
         this.sidePanel.BackColor = System.Drawing.Color.White;
-        this.sidePanel.Controls.Add(this.sideButton1);
-        this.sidePanel.Controls.Add(this.sideButton2);
-        this.sidePanel.Controls.Add(this.sideButton3);
+        this.sidePanel.Controls.Add(this.actionButton1);
+        this.sidePanel.Controls.Add(this.actionButton2);
+        this.sidePanel.Controls.Add(this.actionButton3);
         this.sidePanel.Cursor = System.Windows.Forms.Cursors.Default;
         this.sidePanel.Location = new System.Drawing.Point(1004, 12);
         this.sidePanel.Margin = new System.Windows.Forms.Padding(0);
@@ -881,44 +881,44 @@ partial class AnnotationForm
         this.sidePanel.TabIndex = 13;
         this.sidePanel.Visible = false;
         // 
-        // sideButton1
+        // actionButton1
         // 
-        this.sideButton1.Cursor = System.Windows.Forms.Cursors.Default;
-        this.sideButton1.Dock = System.Windows.Forms.DockStyle.Left;
-        this.sideButton1.Location = new System.Drawing.Point(61, 0);
-        this.sideButton1.Name = StringTable.ays(1503819712);
-        this.sideButton1.Size = new System.Drawing.Size(30, 35);
-        this.sideButton1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.sideButton1.TabIndex = 8;
-        this.sideButton1.TabStop = false;
-        this.sideButton1.Tag = StringTable.ays(1503820118);
-        this.sideButton1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSideButtonMouseDown);
+        this.actionButton1.Cursor = System.Windows.Forms.Cursors.Default;
+        this.actionButton1.Dock = System.Windows.Forms.DockStyle.Left;
+        this.actionButton1.Location = new System.Drawing.Point(61, 0);
+        this.actionButton1.Name = StringTable.ays(1503819712);
+        this.actionButton1.Size = new System.Drawing.Size(30, 35);
+        this.actionButton1.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.actionButton1.TabIndex = 8;
+        this.actionButton1.TabStop = false;
+        this.actionButton1.Tag = StringTable.ays(1503820118);
+        this.actionButton1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSideButtonMouseDown);
         // 
-        // sideButton2
+        // actionButton2
         // 
-        this.sideButton2.Cursor = System.Windows.Forms.Cursors.Default;
-        this.sideButton2.Dock = System.Windows.Forms.DockStyle.Left;
-        this.sideButton2.Location = new System.Drawing.Point(30, 0);
-        this.sideButton2.Name = StringTable.ays(1503819732);
-        this.sideButton2.Size = new System.Drawing.Size(31, 35);
-        this.sideButton2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.sideButton2.TabIndex = 0;
-        this.sideButton2.TabStop = false;
-        this.sideButton2.Tag = StringTable.ays(1503820638);
-        this.sideButton2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSideButtonMouseDown);
+        this.actionButton2.Cursor = System.Windows.Forms.Cursors.Default;
+        this.actionButton2.Dock = System.Windows.Forms.DockStyle.Left;
+        this.actionButton2.Location = new System.Drawing.Point(30, 0);
+        this.actionButton2.Name = StringTable.ays(1503819732);
+        this.actionButton2.Size = new System.Drawing.Size(31, 35);
+        this.actionButton2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.actionButton2.TabIndex = 0;
+        this.actionButton2.TabStop = false;
+        this.actionButton2.Tag = StringTable.ays(1503820638);
+        this.actionButton2.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSideButtonMouseDown);
         // 
-        // sideButton3
+        // actionButton3
         // 
-        this.sideButton3.Cursor = System.Windows.Forms.Cursors.Default;
-        this.sideButton3.Dock = System.Windows.Forms.DockStyle.Left;
-        this.sideButton3.Location = new System.Drawing.Point(0, 0);
-        this.sideButton3.Name = StringTable.ays(1503819813);
-        this.sideButton3.Size = new System.Drawing.Size(30, 35);
-        this.sideButton3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
-        this.sideButton3.TabIndex = 9;
-        this.sideButton3.TabStop = false;
-        this.sideButton3.Tag = StringTable.ays(1503820719);
-        this.sideButton3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSideButtonMouseDown);
+        this.actionButton3.Cursor = System.Windows.Forms.Cursors.Default;
+        this.actionButton3.Dock = System.Windows.Forms.DockStyle.Left;
+        this.actionButton3.Location = new System.Drawing.Point(0, 0);
+        this.actionButton3.Name = StringTable.ays(1503819813);
+        this.actionButton3.Size = new System.Drawing.Size(30, 35);
+        this.actionButton3.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
+        this.actionButton3.TabIndex = 9;
+        this.actionButton3.TabStop = false;
+        this.actionButton3.Tag = StringTable.ays(1503820719);
+        this.actionButton3.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnSideButtonMouseDown);
         // 
         // dropDownPanel
         // 
@@ -1016,29 +1016,29 @@ partial class AnnotationForm
         this.dropDownButton5.UseVisualStyleBackColor = true;
         this.dropDownButton5.Click += new System.EventHandler(this.OnDropDownButton5Click);
         // 
-        // optionPanel
+        // captureOptionsPanel
         // 
-        this.optionPanel.BackColor = System.Drawing.Color.White;
-        this.optionPanel.Controls.Add(this.optionIcon1);
-        this.optionPanel.Controls.Add(this.optionIcon2);
-        this.optionPanel.Controls.Add(this.optionIcon3);
-        this.optionPanel.Controls.Add(this.optionIcon4);
-        this.optionPanel.Controls.Add(this.optionIcon5);
-        this.optionPanel.Controls.Add(this.optionIcon6);
-        this.optionPanel.Controls.Add(this.optionIcon7);
-        this.optionPanel.Controls.Add(this.closeButton);
-        this.optionPanel.Controls.Add(this.saveAsButton);
-        this.optionPanel.Controls.Add(this.trackBar1);
-        this.optionPanel.Controls.Add(this.trackBarButton1);
-        this.optionPanel.Controls.Add(this.trackBar2);
-        this.optionPanel.Controls.Add(this.trackBarButton2);
-        this.optionPanel.Cursor = System.Windows.Forms.Cursors.Default;
-        this.optionPanel.Location = new System.Drawing.Point(26, 116);
-        this.optionPanel.Margin = new System.Windows.Forms.Padding(0);
-        this.optionPanel.Name = StringTable.ays(1503820830);
-        this.optionPanel.Size = new System.Drawing.Size(643, 35);
-        this.optionPanel.TabIndex = 17;
-        this.optionPanel.Visible = false;
+        this.captureOptionsPanel.BackColor = System.Drawing.Color.White;
+        this.captureOptionsPanel.Controls.Add(this.optionIcon1);
+        this.captureOptionsPanel.Controls.Add(this.optionIcon2);
+        this.captureOptionsPanel.Controls.Add(this.optionIcon3);
+        this.captureOptionsPanel.Controls.Add(this.optionIcon4);
+        this.captureOptionsPanel.Controls.Add(this.optionIcon5);
+        this.captureOptionsPanel.Controls.Add(this.optionIcon6);
+        this.captureOptionsPanel.Controls.Add(this.optionIcon7);
+        this.captureOptionsPanel.Controls.Add(this.closeButton);
+        this.captureOptionsPanel.Controls.Add(this.saveAsButton);
+        this.captureOptionsPanel.Controls.Add(this.trackBar1);
+        this.captureOptionsPanel.Controls.Add(this.trackBarButton1);
+        this.captureOptionsPanel.Controls.Add(this.trackBar2);
+        this.captureOptionsPanel.Controls.Add(this.trackBarButton2);
+        this.captureOptionsPanel.Cursor = System.Windows.Forms.Cursors.Default;
+        this.captureOptionsPanel.Location = new System.Drawing.Point(26, 116);
+        this.captureOptionsPanel.Margin = new System.Windows.Forms.Padding(0);
+        this.captureOptionsPanel.Name = StringTable.ays(1503820830);
+        this.captureOptionsPanel.Size = new System.Drawing.Size(643, 35);
+        this.captureOptionsPanel.TabIndex = 17;
+        this.captureOptionsPanel.Visible = false;
         // 
         // optionIcon1
         // 
@@ -1273,11 +1273,11 @@ partial class AnnotationForm
         this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
         this.ClientSize = new System.Drawing.Size(1106, 161);
         this.ControlBox = false;
-        this.Controls.Add(this.optionPanel);
+        this.Controls.Add(this.captureOptionsPanel);
         this.Controls.Add(this.dropDownPanel);
         this.Controls.Add(this.sidePanel);
-        this.Controls.Add(this.colorPanel);
-        this.Controls.Add(this.toolPanel);
+        this.Controls.Add(this.toolOptionsPanel);
+        this.Controls.Add(this.panelNavigator);
         this.DoubleBuffered = true;
         this.Font = new System.Drawing.Font(StringTable.ays(1503818032), 10F);
         this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
@@ -1295,22 +1295,22 @@ partial class AnnotationForm
         this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleMouseUp);
         this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OnEmptyMouseDown);
         this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnFormMouseUp);
-        this.toolPanel.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton1)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton2)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton3)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton4)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton5)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton6)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton7)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton8)).EndInit();
+        this.panelNavigator.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)(this.rectangleButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ellipseButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.arrowButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.cornerButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.diagonalButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.splitLinesButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.fillButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.numberButton)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton9)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton10)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.saveToDirectoryButton)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton11)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolIcon1)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolIcon2)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.toolButton12)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.selectButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.shadedShapeButton)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton13)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton14)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton15)).EndInit();
@@ -1319,37 +1319,37 @@ partial class AnnotationForm
         ((System.ComponentModel.ISupportInitialize)(this.toolButton18)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton19)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.toolButton20)).EndInit();
-        this.colorPanel.ResumeLayout(false);
+        this.toolOptionsPanel.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.colorSpacer)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton1)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton2)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton3)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton4)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton5)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton6)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton7)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton8)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton9)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton10)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton11)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton12)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton13)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton14)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton15)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton16)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton17)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton18)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton19)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton20)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton21)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton22)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.colorButton23)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.rectangleFillButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.ellipseFillButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.arrowFillButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.capLeftButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.capPartialButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.capOutlineButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushSolidButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushHalfButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushCircleButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.brushSoftButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.highlightButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.sizeButton1)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.sizeButton2)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.sizeButton3)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.penOptionButton1)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.customColorButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.redColorButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.orangeColorButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.blueColorButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.greenColorButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.extraColorButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.darkGrayColorButton)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.lightGrayColorButton)).EndInit();
         this.sidePanel.ResumeLayout(false);
-        ((System.ComponentModel.ISupportInitialize)(this.sideButton1)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.sideButton2)).EndInit();
-        ((System.ComponentModel.ISupportInitialize)(this.sideButton3)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.actionButton1)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.actionButton2)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(this.actionButton3)).EndInit();
         this.dropDownPanel.ResumeLayout(false);
-        this.optionPanel.ResumeLayout(false);
+        this.captureOptionsPanel.ResumeLayout(false);
         ((System.ComponentModel.ISupportInitialize)(this.optionIcon1)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.optionIcon2)).EndInit();
         ((System.ComponentModel.ISupportInitialize)(this.optionIcon3)).EndInit();

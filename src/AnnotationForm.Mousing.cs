@@ -111,7 +111,7 @@ public sealed partial class AnnotationForm : Form
                     {
                     }
                 }
-                int count = this.GetShapes().GetCount();
+                int count = this.GetShapes().CountShapes();
                 for (int i = 0; i < count; i++)
                 {
                     // A handle under the pointer switches the cursor only when the current cursor
@@ -180,7 +180,7 @@ public sealed partial class AnnotationForm : Form
         // annotation returns its colour. Outside the capture this is Color.Empty, and it is
         // applied as is.
         Color c = GetRenderedPixelColor();
-        int count = this.GetShapes().GetCount();
+        int count = this.GetShapes().CountShapes();
         for (int i = count - 1; i >= 0; i--)
         {
             ReportBase element = GetShapes()[i];
@@ -222,7 +222,7 @@ public sealed partial class AnnotationForm : Form
         {
             if (IsEditMode())
             {
-                this.SelectTool(ShapeKind.Text);
+                this.SetShapeKind(ShapeKind.Text);
             }
             ReportBase element = this.FindTopSelected(this);
             // With colour picking active and a selection present, the release recolours on a left
@@ -247,8 +247,8 @@ public sealed partial class AnnotationForm : Form
             if (icCurrentElement1 != null && OverlayState.GetVisible())
             {
                 OverlayState.SetVisible(false);
-                icCurrentElement1.Label(textEditor.Text);
-                icCurrentElement1.Font(textEditor.Font);
+                icCurrentElement1.Label = textEditor.Text;
+                icCurrentElement1.Font = textEditor.Font;
                 base.Refresh();
                 base.Controls.Remove(this.textEditor);
             }
@@ -299,24 +299,24 @@ public sealed partial class AnnotationForm : Form
                 this.intervalLabel.Text = (ReportBase.GetDefaultInterval() + "ms");
                 // All three end-cap icons are reset to inactive first. At most one is then marked
                 // active, and none is for any other end-cap mode.
-                endCapOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(false);
-                endCapPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
-                endCapLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
+                capOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(false);
+                capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
+                capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Partial)
                 {
-                    endCapPartialButton.Image = IconFactory.CreateCornerPartialIcon(true);
+                    capPartialButton.Image = IconFactory.CreateCornerPartialIcon(true);
                 }
                 else
                 {
                     if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Outline)
                     {
-                        endCapOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(true);
+                        capOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(true);
                     }
                     else
                     {
                         if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Left)
                         {
-                            endCapLeftButton.Image = IconFactory.CreateCornerLeftIcon(true);
+                            capLeftButton.Image = IconFactory.CreateCornerLeftIcon(true);
                         }
                     }
                 }
@@ -330,17 +330,17 @@ public sealed partial class AnnotationForm : Form
                     {
                         if (sizeLevel == 3)
                         {
-                            this.ShowColorIcon(this.sizeLargeButton);
+                            this.ShowColorIcon(this.sizeButton3);
                         }
                     }
                     else
                     {
-                        this.ShowColorIcon(this.sizeMediumButton);
+                        this.ShowColorIcon(this.sizeButton2);
                     }
                 }
                 else
                 {
-                    this.ShowColorIcon(this.sizeSmallButton);
+                    this.ShowColorIcon(this.sizeButton1);
                 }
                 Color color = icSelectedElement.GetColor();
                 if (color == array[0])
@@ -423,7 +423,7 @@ public sealed partial class AnnotationForm : Form
     /// </summary>
     public ReportBase FindTopSelected(AnnotationForm f)
     {
-        int num = f.GetShapes().GetCount();
+        int num = f.GetShapes().CountShapes();
         for (int i = num - 1; i >= 0; i--)
         {
             if (f.GetShapes()[i].IsSelected())
@@ -439,7 +439,7 @@ public sealed partial class AnnotationForm : Form
     /// </summary>
     public ReportBase FindFirstPending()
     {
-        int num = GetShapes().GetCount();
+        int num = GetShapes().CountShapes();
         for (int i = num - 1; i >= 0; i--)
         {
             if (GetShapes()[i].Describe() == ShapeKind.Rectangle)
@@ -605,7 +605,7 @@ public sealed partial class AnnotationForm : Form
                 DrawBaseLayer(graphics);
                 // The running flag is true only while the shapes are drawn into the capture.
                 OverlayState.SetRunning(true);
-                this.GetShapes().DrawAll(graphics, false);
+                this.GetShapes().DrawWithSelection(graphics, false);
                 OverlayState.SetRunning(false);
             }
         }

@@ -186,7 +186,7 @@ public sealed partial class AnnotationForm : Form
             }
         }
         // The second panel holds the per-tool option buttons, including line widths and colours.
-        foreach (Control control in PanelSetDrawToolsWidth.Controls)
+        foreach (Control control in toolOptionsPanel.Controls)
         {
             if (control is PictureBox)
             {
@@ -590,27 +590,27 @@ public sealed partial class AnnotationForm : Form
         }
         if (l.Describe() == ShapeKind.Line)
         {
-            lineButton.Image = IconFactory.CreateDashedArrowIcon(clr, false, false);
+            arrowButton.Image = IconFactory.CreateDashedArrowIcon(clr, false, false);
         }
         if (l.Describe() == ShapeKind.Text)
         {
-            textButton.Image = IconFactory.CreateSplitLinesIcon(clr);
+            splitLinesButton.Image = IconFactory.CreateSplitLinesIcon(clr);
         }
         if (l.Describe() == ShapeKind.Pen)
         {
-            penButton.Image = IconFactory.CreateShadedShapeIcon(clr);
+            shadedShapeButton.Image = IconFactory.CreateShadedShapeIcon(clr);
         }
         if (l.Describe() == ShapeKind.Arrow)
         {
-            arrowButton.Image = IconFactory.CreateCornerIcon(clr);
+            cornerButton.Image = IconFactory.CreateCornerIcon(clr);
         }
         if (l.Describe() == ShapeKind.Step)
         {
-            stepButton.Image = IconFactory.CreateLabeledCircleIcon(clr);
+            numberButton.Image = IconFactory.CreateLabeledCircleIcon(clr);
         }
         if (l.Describe() == ShapeKind.Mosaic)
         {
-            mosaicButton.Image = IconFactory.CreateSquareCrossIcon(clr);
+            fillButton.Image = IconFactory.CreateSquareCrossIcon(clr);
         }
     }
 
@@ -724,17 +724,17 @@ public sealed partial class AnnotationForm : Form
     private void SetToolsVisibility(bool l)
     {
         selectOptionsButton.Visible = false;
-        toolButton1.Visible = false;
-        toolButton2.Visible = false;
-        toolButton3.Visible = false;
-        toolButton4.Visible = false;
-        toolButton5.Visible = false;
-        toolButton6.Visible = false;
-        toolButton7.Visible = false;
-        toolButton8.Visible = false;
-        toolButton9.Visible = false;
-        toolButton10.Visible = false;
-        toolButton11.Visible = false;
+        rectangleFillButton.Visible = false;
+        ellipseFillButton.Visible = false;
+        arrowFillButton.Visible = false;
+        capLeftButton.Visible = false;
+        capPartialButton.Visible = false;
+        capOutlineButton.Visible = false;
+        brushSolidButton.Visible = false;
+        brushHalfButton.Visible = false;
+        brushCircleButton.Visible = false;
+        brushSoftButton.Visible = false;
+        highlightButton.Visible = false;
         bool value = l;
         if (value)
         {
@@ -748,9 +748,9 @@ public sealed partial class AnnotationForm : Form
             actionButton2.Visible = true;
             actionButton3.Visible = true;
         }
-        toolButton12.Visible = false;
-        toolButton13.Visible = false;
-        toolButton14.Visible = false;
+        penOptionButton1.Visible = false;
+        penOptionButton2.Visible = false;
+        numberStyleButton.Visible = false;
     }
 
     /// <summary>
@@ -760,14 +760,14 @@ public sealed partial class AnnotationForm : Form
     public void UpdateToolbarWidth()
     {
         int num = 0;
-        foreach (Control control in PanelSetDrawToolsWidth.Controls)
+        foreach (Control control in toolOptionsPanel.Controls)
         {
             if (control.Visible)
             {
                 num += control.Width;
             }
         }
-        PanelSetDrawToolsWidth.Size = new Size(num, DpiHelper.ScaleByDpi(35));
+        toolOptionsPanel.Size = new Size(num, DpiHelper.ScaleByDpi(35));
     }
 
     private void HideFirstTool()
@@ -784,7 +784,7 @@ public sealed partial class AnnotationForm : Form
     {
         // Existing shapes are deselected first, so entering edit mode never starts with a stale
         // selection.
-        this.GetDrawingLayer().DeselectAll();
+        this.GetShapes().DeselectAll();
         selectButton.SetDarkTheme(true);
         selectOptionsButton.Visible = true;
         this.RefreshToolbarPosition();
@@ -792,7 +792,7 @@ public sealed partial class AnnotationForm : Form
         // The shared state is updated before SelectTool, so that call sees Select as the current
         // tool.
         OverlayState.SetTheme(kind);
-        this.SelectTool(kind);
+        this.SetShapeKind(kind);
         // Repaints at once so the deselection and the button state appear together.
         this.Refresh();
     }

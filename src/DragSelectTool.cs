@@ -16,36 +16,36 @@ internal sealed class DragSelectTool : ShapeTool
         {
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetTheme(sender.khs());
-                sender.bgt(ShapeKind.Select);
-                sender.bcl[3].OnMouseDown(sender, e);
+                OverlayState.SetTheme(sender.GetActiveKind());
+                sender.SetShapeKind(ShapeKind.Select);
+                sender.tools[3].OnMouseDown(sender, e);
             }
             return;
         }
-        // The 99 limit keeps bbx at most 99, so the index bbx - 1 is at most 98.
-        if (sender.kht().kzt() >= 99 || sender.bbx >= 99)return;
+        // The 99 limit keeps nextNumber at most 99, so the index nextNumber - 1 is at most 98.
+        if (sender.GetShapes().CountShapes() >= 99 || sender.nextNumber >= 99)return;
         region = new RegionReporterTwo(e.X, e.Y, sender);
         this.AddItem(sender, region);
         int amount = 0;
-        foreach (ReportBase ht in sender.kht().gaj)
+        foreach (ReportBase ht in sender.GetShapes().Shapes)
         {
             if (ht.Describe() == ShapeKind.Region)
                 amount++;
         }
-        // When the new region is the only one, numbering restarts and the label comes from bbz[0].
+        // When the new region is the only one, numbering restarts and the label comes from regionNumbers[0].
         if (amount == 1)
-            sender.bbx = 0;
-        sender.bbx++;
-        region.Label("第" + sender.bbz[sender.bbx - 1].ToString() + "区");
+            sender.nextNumber = 0;
+        sender.nextNumber++;
+        region.Label = "第" + sender.regionNumbers[sender.nextNumber - 1].ToString() + "区";
     }
 
     protected void AddItem(AnnotationForm sender, ReportBase item)
     {
-        sender.kht().gap();
-        sender.kht().gam(item);
+        sender.GetShapes().DeselectAll();
+        sender.GetShapes().PushFront(item);
         // Capture keeps mouse events coming to the form while dragging outside it.
         sender.Capture = true;
-        item.cya(true);
+        item.SetSelected(true);
         sender.Refresh();
     }
     public override void OnMouseMove(AnnotationForm sender, MouseEventArgs e)
@@ -55,21 +55,21 @@ internal sealed class DragSelectTool : ShapeTool
         {
             if (region != null)
             {
-                region.cyb(true);
+                region.SetPaddingEnabled(true);
             }
             else
             {
-                sender.bgt(ShapeKind.Move);
+                sender.SetShapeKind(ShapeKind.Move);
             }
         }
     }
-    public override void OnDoubleClick(AnnotationForm sender, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm sender, MouseEventArgs e)
     {
         // Nothing happens unless a press created a region. The bounds are saved before the size
         // check, so they are kept on both paths.
         if (region != null)
         {
-            sender.bfj.bvp(((ReportBase)region).GetHandleCount());
+            sender.numberBox.SetValue(((ReportBase)region).GetHandleCount());
             
             OverlayState.SetSavedBounds(((ReportBase)region).GetBounds());
             if (GeometryHelper2.IsSizable(((ReportBase)region).GetBounds()))
@@ -77,11 +77,11 @@ internal sealed class DragSelectTool : ShapeTool
                 using (RegionScope undo = new RegionScope(sender, ((ReportBase)region).GetPaddedBounds))
                 {
                     ((ReportBase)region).GetHandleCount();
-                    sender.bgt(new SourceVisitor(region));
+                    sender.AddCommand(new SourceVisitor(region));
                 }
                 return;
             }
-            sender.kht().kzz(0);
+            sender.GetShapes().RemoveAt(0);
             
         }
     }

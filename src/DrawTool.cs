@@ -36,10 +36,10 @@ sealed class DrawTool : ShapeTool
             // event to the tool at index 3. Other buttons are ignored.
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetRunning(view.khs());
+                OverlayState.SetRunning(view.GetActiveKind());
 
-                view.bgt(ShapeKind.Select);
-                view.bcl[3].OnMouseDown(view, e);
+                view.SetShapeKind(ShapeKind.Select);
+                view.tools[3].OnMouseDown(view, e);
             }
             return;
         }
@@ -47,7 +47,7 @@ sealed class DrawTool : ShapeTool
         // 创建自由框
         currentShape = new ImageShape(e.X, e.Y, 1, 1);
         // 设置图像
-        currentShape.cyb(view.GetEditedBitmap());
+        currentShape.setImg(view.GetEditedBitmap());
         // 加入框列表
         BeginDrag(view, currentShape);
     }
@@ -62,14 +62,14 @@ sealed class DrawTool : ShapeTool
         // 初始化撤销队列
         // 撤销队列只为单个文档文字组框撤销服务
         // 对图像及表格的撤销应该是在其他地方加入
-        view.kht().gap();
-        view.kht().gam(anchor);
+        view.GetShapes().DeselectAll();
+        view.GetShapes().PushFront(anchor);
 
         // 开启鼠标捕获
         view.Capture = true;
 
         // 表示画布是自由框
-        anchor.cya(true);
+        anchor.SetSelected(true);
 
         // 重绘
         view.Refresh();
@@ -90,18 +90,18 @@ sealed class DrawTool : ShapeTool
             // else.
             if (currentShape == null)
             {
-                view.bgt(ShapeKind.Default);
+                view.SetShapeKind(ShapeKind.Default);
                 return;
             }
             // 设置布局需要分析
-            currentShape.cyb(true);
+            currentShape.SetPaddingEnabled(true);
 
             // The bounds getter is passed as a delegate, so the scope can read the bounds again
             // after the resize inside it.
             using (new RegionScope(view, new Func<Rectangle>(currentShape.GetPaddedBounds)))
             {
                 // 调整大小
-                currentShape.MoveHandle(e.Location, 5, view.bgt(ActionKind.Proportional));
+                currentShape.MoveHandle(e.Location, 5, view.IsActionActive(ActionKind.Proportional));
             }
         }
     }
@@ -111,7 +111,7 @@ sealed class DrawTool : ShapeTool
     /// </summary>
     /// <param name="view"></param>
     /// <param name="e"></param>
-    public override void OnDoubleClick(AnnotationForm view, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm view, MouseEventArgs e)
     {
         // A double-click with no shape in progress is ignored.
         if (currentShape == null) return;
@@ -120,13 +120,13 @@ sealed class DrawTool : ShapeTool
         // saved.
         OverlayState.SetSavedBounds(currentShape.GetBounds());
         // 设置布局需要分析
-        currentShape.__n2846d3076fdde50e95ab2e64(true);
+        currentShape.SetCommitted(true);
 
         // 删除无效的框
         if (!currentShape.GetBounds().IsSizable())
         {
             // Too small to keep: no action is committed.
-            view.kht().kzz(0);
+            view.GetShapes().RemoveAt(0);
             return;
         }
 
@@ -136,7 +136,7 @@ sealed class DrawTool : ShapeTool
         {
             _ = currentShape.GetHandleCount();
             // 创建自由框动作
-            view.bgt(new SourceVisitor(currentShape));
+            view.AddCommand(new SourceVisitor(currentShape));
         }
     }
 }

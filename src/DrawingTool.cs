@@ -14,25 +14,25 @@ internal sealed class DrawingTool : ShapeTool
             bool flag2 = e.Button == MouseButtons.Left;
             if (flag2)
             {
-                OverlayState.SetClientArea(control.khs());
-                control.bgt(ShapeKind.Rectangle);
-                control.bcl[3].OnMouseDown(control, e);
+                OverlayState.SetClientArea(control.GetActiveKind());
+                control.SetShapeKind(ShapeKind.Rectangle);
+                control.tools[3].OnMouseDown(control, e);
             }
         }
         else
         {
             this.highlight = new HighlightRectangle(e.X, e.Y, 1, 1);
-            this.highlight.cyb(control.GetEditedBitmap());
+            this.highlight.setImg(control.GetEditedBitmap());
             this.BeginDrawing(control, this.highlight);
         }
     }
 
     protected void BeginDrawing(AnnotationForm control, ReportBase element)
     {
-        control.kht().gap();
-        control.kht().gam(element);
+        control.GetShapes().DeselectAll();
+        control.GetShapes().PushFront(element);
         control.Capture = true;
-        element.cya(true);
+        element.SetSelected(true);
         control.Refresh();
     }
 
@@ -45,37 +45,37 @@ internal sealed class DrawingTool : ShapeTool
             bool flag2 = this.highlight == null;
             if (flag2)
             {
-                control.bgt(ShapeKind.Select);
+                control.SetShapeKind(ShapeKind.Select);
             }
             else
             {
-                this.highlight.cyb(true);
+                this.highlight.SetPaddingEnabled(true);
                 using (new RegionScope(control, new Func<Rectangle>(this.highlight.GetPaddedBounds)))
                 {
-                    this.highlight.MoveHandle(e.Location, 5, control.bgt(ActionKind.Shift));
+                    this.highlight.MoveHandle(e.Location, 5, control.IsActionActive(ActionKind.Shift));
                 }
             }
         }
     }
 
-    public override void OnDoubleClick(AnnotationForm control, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm control, MouseEventArgs e)
     {
         bool flag = this.highlight == null;
         if (!flag)
         {
             OverlayState.SetSavedBounds(this.highlight.GetBounds());
-            this.highlight.__n2846d3076fdde50e95ab2e64(true);
+            this.highlight.SetCommitted(true);
             bool flag2 = !GeometryHelper2.IsSizable(this.highlight.GetBounds());
             if (flag2)
             {
-                control.kht().kzz(0);
+                control.GetShapes().RemoveAt(0);
             }
             else
             {
                 using (new RegionScope(control, new Func<Rectangle>(this.highlight.GetPaddedBounds)))
                 {
                     this.highlight.GetHandleCount();
-                    control.bgt(new SourceVisitor(this.highlight));
+                    control.AddCommand(new SourceVisitor(this.highlight));
                 }
             }
         }

@@ -20,9 +20,9 @@ internal sealed class GuideDragTool : ShapeTool
 			bool flag2 = e.Button == MouseButtons.Left;
 			if (flag2)
 			{
-				OverlayState.SetTheme(form.khs());
-				form.bgt(ShapeKind.Rectangle);
-				form.bcl[3].OnMouseDown(form, e);
+				OverlayState.SetTheme(form.GetActiveKind());
+				form.SetShapeKind(ShapeKind.Rectangle);
+				form.tools[3].OnMouseDown(form, e);
 			}
 		}
 		else
@@ -47,8 +47,8 @@ internal sealed class GuideDragTool : ShapeTool
 
 	protected void BeginDrag(AnnotationForm form, ReportBase shape)
 	{
-		form.kht().gap();
-		form.kht().gam(shape);
+		form.GetShapes().DeselectAll();
+		form.GetShapes().PushFront(shape);
 		form.Capture = true;
 		form.Refresh();
 	}
@@ -71,7 +71,7 @@ internal sealed class GuideDragTool : ShapeTool
 	/// <summary>
 	/// Overridden without calling the base, so a double-click does nothing with this tool.
 	/// </summary>
-	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+	public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
 	{
 	}
 

@@ -365,7 +365,7 @@ internal sealed class QuadSelectionTool : ShapeTool
         }
     }
 
-    public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
     {
         // Any double click makes _clickCount nonzero, after which OnMouseMove no longer moves a
         // handle.

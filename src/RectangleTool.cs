@@ -22,7 +22,7 @@ internal class RectangleTool : ShapeTool
 			{
 				OverlayState.SetRenderer(form.GetActiveQuad());
 				form.SelectTool(ShapeKind.Select);
-				form.Tools[3].OnMouseDown(form, e);
+				form.tools[3].OnMouseDown(form, e);
 			}
 		}
 		else
@@ -45,7 +45,7 @@ internal class RectangleTool : ShapeTool
 			}
 			else
 			{
-				this.currentShape.SetCreating(true);
+				this.currentShape.SetPaddingEnabled(true);
 				using (new RegionScope(form, new Func<Rectangle>(this.currentShape.GetPaddedBounds)))
 				{
 					// Dragging always moves handle 5, the bottom-right corner.
@@ -60,7 +60,7 @@ internal class RectangleTool : ShapeTool
 	/// removed; otherwise its bounds are normalised so that dragging up or left still gives a
 	/// positive size.
 	/// </summary>
-	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+	public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
 	{
 		bool flag = this.currentShape != null;
 		if (flag)
@@ -69,14 +69,14 @@ internal class RectangleTool : ShapeTool
 			bool flag2 = !GeometryHelper2.IsSizable(this.currentShape.GetBounds());
 			if (flag2)
 			{
-				form.GetShapeList().RemoveAt(0);
+				form.GetShapes().RemoveAt(0);
 			}
 			else
 			{
 				using (new RegionScope(form, new Func<Rectangle>(this.currentShape.GetPaddedBounds)))
 				{
 					this.currentShape.Normalize();
-					form.ExecuteCommand(new SourceVisitor(this.currentShape));
+					form.AddCommand(new SourceVisitor(this.currentShape));
 				}
 			}
 		}

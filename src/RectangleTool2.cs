@@ -20,9 +20,9 @@ internal sealed class RectangleTool2 : ShapeTool
         {
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetHandles(sender.khs());
-                sender.bgt(ShapeKind.Select);
-                sender.bcl[0x3].OnMouseDown(sender, e);
+                OverlayState.SetHandles(sender.GetActiveKind());
+                sender.SetShapeKind(ShapeKind.Select);
+                sender.tools[0x3].OnMouseDown(sender, e);
             }
 
             return;
@@ -30,7 +30,7 @@ internal sealed class RectangleTool2 : ShapeTool
 
         // The shape starts at 1x1 on the press point and grows while dragging.
         den = new RectangleShape2(e.X, e.Y, 1, 1);
-        den.cyb(sender.GetEditedBitmap());
+        den.setImg(sender.GetEditedBitmap());
         StartDrawing(sender, den);
     }
 
@@ -41,12 +41,12 @@ internal sealed class RectangleTool2 : ShapeTool
     /// <param name="newRect">图形</param>
     protected void StartDrawing(AnnotationForm sender, ReportBase newRect)
     {
-        sender.kht().gap();
-        sender.kht().gam(newRect);
+        sender.GetShapes().DeselectAll();
+        sender.GetShapes().PushFront(newRect);
         // Capturing the mouse keeps move events arriving when the pointer leaves the form
         // mid-drag.
         sender.Capture = true;
-        newRect.cya(true);
+        newRect.SetSelected(true);
         sender.Refresh();
     }
 
@@ -68,16 +68,16 @@ internal sealed class RectangleTool2 : ShapeTool
         // With no shape started, a left drag switches to Move.
         if (den == null)
         {
-            sender.bgt(ShapeKind.Move);
+            sender.SetShapeKind(ShapeKind.Move);
             return;
         }
 
-        den.cyb(true);
+        den.SetPaddingEnabled(true);
 
         using (var sb = new RegionScope(sender, den.GetPaddedBounds))
         {
             // Handle 5 is dragged to the pointer, with the KeepRatio result passed through.
-            den.MoveHandle(e.Location, 0x5, sender.bgt(ActionKind.KeepRatio));
+            den.MoveHandle(e.Location, 0x5, sender.IsActionActive(ActionKind.KeepRatio));
         }
     }
 
@@ -86,7 +86,7 @@ internal sealed class RectangleTool2 : ShapeTool
     /// </summary>
     /// <param name="sender">AnnotationForm</param>
     /// <param name="e">MouseEventArgs</param>
-    public override void OnDoubleClick(AnnotationForm sender, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm sender, MouseEventArgs e)
     {
         if (den == null)
         {
@@ -96,21 +96,21 @@ internal sealed class RectangleTool2 : ShapeTool
         // Bounds are saved before the size check, so they are kept even when the shape is not
         // sizable.
         OverlayState.SetSavedBounds(den.GetBounds());
-        den.__n2846d3076fdde50e95ab2e64(true);
+        den.SetCommitted(true);
         var isSizable = GeometryHelper2.IsSizable(den.GetBounds());
         if (!isSizable)
         {
-            sender.kht().kzz(0);
+            sender.GetShapes().RemoveAt(0);
         }
         else
         {
             var scope = new RegionScope(sender, den.GetPaddedBounds);
 
-            // try/finally disposes the scope even if bgt throws.
+            // try/finally disposes the scope even if AddCommand throws.
             try
             {
                 den.GetHandleCount();
-                sender.bgt(new SourceVisitor(den));
+                sender.AddCommand(new SourceVisitor(den));
             }
             finally
             {

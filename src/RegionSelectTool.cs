@@ -23,15 +23,15 @@ internal sealed class RegionSelectTool : ShapeTool
         if (form.Cursor == CursorSet.CursorTwo)
         {
             rectangle = new FilledRectangle(e.X, e.Y, 1, 1);
-            rectangle.SetSourceImage(form.GetEditedBitmap());
+            rectangle.setImg(form.GetEditedBitmap());
             BeginSelection(form, rectangle);
         }
         else if (e.Button == MouseButtons.Left)
         {
             // 设置3号组件为当前组件
-            OverlayState.SetTheme(form.GetShapeKind());
+            OverlayState.SetTheme(form.GetActiveKind());
             form.SetShapeKind(ShapeKind.Select);
-            form.Tools[3].OnMouseDown(form, e);
+            form.tools[3].OnMouseDown(form, e);
         }
     }
 
@@ -79,7 +79,7 @@ internal sealed class RegionSelectTool : ShapeTool
     /// </summary>
     /// <param name="form"></param>
     /// <param name="e"></param>
-    public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
     {
         if (rectangle == null)
         {
@@ -88,7 +88,7 @@ internal sealed class RegionSelectTool : ShapeTool
         // The bounds are stored before the size check, so even a selection too small to use is
         // recorded.
         OverlayState.SetSavedBounds(rectangle.GetBounds());
-        rectangle.SetCompleted(true);
+        rectangle.SetCommitted(true);
         if (!GeometryHelper2.IsSizable(rectangle.GetBounds()))
         {
             form.GetShapes().RemoveAt(0);
@@ -100,7 +100,7 @@ internal sealed class RegionSelectTool : ShapeTool
         }))
         {
             rectangle.GetHandleCount();
-            form.ExecuteCommand(new SourceVisitor(rectangle));
+            form.AddCommand(new SourceVisitor(rectangle));
         }
     }
 }

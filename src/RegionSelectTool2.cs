@@ -10,9 +10,9 @@ sealed class RegionSelectTool2 : ShapeTool {
 		// this tool starts no shape.
 		if (form.Cursor != CursorSet.CursorTwo) {
 			if (e.Button == MouseButtons.Left) {
-				OverlayState.SetClientArea(form.khs());
-				form.bgt(ShapeKind.CORE_AERO_TO_FORM);
-				form.bcl[3].OnMouseDown(form, e);
+				OverlayState.SetClientArea(form.GetActiveKind());
+				form.SetShapeKind(ShapeKind.CORE_AERO_TO_FORM);
+				form.tools[3].OnMouseDown(form, e);
 			}
 		} else {
 			// The 1x1 extent gives the connector a nonzero size before the first move.
@@ -25,27 +25,27 @@ sealed class RegionSelectTool2 : ShapeTool {
 		UpdateCursor(form, e);
 		if (e.Button == MouseButtons.Left) {
 			if (shape == null) {
-				form.bgt(ShapeKind.STOP_TIMER);
+				form.SetShapeKind(ShapeKind.STOP_TIMER);
 			} else {
-				shape.cyb(true);
+				shape.SetPaddingEnabled(true);
 				using (new RegionScope(form, shape.GetPaddedBounds))
-					shape.MoveHandle(e.Location, 2, form.bgt(ActionKind.OCR_SPECIAL_OCR));
+					shape.MoveHandle(e.Location, 2, form.IsActionActive(ActionKind.OCR_SPECIAL_OCR));
 			}
 		}
 	}
 
-	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e) {
+	public override void OnMouseUp(AnnotationForm form, MouseEventArgs e) {
 		if (shape == null) {
 			return;
 		}
 		// Bounds are saved before the size check, so both branches below see them stored.
 		OverlayState.SetSavedBounds(shape.GetBounds());
 		if (!GeometryHelper2.IsSizable(shape.GetBounds()))
-			form.kht().kzz(0);
+			form.GetShapes().RemoveAt(0);
 		else
 			using (new RegionScope(form, shape.GetPaddedBounds)) {
 				shape.GetHandleCount();
-				form.bgt(new SourceVisitor(shape));
+				form.AddCommand(new SourceVisitor(shape));
 			}
 	}
 }

@@ -25,9 +25,9 @@ internal sealed class SelectTool : ShapeTool
         {
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetTheme(imageCanvas.khs());
-                imageCanvas.bgt(ShapeKind.Pointer);
-                imageCanvas.bcl[(int)ShapeKind.Pointer].OnMouseDown(imageCanvas, e);
+                OverlayState.SetTheme(imageCanvas.GetActiveKind());
+                imageCanvas.SetShapeKind(ShapeKind.Pointer);
+                imageCanvas.tools[(int)ShapeKind.Pointer].OnMouseDown(imageCanvas, e);
             }
         }
         else
@@ -51,7 +51,7 @@ internal sealed class SelectTool : ShapeTool
             if (curve == null)
                 return;
 
-            curve.cyb(true);
+            curve.SetPaddingEnabled(true);
             using (new RegionScope(imageCanvas, curve.GetPaddedBounds))
             {
                 var p = new Point(e.X, e.Y);
@@ -73,20 +73,20 @@ internal sealed class SelectTool : ShapeTool
     /// <summary>
     /// 鼠标双击结束绘制
     /// </summary>
-    public override void OnDoubleClick(AnnotationForm imageCanvas, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm imageCanvas, MouseEventArgs e)
     {
         if (curve == null)
             return;
 
         if (curve.Points.Count <= 2)
         {
-            imageCanvas.kht().kzz(0);
+            imageCanvas.GetShapes().RemoveAt(0);
         }
         else
         {
             curve.GetHandleCount();
             // 增加动作
-            imageCanvas.bgt(new SourceVisitor(curve));
+            imageCanvas.AddCommand(new SourceVisitor(curve));
         }
 
         // 刷新

@@ -34,7 +34,7 @@ internal sealed partial class SelectTool2 : Tool
         Point by = new Point(m.X, m.Y);
         int ex;
 
-        foreach (ReportBase r in l.GetItems().Selection())
+        foreach (ReportBase r in l.GetShapes().GetVisibleShapes())
         {
             int @do = r.GetHandleIndexAt(by);
             bool ey = @do > 0;
@@ -43,7 +43,7 @@ internal sealed partial class SelectTool2 : Tool
                 mode = DragMode.Resize;
                 target = r;
                 handleIndex = @do;
-                l.GetItems().UnselectAll();
+                l.GetShapes().DeselectAll();
                 // Mosaic shapes stay unselected after the selection is cleared.
                 bool id = !(r.Describe() == ShapeKind.Mosaic);
                 if (id)
@@ -69,7 +69,7 @@ internal sealed partial class SelectTool2 : Tool
                     l.ShowSecondaryOptions();
                 }
 
-                synchronizer = new ListSynchronizer(l.GetItems());
+                synchronizer = new ListSynchronizer(l.GetShapes());
                 break;
             }
         }
@@ -90,12 +90,12 @@ internal sealed partial class SelectTool2 : Tool
                     target = y;
                     handleIndex = ex;
 
-                    l.GetItems().UnselectAll();
+                    l.GetShapes().DeselectAll();
                     y.SetSelected(true);
 
                     l.ShowPrimaryOptions();
                     l.ShowSecondaryOptions();
-                    synchronizer = new ListSynchronizer(l.GetItems());
+                    synchronizer = new ListSynchronizer(l.GetShapes());
                 }
             }
 
@@ -105,15 +105,15 @@ internal sealed partial class SelectTool2 : Tool
                 bool @or = mode == DragMode.None;
                 if (@or)
                 {
-                    int pt = l.GetItems().Count();
+                    int pt = l.GetShapes().CountShapes();
                     p = null;
 
                     for (x = 0; x < pt; x++)
                     {
-                        bool sx = l.GetItems()[x].GetHandleIndexAt(by) == 0;
+                        bool sx = l.GetShapes()[x].GetHandleIndexAt(by) == 0;
                         if (sx)
                         {
-                            p = l.GetItems()[x];
+                            p = l.GetShapes()[x];
                             break;
                         }
                     }
@@ -128,7 +128,7 @@ internal sealed partial class SelectTool2 : Tool
                         bool all = (System.Windows.Forms.Control.ModifierKeys & System.Windows.Forms.Keys.Control) == 0 && !p.IsSelected();
                         if (all)
                         {
-                            l.GetItems().UnselectAll();
+                            l.GetShapes().DeselectAll();
                         }
 
                         p.SetSelected(true);
@@ -151,7 +151,7 @@ internal sealed partial class SelectTool2 : Tool
                         // The style chosen here is applied again after the drag, unless it is
                         // Text.
                         OverlayState.SetTheme(p.Describe());
-                        synchronizer = new ListSynchronizer(l.GetItems());
+                        synchronizer = new ListSynchronizer(l.GetShapes());
                         l.Cursor = CursorSet.CursorFour;
                     }
                 }
@@ -175,7 +175,7 @@ internal sealed partial class SelectTool2 : Tool
         OnMouseDown2(l, m);
     }
 
-    public override void OnDoubleClick(AnnotationForm l, MouseEventArgs m)
+    public override void OnMouseUp(AnnotationForm l, MouseEventArgs m)
     {
         List<ReportBase> p;
         ReportBase r, x;
@@ -186,7 +186,7 @@ internal sealed partial class SelectTool2 : Tool
             target = null;
         }
 
-        p = l.GetItems().SelectedItems;
+        p = l.GetShapes().GetVisibleShapes().ToList();
         foreach (ReportBase by in p)
         {
             by.SetHandlesVisible(true);
@@ -218,7 +218,7 @@ internal sealed partial class SelectTool2 : Tool
                 {
                     // The synchronizer was built from the list at press time. It is rebuilt from
                     // the current list before it is handed to AddCommand.
-                    synchronizer.RebuildSecondary(l.GetItems());
+                    synchronizer.RebuildSecondary(l.GetShapes());
                     l.AddCommand(synchronizer);
                     synchronizer = null;
                 }
@@ -237,7 +237,7 @@ internal sealed partial class SelectTool2 : Tool
                         bool @in = OverlayState.GetTheme() != ShapeKind.Text;
                         if (@in)
                         {
-                            l.ApplyShapeKind(OverlayState.GetTheme());
+                            l.SetShapeKind(OverlayState.GetTheme());
                         }
 
                         // The pending item does not stay selected once the gesture ends.

@@ -19,9 +19,9 @@ internal sealed class SelectionTool : RectangleTool
         {
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetTheme(forms.GetShapeKind());
+                OverlayState.SetTheme(forms.GetActiveKind());
                 forms.SetShapeKind(ShapeKind.Rectangle);
-                forms.Tools[3].OnMouseDown(forms, e);
+                forms.tools[3].OnMouseDown(forms, e);
             }
         }
         else
@@ -42,7 +42,7 @@ internal sealed class SelectionTool : RectangleTool
                 forms.SetShapeKind(ShapeKind.Pointer);
                 return;
             }
-            _newRect.SetCreating(true);
+            _newRect.SetPaddingEnabled(true);
             using (new RegionScope(forms, _newRect.GetPaddedBounds))
             {
                 _newRect.MoveHandle(e.Location, 5, forms.IsActionActive(ActionKind.Shift));
@@ -50,7 +50,7 @@ internal sealed class SelectionTool : RectangleTool
         }
     }
 
-    public override void OnDoubleClick(AnnotationForm forms, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm forms, MouseEventArgs e)
     {
         if (_newRect == null)
         {
@@ -61,13 +61,13 @@ internal sealed class SelectionTool : RectangleTool
         // A shape too small to size is reverted and never executed.
         if (!GeometryHelper2.IsSizable(_newRect.GetBounds()))
         {
-            forms.GetHistory().Revert(0);
+            forms.GetShapes().RemoveAt(0);
             return;
         }
         using (new RegionScope(forms, _newRect.GetPaddedBounds))
         {
             _newRect.GetHandleCount();
-            forms.Execute(new SourceVisitor(_newRect));
+            forms.AddCommand(new SourceVisitor(_newRect));
         }
     }
 }

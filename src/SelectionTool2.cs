@@ -22,8 +22,8 @@ internal sealed class SelectionTool2 : ShapeTool
                 //取消全选
                 OverlayState.SetHandles(form.GetShapes());
                 //切换
-                form.SetMode(ShapeKind.Text);
-                form.Tools[3].OnMouseDown(form, e);
+                form.SetShapeKind(ShapeKind.Text);
+                form.tools[3].OnMouseDown(form, e);
             }
         }
         else//设置文本框
@@ -32,7 +32,7 @@ internal sealed class SelectionTool2 : ShapeTool
             // moment.
             inp = new ImageSlice(e.X, e.Y, 1, 1);
             //设置图像
-            inp.SetSourceImage(form.GetEditedBitmap());
+            inp.setImg(form.GetEditedBitmap());
             // Any drawing in progress is cancelled before this slice becomes current. Mouse
             // capture keeps moves outside the form arriving.
             BeginDrag(form, inp);
@@ -50,13 +50,13 @@ internal sealed class SelectionTool2 : ShapeTool
     protected void BeginDrag(AnnotationForm form, ReportBase shape)
     {
         //取消绘制
-        form.GetShapeManager().CancelDrawing();
+        form.GetShapes().DeselectAll();
         //当前形状
-        form.GetShapeManager().SetCurrent(shape);
+        form.GetShapes().PushFront(shape);
         //设置捕获
         form.Capture = true;
         //标记可绘制
-        shape.SetDrawable(true);
+        shape.SetSelected(true);
         //刷新
         form.Refresh();
     }
@@ -76,7 +76,7 @@ internal sealed class SelectionTool2 : ShapeTool
             // A left drag with no slice started only switches the mode to Label.
             if (inp == null)
             {
-                form.SetMode(ShapeKind.Label);
+                form.SetShapeKind(ShapeKind.Label);
             }
             else
             {
@@ -94,7 +94,7 @@ internal sealed class SelectionTool2 : ShapeTool
         }
     }
 
-    public override void OnDoubleClick(AnnotationForm form, System.Windows.Forms.MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm form, System.Windows.Forms.MouseEventArgs e)
     {
         // A double-click before any slice exists is ignored. Otherwise the bounds are saved and
         // the slice is committed even when it turns out too small.
@@ -113,7 +113,7 @@ internal sealed class SelectionTool2 : ShapeTool
         if (!(GeometryHelper2.IsSizable(inp.GetBounds())))
         {
             //重置选择
-            form.GetShapeManager().ResetSelection(0);
+            form.GetShapes().RemoveAt(0);
         }
         else
         {
@@ -121,7 +121,7 @@ internal sealed class SelectionTool2 : ShapeTool
             using (RegionScope scope = new RegionScope(form, () => inp.GetPaddedBounds()))
             {
                 string str = inp.Label;
-                form.Execute(new SourceVisitor(inp));
+                form.AddCommand(new SourceVisitor(inp));
             }
         }
     }

@@ -17,20 +17,20 @@ internal sealed class SelectionTool3 : ShapeTool
 			bool flag2 = e.Button == MouseButtons.Left;
 			if (flag2)
 			{
-				OverlayState.SetTheme(form.GetActiveShapeKind());
-				form.SetActiveShapeKind(ShapeKind.Pointer);
-				form.Tools[3].OnMouseDown(form, e);
+				OverlayState.SetTheme(form.GetActiveKind());
+				form.SetShapeKind(ShapeKind.Pointer);
+				form.tools[3].OnMouseDown(form, e);
 			}
 		}
 		else
 		{
-			bool flag3 = form.CanDraw(1);
+			bool flag3 = form.IsEnabled(1);
 			if (flag3)
 			{
 				// The selection starts as a 1x1 rectangle at the press point. Later moves drag its
 				// handle 5 to the pointer.
 				selectionShape = new RectangleShape(e.X, e.Y, 1, 1);
-				selectionShape.SetImage(form.GetEditedBitmap());
+				selectionShape.setImg(form.GetEditedBitmap());
 				BeginSelection(form, selectionShape);
 				isSelecting = true;
 			}
@@ -43,7 +43,7 @@ internal sealed class SelectionTool3 : ShapeTool
 		form.GetShapes().Add(shape);
 		// Capturing the mouse keeps move events arriving while the drag leaves the form.
 		form.Capture = true;
-		shape.Select(bAddToCollection: true);
+		shape.SetSelected(true);
 		form.Refresh();
 	}
 
@@ -64,7 +64,7 @@ internal sealed class SelectionTool3 : ShapeTool
 		}
 	}
 
-	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+	public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
 	{
 		// Cleared first so that later moves stop resizing, even when this method returns early.
 		isSelecting = false;

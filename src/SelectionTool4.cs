@@ -26,8 +26,8 @@ internal sealed partial class SelectionTool4 : Tool
 		bool flag = shape == null;
 		if (!flag)
 		{
-			form.kht().gap();
-			shape.cya(true);
+			form.GetShapes().DeselectAll();
+			shape.SetSelected(true);
 			this.dragState = SelectionTool4.DragState.None;
 			form.bhi();
 			Point p = new Point(e.X, e.Y);
@@ -63,11 +63,11 @@ internal sealed partial class SelectionTool4 : Tool
 		this.HandleMouseDown(form, e);
 	}
 
-	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+	public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
 	{
 		form.bgu(this.selectedShape);
 		form.Capture = false;
-		form.kht().gap();
+		form.GetShapes().DeselectAll();
 		form.Refresh();
 	}
 

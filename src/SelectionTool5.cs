@@ -11,7 +11,7 @@ internal sealed class SelectionTool5 : ShapeTool
     {
         this.startPoint = m.Location;
         this.region = new RegionReporterThree(m.X, m.Y, 1, 1);
-        l.bgt((ReportBase)this.region);
+        l.SetActiveElement((ReportBase)this.region);
         this.InsertShape(l, this.region);
         this.region.SetBounds(m.X, m.Y, 1, 1);
         l.bdb = false;
@@ -25,12 +25,12 @@ internal sealed class SelectionTool5 : ShapeTool
 
     protected void InsertShape(AnnotationForm l, ReportBase m)
     {
-        l.kht().gap();
+        l.GetShapes().DeselectAll();
         // Index 0 puts the new region at the front of the shape list.
-        l.kht().gaj.Insert(0, m);
+        l.GetShapes().Shapes.Insert(0, m);
         // Capture keeps move and release events reaching the form when the pointer leaves it.
         l.Capture = true;
-        m.cya(true);
+        m.SetSelected(true);
         l.Refresh();
     }
 
@@ -44,7 +44,7 @@ internal sealed class SelectionTool5 : ShapeTool
             bool y = this.region == null;
             if (!y)
             {
-                this.region.cyb(true);
+                this.region.SetPaddingEnabled(true);
                 bool @as = l.kiz() && !l.kho() && !l.kip();
                 if (@as)
                 {
@@ -79,7 +79,7 @@ internal sealed class SelectionTool5 : ShapeTool
         }
     }
 
-    public override void OnDoubleClick(AnnotationForm l, System.Windows.Forms.MouseEventArgs m)
+    public override void OnMouseUp(AnnotationForm l, System.Windows.Forms.MouseEventArgs m)
     {
         l.bgy(false);
         bool p = this.region == null;
@@ -94,12 +94,12 @@ internal sealed class SelectionTool5 : ShapeTool
             {
                 this.region = new RegionReporterThree(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
                 OverlayState.SetSavedBounds(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
-                l.kht().kzz(0);
-                l.kht().gam((ReportBase)this.region);
+                l.GetShapes().RemoveAt(0);
+                l.GetShapes().PushFront((ReportBase)this.region);
                 OverlayState.Bounds = OverlayState.GetSavedBounds();
             }
             this.region.GetHandleCount();
-            l.bgt((ICommand)new SourceVisitor(this.region));
+            l.AddCommand((ICommand)new SourceVisitor(this.region));
             OverlayState.SetTheme(ShapeKind.Rectangle);
             l.ConfirmSelection();
         }

@@ -58,8 +58,8 @@ internal sealed class ShapeDrawTool : ShapeTool
             if (e.Button == MouseButtons.Left)
             {
                 OverlayState.SetTheme(ShapeKind.MoveControlPoint);
-                paintArea.SetOperationState(ShapeKind.MoveControlPoint);
-                paintArea.Tools[3].OnMouseDown(paintArea, e);
+                paintArea.SetShapeKind(ShapeKind.MoveControlPoint);
+                paintArea.tools[3].OnMouseDown(paintArea, e);
             }
         }
         else
@@ -83,15 +83,15 @@ internal sealed class ShapeDrawTool : ShapeTool
     protected void AddShape(AnnotationForm paintArea, ReportBase element)
     {
         //画之前就注册到当前绘图页的集合中
-        paintArea.GetActivePage().ClearSelection();
+        paintArea.GetShapes().DeselectAll();
         // The region is inserted at the front before drawing, and capture keeps mouse events
         // coming while the pointer leaves the form.
-        paintArea.GetActivePage().Elements.Insert(0, element);
+        paintArea.GetShapes().Shapes.Insert(0, element);
 
         //设置当前绘制区域为独占
         paintArea.Capture = true;
 
-        element.SetCurrentElement(true);
+        element.SetSelected(true);
     }
 
     #endregion
@@ -113,7 +113,7 @@ internal sealed class ShapeDrawTool : ShapeTool
         {
             if (region != null)
             {
-                region.SetEffectedBorder(true);
+                region.SetPaddingEnabled(true);
 
                 //至少移动了一定的距离
                 bool isMove = changeX > 6 || changeY > 6 && bOperation;
@@ -161,21 +161,6 @@ internal sealed class ShapeDrawTool : ShapeTool
 
     #endregion
 
-    #region 鼠标松开事件
-
-    /// <summary>
-    /// 鼠标松开事件
-    /// </summary>
-    /// <param name="paintArea"></param>
-    /// <param name="e"></param>
-    public override void OnMouseUp(AnnotationForm paintArea, MouseEventArgs e)
-    {
-        // Releasing only saves. The region is finished on double-click.
-        paintArea.SaveImageToDirectory();
-    }
-
-    #endregion
-
     #region 鼠标双击事件
 
     /// <summary>
@@ -184,6 +169,21 @@ internal sealed class ShapeDrawTool : ShapeTool
     /// <param name="paintArea"></param>
     /// <param name="e"></param>
     public override void OnDoubleClick(AnnotationForm paintArea, MouseEventArgs e)
+    {
+        // A double-click saves. The region is finished on release.
+        paintArea.SaveImageToDirectory();
+    }
+
+    #endregion
+
+    #region 鼠标松开事件
+
+    /// <summary>
+    /// 鼠标松开事件
+    /// </summary>
+    /// <param name="paintArea"></param>
+    /// <param name="e"></param>
+    public override void OnMouseUp(AnnotationForm paintArea, MouseEventArgs e)
     {
         bool isEmpty = this.region == null;
         if (isEmpty)
@@ -214,14 +214,14 @@ internal sealed class ShapeDrawTool : ShapeTool
                 // ones.
                 region = new RegionReporterFive(GeometryHelper2.Expand(paintArea.GetOverlayBounds(), -1));
                 OverlayState.SetSavedBounds(paintArea.GetOverlayBounds());
-                paintArea.GetActivePage().SetLineStyle(0);// 当前正描绘的图元样式：无线条
-                paintArea.GetActivePage().Add(region); //在尾部插入
+                this.region.SetLineWidth(0);// 当前正描绘的图元样式：无线条
+                paintArea.GetShapes().Shapes.Add(region); //在尾部插入
             }
 
             this.region.GetHandleCount();   //设置序号点
 
             //注册历史记录
-            paintArea.AddHistory(new SourceVisitor(this.region));
+            paintArea.AddCommand(new SourceVisitor(this.region));
 
             //设置显示
             this.region.SetInflatedHitTest(true);

@@ -11,29 +11,29 @@ internal abstract class ShapeTool : Tool
     {
     }
 
-    public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+    public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
     {
-        form.kht()[0].GetHandleCount();
-        form.bgt(new SourceVisitor(form.kht()[0]));
+        form.GetShapes()[0].GetHandleCount();
+        form.AddCommand(new SourceVisitor(form.GetShapes()[0]));
         form.Refresh();
     }
     protected void StartShape(AnnotationForm form, ReportBase shape)
     {
-        form.kht().gap();
-        form.kht().gam(shape);
+        form.GetShapes().DeselectAll();
+        form.GetShapes().PushFront(shape);
         // Capture keeps mouse events coming to the form while dragging outside it.
         form.Capture = true;
         form.Refresh();
     }
     public ReportBase GetSelectedShape(AnnotationForm form)
     {
-        int count = form.kht().kzt();
-        // The scan runs from the last index down, so the highest-index shape whose cya() is true
+        int count = form.GetShapes().CountShapes();
+        // The scan runs from the last index down, so the highest-index shape whose IsSelected() is true
         // wins. It returns null when none matches.
         for (int i = count - 1; i >= 0; i--)
         {
-            ReportBase shape = form.kht()[i];
-            if (shape.cya())
+            ReportBase shape = form.GetShapes()[i];
+            if (shape.IsSelected())
             {
                 return shape;
             }
@@ -48,12 +48,12 @@ internal abstract class ShapeTool : Tool
         if (e.Button == MouseButtons.None)
         {
             Cursor newCursor = null;
-            for (int i = 0; i < form.kht().kzt(); i++)
+            for (int i = 0; i < form.GetShapes().CountShapes(); i++)
             {
-                int handle = form.kht()[i].GetHandleIndexAt(point);
+                int handle = form.GetShapes()[i].GetHandleIndexAt(point);
                 if (handle > 0)
                 {
-                    newCursor = form.kht()[i].GetHandleCursor(handle);
+                    newCursor = form.GetShapes()[i].GetHandleCursor(handle);
                     break;
                 }
             }

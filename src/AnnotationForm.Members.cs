@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+
+/// <summary>
+/// The annotation form's fields and controls, its constructor and the members its callers use.
+/// </summary>
+public sealed partial class AnnotationForm : Form
+{
+    private Panel panelNavigator;
+    private PictureBox rectangleButton;
+    private PictureBox ellipseButton;
+    private PictureBox arrowButton;
+    private PictureBox cornerButton;
+    private PictureBox diagonalButton;
+    private PictureBox splitLinesButton;
+    private PictureBox fillButton;
+    private PictureBox numberButton;
+    private PictureBox toolButton9;
+    private PictureBox toolButton10;
+    private PictureBox saveToDirectoryButton;
+    private PictureBox toolButton11;
+    private IconPictureBox toolIcon1;
+    private IconPictureBox selectButton;
+    private PictureBox shadedShapeButton;
+    private PictureBox toolButton13;
+    private PictureBox toolButton14;
+    private PictureBox toolButton15;
+    private PictureBox toolButton16;
+    private PictureBox toolButton17;
+    private PictureBox toolButton18;
+    private PictureBox toolButton19;
+    private PictureBox toolButton20;
+    private SaveFileDialog saveFileDialog;
+    private Panel toolOptionsPanel;
+    private SpacerBox colorSpacer;
+    private FlatButton2 colorPanelButton1;
+    private FlatButton2 colorPanelButton2;
+    private PictureBox rectangleFillButton;
+    private PictureBox ellipseFillButton;
+    private PictureBox arrowFillButton;
+    private PictureBox capLeftButton;
+    private PictureBox capPartialButton;
+    private PictureBox capOutlineButton;
+    private PictureBox brushSolidButton;
+    private PictureBox brushHalfButton;
+    private PictureBox brushCircleButton;
+    private PictureBox brushSoftButton;
+    private PictureBox highlightButton;
+    private PictureBox sizeButton1;
+    private PictureBox sizeButton2;
+    private PictureBox sizeButton3;
+    private PictureBox penOptionButton1;
+    private PictureBox customColorButton;
+    private PictureBox redColorButton;
+    private PictureBox orangeColorButton;
+    private PictureBox blueColorButton;
+    private PictureBox greenColorButton;
+    private PictureBox extraColorButton;
+    private PictureBox darkGrayColorButton;
+    private PictureBox lightGrayColorButton;
+    private Panel sidePanel;
+    private PictureBox actionButton1;
+    private PictureBox actionButton2;
+    private PictureBox actionButton3;
+    private Panel dropDownPanel;
+    private FlatButton2 dropDownButton1;
+    private FlatButton2 dropDownButton2;
+    private FlatButton2 dropDownButton3;
+    private FlatButton2 dropDownButton4;
+    private FlatButton2 dropDownButton5;
+    private Panel captureOptionsPanel;
+    private IconPictureBox optionIcon1;
+    private IconPictureBox optionIcon2;
+    private IconPictureBox optionIcon3;
+    private IconPictureBox optionIcon4;
+    private IconPictureBox optionIcon5;
+    private IconPictureBox optionIcon6;
+    private IconPictureBox optionIcon7;
+    private IconPictureBox closeButton;
+    private IconPictureBox saveAsButton;
+    private DSkin.Controls.DSkinTrackBar trackBar1;
+    private FlatButton2 trackBarButton1;
+    private DSkin.Controls.DSkinTrackBar trackBar2;
+    private FlatButton2 trackBarButton2;
+}
