@@ -16,7 +16,7 @@ public sealed partial class AccountForm : Form
     {
         // The window size has to be set before LoadUserInfo, because the card widths are computed
         // from ClientSize.
-        ControlFactory.自动设置界面大小(this, "🛡️ 木兰", 465, 620);
+        ControlFactory.InitDialog(this, "🛡️ 木兰", 465, 620);
         LoadUserInfo();
     }
 
@@ -50,7 +50,7 @@ public sealed partial class AccountForm : Form
         Panel 头部面板 = new Panel
         {
             BackColor = ControlFactory.主题色,
-            Size = new Size(ControlFactory.自动设置大小(465), ControlFactory.自动设置大小(55)),
+            Size = new Size(DpiHelper.ScaleByDpi(465), DpiHelper.ScaleByDpi(55)),
             Location = new Point(0,0),
         };
         Label 头部标签 = new Label
@@ -59,14 +59,14 @@ public sealed partial class AccountForm : Form
             Font = ControlFactory.标题粗体,
             ForeColor = ControlFactory.文字色,
             AutoSize = true,
-            Location = new Point(ControlFactory.自动设置大小(20), ControlFactory.自动设置大小(15)),
+            Location = new Point(DpiHelper.ScaleByDpi(20), DpiHelper.ScaleByDpi(15)),
             BackColor = Color.Transparent
         };
         头部面板.Controls.Add(头部标签);
         this.Controls.Add(头部面板);
 
         // 账户卡片
-        int 卡片边距 = ControlFactory.自动设置大小(20);
+        int 卡片边距 = DpiHelper.ScaleByDpi(20);
         // The card spans the client width minus a margin on each side, so every full-width card
         // lines up with the header margin.
         int 卡片宽 = ClientSize.Width - 卡片边距 * 2;
@@ -76,9 +76,9 @@ public sealed partial class AccountForm : Form
         账户卡片.SetGradientEnd(Color.FromArgb(238, 242, 255));
         账户卡片.SetBorderColor(Color.FromArgb(224, 231, 255));
         账户卡片.SetBorderWidth(1);
-        账户卡片.SetCornerRadius(ControlFactory.自动设置大小(15));
-        账户卡片.Size = new Size(卡片宽, ControlFactory.自动设置大小(100));
-        账户卡片.Location = new Point(卡片边距, ControlFactory.自动设置大小(75));
+        账户卡片.SetCornerRadius(DpiHelper.ScaleByDpi(15));
+        账户卡片.Size = new Size(卡片宽, DpiHelper.ScaleByDpi(100));
+        账户卡片.Location = new Point(卡片边距, DpiHelper.ScaleByDpi(75));
 
         Label 昵称 = new Label
         {
@@ -86,7 +86,7 @@ public sealed partial class AccountForm : Form
             Font = new Font("微软雅黑", 16F, FontStyle.Bold),
             ForeColor = ControlFactory.文字色,
             AutoSize = true,
-            Location = new Point(ControlFactory.自动设置大小(20), ControlFactory.自动设置大小(20)),
+            Location = new Point(DpiHelper.ScaleByDpi(20), DpiHelper.ScaleByDpi(20)),
             BackColor = Color.Transparent
         };
 
@@ -96,7 +96,7 @@ public sealed partial class AccountForm : Form
             Font = ControlFactory.微小,
             ForeColor = ControlFactory.浅灰字体色,
             AutoSize = true,
-            Location = new Point(ControlFactory.自动设置大小(22), ControlFactory.自动设置大小(55)),
+            Location = new Point(DpiHelper.ScaleByDpi(22), DpiHelper.ScaleByDpi(55)),
             BackColor = Color.Transparent
         };
 
@@ -107,9 +107,9 @@ public sealed partial class AccountForm : Form
         {
             BackColor = 类型文本 == "终身版" ? Color.FromArgb(251, 191, 36) : Color.FromArgb(156, 163, 175)
         };
-        会员标签.SetCornerRadius(ControlFactory.自动设置大小(6));
-        会员标签.Size = new Size(ControlFactory.自动设置大小(65), ControlFactory.自动设置大小(26));
-        会员标签.Location = new Point(卡片宽 - ControlFactory.自动设置大小(85), ControlFactory.自动设置大小(37));
+        会员标签.SetCornerRadius(DpiHelper.ScaleByDpi(6));
+        会员标签.Size = new Size(DpiHelper.ScaleByDpi(65), DpiHelper.ScaleByDpi(26));
+        会员标签.Location = new Point(卡片宽 - DpiHelper.ScaleByDpi(85), DpiHelper.ScaleByDpi(37));
 
         Label 类型标签 = new Label
         {
@@ -117,7 +117,7 @@ public sealed partial class AccountForm : Form
             Font = new Font("微软雅黑", 8F, FontStyle.Bold),
             ForeColor = Color.White,
             AutoSize = true,
-            Location = new Point(ControlFactory.自动设置大小(10), ControlFactory.自动设置大小(5)),
+            Location = new Point(DpiHelper.ScaleByDpi(10), DpiHelper.ScaleByDpi(5)),
             BackColor = Color.Transparent
         };
 
@@ -132,13 +132,13 @@ public sealed partial class AccountForm : Form
             Font = ControlFactory.正文粗体,
             ForeColor = ControlFactory.文字色,
             AutoSize = true,
-            Location = new Point(卡片边距, ControlFactory.自动设置大小(195)),
+            Location = new Point(卡片边距, DpiHelper.ScaleByDpi(195)),
             BackColor = Color.Transparent
         };
         this.Controls.Add(设备);
 
-        int 设备起始Y = ControlFactory.自动设置大小(225);
-        int 设备高 = ControlFactory.自动设置大小(85);
+        int 设备起始Y = DpiHelper.ScaleByDpi(225);
+        int 设备高 = DpiHelper.ScaleByDpi(85);
         // This is an unscaled width. It feeds both the button width and the offset arithmetic, and
         // the offsets are scaled later.
         int 设备宽 = 130;
@@ -156,10 +156,10 @@ public sealed partial class AccountForm : Form
         };
         设备卡片1.SetBorderColor(Color.FromArgb(226, 232, 240));
         设备卡片1.SetBorderWidth(1);
-        设备卡片1.SetCornerRadius(ControlFactory.自动设置大小(12));
+        设备卡片1.SetCornerRadius(DpiHelper.ScaleByDpi(12));
         设备卡片1.Size = new Size(卡片宽, 设备高);
         设备卡片1.Location = new Point(卡片边距, 设备起始Y);
-        设备卡片1.Controls.Add(new Label { Text = "授权设备", Font = ControlFactory.微小, ForeColor = ControlFactory.浅灰字体色, Location = new Point(ControlFactory.自动设置大小(15), ControlFactory.自动设置大小(15)), AutoSize = true, BackColor = Color.Transparent });
+        设备卡片1.Controls.Add(new Label { Text = "授权设备", Font = ControlFactory.微小, ForeColor = ControlFactory.浅灰字体色, Location = new Point(DpiHelper.ScaleByDpi(15), DpiHelper.ScaleByDpi(15)), AutoSize = true, BackColor = Color.Transparent });
         // This must stay the second control added to the card, because the wallet branch rewrites
         // it through Controls[1].
         设备卡片1.Controls.Add(new Label 
@@ -167,7 +167,7 @@ public sealed partial class AccountForm : Form
             Text = 用户.DeviceCount + " / " + 最大设备 + " 台", 
             Font = new Font("微软雅黑", 16F, FontStyle.Bold), 
             ForeColor = ControlFactory.绿色, 
-            Location = new Point(ControlFactory.自动设置大小(13), ControlFactory.自动设置大小(38)), 
+            Location = new Point(DpiHelper.ScaleByDpi(13), DpiHelper.ScaleByDpi(38)), 
             AutoSize = true, 
             BackColor = Color.Transparent 
         });
@@ -185,16 +185,16 @@ public sealed partial class AccountForm : Form
             };
             钱包卡片.SetBorderColor(Color.FromArgb(226, 232, 240));
             钱包卡片.SetBorderWidth(1);
-            钱包卡片.SetCornerRadius(ControlFactory.自动设置大小(12));
-            钱包卡片.Size = new Size(ControlFactory.自动设置大小(205), 设备高);
+            钱包卡片.SetCornerRadius(DpiHelper.ScaleByDpi(12));
+            钱包卡片.Size = new Size(DpiHelper.ScaleByDpi(205), 设备高);
             钱包卡片.Location = new Point(卡片边距, 设备起始Y);
-            钱包卡片.Controls.Add(new Label { Text = "钱包余额", Font = ControlFactory.微小, ForeColor = ControlFactory.浅灰字体色, Location = new Point(ControlFactory.自动设置大小(15), ControlFactory.自动设置大小(15)), AutoSize = true, BackColor = Color.Transparent });
+            钱包卡片.Controls.Add(new Label { Text = "钱包余额", Font = ControlFactory.微小, ForeColor = ControlFactory.浅灰字体色, Location = new Point(DpiHelper.ScaleByDpi(15), DpiHelper.ScaleByDpi(15)), AutoSize = true, BackColor = Color.Transparent });
             钱包卡片.Controls.Add(new Label 
             { 
                 Text = "￥" + 用户.Money, 
                 Font = new Font("微软雅黑", 18F, FontStyle.Bold), 
                 ForeColor = Color.FromArgb(34, 197, 94), 
-                Location = new Point(ControlFactory.自动设置大小(13), ControlFactory.自动设置大小(38)), 
+                Location = new Point(DpiHelper.ScaleByDpi(13), DpiHelper.ScaleByDpi(38)), 
                 AutoSize = true, 
                 BackColor = Color.Transparent 
             });
@@ -202,8 +202,8 @@ public sealed partial class AccountForm : Form
 
             // With a wallet, the device card shrinks to 205 and moves right by 215, which is its
             // width plus a 10 gap, to sit beside the wallet card.
-            设备卡片1.Size = new Size(ControlFactory.自动设置大小(205), 设备高);
-            设备卡片1.Location = new Point(卡片边距 + ControlFactory.自动设置大小(215), 设备起始Y);
+            设备卡片1.Size = new Size(DpiHelper.ScaleByDpi(205), 设备高);
+            设备卡片1.Location = new Point(卡片边距 + DpiHelper.ScaleByDpi(215), 设备起始Y);
             // The shorter card drops the "台" suffix from the count.
             设备卡片1.Controls[1].Text = 用户.DeviceCount + " / " + 最大设备;
 
@@ -213,7 +213,7 @@ public sealed partial class AccountForm : Form
                 Font = new Font("微软雅黑", 8.5F),
                 ForeColor = Color.IndianRed,
                 AutoSize = true,
-                Location = new Point(卡片边距 + ControlFactory.自动设置大小(5), 设备起始Y + 设备高 + ControlFactory.自动设置大小(10)),
+                Location = new Point(卡片边距 + DpiHelper.ScaleByDpi(5), 设备起始Y + 设备高 + DpiHelper.ScaleByDpi(10)),
                 BackColor = Color.Transparent
             };
             this.Controls.Add(充值提示);
@@ -224,21 +224,21 @@ public sealed partial class AccountForm : Form
         // only the purchase button is shown.
         if (!AccountSession.HasVipAccess())
         {
-            var btnCharge = ControlFactory.创建按钮("登录账户", 20, 设备起始Y2, 130, 40);
+            var btnCharge = ControlFactory.CreateButton("登录账户", 20, 设备起始Y2, 130, 40);
             btnCharge.Click += 打开官方频道;
             this.Controls.Add(btnCharge);
 
-            ActionButton 注册按钮 = ControlFactory.创建按钮("注册账户", 20 + 130 + 10, 设备起始Y2, 130);
+            ActionButton 注册按钮 = ControlFactory.CreateButton("注册账户", 20 + 130 + 10, 设备起始Y2, 130);
             注册按钮.Click += (s, ev) => 打开注册对话框(注册按钮, 用户);
             this.Controls.Add(注册按钮);
 
-            ActionButton 购买按钮 = ControlFactory.创建按钮("购买终身版", 20 + 130 * 2 + 20, 设备起始Y2, 130);
+            ActionButton 购买按钮 = ControlFactory.CreateButton("购买终身版", 20 + 130 * 2 + 20, 设备起始Y2, 130);
             购买按钮.Click += 打开设备列表;
             this.Controls.Add(购买按钮);
         }
         else
         {
-            ActionButton 购买按钮 = ControlFactory.创建按钮("购买终身版", 20, 设备起始Y2, 130);
+            ActionButton 购买按钮 = ControlFactory.CreateButton("购买终身版", 20, 设备起始Y2, 130);
             购买按钮.Click += 打开设备列表;
             this.Controls.Add(购买按钮);
         }
@@ -249,7 +249,7 @@ public sealed partial class AccountForm : Form
             Font = ControlFactory.正文粗体,
             ForeColor = ControlFactory.文字色,
             AutoSize = true,
-            Location = new Point(卡片边距, ControlFactory.自动设置大小(390)),
+            Location = new Point(卡片边距, DpiHelper.ScaleByDpi(390)),
             BackColor = Color.Transparent
         };
         this.Controls.Add(记录);
@@ -257,8 +257,8 @@ public sealed partial class AccountForm : Form
         Panel 记录区域 = new Panel
         {
             BackColor = Color.Transparent,
-            Size = new Size(卡片宽, ControlFactory.自动设置大小(120)),
-            Location = new Point(卡片边距, ControlFactory.自动设置大小(420))
+            Size = new Size(卡片宽, DpiHelper.ScaleByDpi(120)),
+            Location = new Point(卡片边距, DpiHelper.ScaleByDpi(420))
         };
         // DoubleBuffered is protected on Panel, so it can only be set here through reflection.
         typeof(Panel).InvokeMember("DoubleBuffered",
@@ -267,7 +267,7 @@ public sealed partial class AccountForm : Form
 
         List<ActionButton> 记录按钮列表 = new List<ActionButton>();
 
-        ActionButton 登录按钮 = ControlFactory.创建按钮("官方频道", 0, 0, 设备宽);
+        ActionButton 登录按钮 = ControlFactory.CreateButton("官方频道", 0, 0, 设备宽);
         登录按钮.Click += async (s, ev) =>
         {
             // After a successful login, further clicks are refused for 3 seconds.
@@ -317,15 +317,15 @@ public sealed partial class AccountForm : Form
         };
         记录按钮列表.Add(登录按钮);
 
-        ActionButton 激活按钮 = ControlFactory.创建按钮("购买终身版", 0, 0, 设备宽);
+        ActionButton 激活按钮 = ControlFactory.CreateButton("购买终身版", 0, 0, 设备宽);
         激活按钮.Click += (s, ev) => 打开激活对话框(激活按钮, 用户);
         记录按钮列表.Add(激活按钮);
 
-        ActionButton 强制登出按钮 = ControlFactory.创建按钮("强制登出", 0, 0, 设备宽);
+        ActionButton 强制登出按钮 = ControlFactory.CreateButton("强制登出", 0, 0, 设备宽);
         强制登出按钮.Click += (s, ev) => 打开强制登出对话框(强制登出按钮, 用户);
         记录按钮列表.Add(强制登出按钮);
 
-        ActionButton 退出登录按钮 = ControlFactory.创建按钮("登出账户", 0, 0, 设备宽);
+        ActionButton 退出登录按钮 = ControlFactory.CreateButton("登出账户", 0, 0, 设备宽);
         退出登录按钮.ForeColor = Color.IndianRed;
         退出登录按钮.Click += (s, ev) => this.退出登录();
         记录按钮列表.Add(退出登录按钮);
@@ -336,7 +336,7 @@ public sealed partial class AccountForm : Form
             // Offsets advance by 140 per button and wrap after every third. For example, buttons 1
             // to 3 go to x = 0, 140 and 280 at y = 0, and button 4 goes to x = 0, y = 50, before
             // scaling.
-            btn.Location = new Point(ControlFactory.自动设置大小(x偏移), ControlFactory.自动设置大小(y偏移));
+            btn.Location = new Point(DpiHelper.ScaleByDpi(x偏移), DpiHelper.ScaleByDpi(y偏移));
             记录区域.Controls.Add(btn);
             x偏移 += 设备宽 + 10;
             // IndexOf relies on each button appearing once in the list.
@@ -354,7 +354,7 @@ public sealed partial class AccountForm : Form
             Font = ControlFactory.微小,
             LinkColor = ControlFactory.绿色,
             AutoSize = true,
-            Location = new Point(ControlFactory.自动设置大小(125), ControlFactory.自动设置大小(540)),
+            Location = new Point(DpiHelper.ScaleByDpi(125), DpiHelper.ScaleByDpi(540)),
             BackColor = Color.Transparent
         };
         继续注册.Click += 打开支持页面;

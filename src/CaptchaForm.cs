@@ -20,19 +20,19 @@ public sealed class CaptchaForm : Form
     public CaptchaForm(string requestId)
     {
         this.requestId = requestId;
-        ControlFactory.iuy(this, StringTable.ays(1503838951), 380, 500);
+        ControlFactory.InitDialog(this, StringTable.ays(1503838951), 380, 500);
         RoundedPanel panel = new RoundedPanel();
-        panel.BackColor = ControlFactory.iul;
-        panel.SetCornerRadius(ControlFactory.iuy(16));
-        panel.Size = new Size(ControlFactory.iuy(340), ControlFactory.iuy(460));
-        panel.Location = new Point(ControlFactory.iuy(20), ControlFactory.iuy(20));
+        panel.BackColor = ControlFactory.PanelColor;
+        panel.SetCornerRadius(DpiHelper.ScaleByDpi(16));
+        panel.Size = new Size(DpiHelper.ScaleByDpi(340), DpiHelper.ScaleByDpi(460));
+        panel.Location = new Point(DpiHelper.ScaleByDpi(20), DpiHelper.ScaleByDpi(20));
         Controls.Add(panel);
         Label label = new Label();
         label.Text = StringTable.ays(1503838922);
-        label.Font = ControlFactory.iuv;
-        label.ForeColor = ControlFactory.ius;
+        label.Font = ControlFactory.标题粗体;
+        label.ForeColor = ControlFactory.文字色;
         label.AutoSize = true;
-        label.Location = new Point(ControlFactory.iuy(80), ControlFactory.iuy(20));
+        label.Location = new Point(DpiHelper.ScaleByDpi(80), DpiHelper.ScaleByDpi(20));
         label.BackColor = Color.Transparent;
         panel.Controls.Add(label);
         Label label2 = new Label();
@@ -40,20 +40,20 @@ public sealed class CaptchaForm : Form
         label2.Font = new Font(StringTable.ays(1503839014), 24f, FontStyle.Bold);
         label2.ForeColor = Color.FromArgb(34, 197, 94);
         label2.AutoSize = true;
-        label2.Location = new Point(ControlFactory.iuy(105), ControlFactory.iuy(55));
+        label2.Location = new Point(DpiHelper.ScaleByDpi(105), DpiHelper.ScaleByDpi(55));
         label2.BackColor = Color.Transparent;
         panel.Controls.Add(label2);
         RoundedPanel qrPanel = new RoundedPanel();
         qrPanel.BackColor = Color.White;
         qrPanel.SetBorderColor(ControlFactory.iur);
         qrPanel.SetBorderWidth(1);
-        qrPanel.SetCornerRadius(ControlFactory.iuy(8));
-        qrPanel.Size = new Size(ControlFactory.iuy(200), ControlFactory.iuy(200));
-        qrPanel.Location = new Point(ControlFactory.iuy(70), ControlFactory.iuy(115));
+        qrPanel.SetCornerRadius(DpiHelper.ScaleByDpi(8));
+        qrPanel.Size = new Size(DpiHelper.ScaleByDpi(200), DpiHelper.ScaleByDpi(200));
+        qrPanel.Location = new Point(DpiHelper.ScaleByDpi(70), DpiHelper.ScaleByDpi(115));
         this.qrPictureBox = new PictureBox();
         this.qrPictureBox.SizeMode = PictureBoxSizeMode.Zoom;
-        this.qrPictureBox.Location = new Point(ControlFactory.iuy(10), ControlFactory.iuy(10));
-        this.qrPictureBox.Size = new Size(ControlFactory.iuy(180), ControlFactory.iuy(180));
+        this.qrPictureBox.Location = new Point(DpiHelper.ScaleByDpi(10), DpiHelper.ScaleByDpi(10));
+        this.qrPictureBox.Size = new Size(DpiHelper.ScaleByDpi(180), DpiHelper.ScaleByDpi(180));
         this.qrPictureBox.BackColor = Color.White;
         qrPanel.Controls.Add(this.qrPictureBox);
         panel.Controls.Add(qrPanel);
@@ -63,15 +63,15 @@ public sealed class CaptchaForm : Form
         this.spinnerTimer.Tick += this.OnSpinnerTick;
         this.statusLabel = new Label();
         this.statusLabel.Text = StringTable.ays(1503838540);
-        this.statusLabel.Font = ControlFactory.iuw;
-        this.statusLabel.ForeColor = ControlFactory.iut;
+        this.statusLabel.Font = ControlFactory.正文粗体;
+        this.statusLabel.ForeColor = ControlFactory.浅灰字体色;
         this.statusLabel.AutoSize = false;
         this.statusLabel.TextAlign = ContentAlignment.MiddleCenter;
-        this.statusLabel.Size = new Size(ControlFactory.iuy(340), ControlFactory.iuy(30));
-        this.statusLabel.Location = new Point(0, ControlFactory.iuy(330));
+        this.statusLabel.Size = new Size(DpiHelper.ScaleByDpi(340), DpiHelper.ScaleByDpi(30));
+        this.statusLabel.Location = new Point(0, DpiHelper.ScaleByDpi(330));
         this.statusLabel.BackColor = Color.Transparent;
         panel.Controls.Add(this.statusLabel);
-        this.retryButton = ControlFactory.iuz(StringTable.ays(1503839029), 100, 370, 140, 40);
+        this.retryButton = ControlFactory.CreatePrimaryButton(StringTable.ays(1503839029), 100, 370, 140, 40);
         this.retryButton.Visible = false;
         this.retryButton.Click += this.OnRetryClick;
         panel.Controls.Add(this.retryButton);
@@ -81,8 +81,8 @@ public sealed class CaptchaForm : Form
         label3.ForeColor = Color.Gray;
         label3.AutoSize = false;
         label3.TextAlign = ContentAlignment.MiddleCenter;
-        label3.Size = new Size(ControlFactory.iuy(320), ControlFactory.iuy(35));
-        label3.Location = new Point(ControlFactory.iuy(10), ControlFactory.iuy(415));
+        label3.Size = new Size(DpiHelper.ScaleByDpi(320), DpiHelper.ScaleByDpi(35));
+        label3.Location = new Point(DpiHelper.ScaleByDpi(10), DpiHelper.ScaleByDpi(415));
         label3.BackColor = Color.Transparent;
         panel.Controls.Add(label3);
         this.countdownTimer = new System.Windows.Forms.Timer();
@@ -100,7 +100,7 @@ public sealed class CaptchaForm : Form
         this.retryButton.Visible = false;
         this.qrPictureBox.Image = null;
         this.statusLabel.Text = StringTable.ays(1503838540);
-        this.statusLabel.ForeColor = ControlFactory.iut;
+        this.statusLabel.ForeColor = ControlFactory.浅灰字体色;
         // isLoading is set before the timer starts so the first tick already repaints.
         this.isLoading = true;
         this.spinnerTimer.Start();
@@ -225,15 +225,15 @@ public sealed class CaptchaForm : Form
         if (this.isLoading)
         {
             e.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-            int radius = ControlFactory.iuy(20);
+            int radius = DpiHelper.ScaleByDpi(20);
             int centerX = this.qrPictureBox.Width / 2;
             int centerY = this.qrPictureBox.Height / 2;
-            using (Pen pen = new Pen(Color.FromArgb(40, ControlFactory.ium), (float)ControlFactory.iuy(4)))
+            using (Pen pen = new Pen(Color.FromArgb(40, ControlFactory.主题色), (float)DpiHelper.ScaleByDpi(4)))
             {
                 // This is a faint full ring (alpha 40) behind the moving arc.
                 e.Graphics.DrawArc(pen, centerX - radius, centerY - radius, radius * 2, radius * 2, 0, 360);
             }
-            using (Pen pen2 = new Pen(ControlFactory.ium, (float)ControlFactory.iuy(4)))
+            using (Pen pen2 = new Pen(ControlFactory.主题色, (float)DpiHelper.ScaleByDpi(4)))
             {
                 pen2.StartCap = System.Drawing.Drawing2D.LineCap.Round;
                 pen2.EndCap = System.Drawing.Drawing2D.LineCap.Round;

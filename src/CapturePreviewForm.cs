@@ -137,21 +137,21 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 	/// this before the form is shown. Location stays the same; only the size changes.
 	/// </summary>
 	public void ApplyWindowSize(Size l) {
-		int m = NativeWindowMethods.hgh(base.Handle, -16);
+		int m = NativeWindowMethods.GetWindowLong(base.Handle, -16);
 		// Clears the 0x40000 bit and sets the top bit of the value read at index -16 before
 		// writing it back.
 		m &= -262145;
 		m |= int.MinValue;
-		NativeWindowMethods.hgh(base.Handle, -16, m);
-		NativeWindowMethods.hgh(base.Handle, base.Left, base.Top, l.Width, l.Height, true);
+		NativeWindowMethods.SetWindowLong(base.Handle, -16, m);
+		NativeWindowMethods.MoveWindow(base.Handle, base.Left, base.Top, l.Width, l.Height, true);
 	}
 
 	private void RefreshWindowStyle() {
-		int l = NativeWindowMethods.hgh(base.Handle, -16);
+		int l = NativeWindowMethods.GetWindowLong(base.Handle, -16);
 		l &= -262145;
 		l |= int.MinValue;
-		NativeWindowMethods.hgh(base.Handle, -16, l);
-		NativeWindowMethods.hgh(base.Handle, base.Left, base.Top, base.Width, base.Height, true);
+		NativeWindowMethods.SetWindowLong(base.Handle, -16, l);
+		NativeWindowMethods.MoveWindow(base.Handle, base.Left, base.Top, base.Width, base.Height, true);
 	}
 
 	protected override void OnKeyDown(KeyEventArgs l) {

@@ -15,11 +15,11 @@ public sealed class DeviceListForm : Form
 		int count = AccountSession.GetCurrentUser().Devices.Count;
 		// An empty or missing limit is replaced with fallback text in the title.
 		string maxDevices = string.IsNullOrEmpty(AccountSession.GetCurrentUser().MaxDevices) ? aq.ays(1503805736) : AccountSession.GetCurrentUser().MaxDevices;
-		ControlFactory.iuy(this, string.Format(aq.ays(1503846104), count, maxDevices), 420, 500);
+		ControlFactory.InitDialog(this, string.Format(aq.ays(1503846104), count, maxDevices), 420, 500);
 		Panel panel = new Panel
 		{
-			Location = new Point(ControlFactory.iuy(20), ControlFactory.iuy(20)),
-			Size = new Size(ControlFactory.iuy(380), ControlFactory.iuy(420)),
+			Location = new Point(DpiHelper.ScaleByDpi(20), DpiHelper.ScaleByDpi(20)),
+			Size = new Size(DpiHelper.ScaleByDpi(380), DpiHelper.ScaleByDpi(420)),
 			AutoScroll = true,
 			BackColor = Color.Transparent
 		};
@@ -52,10 +52,10 @@ public sealed class DeviceListForm : Form
 			Label label = new Label
 			{
 				Text = aq.ays(1503846203),
-				ForeColor = ControlFactory.iut,
-				Font = ControlFactory.iuw,
+				ForeColor = ControlFactory.浅灰字体色,
+				Font = ControlFactory.正文粗体,
 				AutoSize = true,
-				Location = new Point(ControlFactory.iuy(120), ControlFactory.iuy(50))
+				Location = new Point(DpiHelper.ScaleByDpi(120), DpiHelper.ScaleByDpi(50))
 			};
 			context.ContainerPanel.Controls.Add(label);
 		}
@@ -69,19 +69,19 @@ public sealed class DeviceListForm : Form
 				entry.IsCurrentDevice = (entry.Row.Device.Id == LicenseClient.GetDeviceId());
 				devicePanel = new RoundedPanel
 				{
-					BackColor = ControlFactory.iul
+					BackColor = ControlFactory.PanelColor
 				};
-				devicePanel.SetCornerRadius(ControlFactory.iuy(10));
-				devicePanel.Size = new Size(ControlFactory.iuy(350), ControlFactory.iuy(90));
-				devicePanel.Location = new Point(ControlFactory.iuy(5), num);
+				devicePanel.SetCornerRadius(DpiHelper.ScaleByDpi(10));
+				devicePanel.Size = new Size(DpiHelper.ScaleByDpi(350), DpiHelper.ScaleByDpi(90));
+				devicePanel.Location = new Point(DpiHelper.ScaleByDpi(5), num);
 				devicePanel.SetBorderWidth(1);
 				devicePanel.SetBorderColor(ControlFactory.iur);
 				Label label2 = new Label
 				{
 					Text = entry.Row.Device.Name,
-					Font = ControlFactory.iuw,
-					ForeColor = ControlFactory.ius,
-					Location = new Point(ControlFactory.iuy(15), ControlFactory.iuy(15)),
+					Font = ControlFactory.正文粗体,
+					ForeColor = ControlFactory.文字色,
+					Location = new Point(DpiHelper.ScaleByDpi(15), DpiHelper.ScaleByDpi(15)),
 					AutoSize = true,
 					BackColor = Color.Transparent
 				};
@@ -93,14 +93,14 @@ public sealed class DeviceListForm : Form
 				Label label3 = new Label
 				{
 					Text = aq.ays(1503846165) + entry.Row.Device.BindTime,
-					Font = ControlFactory.iux,
-					ForeColor = ControlFactory.iut,
-					Location = new Point(ControlFactory.iuy(15), ControlFactory.iuy(45)),
+					Font = ControlFactory.微小,
+					ForeColor = ControlFactory.浅灰字体色,
+					Location = new Point(DpiHelper.ScaleByDpi(15), DpiHelper.ScaleByDpi(45)),
 					AutoSize = true,
 					BackColor = Color.Transparent
 				};
-				entry.ActionButton = ControlFactory.iuy(aq.ays(1503846093), 255, 25, 75);
-				entry.ActionButton.Height = ControlFactory.iuy(35);
+				entry.ActionButton = ControlFactory.CreateButton(aq.ays(1503846093), 255, 25, 75);
+				entry.ActionButton.Height = DpiHelper.ScaleByDpi(35);
 				entry.ActionButton.ForeColor = Color.IndianRed;
 				entry.ActionButton.Click += new EventHandler(entry.OnRemoveClick);
 				devicePanel.Controls.Add(label2);
@@ -108,7 +108,7 @@ public sealed class DeviceListForm : Form
 				devicePanel.Controls.Add(entry.ActionButton);
 				entry.Row.Context.ContainerPanel.Controls.Add(devicePanel);
 				// Rows are 90 units high and placed 105 apart, leaving a 15-unit gap.
-				num += ControlFactory.iuy(105);
+				num += DpiHelper.ScaleByDpi(105);
 			}
 		}
 	}

@@ -469,12 +469,12 @@ public sealed partial class MainForm2 : Form
 		ControlFactory.InitDialog(this, "请输入Bearer", 360, 260);
 		RoundedPanel panel = new RoundedPanel();
 		panel.BackColor = ControlFactory.PanelColor;
-		panel.SetCornerRadius(ControlFactory.Scale(12));
-		panel.Size = new Size(ControlFactory.Scale(310), ControlFactory.Scale(195));
-		panel.Location = new Point(ControlFactory.Scale(20), ControlFactory.Scale(15));
+		panel.SetCornerRadius(DpiHelper.ScaleByDpi(12));
+		panel.Size = new Size(DpiHelper.ScaleByDpi(310), DpiHelper.ScaleByDpi(195));
+		panel.Location = new Point(DpiHelper.ScaleByDpi(20), DpiHelper.ScaleByDpi(15));
 		base.Controls.Add(panel);
-		panel.Controls.Add(ControlFactory.CreateInputRow("账号：", 20, 20, 270, out l.FirstBox, true));
-		panel.Controls.Add(ControlFactory.CreateInputRow("密码：", 20, 75, 270, out l.SecondBox, true));
+		panel.Controls.Add(ControlFactory.CreateTextBox("账号：", 20, 20, 270, out l.FirstBox, true));
+		panel.Controls.Add(ControlFactory.CreateTextBox("密码：", 20, 75, 270, out l.SecondBox, true));
 		l.ConfirmButton = ControlFactory.CreatePrimaryButton("确定", 20, 135, 130, 40);
 		ActionButton value = ControlFactory.CreateButton("取消", 160, 135, 130);
 		panel.Controls.Add(l.ConfirmButton);

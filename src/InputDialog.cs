@@ -23,11 +23,11 @@ public sealed partial class InputDialog : Form
 		ControlFactory.InitDialog(this, Title, 360, 200);
 		RoundedPanel skinPanel = new RoundedPanel
 		{
-			BackColor = ControlFactory.DialogBackColor
+			BackColor = ControlFactory.PanelColor
 		};
-		skinPanel.SetCornerRadius(ControlFactory.Scale(12));
-		skinPanel.Size = new Size(ControlFactory.Scale(310), ControlFactory.Scale(135));
-		skinPanel.Location = new Point(ControlFactory.Scale(20), ControlFactory.Scale(15));
+		skinPanel.SetCornerRadius(DpiHelper.ScaleByDpi(12));
+		skinPanel.Size = new Size(DpiHelper.ScaleByDpi(310), DpiHelper.ScaleByDpi(135));
+		skinPanel.Location = new Point(DpiHelper.ScaleByDpi(20), DpiHelper.ScaleByDpi(15));
 		Controls.Add(skinPanel);
 		// isPassWord is forwarded to the text box factory, and Hit is passed as its first
 		// argument.

@@ -12,15 +12,15 @@ public sealed class LoginForm3 : Form
 	{
 		LoginControls l = new LoginControls();
 		l.OwnerForm = this;
-		ControlFactory.Create(this, StringTable.Get(1503845370), 420, 530);
-		base.Controls.Add(ControlFactory.Create(StringTable.Get(1503839237), 60, 30, 300, out l.EmailBox, false));
-		base.Controls.Add(ControlFactory.Create(StringTable.Get(1503838263), 60, 90, 180, out l.PinBox, false));
-		ActionButton m = ControlFactory.CreateSecondary(StringTable.Get(1503839248), 250, 90, 110, 48);
+		ControlFactory.InitDialog(this, StringTable.Get(1503845370), 420, 530);
+		base.Controls.Add(ControlFactory.CreateTextBox(StringTable.Get(1503839237), 60, 30, 300, out l.EmailBox, false));
+		base.Controls.Add(ControlFactory.CreateTextBox(StringTable.Get(1503838263), 60, 90, 180, out l.PinBox, false));
+		ActionButton m = ControlFactory.CreateButton(StringTable.Get(1503839248), 250, 90, 110, 48);
 		m.Click += l.RequestCodeClick;
 		base.Controls.Add(m);
-		base.Controls.Add(ControlFactory.Create(StringTable.Get(1503839339), 60, 150, 300, out l.ApiKeyBox, false));
-		base.Controls.Add(ControlFactory.Create(StringTable.Get(1503839334), 60, 210, 300, out l.PasswordBox, true));
-		l.SubmitButton = ControlFactory.Create(StringTable.Get(1503839242), 60, 300, 300, 48);
+		base.Controls.Add(ControlFactory.CreateTextBox(StringTable.Get(1503839339), 60, 150, 300, out l.ApiKeyBox, false));
+		base.Controls.Add(ControlFactory.CreateTextBox(StringTable.Get(1503839334), 60, 210, 300, out l.PasswordBox, true));
+		l.SubmitButton = ControlFactory.CreateButton(StringTable.Get(1503839242), 60, 300, 300, 48);
 		l.SubmitButton.Click += l.SubmitClick;
 		base.Controls.Add(l.SubmitButton);
 	}

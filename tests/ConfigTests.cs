@@ -3,6 +3,7 @@ using System.IO;
 using System.Reflection;
 using Xunit;
 
+[Collection("WinForms")]
 public class ConfigTests
 {
     private static string ConfigKey()

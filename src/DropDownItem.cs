@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// One entry of a DropDownButton2's list.
+/// </summary>
+public sealed class DropDownItem : ToolStripMenuItem
+{
+}

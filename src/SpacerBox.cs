@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+
+/// <summary>
+/// Box showing the size value that its NumericRangeTextBox pushes to it.
+/// </summary>
+public sealed class SpacerBox : PictureBox
+{
+    private string value;
+
+    public void bvp(string text)
+    {
+        value = text;
+    }
+
+    public void kkn()
+    {
+        Invalidate();
+    }
+
+    protected override void OnPaint(PaintEventArgs pe)
+    {
+        base.OnPaint(pe);
+        TextRenderer.DrawText(pe.Graphics, value, Font, ClientRectangle, ForeColor);
+    }
+}
