@@ -130,8 +130,13 @@ public sealed class DownloadForm : DraggableForm
     /// </summary>
     private void zBody_MouseDown(object sender, MouseEventArgs e)
     {
-        ReleaseCapture();
-        SendMessage((int) Handle, 161, 2, 0);
+        try
+        {
+            ReleaseCapture();
+            SendMessage((int) Handle, 161, 2, 0);
+        }
+        catch (DllNotFoundException) { }
+        catch (EntryPointNotFoundException) { }
     }
 
     /// <summary>
