@@ -68,13 +68,15 @@ public sealed class BorderedTextBox2 : TextBox
     {
         // The default painting runs first so the border is drawn over it.
         base.WndProc(ref m);
-        // 15 is WM_PAINT and 0x133 is WM_CTLCOLOREDIT. && binds before ||, so IsCustomBorder gates
-        // only 0x133 and paint always draws.
-        if (m.Msg == 15 || m.Msg == 0x133 && IsCustomBorder () )
+        // 15 is WM_PAINT and 0x133 is WM_CTLCOLOREDIT; both draw only with the custom border on.
+        if ((m.Msg == 15 || m.Msg == 0x133) && IsCustomBorder () )
         {
             // The window DC includes the non-client area, so the rectangle covers the outer edge.
             // Width - 1 keeps DrawRectangle's extra pixel inside.
-            IntPtr hDC = GetWindowDC(m.HWnd);
+            IntPtr hDC;
+            try { hDC = GetWindowDC(m.HWnd); }
+            catch (DllNotFoundException) { hDC = IntPtr.Zero; }
+            catch (EntryPointNotFoundException) { hDC = IntPtr.Zero; }
             if (hDC.ToInt32() == 0)
             {
                 return;

@@ -35,7 +35,7 @@ public sealed partial class ThumbnailGridForm : Form
     /// </summary>
     IndexedPictureBox menuThumbnail;
 
-    private ThemedContextMenu customMenuStrip;
+    private DSkin.Controls.DSkinContextMenuStrip customMenuStrip;
     private ToolStripMenuItem selectToolMenuItem;
     private ToolStripMenuItem clearMenuItem;
     private ToolStripMenuItem rowsMenuItem;
@@ -793,7 +793,7 @@ public sealed partial class ThumbnailGridForm : Form
     private void InitializeComponent()
     {
         this.ThumbnailGrid = new ThumbnailTableLayout();
-        this.customMenuStrip = new ThemedContextMenu();
+        this.customMenuStrip = new DSkin.Controls.DSkinContextMenuStrip();
         this.selectToolMenuItem = new ToolStripMenuItem();
         this.toolMenuItem1 = new ToolStripMenuItem();
         this.toolMenuItem2 = new ToolStripMenuItem();
