@@ -93,6 +93,39 @@ namespace DSkin.Forms
             base.OnMouseUp(e);
         }
 
+        // DirectUI children are drawn on the form in DSkin, so the form sees their mouse input too.
+        internal void RelayMouseDown(Control source, MouseEventArgs e)
+        {
+            this.OnMouseDown(this.ToClient(source, e));
+        }
+
+        internal void RelayMouseMove(Control source, MouseEventArgs e)
+        {
+            this.OnMouseMove(this.ToClient(source, e));
+        }
+
+        internal void RelayMouseUp(Control source, MouseEventArgs e)
+        {
+            this.OnMouseUp(this.ToClient(source, e));
+        }
+
+        /// <summary>A double-click reaches the form as its window message, which forms read in WndProc.</summary>
+        internal void RelayDoubleClick(Control source, MouseEventArgs e)
+        {
+            MouseEventArgs c = this.ToClient(source, e);
+            Message m = Message.Create(this.Handle, 0x0203, (System.IntPtr)1, (System.IntPtr)((c.Y << 16) | (c.X & 0xFFFF)));
+            this.WndProc(ref m);
+            // The child reports a double-click once the button is up again, so nothing is held.
+            this.Capture = false;
+            this.dragging = false;
+        }
+
+        private MouseEventArgs ToClient(Control source, MouseEventArgs e)
+        {
+            Point p = this.PointToClient(source.PointToScreen(e.Location));
+            return new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta);
+        }
+
         protected override void OnMouseDoubleClick(MouseEventArgs e)
         {
             if (this.DoubleClickMaximized && this.MaximizeBox)

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using DSkin.Common;
 using DSkin.Controls;
+using DSkin.Forms;
 
 namespace DSkin.DirectUI
 {
@@ -80,6 +81,7 @@ namespace DSkin.DirectUI
         }
     }
 
+    /// <summary>A picture whose mouse input also reaches the DSkinForm it sits on.</summary>
     public class DuiPictureBox : PictureBox
     {
         public bool DesignModeCanMove { get; set; }
@@ -96,18 +98,27 @@ namespace DSkin.DirectUI
         {
             base.OnMouseDown(e);
             this.MouseDown?.Invoke(this, new DuiMouseEventArgs(e));
+            (this.Parent as DSkinForm)?.RelayMouseDown(this, e);
         }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
             this.MouseMove?.Invoke(this, new DuiMouseEventArgs(e));
+            (this.Parent as DSkinForm)?.RelayMouseMove(this, e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
             base.OnMouseUp(e);
             this.MouseUp?.Invoke(this, new DuiMouseEventArgs(e));
+            (this.Parent as DSkinForm)?.RelayMouseUp(this, e);
+        }
+
+        protected override void OnMouseDoubleClick(MouseEventArgs e)
+        {
+            base.OnMouseDoubleClick(e);
+            (this.Parent as DSkinForm)?.RelayDoubleClick(this, e);
         }
     }
 }
