@@ -3,8 +3,8 @@
 /// </summary>
 public static class ApiKeys
 {
-    //账号
-    public static string Account;
+    //账号邮箱
+    public static string UserEmail;
     //密码
     public static string Password;
     //上传时间

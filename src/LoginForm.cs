@@ -193,11 +193,11 @@ public sealed partial class LoginForm : CaptionForm
     {
         ResultInitializer.ApiResponse loginModel = JsonConvert.DeserializeObject<ResultInitializer.ApiResponse>(l);
         UserAccount account = new UserAccount();
-        account.email = ApiKeys.jcq =
+        account.email = ApiKeys.UserEmail =
             loginModel.data.email;
         account.nickname = ApiKeys.jcr =
             loginModel.data.nickname;
-        account.password = ApiKeys.jcs =
+        account.password = ApiKeys.Password =
             loginModel.data.password;
         account.Vip = ApiKeys.jct =
             loginModel.data.vip;
@@ -275,7 +275,7 @@ public sealed partial class LoginForm : CaptionForm
             loginModel.data.isallface;
         account.PcNum = ApiKeys.jcu =
             loginModel.data.pcnum;
-        account.uploaddate = ApiKeys.jcv =
+        account.uploaddate = ApiKeys.UploadDate =
             loginModel.data.uploaddate;
         account.list_baidu = ApiKeys.jei =
             loginModel.list_baidu;
@@ -339,9 +339,9 @@ public sealed partial class LoginForm : CaptionForm
         {
             return;
         }
-        ApiKeys.jcq = loginModel.email;
+        ApiKeys.UserEmail = loginModel.email;
         ApiKeys.jcr = loginModel.nickname;
-        ApiKeys.jcs = loginModel.password;
+        ApiKeys.Password = loginModel.password;
         ApiKeys.jct = loginModel.Vip;
         ApiKeys.jcx = loginModel.money;
         ApiKeys.jcy = loginModel.free_txt_tencent_appid;
@@ -380,7 +380,7 @@ public sealed partial class LoginForm : CaptionForm
         ApiKeys.jeb = loginModel.math_Bearer;
         ApiKeys.IsLicensed = loginModel.isallface;
         ApiKeys.jcu = loginModel.PcNum;
-        ApiKeys.jcv = loginModel.uploaddate;
+        ApiKeys.UploadDate = loginModel.uploaddate;
         ApiKeys.jei = loginModel.list_baidu;
         AppSettings3.GetActiveProfile().hol.Text = ApiKeys.jcr;
         AppSettings3.GetActiveProfile().hqv.Visible = true;
