@@ -67,8 +67,6 @@ public sealed partial class AnnotationForm : Form
             ReportBase current = FindFirstPending();
             if (current != null)
             {
-                // The first pending report is cast without a type check. Any type other than
-                // RegionReporterFive throws InvalidCastException.
                 RegionReporterFive region = (RegionReporterFive)current;
                 region.SetInflatedHitTest(false);
             }
@@ -107,7 +105,7 @@ public sealed partial class AnnotationForm : Form
                         BeginEditing();
                         // Saved edits are restored only when the history reports changes, and the
                         // Select tool is then made active.
-                        bool hasChanges = editHistory.HasChanges();
+                        bool hasChanges = editHistory.IsPositionValid();
                         if (hasChanges)
                         {
                             RestoreEdits();
@@ -134,7 +132,7 @@ public sealed partial class AnnotationForm : Form
             }
             else if (name == StringTable.Get(1503818939))
             {
-                ActivateSelectTool();
+                EnterEditMode();
             }
             else if (name == StringTable.Get(1503818960))
             {
@@ -266,7 +264,7 @@ public sealed partial class AnnotationForm : Form
             else if (name == StringTable.Get(1503818576))
             {
                 toolOptionsPanel.Visible = false;
-                SetResultAction(StringTable.Get(1503819540));
+                SetLastFilePath(StringTable.Get(1503819540));
                 DialogResult = DialogResult.OK;
             }
             else if (name == StringTable.Get(1503818698))
@@ -471,7 +469,7 @@ public sealed partial class AnnotationForm : Form
     {
         PictureBox target = box;
         ResetToolIcons();
-        target.Image = IconFactory.CreateCircleCrossIcon(ReportBase.GetColor(), true);
+        target.Image = IconFactory.CreateCircleCrossIcon(ReportBase.GetDefaultColor(), true);
     }
 
     /// <summary>
@@ -482,7 +480,7 @@ public sealed partial class AnnotationForm : Form
         PictureBox target = box;
         Color color = ThemeColors.HighlightBlue;
         ResetPictureBorders();
-        target.Image = IconFactory.CreateSizedDotIcon(color, ReportBase.GetLineWidth());
+        target.Image = IconFactory.CreateSizedDotIcon(color, ReportBase.GetDefaultLineWidth());
     }
 
     /// <summary>
@@ -653,19 +651,19 @@ public sealed partial class AnnotationForm : Form
             {
                 ResetPictureBorders();
                 sizeBox.Image = IconFactory.CreateSizedDotIcon(activeColor, 1);
-                ReportBase.SetLineWidth(1);
+                ReportBase.SetDefaultLineWidth(1);
             }
             else if (sizeName == StringTable.Get(1503819308))
             {
                 ResetPictureBorders();
                 sizeBox.Image = IconFactory.CreateSizedDotIcon(activeColor, 2);
-                ReportBase.SetLineWidth(2);
+                ReportBase.SetDefaultLineWidth(2);
             }
             else if (sizeName == StringTable.Get(1503819323))
             {
                 ResetPictureBorders();
                 sizeBox.Image = IconFactory.CreateSizedDotIcon(activeColor, 3);
-                ReportBase.SetLineWidth(3);
+                ReportBase.SetDefaultLineWidth(3);
             }
 
             PictureBox pic = (PictureBox)sender;
@@ -675,49 +673,49 @@ public sealed partial class AnnotationForm : Form
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.AccentRed, true);
-                ReportBase.SetColor(ThemeColors.AccentRed);
+                ReportBase.SetDefaultColor(ThemeColors.AccentRed);
             }
             else if (colorName == StringTable.Get(1503819374))
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.AccentOrange, true);
-                ReportBase.SetColor(ThemeColors.AccentOrange);
+                ReportBase.SetDefaultColor(ThemeColors.AccentOrange);
             }
             else if (colorName == StringTable.Get(1503819391))
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.AccentBlue, true);
-                ReportBase.SetColor(ThemeColors.AccentBlue);
+                ReportBase.SetDefaultColor(ThemeColors.AccentBlue);
             }
             else if (colorName == StringTable.Get(1503819328))
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.AccentGreen, true);
-                ReportBase.SetColor(ThemeColors.AccentGreen);
+                ReportBase.SetDefaultColor(ThemeColors.AccentGreen);
             }
             else if (colorName == StringTable.Get(1503819345))
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.AccentPurple, true);
-                ReportBase.SetColor(ThemeColors.AccentPurple);
+                ReportBase.SetDefaultColor(ThemeColors.AccentPurple);
             }
             else if (colorName == StringTable.Get(1503819426))
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.DarkGray, true);
-                ReportBase.SetColor(ThemeColors.DarkGray);
+                ReportBase.SetDefaultColor(ThemeColors.DarkGray);
             }
             else if (colorName == StringTable.Get(1503819274))
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.TransparentColor, true);
-                ReportBase.SetColor(ThemeColors.TransparentColor);
+                ReportBase.SetDefaultColor(ThemeColors.TransparentColor);
             }
             else if (colorName == StringTable.Get(1503819443))
             {
                 ResetToolIcons();
                 pic.Image = IconFactory.CreateCircleCrossIcon(ThemeColors.LightGray, true);
-                ReportBase.SetColor(ThemeColors.LightGray);
+                ReportBase.SetDefaultColor(ThemeColors.LightGray);
             }
 
             // Same grey that ResetToolIcons uses for inactive icons.
@@ -744,7 +742,7 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerOutlineIcon(true);
-                ReportBase.SetEndCap(ReportBase.EndCapMode.Outline);
+                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Outline);
             }
             else if (optionName == StringTable.Get(1503819097))
             {
@@ -752,7 +750,7 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerPartialIcon(true);
-                ReportBase.SetEndCap(ReportBase.EndCapMode.Partial);
+                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Partial);
             }
             else if (optionName == StringTable.Get(1503819128))
             {
@@ -760,27 +758,27 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerLeftIcon(true);
-                ReportBase.SetEndCap(ReportBase.EndCapMode.Left);
+                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Left);
             }
             else if (optionName == StringTable.Get(1503819145))
             {
                 ResetBrushButtons(color);
                 pic.Image = IconFactory.CreateSquareCrossIcon(ThemeColors.HighlightBlue);
-                ReportBase.SetBrushKind(ReportBase.BrushKind.Solid);
+                ReportBase.SetDefaultBrushKind(ReportBase.BrushKind.Solid);
                 ActivateBrushOnSelection(selected);
             }
             else if (optionName == StringTable.Get(1503819162))
             {
                 ResetBrushButtons(color);
                 pic.Image = IconFactory.CreateHalfShadedSquareIcon(ThemeColors.HighlightBlue);
-                ReportBase.SetBrushKind(ReportBase.BrushKind.HalfShade);
+                ReportBase.SetDefaultBrushKind(ReportBase.BrushKind.HalfShade);
                 ActivateBrushOnSelection(selected);
             }
             else if (optionName == StringTable.Get(1503819245))
             {
                 ResetBrushButtons(color);
                 pic.Image = IconFactory.CreateRectangleWithCircleIcon(ThemeColors.HighlightBlue);
-                ReportBase.SetBrushKind(ReportBase.BrushKind.Circle);
+                ReportBase.SetDefaultBrushKind(ReportBase.BrushKind.Circle);
                 ActivateBrushOnSelection(selected);
             }
             else if (optionName == StringTable.Get(1503819251))
@@ -788,7 +786,7 @@ public sealed partial class AnnotationForm : Form
                 // Unlike the other three brush kinds, Soft does not touch the selected report.
                 ResetBrushButtons(color);
                 pic.Image = IconFactory.CreateSoftSquareIcon(ThemeColors.HighlightBlue);
-                ReportBase.SetBrushKind(ReportBase.BrushKind.Soft);
+                ReportBase.SetDefaultBrushKind(ReportBase.BrushKind.Soft);
             }
             else if (optionName == StringTable.Get(1503819179))
             {
@@ -807,7 +805,7 @@ public sealed partial class AnnotationForm : Form
                 bool hasTop = top != null;
                 if (hasTop)
                 {
-                    selected.MarkDirty(true);
+                    selected.SetModified(true);
                 }
                 Refresh();
             }
@@ -829,7 +827,7 @@ public sealed partial class AnnotationForm : Form
     {
         if (selected != null)
         {
-            selected.SetFillEnabled(true);
+            selected.SetFlagged(true);
             selected.SetPaddingEnabled(true);
             selected.SetActive(true);
         }

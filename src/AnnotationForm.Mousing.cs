@@ -190,8 +190,8 @@ public sealed partial class AnnotationForm : Form
                 // All four flags are set so each recoloured shape is both redrawn and counted as
                 // changed.
                 element.SetModified(true);
-                element.SetInvalidated(true);
-                element.SetChanged(true);
+                element.SetModified(true);
+                element.SetModified(true);
             }
         }
         Refresh();
@@ -260,10 +260,7 @@ public sealed partial class AnnotationForm : Form
                 {
                     if (icCurrentElement5.Describe() == ShapeKind.Number)
                     {
-                        // If GetHandleCount is not an integer, int.Parse throws and the empty
-                        // catch ends the handler, which skips the default and toolbar updates
-                        // below.
-                        nextNumber = int.Parse(icCurrentElement5.GetHandleCount());
+                        nextNumber = icCurrentElement5.GetHandleCount();
                         numberBox.SetValue(icCurrentElement5.GetHandleCount());
                     }
                     this.UpdateToolImages(icCurrentElement5);
@@ -272,29 +269,27 @@ public sealed partial class AnnotationForm : Form
             ReportBase icSelectedElement = this.FindTopSelected(this);
             if (icSelectedElement != null)
             {
-                // Entries must stay in the order of the button chain below. Entries 1 and 4 hold
-                // the same colour, and index 1 is tested first, so that colour lights
-                // orangeColorButton.
+                // Entries must stay in the order of the button chain below.
                 Color[] array = new Color[]
                 {
                     ThemeColors.AccentRed,
                     ThemeColors.AccentOrange,
                     ThemeColors.AccentBlue,
                     ThemeColors.AccentGreen,
-                    ThemeColors.AccentOrange,
+                    ThemeColors.AccentPurple,
                     ThemeColors.DarkGray,
                     ThemeColors.LightGray
                 };
                 // The selected shape's style becomes the default for the next shape drawn.
                 ReportBase.SetDefaultColor(icSelectedElement.GetColor());
-                ReportBase.SetDefaultSize(icSelectedElement.GetSizeLevel());
-                ReportBase.SetDefaultStyle(icSelectedElement.GetStyle());
-                ReportBase.SetDefaultFill(icSelectedElement.GetFill());
+                ReportBase.SetDefaultLineWidth(icSelectedElement.GetLineWidth());
+                ReportBase.SetDefaultDashed(icSelectedElement.IsDashed());
+                ReportBase.SetFilled(icSelectedElement.IsFlagged());
                 ReportBase.SetDefaultOpacity(icSelectedElement.GetOpacity());
-                ReportBase.SetDefaultArrowStyle(icSelectedElement.GetArrowStyle());
-                ReportBase.SetDefault(icSelectedElement.GetShadow());
-                ReportBase.SetDefault(icSelectedElement.GetBorder());
-                ReportBase.SetDefault(icSelectedElement.GetRounded());
+                ReportBase.SetDefaultEndCap(icSelectedElement.GetEndCap());
+                ReportBase.SetDefaultShadow(icSelectedElement.IsShadowVisible());
+                ReportBase.SetDefaultOutlined(icSelectedElement.IsOutlined());
+                ReportBase.SetDefaultRounded(icSelectedElement.IsRounded());
                 defaultTextBox.Text = ReportBase.GetDefaultText();
                 this.intervalLabel.Text = (ReportBase.GetDefaultInterval() + "ms");
                 // All three end-cap icons are reset to inactive first. At most one is then marked
@@ -323,7 +318,7 @@ public sealed partial class AnnotationForm : Form
                 this.ApplyModeVisibility(icSelectedElement);
                 // Size levels 1, 2 and 3 map to small, medium and large. Any other value leaves
                 // the size buttons unchanged.
-                int sizeLevel = icSelectedElement.GetSizeLevel();
+                int sizeLevel = icSelectedElement.GetLineWidth();
                 if (sizeLevel != 1)
                 {
                     if (sizeLevel != 2)
@@ -434,7 +429,7 @@ public sealed partial class AnnotationForm : Form
         return null;
     }
     /// <summary>
-    /// Returns the highest-index Rectangle shape whether or not it is selected, or null when there
+    /// Returns the highest-index capture region whether or not it is selected, or null when there
     /// is none.
     /// </summary>
     public ReportBase FindFirstPending()
@@ -442,7 +437,7 @@ public sealed partial class AnnotationForm : Form
         int num = GetShapes().CountShapes();
         for (int i = num - 1; i >= 0; i--)
         {
-            if (GetShapes()[i].Describe() == ShapeKind.Rectangle)
+            if (GetShapes()[i] is RegionReporterFive)
             {
                 return GetShapes()[i];
             }
@@ -460,7 +455,7 @@ public sealed partial class AnnotationForm : Form
     }
     public void RefreshTargetBounds()
     {
-        HitArea command = this.FindWindowAreaAt(this.GetCursorPosition());
+        HitArea command = this.FindItemAt(this.GetCursorPosition());
         // A missing or empty hit area leaves the previous overlay bounds in place, but the client
         // area below is refreshed on every call.
         if (command != null && !command.GetRectangle().IsEmpty)

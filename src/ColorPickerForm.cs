@@ -42,10 +42,10 @@ public sealed class ColorPickerForm : ToolForm
         if (!OverlayState.GetEnabled())
         {
             AnnotationForm form = new AnnotationForm();
-            form.bgz(false);
-            form.bgu(false);
-            form.bgx();
-            form.bgt(StringTable.ays(1503818456));
+            form.SetShowCrosshair(false);
+            form.SetEditMode(false);
+            form.InitializeCapture();
+            form.SetMode(StringTable.ays(1503818456));
             form.ShowDialog();
         }
     }
@@ -55,10 +55,10 @@ public sealed class ColorPickerForm : ToolForm
         {
             OverlayState.SetTheme(ShapeKind.None);
             AnnotationForm form = new AnnotationForm();
-            form.bgz(true);
-            form.bgu(false);
-            form.bgx();
-            form.bgt(StringTable.ays(1503818456));
+            form.SetShowCrosshair(true);
+            form.SetEditMode(false);
+            form.InitializeCapture();
+            form.SetMode(StringTable.ays(1503818456));
             form.ShowDialog();
         }
     }
@@ -68,11 +68,11 @@ public sealed class ColorPickerForm : ToolForm
         {
             OverlayState.SetTheme(ShapeKind.None);
             AnnotationForm form = new AnnotationForm();
-            form.bgz(false);
-            form.bgu(false);
-            form.bgx();
-            form.bgt(StringTable.ays(1503819545));
-            form.bgw();
+            form.SetShowCrosshair(false);
+            form.SetEditMode(false);
+            form.InitializeCapture();
+            form.SetMode(StringTable.ays(1503819545));
+            form.ShowOptions();
             form.ShowDialog();
         }
     }
@@ -82,9 +82,9 @@ public sealed class ColorPickerForm : ToolForm
         {
             OverlayState.SetTheme(ShapeKind.None);
             AnnotationForm form = new AnnotationForm();
-            form.bgu(true);
-            form.bgx();
-            form.bgt(StringTable.ays(1503818456));
+            form.SetEditMode(true);
+            form.InitializeCapture();
+            form.SetMode(StringTable.ays(1503818456));
             form.ShowDialog();
         }
     }
@@ -92,13 +92,13 @@ public sealed class ColorPickerForm : ToolForm
     {
         if (!OverlayState.GetEnabled())
         {
-            // Only this mode sets the ellipse theme and calls bgv(true).
+            // Only this mode sets the ellipse theme and calls SetColorPickActive(true).
             OverlayState.SetTheme(ShapeKind.Ellipse);
             AnnotationForm form = new AnnotationForm();
-            form.bgu(true);
-            form.bgv(true);
-            form.bgx();
-            form.bgt(StringTable.ays(1503818456));
+            form.SetEditMode(true);
+            form.SetColorPickActive(true);
+            form.InitializeCapture();
+            form.SetMode(StringTable.ays(1503818456));
             form.ShowDialog();
         }
     }

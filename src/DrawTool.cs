@@ -36,7 +36,7 @@ sealed class DrawTool : ShapeTool
             // event to the tool at index 3. Other buttons are ignored.
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetRunning(view.GetActiveKind());
+                OverlayState.SetTheme(view.GetActiveKind());
 
                 view.SetShapeKind(ShapeKind.Select);
                 view.tools[3].OnMouseDown(view, e);

@@ -14,7 +14,7 @@ internal sealed class DrawingTool : ShapeTool
             bool flag2 = e.Button == MouseButtons.Left;
             if (flag2)
             {
-                OverlayState.SetClientArea(control.GetActiveKind());
+                OverlayState.SetTheme(control.GetActiveKind());
                 control.SetShapeKind(ShapeKind.Rectangle);
                 control.tools[3].OnMouseDown(control, e);
             }

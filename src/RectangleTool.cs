@@ -21,7 +21,7 @@ internal class RectangleTool : ShapeTool
 			if (flag2)
 			{
 				OverlayState.SetRenderer(form.GetActiveQuad());
-				form.SelectTool(ShapeKind.Select);
+				form.SetShapeKind(ShapeKind.Select);
 				form.tools[3].OnMouseDown(form, e);
 			}
 		}

@@ -20,7 +20,7 @@ internal sealed class RectangleTool2 : ShapeTool
         {
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetHandles(sender.GetActiveKind());
+                OverlayState.SetTheme(sender.GetActiveKind());
                 sender.SetShapeKind(ShapeKind.Select);
                 sender.tools[0x3].OnMouseDown(sender, e);
             }

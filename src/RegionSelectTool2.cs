@@ -10,7 +10,7 @@ sealed class RegionSelectTool2 : ShapeTool {
 		// this tool starts no shape.
 		if (form.Cursor != CursorSet.CursorTwo) {
 			if (e.Button == MouseButtons.Left) {
-				OverlayState.SetClientArea(form.GetActiveKind());
+				OverlayState.SetTheme(form.GetActiveKind());
 				form.SetShapeKind(ShapeKind.CORE_AERO_TO_FORM);
 				form.tools[3].OnMouseDown(form, e);
 			}

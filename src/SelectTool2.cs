@@ -225,10 +225,10 @@ internal sealed partial class SelectTool2 : Tool
 
                 l.Capture = false;
                 {
-                    bool @if = !l.IsEditing;
+                    bool @if = !l.IsEditMode();
                     if (@if)
                     {
-                        l.EndEdit();
+                        l.RefreshToolbarPosition();
                     }
 
                     l.Refresh();

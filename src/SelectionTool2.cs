@@ -20,7 +20,7 @@ internal sealed class SelectionTool2 : ShapeTool
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
                 //取消全选
-                OverlayState.SetHandles(form.GetShapes());
+                form.GetShapes().DeselectAll();
                 //切换
                 form.SetShapeKind(ShapeKind.Text);
                 form.tools[3].OnMouseDown(form, e);

@@ -29,7 +29,7 @@ internal sealed partial class SelectionTool4 : Tool
 			form.GetShapes().DeselectAll();
 			shape.SetSelected(true);
 			this.dragState = SelectionTool4.DragState.None;
-			form.bhi();
+			form.SetDragging(true);
 			Point p = new Point(e.X, e.Y);
 			int num = shape.GetHandleIndexAt(p);
 			// Handle indexes above 0 start a resize. Any other press, even outside the shape,
@@ -65,7 +65,7 @@ internal sealed partial class SelectionTool4 : Tool
 
 	public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
 	{
-		form.bgu(this.selectedShape);
+		form.SelectElement(this.selectedShape);
 		form.Capture = false;
 		form.GetShapes().DeselectAll();
 		form.Refresh();

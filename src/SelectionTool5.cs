@@ -14,12 +14,12 @@ internal sealed class SelectionTool5 : ShapeTool
         l.SetActiveElement((ReportBase)this.region);
         this.InsertShape(l, this.region);
         this.region.SetBounds(m.X, m.Y, 1, 1);
-        l.bdb = false;
-        bool p = l.bhb();
+        l.IsSaved = false;
+        bool p = l.IsCrosshairVisible();
         if (p)
         {
             l.Cursor = CursorSet.CursorTwo;
-            l.bgz(false);
+            l.SetShowCrosshair(false);
         }
     }
 
@@ -45,7 +45,7 @@ internal sealed class SelectionTool5 : ShapeTool
             if (!y)
             {
                 this.region.SetPaddingEnabled(true);
-                bool @as = l.kiz() && !l.kho() && !l.kip();
+                bool @as = l.IsCapturing() && !l.IsTextEditing() && !l.IsPinned();
                 if (@as)
                 {
                     l.ShowPopupAtCursor();
@@ -81,7 +81,7 @@ internal sealed class SelectionTool5 : ShapeTool
 
     public override void OnMouseUp(AnnotationForm l, System.Windows.Forms.MouseEventArgs m)
     {
-        l.bgy(false);
+        l.SetDragging(false);
         bool p = this.region == null;
         if (!p)
         {

@@ -127,7 +127,7 @@ internal sealed class ShapeDrawTool : ShapeTool
                     bool isActiveStatus = paintArea.IsCapturing() && paintArea.IsTextEditing() == false && paintArea.IsPinned() == false;
                     if (isActiveStatus)
                     {
-                        bool isHistory = paintArea.GetPickingEnabled();
+                        bool isHistory = paintArea.IsPickingEnabled();
                         if (isHistory == false)
                         {
                             paintArea.ShowPopupAtCursor();
