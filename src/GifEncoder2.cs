@@ -488,7 +488,7 @@ public sealed class GifEncoder2 : IDisposable
         buffer.CopyFromSource();
         SetTransparentColor(GetBackgroundColor());
         OctreeQuantizer quantizer = new OctreeQuantizer(8);
-        quantizer.MaxColors(GetMaxPaletteSize());
+        quantizer.MaxColors = GetMaxPaletteSize();
         Color? quantizerBackground;
         if (GetIsFirstFrame() && !GetUseLocalColorTable())
         {
@@ -499,14 +499,14 @@ public sealed class GifEncoder2 : IDisposable
             quantizerBackground = GetTransparentColor();
         }
 
-        quantizer.BackgroundColor(quantizerBackground);
+        quantizer.BackgroundColor = quantizerBackground;
         SetIndexedPixels(quantizer.Encode(buffer.GetPixels()));
         SetPalette(quantizer.Palette());
         buffer.CommitToBitmap();
-        Color? quantized = quantizer.BackgroundColor();
+        Color? quantized = quantizer.BackgroundColor;
         if (quantized.HasValue)
         {
-            SetTransparentColor(quantizer.BackgroundColor());
+            SetTransparentColor(quantizer.BackgroundColor);
         }
 
         bool found;
@@ -528,7 +528,7 @@ public sealed class GifEncoder2 : IDisposable
         buffer.CopyFromSource();
         SetTransparentColor(GetBackgroundColor());
         OctreeQuantizer quantizer = new OctreeQuantizer(8);
-        quantizer.MaxColors(GetMaxPaletteSize());
+        quantizer.MaxColors = GetMaxPaletteSize();
         Color? quantizerBackground;
         // On the first frame, when every frame carries its own table, no background is passed.
         // This matches the first frame never being marked transparent.
@@ -541,16 +541,16 @@ public sealed class GifEncoder2 : IDisposable
             quantizerBackground = GetTransparentColor();
         }
 
-        quantizer.BackgroundColor(quantizerBackground);
+        quantizer.BackgroundColor = quantizerBackground;
         SetIndexedPixels(quantizer.Encode(buffer.GetPixels()));
         SetPalette(quantizer.Palette());
         buffer.CommitToBitmap();
         // The quantizer may hand back a changed background color. That value becomes the
         // transparent color, so the palette lookups below can match it.
-        Color? quantized = quantizer.BackgroundColor();
+        Color? quantized = quantizer.BackgroundColor;
         if (quantized.HasValue)
         {
-            SetTransparentColor(quantizer.BackgroundColor());
+            SetTransparentColor(quantizer.BackgroundColor);
         }
 
         bool found;

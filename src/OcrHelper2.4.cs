@@ -135,8 +135,8 @@ public static partial class OcrHelper2
                 ApiKeys.KeyList.Remove(ApiKeys.KeyList[RetryCount]);
             }
             string total = string.Empty;
-            fc.OcrResultDocument doc = new fc.OcrResultDocument();
-            doc.SetItems(new List<fc.OcrResultItem>());
+            OcrResultDocument doc = new OcrResultDocument();
+            doc.SetItems(new List<OcrResultItem>());
             List<TextBlock> list = new List<TextBlock>();
             // If words_result is null, this Count access throws and control moves to the catch.
             for (int i = 0; i < rs.words_result.Count; i++)
@@ -163,7 +163,7 @@ public static partial class OcrHelper2
                 }
                 else
                 {
-                    fc.OcrResultItem detailWord = new fc.OcrResultItem();
+                    OcrResultItem detailWord = new OcrResultItem();
                     // Unlike total, the item text is not trimmed.
                     detailWord.SetText(rs.words_result[i].words);
                     doc.GetItems().Add(detailWord);
@@ -354,8 +354,8 @@ public static partial class OcrHelper2
         }
         else
         {
-            fc.OcrResultDocument doc = new fc.OcrResultDocument();
-            doc.SetItems(new List<fc.OcrResultItem>());
+            OcrResultDocument doc = new OcrResultDocument();
+            doc.SetItems(new List<OcrResultItem>());
 
             string total = string.Empty;
             for (int i = 0; i < model.result.Count; i++)
@@ -435,14 +435,14 @@ public static partial class OcrHelper2
         else
         {
             string total = string.Empty;
-            fc.OcrResultDocument doc = new fc.OcrResultDocument();
-            doc.SetItems(new List<fc.OcrResultItem>());
+            OcrResultDocument doc = new OcrResultDocument();
+            doc.SetItems(new List<OcrResultItem>());
 
             for (int i = 0; i < oCRRegex.result.Count; i++)
             {
                 // Each line is trimmed and followed by the separator entry.
                 total += oCRRegex.result[i].Text.Trim() + StringTable.Get(1503817065);
-                fc.OcrResultItem item = new fc.OcrResultItem();
+                OcrResultItem item = new OcrResultItem();
                 item.SetText(oCRRegex.result[i].Text.Trim());
                 doc.GetItems().Add(item);
             }

@@ -132,13 +132,13 @@ public static partial class OcrHelper2
         else
         {
             var words = string.Empty;
-            OcrResultModels.OcrResultDocument fui = new OcrResultModels.OcrResultDocument();
-            fui.SetItems(new List<OcrResultModels.OcrResultItem>());
+            OcrResultDocument fui = new OcrResultDocument();
+            fui.SetItems(new List<OcrResultItem>());
 
             for (int i = 0; i < ResData.result.Count; i++)
             {
                 words = words + ResData.result[i].Text.Trim() + " ";
-                OcrResultModels.OcrResultItem wordPosition = new OcrResultModels.OcrResultItem();
+                OcrResultItem wordPosition = new OcrResultItem();
                 wordPosition.SetText(ResData.result[i].Text.Trim());
 
                 fui.GetItems().Add(wordPosition);
@@ -205,13 +205,13 @@ public static partial class OcrHelper2
         {
             var ocr = JsonConvert.DeserializeObject<global::OcrModels.OcrResponse>(response);
             var words = string.Empty;
-            OcrResultModels.OcrResultDocument fui = new OcrResultModels.OcrResultDocument();
-            fui.SetItems(new List<OcrResultModels.OcrResultItem>());
+            OcrResultDocument fui = new OcrResultDocument();
+            fui.SetItems(new List<OcrResultItem>());
             List<TextBlock> baiduLocates = new List<TextBlock>();
             for (int i = 0; i < ocr.words_result.Count; i++)
             {
                 words = words + ocr.words_result[i].words.Trim() + " ";
-                OcrResultModels.OcrResultItem wordPosition = new OcrResultModels.OcrResultItem();
+                OcrResultItem wordPosition = new OcrResultItem();
                 wordPosition.SetText(ocr.words_result[i].words);
 
                 fui.GetItems().Add(wordPosition);
@@ -278,8 +278,8 @@ public static partial class OcrHelper2
             global::OcrModels.OcrResponse ocrResult;
             ocrResult = JsonConvert.DeserializeObject<global::OcrModels.OcrResponse>(str);
             string words = string.Empty;
-            OcrResultModels.OcrResultDocument fui = new OcrResultModels.OcrResultDocument();
-            fui.SetItems(new List<OcrResultModels.OcrResultItem>());
+            OcrResultDocument fui = new OcrResultDocument();
+            fui.SetItems(new List<OcrResultItem>());
             List<TextBlock> locateDwzbs = new List<TextBlock>();
             int i;
 
@@ -299,7 +299,7 @@ public static partial class OcrHelper2
                 }
                 else
                 {
-                    OcrResultModels.OcrResultItem wordPosition = new OcrResultModels.OcrResultItem();
+                    OcrResultItem wordPosition = new OcrResultItem();
                     wordPosition.SetText(ocrResult.words_result[i].words);
                     fui.GetItems().Add(wordPosition);
                 }

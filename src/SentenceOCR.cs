@@ -596,7 +596,7 @@ public class PaletteQuantizer2 : ColorQuantizer
 		colors.CopyTo(this.paletteColors);
 	}
 
-	protected override byte __n1ee581bd3f64e75ca39dadd7(System.Windows.Media.Color color)
+	protected override byte QuantizePixel(System.Windows.Media.Color color)
 	{
 		byte b = 0;
 		// The cache key packs A, R, G and B into one int, with A as the low byte on little-endian

@@ -1,0 +1,17 @@
+/// <summary>
+/// Cached selector delegates for the table reply: the last row and the last column of a cell.
+/// </summary>
+internal sealed class CallbackCache
+{
+    public static readonly CallbackCache Instance = new CallbackCache();
+
+    public int fdm(OcrModels4.TableCell cell)
+    {
+        return cell.br_row;
+    }
+
+    public int fdn(OcrModels4.TableCell cell)
+    {
+        return cell.br_col;
+    }
+}

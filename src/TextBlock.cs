@@ -1,0 +1,75 @@
+using System.Drawing;
+
+/// <summary>
+/// One recognised text region: its text, its four corners (left-top, right-top, right-bottom,
+/// left-bottom) and its angle. The engines fill it under several names; each name reads or writes
+/// the same fields.
+/// </summary>
+public sealed class TextBlock
+{
+    private Point lefttop;
+    private Point righttop;
+    private Point rightdown;
+    private Point leftdown;
+    private string text;
+    private double degree;
+    private Rectangle drawnBounds;
+
+    public Point LeftTop { get => lefttop; set => lefttop = value; }
+    public Point RightTop { get => righttop; set => righttop = value; }
+    public Point RightDown { get => rightdown; set => rightdown = value; }
+    public Point LeftDown { get => leftdown; set => leftdown = value; }
+    public string Text { get => text; set => text = value; }
+    public double Angle { get => degree; set => degree = value; }
+
+    public string Char { get => text; set => text = value; }
+    public Point LeftTopPoint { get => lefttop; set => lefttop = value; }
+    public Point RightTopPoint { get => righttop; set => righttop = value; }
+    public Point RightBottomPoint { get => rightdown; set => rightdown = value; }
+    public Point LeftBottomPoint { get => leftdown; set => leftdown = value; }
+
+    public void SetText(string value) { text = value; }
+    public void SetAngle(double value) { degree = value; }
+    public void SetTopLeft(Point value) { lefttop = value; }
+    public void SetTopRight(Point value) { righttop = value; }
+    public void SetBottomRight(Point value) { rightdown = value; }
+    public void SetBottomLeft(Point value) { leftdown = value; }
+    public void SetLeftTop(Point value) { lefttop = value; }
+    public void SetRightTop(Point value) { righttop = value; }
+    public void SetRightBottom(Point value) { rightdown = value; }
+    public void SetLeftBottom(Point value) { leftdown = value; }
+
+    public void AddAOL(string value) { text = value; }
+    public void AddAOL(Point value) { lefttop = value; }
+    public void AddAOL(double value) { degree = value; }
+    public void AddTopRight(Point value) { righttop = value; }
+    public void AddBottomRight(Point value) { rightdown = value; }
+    public void AddBottomLeft(Point value) { leftdown = value; }
+
+    /// <summary>
+    /// ipw, ipx, ipz and ipy store the corners in the order left-top, right-top, right-bottom,
+    /// left-bottom; ipw(string) stores the text.
+    /// </summary>
+    public void ipw(string value) { text = value; }
+    public void ipw(Point value) { lefttop = value; }
+    public void ipx(Point value) { righttop = value; }
+    public void ipz(Point value) { rightdown = value; }
+    public void ipy(Point value) { leftdown = value; }
+
+    /// <summary>
+    /// The preview reads the left-top corner back through ipw(), stores the bounds it drew the
+    /// text into through ipx(Rectangle), and reads the text through lin() and lil().
+    /// </summary>
+    public Point ipw() { return lefttop; }
+    public void ipx(Rectangle value) { drawnBounds = value; }
+    public string lin() { return text; }
+    public string lil() { return text; }
+
+    /// <summary>
+    /// The rectangle spanned by the left-top and right-bottom corners.
+    /// </summary>
+    public Rectangle lik()
+    {
+        return new Rectangle(lefttop.X, lefttop.Y, rightdown.X - lefttop.X, rightdown.Y - lefttop.Y);
+    }
+}
