@@ -56,7 +56,7 @@ public static class OcrRunner2
                 "63",
                 "61",
                 "UNREADABLE",
-                "\"." + imageFile + "\""
+                "\"" + imageFile + "\""
             };
 
             process.StartInfo.FileName = Path.Combine(dir, "GetOneNoteOCRedText");
