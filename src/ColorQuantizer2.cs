@@ -26,7 +26,7 @@ internal static class ColorQuantizer2
             Mat bestLabels = new Mat();
             Mat centers = new Mat();
             // Runs for 2, 4, 6 and 8 centres. Each run takes the best of 3 kmeans++ attempts.
-            Cv2.Kmeans(m2, count, bestLabels, new TermCriteria(CriteriaType.Count | CriteriaType.Eps, 10, 1.0), 3, KMeansFlags.PpCenters, centers);
+            Cv2.Kmeans(m2, count, bestLabels, new TermCriteria(CriteriaTypes.Count | CriteriaTypes.Eps, 10, 1.0), 3, KMeansFlags.PpCenters, centers);
             Mat save = new Mat(res.Rows, res.Cols, res.Type());
             for (int y = 0; y < res.Cols * res.Rows; y++)
             {

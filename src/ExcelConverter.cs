@@ -266,6 +266,14 @@ internal sealed partial class TableCellHelper
 		public static readonly TableCellHelper.CellComparerCache Instance = new TableCellHelper.CellComparerCache();
 
 		public static Comparison<SpreadsheetModel.CellRange> CachedComparison;
+
+		/// <summary>
+		/// Orders cells by start column, so each row lists its cells left to right.
+		/// </summary>
+		public int CompareCells(SpreadsheetModel.CellRange x, SpreadsheetModel.CellRange y)
+		{
+			return x.start_col.CompareTo(y.start_col);
+		}
 	}
 }
 

@@ -9,10 +9,12 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+#if WEB_ENGINE_SDKS
 using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Ocr.V20181119;
 using TencentCloud.Ocr.V20181119.Models;
+#endif
 
 #region 表格OCR检测区域
 public static partial class OcrHelper2
@@ -24,6 +26,7 @@ public static partial class OcrHelper2
     /// <param name="SectionRecognition">分项类别</param>
     /// <param name="BaiDuType">精度类别</param>
     /// <returns></returns>
+#if WEB_ENGINE_SDKS
     public static string RecognizeTencentText(Image bitmap, string SectionRecognition, string BaiDuType, out List<TextBlock> result)
     {
 
@@ -113,6 +116,7 @@ public static partial class OcrHelper2
 
         return content;
     }
+#endif
 
     /// <summary>
     /// 腾讯手写OCR
@@ -347,6 +351,7 @@ public static partial class OcrHelper2
     /// <param name="bitmap">图片对象</param>
     /// <param name="SectionRecognition">分项类别</param>
     /// <returns></returns>
+#if WEB_ENGINE_SDKS
     public static string RecognizeTencentColumn(Image bitmap, string SectionRecognition)
     {
         AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
@@ -401,6 +406,7 @@ public static partial class OcrHelper2
 
         return content;
     }
+#endif
 
     /// <summary>
     /// 调用百度OCR接口

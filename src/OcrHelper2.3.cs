@@ -590,7 +590,7 @@ public static partial class OcrHelper2
         string json = http.Send(item, false, false).fru();
         UploadModels.UploadResponse response = JsonConvert.DeserializeObject<UploadModels.UploadResponse>(json);
         // A response without Data throws NullReferenceException here.
-        return response.Data.url;
+        return response.Data.Url;
     }
 
     #endregion
@@ -710,7 +710,7 @@ public static partial class OcrHelper2
                 TableModels.OcrItem item = new TableModels.OcrItem();
                 // Missing text becomes an empty string. A region without Rect is still added, with
                 // no points.
-                item.kfh = region.Text?.Trim() ?? string.Empty;
+                item.BlockText = region.Text?.Trim() ?? string.Empty;
                 if (region.Rect != null)
                 {
                     int left = region.Rect.Left;
@@ -723,9 +723,9 @@ public static partial class OcrHelper2
                     points.Add(new List<int> { right, top });
                     points.Add(new List<int> { right, bottom });
                     points.Add(new List<int> { left, bottom });
-                    item.kfg = points;
+                    item.CellGroups = points;
                 }
-                result.kfj.Add(item);
+                result.Blocks.Add(item);
             }
         }
 

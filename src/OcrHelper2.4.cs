@@ -695,7 +695,7 @@ public static partial class OcrHelper2
             foreach (RawOcrModel.LineItem line in data.lines)
             {
                 TableModels.OcrItem item = new TableModels.OcrItem();
-                item.Text = line.text;
+                item.BlockText = line.text;
 
                 method = line.bbox != null;
                 if (method)
@@ -707,12 +707,12 @@ public static partial class OcrHelper2
                     haijia.Add(new List<int> { line.bbox[2], line.bbox[3] });
                     haijia.Add(new List<int> { line.bbox[4], line.bbox[5] });
                     haijia.Add(new List<int> { line.bbox[6], line.bbox[7] });
-                    // A line without bbox keeps a null Location.
-                    item.Location = haijia;
+                    // A line without bbox keeps the empty CellGroups.
+                    item.CellGroups = haijia;
                 }
 
 
-                re.result.Add(item);
+                re.Blocks.Add(item);
             }
 
             pro = re;
@@ -741,7 +741,7 @@ public static partial class OcrHelper2
             foreach (OcrModels8.TextBlock tb in data.Blocks)
             {
                 item = new TableModels.OcrItem();
-                item.Text = tb.Text;
+                item.BlockText = tb.Text;
                 isNullOrEmpty = tb.Boxes != null;
                 if (isNullOrEmpty)
                 {
@@ -753,10 +753,10 @@ public static partial class OcrHelper2
                         list.Add(tb.Boxes[j][1]);
                         list2.Add(list);
                     }
-                    item.Location = list2;
+                    item.CellGroups = list2;
                 }
 
-                re.result.Add(item);
+                re.Blocks.Add(item);
             }
 
             oMM = re;
@@ -808,8 +808,8 @@ public static partial class OcrHelper2
             foreach (RawOcrModel.LocalOcrWord word in line.words)
             {
                 TableModels.OcrItem item = new TableModels.OcrItem();
-                item.Text = word.text;
-                method = line.bbox != null;
+                item.BlockText = word.text;
+                method = word.bbox != null;
                 if (method)
                 {
                     haijia = new List<List<int>>();
@@ -817,9 +817,9 @@ public static partial class OcrHelper2
                     haijia.Add(new List<int> { word.bbox[2], word.bbox[3] });
                     haijia.Add(new List<int> { word.bbox[4], word.bbox[5] });
                     haijia.Add(new List<int> { word.bbox[6], word.bbox[7] });
-                    item.Location = haijia;
+                    item.CellGroups = haijia;
                 }
-                preSolved.result.Add(item);
+                preSolved.Blocks.Add(item);
             }
         }
 

@@ -575,7 +575,7 @@ public static partial class OcrHelper2
             for (var i = 0; i < ocr.result.lines.Count; i++)
             {
                 TextBlock locate_list = new TextBlock();
-                locate_list.SetText(ocr.result.lines[i].text);
+                locate_list.SetText(ocr.result.lines[i].Text);
                 List<int> locditTmp = ocr.result.lines[i].position;
                 locate_list.SetLeftTop(new Point(locditTmp[0], locditTmp[1]));
                 locate_list.SetRightTop(new Point(locditTmp[2], locditTmp[3]));

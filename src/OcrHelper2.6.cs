@@ -640,7 +640,7 @@ public static partial class OcrHelper2
                 text = parsed.items[j].itemstring.Trim();
                 // A formula item has its markers removed and is wrapped in the delimiter on both
                 // sides.
-                if (parsed.items[j].item == StringTable.Get(1503794150))
+                if (parsed.items[j].ItemText == StringTable.Get(1503794150))
                 {
                     text = RemoveMarkers(text);
                     text = StringTable.Get(1503826111) + text + StringTable.Get(1503826111);
@@ -777,6 +777,7 @@ public static partial class OcrHelper2
         return result;
     }
 
+#if WEB_ENGINE_SDKS
     public static string RecognizeEduPaper(Image image)
     {
         global::OcrResult2.ItemCoord coord;
@@ -867,6 +868,7 @@ public static partial class OcrHelper2
         }
         return result;
     }
+#endif
 
     private static void WaitForKey(string[] args)
     {

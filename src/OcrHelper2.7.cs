@@ -461,5 +461,7 @@ public static partial class OcrHelper2
 
     public sealed partial class RecognitionEntry
     {
+        private TextQuad quad;
+        private string entryText;
     }
 }

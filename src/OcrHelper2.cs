@@ -9,7 +9,9 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+#if WEB_ENGINE_SDKS
 using APIGATEWAY_SDK;
+#endif
 
 public static partial class OcrHelper2
 {
@@ -416,16 +418,16 @@ public static partial class OcrHelper2
                 }
 
                 SpreadsheetModel.CellRange range = new SpreadsheetModel.CellRange();
-                range.start_col = span.StartX;
-                // Left and Top act as exclusive end column and end row here. maxcol becomes the
-                // largest Left seen.
-                range.end_col = span.Left - 1;
-                range.start_row = span.StartY;
-                range.end_row = span.Top - 1;
+                range.start_col = span.sx;
+                // ex and ey act as exclusive end column and end row here. maxcol becomes the
+                // largest ex seen.
+                range.end_col = span.ex - 1;
+                range.start_row = span.sy;
+                range.end_row = span.ey - 1;
                 range.Text = text;
-                if (span.Left > maxColumn)
+                if (span.ex > maxColumn)
                 {
-                    maxColumn = span.Left;
+                    maxColumn = span.ex;
                 }
 
                 grid.cells.Add(range);
@@ -759,6 +761,7 @@ public static partial class OcrHelper2
         }
     }
 
+#if WEB_ENGINE_SDKS
     public static string RecognizeHuaweiText(Image image, string format, out List<TextBlock> blocks)
     {
         AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
@@ -830,6 +833,7 @@ public static partial class OcrHelper2
             throw new ArgumentNullException();
         }
     }
+#endif
 
     public static Point ParsePoint(string text)
     {

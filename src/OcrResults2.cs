@@ -79,7 +79,7 @@ internal sealed class OcrResults2
         /// </summary>
         private List<OcrWord2> _body;
 
-        public List<OcrWord2> Words
+        public List<OcrWord2> body
         {
             get
             {

@@ -88,7 +88,7 @@ public sealed partial class OctreeQuantizer : ColorQuantizer
         /// <summary>
         /// 保留一个颜色量化节点的类
         /// </summary>
-        protected sealed class OctreeNode
+        protected sealed partial class OctreeNode
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             private OctreeNode _nextReducible;

@@ -150,7 +150,7 @@ internal sealed class TableDetector
         OpenCvSharp.Point[][] contours;
         HierarchyIndex[] hierarchy;
         // External returns outer contours only, so holes and nested shapes are ignored.
-        Cv2.FindContours((InputOutputArray)image, out contours, out hierarchy, RetrievalModes.External,
+        Cv2.FindContours((InputArray)image, out contours, out hierarchy, RetrievalModes.External,
             ContourApproximationModes.ApproxSimple, new OpenCvSharp.Point(0, 0));
         return contours;
     }
@@ -161,7 +161,7 @@ internal sealed class TableDetector
         HierarchyIndex[] hierarchy;
         // Tree returns nested contours as well. The index order follows the hierarchy, not the
         // position.
-        Cv2.FindContours((InputOutputArray)image, out contours, out hierarchy, RetrievalModes.Tree,
+        Cv2.FindContours((InputArray)image, out contours, out hierarchy, RetrievalModes.Tree,
             ContourApproximationModes.ApproxSimple, new OpenCvSharp.Point(0, 0));
         return contours;
     }
@@ -596,7 +596,7 @@ internal sealed class TableDetector
 
         OpenCvSharp.Point[][] contours;
         HierarchyIndex[] hierarchy;
-        Cv2.FindContours((InputOutputArray)combined, out contours, out hierarchy, RetrievalModes.External,
+        Cv2.FindContours((InputArray)combined, out contours, out hierarchy, RetrievalModes.External,
             ContourApproximationModes.ApproxSimple, new OpenCvSharp.Point(0, 0));
         var boxes = new Rect[contours.Length];
         for (var i = 0; i < contours.Length; i++)
@@ -615,7 +615,7 @@ internal sealed class TableDetector
             var jointRegion = joints.SubMat(boxes[i]);
             OpenCvSharp.Point[][] jointContours;
             HierarchyIndex[] jointHierarchy;
-            Cv2.FindContours((InputOutputArray)jointRegion, out jointContours, out jointHierarchy, RetrievalModes.CComp,
+            Cv2.FindContours((InputArray)jointRegion, out jointContours, out jointHierarchy, RetrievalModes.CComp,
                 ContourApproximationModes.ApproxSimple);
             // A grid region needs at least 4 crossing components, i.e. its corners. Fewer rejects
             // the table.
@@ -626,7 +626,7 @@ internal sealed class TableDetector
             }
         }
 
-        Cv2.FindContours((InputOutputArray)combined, out contours, out hierarchy, RetrievalModes.Tree,
+        Cv2.FindContours((InputArray)combined, out contours, out hierarchy, RetrievalModes.Tree,
             ContourApproximationModes.ApproxSimple, new OpenCvSharp.Point(0, 0));
         boxes = new Rect[contours.Length];
         //从后往前遍历所有轮廓
