@@ -605,7 +605,7 @@ public static partial class OcrHelper2
         builder.SetRequestEncoding(Encoding.UTF8);
         builder.SetCachePolicy(ResponseFormat.String);
         RequestOptions request = builder;
-        string response = client.Send(request, false, false).fru();
+        string response = client.Send(request, false, false).GetHtml();
         try
         {
             string token = ((Newtonsoft.Json.Linq.JObject)Newtonsoft.Json.JsonConvert.DeserializeObject(response))[StringTable.ays(1503802352)].ToString();
@@ -704,7 +704,7 @@ public static partial class OcrHelper2
         // The authorization value is computed here, at send time, so its timestamp matches this
         // request.
         request.GetHeaders().Add(HttpRequestHeader.Authorization, BuildAuthHeader());
-        string response = client.Send(request, false, false).fru();
+        string response = client.Send(request, false, false).GetHtml();
         result = string.Empty;
         try
         {
@@ -864,7 +864,7 @@ public static partial class OcrHelper2
         builder.SetRequestEncoding(Encoding.UTF8);
         builder.SetCachePolicy(ResponseFormat.String);
         RequestOptions request = builder;
-        string response = client.Send(request, false, false).fru();
+        string response = client.Send(request, false, false).GetHtml();
         result = string.Empty;
         try
         {
