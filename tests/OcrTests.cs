@@ -1,10 +1,21 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Windows.Forms;
 using Newtonsoft.Json;
 using Xunit;
 
 public class OcrTests
 {
+    static OcrTests()
+    {
+        // As in the program, Windows Forms (which loads GTK+ 2 for the desktop colours) starts
+        // before OpenCV's native library (linked to GTK+ 3) is loaded.
+        using (Form form = new Form())
+        {
+            form.CreateControl();
+        }
+    }
+
     private static OcrModels10.TextBlock Box(string text, int x, int y, int width, int height)
     {
         OcrModels10.TextBlock block = new OcrModels10.TextBlock();
