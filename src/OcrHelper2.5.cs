@@ -132,13 +132,13 @@ public static partial class OcrHelper2
         else
         {
             var words = string.Empty;
-            OcrResultModels.OcrResultDocument fui = new OcrResultModels.OcrResultDocument();
-            fui.SetItems(new List<OcrResultModels.OcrResultItem>());
+            OcrResultDocument fui = new OcrResultDocument();
+            fui.SetItems(new List<OcrResultItem>());
 
             for (int i = 0; i < ResData.result.Count; i++)
             {
                 words = words + ResData.result[i].Text.Trim() + " ";
-                OcrResultModels.OcrResultItem wordPosition = new OcrResultModels.OcrResultItem();
+                OcrResultItem wordPosition = new OcrResultItem();
                 wordPosition.SetText(ResData.result[i].Text.Trim());
 
                 fui.GetItems().Add(wordPosition);
@@ -205,13 +205,13 @@ public static partial class OcrHelper2
         {
             var ocr = JsonConvert.DeserializeObject<global::OcrModels.OcrResponse>(response);
             var words = string.Empty;
-            OcrResultModels.OcrResultDocument fui = new OcrResultModels.OcrResultDocument();
-            fui.SetItems(new List<OcrResultModels.OcrResultItem>());
+            OcrResultDocument fui = new OcrResultDocument();
+            fui.SetItems(new List<OcrResultItem>());
             List<TextBlock> baiduLocates = new List<TextBlock>();
             for (int i = 0; i < ocr.words_result.Count; i++)
             {
                 words = words + ocr.words_result[i].words.Trim() + " ";
-                OcrResultModels.OcrResultItem wordPosition = new OcrResultModels.OcrResultItem();
+                OcrResultItem wordPosition = new OcrResultItem();
                 wordPosition.SetText(ocr.words_result[i].words);
 
                 fui.GetItems().Add(wordPosition);
@@ -278,8 +278,8 @@ public static partial class OcrHelper2
             global::OcrModels.OcrResponse ocrResult;
             ocrResult = JsonConvert.DeserializeObject<global::OcrModels.OcrResponse>(str);
             string words = string.Empty;
-            OcrResultModels.OcrResultDocument fui = new OcrResultModels.OcrResultDocument();
-            fui.SetItems(new List<OcrResultModels.OcrResultItem>());
+            OcrResultDocument fui = new OcrResultDocument();
+            fui.SetItems(new List<OcrResultItem>());
             List<TextBlock> locateDwzbs = new List<TextBlock>();
             int i;
 
@@ -299,7 +299,7 @@ public static partial class OcrHelper2
                 }
                 else
                 {
-                    OcrResultModels.OcrResultItem wordPosition = new OcrResultModels.OcrResultItem();
+                    OcrResultItem wordPosition = new OcrResultItem();
                     wordPosition.SetText(ocrResult.words_result[i].words);
                     fui.GetItems().Add(wordPosition);
                 }
@@ -575,7 +575,7 @@ public static partial class OcrHelper2
             for (var i = 0; i < ocr.result.lines.Count; i++)
             {
                 TextBlock locate_list = new TextBlock();
-                locate_list.SetText(ocr.result.lines[i].text);
+                locate_list.SetText(ocr.result.lines[i].Text);
                 List<int> locditTmp = ocr.result.lines[i].position;
                 locate_list.SetLeftTop(new Point(locditTmp[0], locditTmp[1]));
                 locate_list.SetRightTop(new Point(locditTmp[2], locditTmp[3]));
