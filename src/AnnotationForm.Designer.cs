@@ -1292,7 +1292,7 @@ partial class AnnotationForm
         this.Load += new System.EventHandler(this.SetupToolButtons);
         this.Shown += new System.EventHandler(this.OnFormShown);
         this.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.HandleLeftClick);
-        this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.HandleMouseUp);
+        this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.OnFormMouseDown);
         this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.OnEmptyMouseDown);
         this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnFormMouseUp);
         this.panelNavigator.ResumeLayout(false);

@@ -117,7 +117,7 @@ public sealed partial class AnnotationForm : Form
                     // A handle under the pointer switches the cursor only when the current cursor
                     // is CursorTwo and the left button is not held. The loop continues after a
                     // match, but the result is the same.
-                    if (this.GetShapes()[i].GetHandleIndexAt(e.Location) && (this.Cursor == CursorSet.CursorTwo && e.Button != MouseButtons.Left))
+                    if (this.GetShapes()[i].GetHandleIndexAt(e.Location) > 0 && (this.Cursor == CursorSet.CursorTwo && e.Button != MouseButtons.Left))
                     {
                         this.Cursor = CursorSet.CursorFour;
                     }

@@ -325,7 +325,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		// HH-mm-ss.
 		saveFileDialog.FileName = OverlayState.GetCaption() + "\\" + text2;
 		saveFileDialog.FilterIndex = 0;
-		WindowHelper.bzi(this);
+		WindowHelper.SetTopMost(this);
 		if (saveFileDialog.ShowDialog(this) == DialogResult.OK) {
 			string extension = System.IO.Path.GetExtension(saveFileDialog.FileName);
 			ImageFormat imageFormat = ImageFormat.Png;
@@ -411,7 +411,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 	}
 
 	private void OpenInViewer(System.Drawing.Image l) {
-		ImageViewer.drr(l, true);
+		ImageViewer.ShowImage(l, true);
 	}
 
 	public void StartScan() {
@@ -1318,15 +1318,37 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 	private sealed partial class ScanContext {
 		public AppSettings2.AppConfiguration ocrEngine;
 		public CapturePreviewForm ownerForm;
+
+		/// <summary>
+		/// Runs on the scan thread: recognises the shown image with the local engine and hands the
+		/// text blocks to the form; no blocks when recognition fails.
+		/// </summary>
+		public void Run() {
+			List<TextBlock> blocks;
+			OcrHelper2.RecognizeLocalJson(ownerForm.sourceImage, string.Empty, out blocks);
+			ownerForm.textBlocks = blocks;
+			ownerForm.EndScan();
+		}
 	}
 
 	private sealed partial class PointHitFilter {
 		public double scaleY;
 		public Point hitPoint;
+
+		/// <summary>
+		/// The block's rectangle, scaled to the shown size, holds the point.
+		/// </summary>
+		public bool Matches(TextBlock block) {
+			return LayoutMath.dpf(block.lik(), block, scaleY).Contains(hitPoint);
+		}
 	}
 
 	private sealed partial class LocationFilter {
 		public Point targetPoint;
+
+		public bool Matches(TextBlock block) {
+			return block.lik().Contains(targetPoint);
+		}
 	}
 
 	/// <summary>
@@ -1351,5 +1373,15 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		public int Top;
 		public int Right;
 		public int Bottom;
+	}
+
+	/// <summary>
+	/// The border the pointer is on, as the WM_NCHITTEST result codes.
+	/// </summary>
+	private enum HitArea {
+		Left = 10,
+		Right = 11,
+		Top = 12,
+		Bottom = 15
 	}
 }

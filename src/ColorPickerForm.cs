@@ -166,7 +166,7 @@ public sealed class ColorPickerForm : ToolForm
     private void WM_HOTKEY(Message m)
     {
         // WParam carries the id the hotkey was registered with. Ids 102 and 101 must match the
-        // ones passed to WindowMessaging.dpe in ColorPickerFormFormClosing.
+        // ones passed to HotKeyHelper.UnregisterHotKey in ColorPickerFormFormClosing.
         IntPtr n = m.WParam;
         string key = n.ToString();
         switch (key)
@@ -349,8 +349,8 @@ public sealed class ColorPickerForm : ToolForm
     private void ColorPickerFormFormClosing(object sender, FormClosingEventArgs e)
     {
         // These ids must stay the same as the ones WM_HOTKEY handles.
-        WindowMessaging.dpe(this.Handle, 102);
-        WindowMessaging.dpe(this.Handle, 101);//删除注册的快捷键
+        HotKeyHelper.UnregisterHotKey(this.Handle, 102);
+        HotKeyHelper.UnregisterHotKey(this.Handle, 101);//删除注册的快捷键
     }
     #endregion
     protected override void Dispose(bool disposing)

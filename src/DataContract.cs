@@ -50,6 +50,8 @@ internal sealed partial class RegionReporterTwo : ReportBase
     }
 }
 
+namespace VelnoVel
+{
 internal sealed partial class RegionReporterThree : ReportBase
 {
     public override void WriteTrace()
@@ -60,6 +62,7 @@ internal sealed partial class RegionReporterThree : ReportBase
         Trace.WriteLine(StringTable.GetString(1503821610) + this.GetBounds().Width.ToString(CultureInfo.InvariantCulture));
         Trace.WriteLine(StringTable.GetString(1503821619) + this.GetBounds().Height.ToString(CultureInfo.InvariantCulture));
     }
+}
 }
 
 public abstract partial class ReportBase

@@ -157,7 +157,7 @@ public sealed class ImageViewForm : DraggableForm
         // The name has no extension. The dialog adds the one for the chosen filter.
         sfd.FileName = OverlayState.GetCaption() + @"\" + dateTime;
         sfd.FilterIndex = 0;
-        WindowHelper.BringToFront(this);
+        WindowHelper.SetTopMost(this);
         bool b = sfd.ShowDialog() == DialogResult.OK;
         if (b)
         {

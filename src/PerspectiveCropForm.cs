@@ -496,7 +496,7 @@ public sealed class PerspectiveCropForm : Form
         saveDialog.Title = StringTable.ays(1503819473);//保存标题
         saveDialog.FileName = OverlayState.GetCaption() + StringTable.ays(1503817919) + resultstr;//保存的路径
         saveDialog.FilterIndex = 0;
-        WindowHelper.bzi(this);
+        WindowHelper.SetTopMost(this);
         if (saveDialog.ShowDialog(this) == DialogResult.OK)
         {
             var saveFilter = Path.GetExtension(saveDialog.FileName);//扩展名
@@ -572,7 +572,7 @@ public sealed class PerspectiveCropForm : Form
     /// <param name="image"></param>
     private void ShowInViewer(Image image)
     {
-        ImageViewer.drr(new Bitmap(image), true);
+        ImageViewer.ShowImage(new Bitmap(image), true);
     }
 
     /// <summary>

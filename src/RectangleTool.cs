@@ -41,7 +41,7 @@ internal class RectangleTool : ShapeTool
 			bool flag2 = this.currentShape == null;
 			if (flag2)
 			{
-				form.SelectTool(ShapeKind.Pointer);
+				form.SetShapeKind(ShapeKind.Pointer);
 			}
 			else
 			{

@@ -165,7 +165,7 @@ public sealed partial class RegionReporterFive : ReportBase
             }
             else
             {
-                OverlayState.Current.bgz(g);
+                OverlayState.Current.DrawOverlay(g);
             }
         }
     }

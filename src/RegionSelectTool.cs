@@ -39,7 +39,7 @@ internal sealed class RegionSelectTool : ShapeTool
     {
         // Only the new shape is selected.
         form.GetShapes().DeselectAll();
-        form.GetShapes().Add(currentShape);
+        form.GetShapes().PushFront(currentShape);
         // Mouse capture keeps move events coming while dragging outside the form.
         form.Capture = true;
         currentShape.SetSelected(true);
@@ -63,7 +63,7 @@ internal sealed class RegionSelectTool : ShapeTool
                 return;
             }
             // 截图矩形高亮
-            rectangle.SetHighlighted(true);
+            rectangle.SetPaddingEnabled(true);
             using (new RegionScope(form, delegate()
             {
                 return rectangle.GetPaddedBounds();

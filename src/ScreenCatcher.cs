@@ -16,23 +16,65 @@ public sealed partial class ScreenCatcher
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string id;
+
+		public string GetText()
+		{
+			return text;
+		}
+
+		public void SetText(string value)
+		{
+			text = value;
+		}
+
+		public string GetId()
+		{
+			return id;
+		}
+
+		public void SetId(string value)
+		{
+			id = value;
+		}
 	}
 
 	private sealed partial class PlainCaptureScope
 	{
 		public AnnotationForm PlainDialog;
 
+		/// <summary>
+		/// The crop form is closed: the capture form under it goes too.
+		/// </summary>
+		public void OnCropFormClosed(object sender, FormClosedEventArgs e)
+		{
+			PlainDialog.Close();
+		}
 	}
 
 	private sealed partial class ZoomCaptureScope
 	{
 		public AnnotationForm ZoomDialog;
 
+		/// <summary>
+		/// The crop form is closed: the capture form under it goes too.
+		/// </summary>
+		public void OnCropFormClosed(object sender, FormClosedEventArgs e)
+		{
+			ZoomDialog.Close();
+		}
 	}
 
 	private sealed partial class RegionCaptureScope
 	{
 		public AnnotationForm RegionDialog;
+
+		/// <summary>
+		/// The crop form is closed: the capture form under it goes too.
+		/// </summary>
+		public void OnCropFormClosed(object sender, FormClosedEventArgs e)
+		{
+			RegionDialog.Close();
+		}
 	}
 
 	[DebuggerBrowsable(DebuggerBrowsableState.Never)]

@@ -58,7 +58,7 @@ internal sealed class SelectTool : ShapeTool
                 var dis = (e.X - lastX) * (e.X - lastX) + (e.Y - lastY) * (e.Y - lastY);
                 if (dis < 5)
                 {
-                    curve.SetPoint(p, curve.GetHandleCount());
+                    curve.ResizeHandle(p, curve.GetHandleCount());
                 }
                 else
                 {

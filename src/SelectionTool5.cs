@@ -1,3 +1,4 @@
+using VelnoVel;
 internal sealed class SelectionTool5 : ShapeTool
 {
     private RegionReporterThree region;
@@ -13,7 +14,7 @@ internal sealed class SelectionTool5 : ShapeTool
         this.region = new RegionReporterThree(m.X, m.Y, 1, 1);
         l.SetActiveElement((ReportBase)this.region);
         this.InsertShape(l, this.region);
-        this.region.SetBounds(m.X, m.Y, 1, 1);
+        this.region.SetBounds(new System.Drawing.Rectangle(m.X, m.Y, 1, 1));
         l.IsSaved = false;
         bool p = l.IsCrosshairVisible();
         if (p)

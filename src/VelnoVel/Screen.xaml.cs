@@ -9,7 +9,7 @@ namespace VelnoVel
     /// <summary>
     /// 矩形区域
     /// </summary>
-    internal sealed class RegionReporterThree : ReportBase
+    internal sealed partial class RegionReporterThree : ReportBase
     {
         /// <summary>
         /// Stored as given, so width and height may be negative until Normalize runs.
