@@ -223,12 +223,12 @@ public sealed partial class AnnotationForm : Form
             }
             else if (name == StringTable.Get(1503818863))
             {
-                RecognizeText();
+                Redo();
                 toolOptionsPanel.Visible = false;
             }
             else if (name == StringTable.Get(1503818768))
             {
-                TranslateText();
+                Undo();
                 toolOptionsPanel.Visible = false;
             }
             else if (name == StringTable.Get(1503818753))
@@ -742,7 +742,7 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerOutlineIcon(true);
-                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Outline);
+                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Double);
             }
             else if (optionName == StringTable.Get(1503819097))
             {
@@ -750,7 +750,7 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerPartialIcon(true);
-                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Partial);
+                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Filled);
             }
             else if (optionName == StringTable.Get(1503819128))
             {
@@ -758,7 +758,7 @@ public sealed partial class AnnotationForm : Form
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 pic.Image = IconFactory.CreateCornerLeftIcon(true);
-                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Left);
+                ReportBase.SetDefaultEndCap(ReportBase.EndCapMode.Single);
             }
             else if (optionName == StringTable.Get(1503819145))
             {

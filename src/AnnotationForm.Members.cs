@@ -284,12 +284,18 @@ public sealed partial class AnnotationForm : Form
         editHistory.RecordAction(command);
     }
 
+    /// <summary>
+    /// The toolbar's left-arrow button: steps the shapes back one recorded change.
+    /// </summary>
     public void Undo()
     {
         editHistory.Undo();
         Refresh();
     }
 
+    /// <summary>
+    /// The toolbar's right-arrow button: applies the next undone change again.
+    /// </summary>
     public void Redo()
     {
         editHistory.Redo();
@@ -536,10 +542,12 @@ public sealed partial class AnnotationForm : Form
     }
 
     /// <summary>
-    /// The region with everything drawn on it, without the region's own frame.
+    /// The region with everything drawn on it, without the region's own frame and without
+    /// selection handles.
     /// </summary>
     public Image GetCompositeImage()
     {
+        GetShapes().DeselectAll();
         OverlayState.SetTopmost(true);
         Bitmap screenshot = CaptureScreenshot();
         OverlayState.SetTopmost(false);
@@ -588,18 +596,6 @@ public sealed partial class AnnotationForm : Form
         CapturePreviewForm pinned = new CapturePreviewForm(GetCapturedImage(), location, true);
         pinned.Show();
         Close();
-    }
-
-    public void RecognizeText()
-    {
-        SetLastFilePath(StringTable.Get(1503818476));
-        DialogResult = DialogResult.OK;
-    }
-
-    public void TranslateText()
-    {
-        SetLastFilePath(StringTable.Get(1503818476));
-        DialogResult = DialogResult.OK;
     }
 
     public void StartRecorder()

@@ -297,19 +297,19 @@ public sealed partial class AnnotationForm : Form
                 capOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(false);
                 capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
                 capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
-                if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Partial)
+                if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Filled)
                 {
                     capPartialButton.Image = IconFactory.CreateCornerPartialIcon(true);
                 }
                 else
                 {
-                    if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Outline)
+                    if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Double)
                     {
                         capOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(true);
                     }
                     else
                     {
-                        if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Left)
+                        if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Single)
                         {
                             capLeftButton.Image = IconFactory.CreateCornerLeftIcon(true);
                         }
@@ -822,7 +822,7 @@ public sealed partial class AnnotationForm : Form
             }
             else
             {
-                colorText = "#" + this.ColorToHexLabel(color);
+                colorText = this.ColorToHexLabel(color);
             }
             g.DrawString(colorText, font, Brushes.White, (float)(rectangle.X + DpiHelper.ScaleByDpi(22)), (float)(rectangle.Y + image2.Height + DpiHelper.ScaleByDpi(15)));
             g.DrawString("VelnoVel v" + Application.ProductVersion, this.Font, Brushes.White, (float)(rectangle.X + DpiHelper.ScaleByDpi(22)), (float)(rectangle.Y + image2.Height + DpiHelper.ScaleByDpi(35)));

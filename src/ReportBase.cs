@@ -889,15 +889,13 @@ public abstract partial class ReportBase
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private static string defaultFontName = StringTable.ays(1503818032);
     /// <summary>
-    /// The end of a polyline or arrow: the three end-cap buttons set Outline, Partial and Left.
+    /// The heads of an arrow, set by the three end-cap buttons: one head (the default), a head at
+    /// each end, or a filled head.
     /// </summary>
     public enum EndCapMode
     {
-        Outline,
-        Partial,
-        Left,
-        Double,
         Single,
+        Double,
         Filled
     }
 

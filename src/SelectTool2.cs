@@ -175,6 +175,38 @@ internal sealed partial class SelectTool2 : Tool
         OnMouseDown2(l, m);
     }
 
+    /// <summary>
+    /// With the left button held, drags the pressed handle of the resize target, or moves every
+    /// selected shape by the pointer's step; either change is recorded on release.
+    /// </summary>
+    public override void OnMouseMove(AnnotationForm l, MouseEventArgs m)
+    {
+        Point point = new Point(m.X, m.Y);
+        if (m.Button == MouseButtons.Left)
+        {
+            if (mode == DragMode.Resize && target != null)
+            {
+                using (new RegionScope(l, target.GetPaddedBounds))
+                {
+                    target.ResizeHandle(point, handleIndex);
+                }
+                changed = true;
+            }
+            else if (mode == DragMode.Move && point != lastPoint)
+            {
+                foreach (ReportBase shape in l.GetShapes().GetVisibleShapes())
+                {
+                    using (new RegionScope(l, shape.GetPaddedBounds))
+                    {
+                        shape.MoveBy(point.X - lastPoint.X, point.Y - lastPoint.Y);
+                    }
+                }
+                changed = true;
+            }
+        }
+        lastPoint = point;
+    }
+
     public override void OnMouseUp(AnnotationForm l, MouseEventArgs m)
     {
         List<ReportBase> p;
