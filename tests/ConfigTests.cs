@@ -41,6 +41,8 @@ public class ConfigTests
             }
 
             Assert.Equal("12", UserDataStore.LoadOrCreateConfig().Set.CheckTime);
+            // The capture windows read the same file through ConfigFile.
+            Assert.Equal("12", ConfigFile.LoadConfig().Set.CheckTime);
         }
         finally
         {
@@ -76,7 +78,16 @@ public class ConfigTests
     public void DecryptingDamagedTextLogsAndThrowsItsOwnError()
     {
         string log = Path.Combine(UserDataStore.AppDataFolder, "log", "api", "GDImgSDKLog.txt");
-        Assert.Throws<FormatException>(() => DesCrypto.DecryptFromHex("zz", ConfigKey()));
-        Assert.Contains("DESWithKey.Decrypt()", File.ReadAllText(log));
+        string before = File.Exists(log) ? File.ReadAllText(log) : null;
+        try
+        {
+            Assert.Throws<FormatException>(() => DesCrypto.DecryptFromHex("zz", ConfigKey()));
+            Assert.Contains("DESWithKey.Decrypt()", File.ReadAllText(log));
+        }
+        finally
+        {
+            if (before == null) File.Delete(log);
+            else File.WriteAllText(log, before);
+        }
     }
 }
