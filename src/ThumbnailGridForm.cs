@@ -169,15 +169,15 @@ public sealed partial class ThumbnailGridForm : Form
         base.OnActivated(e);
         int pv = 2;
         // Runs on every activation, so these attributes are reapplied each time.
-        DwmNative.ixq(this.Handle, 2, ref pv, sizeof(int));
+        DwmNative.DwmSetWindowAttribute(this.Handle, 2, ref pv, sizeof(int));
         DwmNative.CompositionAttributeData margins = new DwmNative.CompositionAttributeData()
         {
-            ixv = 1,
-            ixs = 0,
-            ixt = 0,
-            ixu = 0
+            topHeight = 1,
+            left = 0,
+            right = 0,
+            bottom = 0
         };
-        DwmNative.ixq(this.Handle, ref margins);
+        DwmNative.DwmExtendFrameIntoClientArea(this.Handle, ref margins);
     }
 
     /// <summary>
