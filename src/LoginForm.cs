@@ -195,13 +195,13 @@ public sealed partial class LoginForm : CaptionForm
         UserAccount account = new UserAccount();
         account.email = ApiKeys.UserEmail =
             loginModel.data.email;
-        account.nickname = ApiKeys.jcr =
+        account.nickname = ApiKeys.UserName =
             loginModel.data.nickname;
         account.password = ApiKeys.Password =
             loginModel.data.password;
-        account.Vip = ApiKeys.jct =
+        account.Vip = ApiKeys.UserLevel =
             loginModel.data.vip;
-        account.money = ApiKeys.jcx =
+        account.money = ApiKeys.Balance =
             loginModel.data.money;
         account.free_txt_tencent_appid = ApiKeys.jcy =
             loginModel.data.free_txt_tencent_appid;
@@ -340,10 +340,10 @@ public sealed partial class LoginForm : CaptionForm
             return;
         }
         ApiKeys.UserEmail = loginModel.email;
-        ApiKeys.jcr = loginModel.nickname;
+        ApiKeys.UserName = loginModel.nickname;
         ApiKeys.Password = loginModel.password;
-        ApiKeys.jct = loginModel.Vip;
-        ApiKeys.jcx = loginModel.money;
+        ApiKeys.UserLevel = loginModel.Vip;
+        ApiKeys.Balance = loginModel.money;
         ApiKeys.jcy = loginModel.free_txt_tencent_appid;
         ApiKeys.jcz = loginModel.free_txt_tencent_secretId;
         ApiKeys.jda = loginModel.free_txt_tencent_secretKey;
@@ -382,7 +382,7 @@ public sealed partial class LoginForm : CaptionForm
         ApiKeys.jcu = loginModel.PcNum;
         ApiKeys.UploadDate = loginModel.uploaddate;
         ApiKeys.jei = loginModel.list_baidu;
-        AppSettings3.GetActiveProfile().hol.Text = ApiKeys.jcr;
+        AppSettings3.GetActiveProfile().hol.Text = ApiKeys.UserName;
         AppSettings3.GetActiveProfile().hqv.Visible = true;
     }
 
