@@ -167,11 +167,11 @@ System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
                     worksheet.Cells.Style.Font.Size = 11;
                     //创建html容器
                     IHtmlDocument document = (IHtmlDocument)new DocumentHandle();
-                    document.write(new object[] { HtmlTable });
+                    document.Write(new object[] { HtmlTable });
 
                     // Each tbody is laid out as its own block, one under another on the same
                     // sheet.
-                    IHTMLElementCollection eleCol = (IHTMLElementCollection)document.all.tags("tbody");
+                    IHTMLElementCollection eleCol = (IHTMLElementCollection)document.All.tags("tbody");
 
                     // Even with no tbody, an empty workbook is still saved.
                     if (eleCol.length == 0)
@@ -195,10 +195,22 @@ System.Windows.Forms.MessageBoxOptions.DefaultDesktopOnly);
 
                         int firstRowIndex = 0;
 
-                        // Grid width is the sum of colspans in the first row. For example, cells
+                        // Grid width is that of the widest row: the sum of its colspans plus the
+                        // columns that rowspans from rows above still hold. For example, cells
                         // with colspan 1, 2 and 1 give 4 columns.
-                        for (int j = 0; j < (int)eleCol.item(i, System.Type.Missing).rows[0].cells.length; j++)
-                            firstRowIndex += ((IHTMLTableCell)eleCol.item(i, System.Type.Missing).rows[0].cells(j)).colSpan;
+                        int[] held = new int[rows + 1];
+                        for (int j = 0; j < rows; j++)
+                        {
+                            int width = held[j];
+                            for (int k = 0; k < (int)eleCol.item(i, System.Type.Missing).rows(j).cells.length; k++)
+                            {
+                                IHTMLTableCell cell = (IHTMLTableCell)eleCol.item(i, System.Type.Missing).rows(j).cells(k);
+                                width += cell.colSpan;
+                                for (int t = j + 1; t < j + cell.rowSpan && t < rows; t++)
+                                    held[t] += cell.colSpan;
+                            }
+                            firstRowIndex = Math.Max(firstRowIndex, width);
+                        }
 
 
                         //初始化一个2维不规则矩阵,查询表是否含有相应的数据

@@ -101,7 +101,7 @@ namespace WinHtmlEditor.Table
             {
                 if (msHtmlDoc2 != null)
                 {
-                    var objSel = msHtmlDoc2.selection;
+                    var objSel = msHtmlDoc2.Selection;
                     switch (objSel.Status.ToLower())
                     {
                         case "text":
@@ -1222,7 +1222,7 @@ namespace WinHtmlEditor.Table
             {
                 // This skips cells that are no longer in the body, such as cells removed by a
                 // merge or a delete.
-                if (GetHtmlDocument() != null && GetHtmlDocument().body.contains((IHTMLElement)current))
+                if (GetHtmlDocument() != null && GetHtmlDocument().Body.contains((IHTMLElement)current))
                 {
                     TableLogicUtils.RevertSelectedCellStyle((IHTMLElement)current);
                 }

@@ -1,0 +1,1 @@
+public delegate void UrlNavigatingHandler(object sender, MessageEventArgs2 e);
