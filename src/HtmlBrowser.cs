@@ -34,7 +34,7 @@ public sealed class HtmlBrowser : WebBrowser
     {
         System.Windows.Forms.HtmlDocument doc = Document;
         IHtmlDocument left = (IHtmlDocument)doc.DomDocument;
-        IHTMLElement bodyEle = left.kfz;
+        IHTMLElement bodyEle = left.Body;
 
         // This climbs to the topmost element, so the result is the whole document's markup, not
         // only the body.
@@ -84,7 +84,7 @@ public sealed class HtmlBrowser : WebBrowser
         {
             System.Windows.Forms.HtmlDocument h = Document;
             IHtmlDocument h2 = (IHtmlDocument)h.DomDocument;
-            IStatusSource selection = h2.kga;
+            IStatusSource selection = h2.Selection;
             // Only two selection statuses give a range. Anything else, or any COM failure, yields
             // null.
             if (EqualsIgnoreCase(selection.Status, StringTable.ays(1503826006)) ||
@@ -189,15 +189,15 @@ public sealed class HtmlBrowser : WebBrowser
         // innerText is read back. The visible page is never touched.
         DocumentHandle docDomClass = (DocumentHandle)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
         IHtmlDocument document = (IHtmlDocument)(object)docDomClass;
-        document.__n378f381a32aa64e53ca697b1(new object[]
+        document.Write(new object[]
         {
             bdcss + doc.DocumentNode.InnerHtml + bdjs
         });
         // If that document has no text, the result stays empty.
-        if (document.kfz.innerText != null)
+        if (document.Body.innerText != null)
         {
             // Both replacements produce the same value, and the result is then trimmed.
-            resultstr = document.kfz.innerText.Replace(StringTable.ays(1503875682), StringTable.ays(1503826111)).Replace(StringTable.ays(1503875707), StringTable.ays(1503826111)).Trim();
+            resultstr = document.Body.innerText.Replace(StringTable.ays(1503875682), StringTable.ays(1503826111)).Replace(StringTable.ays(1503875707), StringTable.ays(1503826111)).Trim();
         }
         return resultstr;
     }
@@ -267,13 +267,13 @@ public sealed class HtmlBrowser : WebBrowser
     {
         System.Windows.Forms.HtmlDocument h = Document;
         IHtmlDocument h2 = (IHtmlDocument)h.DomDocument;
-        StyleSheetCollection sheets = h2.kgb;
+        StyleSheetCollection sheets = h2.StyleSheets;
         object index = 0;
         IHTMLRuleStyle irs;
         // Only rule 0 of stylesheet 0 is edited. The page must already have at least one
         // stylesheet with at least one rule, or this throws. The member is resolved at run time
         // through dynamic.
-        irs = ((dynamic)sheets.__ne65b6036f9de574849cb6b54(ref index)).rules.item(0).style;
+        irs = ((dynamic)sheets.Item(ref index)).rules.item(0).style;
         irs.fontFamily = fontFamily;
     }
 
@@ -281,10 +281,10 @@ public sealed class HtmlBrowser : WebBrowser
     {
         System.Windows.Forms.HtmlDocument h = Document;
         IHtmlDocument h2 = (IHtmlDocument)h.DomDocument;
-        StyleSheetCollection sheets = h2.kgb;
+        StyleSheetCollection sheets = h2.StyleSheets;
         object index = 0;
         IHTMLRuleStyle irs;
-        irs = ((dynamic)sheets.__ne65b6036f9de574849cb6b54(ref index)).rules.item(0).style;
+        irs = ((dynamic)sheets.Item(ref index)).rules.item(0).style;
         irs.fontSize = bodyFontSize;
     }
 

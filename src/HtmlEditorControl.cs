@@ -2623,7 +2623,7 @@ public sealed partial class HtmlEditorControl : UserControl
     public void AppendText(string text)
     {
         string encoded = System.Web.HttpUtility.HtmlEncode(text).Replace(StringTable.Get(1503817065), StringTable.Get(1503859016));
-        IHTMLTxtRange range = GetSelectedTextRange();
+        IHTMLTxtRange range = GetSelectedTextRange() ?? ((ITextRangeSource)(object)htmlDocument.Body).CreateTextRange();
         // The range is moved forward by the body's HTML length, an upper bound that carries the
         // move to the end of the document. length stays 1 only when GetBodyHtml returns null.
         int length = 1;
@@ -2634,7 +2634,7 @@ public sealed partial class HtmlEditorControl : UserControl
         }
         string html = StringTable.Get(1503859043) + encoded + StringTable.Get(1503859069);
         html = html.Replace(StringTable.Get(1503795497), string.Empty);
-        // With no text selection, range is null and this throws; nothing here catches it.
+        // With no text selection, the range is one over the whole body.
         range.move(StringTable.Get(1503865733), length);
         range.select();
         range.pasteHTML(html);
@@ -2644,7 +2644,7 @@ public sealed partial class HtmlEditorControl : UserControl
 
     public void AppendHtml(string inputHtml)
     {
-        IHTMLTxtRange range = GetSelectedTextRange();
+        IHTMLTxtRange range = GetSelectedTextRange() ?? ((ITextRangeSource)(object)htmlDocument.Body).CreateTextRange();
         int length = 1;
         bool flag = GetBodyHtml() != null;
         if (flag)
@@ -2695,7 +2695,7 @@ public sealed partial class HtmlEditorControl : UserControl
         // All existing content is deleted before the paste, so this replaces the whole document.
         SelectAll();
         Delete();
-        IHTMLTxtRange range = GetSelectedTextRange();
+        IHTMLTxtRange range = GetSelectedTextRange() ?? ((ITextRangeSource)(object)htmlDocument.Body).CreateTextRange();
         range.pasteHTML(stringBuilder.ToString());
         range.move(StringTable.Get(1503865733), 0);
         range.select();
@@ -2929,8 +2929,8 @@ public sealed partial class HtmlEditorControl : UserControl
     {
         tableHelper.clearCellSelection();
         IHTMLTxtRange range = GetSelectedTextRange();
-        // range is null when there is no text selection, and reading range.text then throws.
-        bool flag = range.text != null;
+        // range is null when there is no text selection.
+        bool flag = range != null && range.text != null;
         if (flag)
         {
             // The selection's text, with two substrings removed, is passed as the value of a

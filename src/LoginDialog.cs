@@ -59,7 +59,7 @@ public sealed class LoginDialog : CaptionForm
         statusLabel.Text = string.Empty;
         try
         {
-            Backend.emb(accountTextBox.Text);
+            Backend.Find(accountTextBox.Text);
         }
         catch
         {
@@ -78,7 +78,7 @@ public sealed class LoginDialog : CaptionForm
         {
             // Backend receives the account at index 0 and the password at index 1.
             string[] array = new string[] { accountTextBox.Text, passwordTextBox.Text };
-            Backend.els(array);
+            Backend.Replace(array);
         }
         catch
         {
@@ -92,7 +92,7 @@ public sealed class LoginDialog : CaptionForm
         {
             // Same array shape as login: account first, then password.
             string[] array = new string[] { accountTextBox.Text, passwordTextBox.Text };
-            Backend.elr(array);
+            Backend.ReplaceAll(array);
         }
         catch
         {
