@@ -53,7 +53,18 @@ public static class AudioPlayer
             }
             player = new WaveOut();
             audioReader = new AudioFileReader(GetFilePath());
-            player.Init(audioReader);
+            try
+            {
+                player.Init(audioReader);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                // No winmm on this host: the output never opened, so nothing plays and the flag
+                // stays clear. Its finalizer would call winmm again.
+                GC.SuppressFinalize(player);
+                audioReader.Dispose();
+                return;
+            }
             // The stop handler is subscribed before playback starts, so that even a very short
             // file is reported as stopped.
             player.PlaybackStopped += OnPlaybackStopped;
