@@ -466,12 +466,12 @@ public sealed partial class MainForm : CaptionForm
 			}
 			// The first custom item whose text equals the mode minus its prefix is used. If none
 			// matches, result stays empty.
-			if (this.ley().Contains("自定义模板-"))
+			if (this.GetTranslationInterface().Contains("自定义模板-"))
 			{
 				AppSettings2.AppConfiguration customConfig = UserDataStore.LoadOrCreateConfig();
 				foreach (var customItem in customConfig.CustOCRTrans.CustomItem)
 				{
-					bool matches = this.ley().Replace("自定义模板-", string.Empty) == customItem.text;
+					bool matches = this.GetTranslationInterface().Replace("自定义模板-", string.Empty) == customItem.text;
 					if (matches)
 					{
 						this.hrh(out sourceCode, out targetCode);
@@ -482,7 +482,7 @@ public sealed partial class MainForm : CaptionForm
 			}
 			else
 			{
-				switch (this.ley())
+				switch (this.GetTranslationInterface())
 				{
 				case "文本翻译":
 					this.hre(out sourceCode, out targetCode);
@@ -719,5 +719,47 @@ public sealed partial class MainForm : CaptionForm
 		{
 			targetCode = TranslationService.LanguageCodeSetE.CodeOne;
 		}
+	}
+
+	/// <summary>
+	/// The label-to-code lookup of ResolveLanguageCodes over the eight codes of another set, given
+	/// in the order CodeOne to CodeEight.
+	/// </summary>
+	private void ResolveCodes(string[] codes, out string sourceCode, out string targetCode)
+	{
+		string[] labels = new string[] { "谷歌翻译(Google)", "有道翻译(免费)", StringTable.ays(1503789182), StringTable.ays(1503789129), StringTable.ays(1503789151), StringTable.ays(1503789124), StringTable.ays(1503789226) };
+		// An unmatched label gives index -1 and so CodeOne.
+		sourceCode = codes[Array.IndexOf(labels, this.currentFileName) + 1];
+		targetCode = codes[Array.IndexOf(labels, this.TransLanguageBox.GetText()) + 1];
+	}
+
+	private void hre(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetD.CodeOne, TranslationService.LanguageCodeSetD.CodeTwo, TranslationService.LanguageCodeSetD.CodeThree, TranslationService.LanguageCodeSetD.CodeFour, TranslationService.LanguageCodeSetD.CodeFive, TranslationService.LanguageCodeSetD.CodeSix, TranslationService.LanguageCodeSetD.CodeSeven, TranslationService.LanguageCodeSetD.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrd(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetA.CodeOne, TranslationService.LanguageCodeSetA.CodeTwo, TranslationService.LanguageCodeSetA.CodeThree, TranslationService.LanguageCodeSetA.CodeFour, TranslationService.LanguageCodeSetA.CodeFive, TranslationService.LanguageCodeSetA.CodeSix, TranslationService.LanguageCodeSetA.CodeSeven, TranslationService.LanguageCodeSetA.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrf(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetC.CodeOne, TranslationService.LanguageCodeSetC.CodeTwo, TranslationService.LanguageCodeSetC.CodeThree, TranslationService.LanguageCodeSetC.CodeFour, TranslationService.LanguageCodeSetC.CodeFive, TranslationService.LanguageCodeSetC.CodeSix, TranslationService.LanguageCodeSetC.CodeSeven, TranslationService.LanguageCodeSetC.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrg(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetF.CodeOne, TranslationService.LanguageCodeSetF.CodeTwo, TranslationService.LanguageCodeSetF.CodeThree, TranslationService.LanguageCodeSetF.CodeFour, TranslationService.LanguageCodeSetF.CodeFive, TranslationService.LanguageCodeSetF.CodeSix, TranslationService.LanguageCodeSetF.CodeSeven, TranslationService.LanguageCodeSetF.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrc(out string sourceCode, out string targetCode)
+	{
+		this.ResolveSecondaryLabels(out sourceCode, out targetCode);
+	}
+
+	private void hrh(out string sourceCode, out string targetCode)
+	{
+		this.ResolveSecondaryLabels(out sourceCode, out targetCode);
 	}
 }

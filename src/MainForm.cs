@@ -816,7 +816,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796964))
                 {
-                    result = OcrHelper2.PostImageToGateway((Bitmap)image);
+                    result = ImageUploader.UploadImage((Bitmap)image);
                 }
                 else if (mode == StringTable.Get(1503796979))
                 {

@@ -4,6 +4,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
+using VelnoVel;
 
 public static class SpeechService
 {
@@ -63,6 +64,20 @@ public static class SpeechService
         string url = StringTable.Get(1503876142) + client + StringTable.Get(1503876121) + token + StringTable.Get(1503876216) + HttpUtility.UrlEncode(text) + StringTable.Get(1503876212) + voice + StringTable.Get(1503876166) + speed + StringTable.Get(1503876178) + tone;
         string result = url;
         return result;
+    }
+
+    /// <summary>
+    /// Reads text aloud on a background thread, sentence by sentence, until the text ends, a
+    /// sentence fails or SetMuted(true) stops it. box and isTop tell where the text came from; the
+    /// toggle that started the reading also ends it, so the thread needs only the text.
+    /// </summary>
+    public static void StartSpeakingThread(string text, System.Windows.Forms.Control box, bool isTop)
+    {
+        SpeakContext context = new SpeakContext();
+        context.text = text;
+        SpeechThread = new Thread(context.Speak);
+        SpeechThread.IsBackground = true;
+        SpeechThread.Start();
     }
 
     public static bool GetMuted()
@@ -158,5 +173,50 @@ public static class SpeechService
 
         string result = text;
         return result;
+    }
+
+    private sealed class SpeakContext
+    {
+        public string text;
+
+        internal void Speak()
+        {
+            // ReplaceSpecialSymbols puts a marker after each stop; the text is split there.
+            string[] sentences = ReplaceSpecialSymbols(text).Split(new string[] { StringTable.Get(1503876296) }, StringSplitOptions.RemoveEmptyEntries);
+            foreach (string sentence in sentences)
+            {
+                if (GetMuted())
+                {
+                    break;
+                }
+                if (ShellExtensions.IsNullOrBlank(sentence))
+                {
+                    continue;
+                }
+                try
+                {
+                    // The sentence fetched last is played again from its file.
+                    if (sentence != cachedKey || !File.Exists(cachedFile))
+                    {
+                        string path = Path.Combine(TempFolder, Guid.NewGuid().ToString("N") + ".mp3");
+                        ApplyPair(BuildVoiceUrl(sentence), path);
+                        cachedFile = path;
+                        cachedKey = sentence;
+                    }
+                    AudioPlayer.SetFilePath(cachedFile);
+                    AudioPlayer.Play();
+                    if (AudioPlayer.IsPlaying())
+                    {
+                        AudioPlayer.WaitForStop();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // No voice (no network, no token, nothing to play it on): the reading ends.
+                    LogWriter.WriteLog("speech_Information", ex.Message);
+                    break;
+                }
+            }
+        }
     }
 }

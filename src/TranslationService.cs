@@ -15,6 +15,7 @@ using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Tmt.V20180321;
 using TencentCloud.Tmt.V20180321.Models;
+using VelnoVel;
 
 public sealed partial class TranslationService
 {
@@ -498,8 +499,8 @@ public sealed partial class TranslationService
 	{
 		string postData = string.Format(StringTable.ays(1503880990), new object[]
 		{
-			ApiKeys.jcq,
-			ApiKeys.jcs,
+			ApiKeys.UserEmail,
+			ApiKeys.Password,
 			HttpUtility.UrlEncode("翻译内容"),
 			src
 		});
@@ -619,7 +620,7 @@ public sealed partial class TranslationService
 		return result;
 	}
 
-	protected static string TruncateForSign(string q)
+	public static string TruncateForSign(string q)
 	{
 		bool flag = q == null;
 		string result;
@@ -833,6 +834,12 @@ public sealed partial class TranslationService
 		public static MatchEvaluator cachedEvaluator;
 
 		public static readonly TranslationService.EvaluatorCache Instance = new TranslationService.EvaluatorCache();
+
+		// A 13-digit millisecond stamp becomes its date, quoted so the JSON stays valid.
+		internal string dgj(Match match)
+		{
+			return "\"" + UnixTimeConverter.ParseUnixMilliseconds(match.Value).ToString("yyyy-MM-dd HH:mm:ss") + "\"";
+		}
 	}
 
 	public static class LanguageCodeSetA
