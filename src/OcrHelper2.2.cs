@@ -641,7 +641,7 @@ public static partial class OcrHelper2
         var m_salt = ((long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds / 1000).ToString();
         dictionary.Add(StringTable.GetString(1503833217), m_salt);
         //计算签名时的原始请求内容
-        var content_pettern = appid + TruncateForSigning(m_img) + m_timestamp + m_salt + appkey;
+        var content_pettern = appid + TranslationService.TruncateForSign(m_img) + m_timestamp + m_salt + appkey;
         //根据原始请求内容计算签名signature，使用SHA-256算法
         var m_sign = ComputeHexHash(content_pettern, new SHA256CryptoServiceProvider());
 

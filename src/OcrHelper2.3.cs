@@ -186,7 +186,7 @@ public static partial class OcrHelper2
         // The salt and curtime strings signed here are the same ones sent as parameters, so each
         // is computed once and reused. Any change to the order or to one value changes the SHA-256
         // signature.
-        string signSource = appKey + TruncateForSigning(imageBase64) + salt + curtime + appSecret;
+        string signSource = appKey + TranslationService.TruncateForSign(imageBase64) + salt + curtime + appSecret;
         string sign = ComputeHexHash(signSource, new SHA256CryptoServiceProvider());
         parameters.Add(StringTable.ays(1503833247), appKey);
         parameters.Add(StringTable.ays(1503833324), salt);
@@ -462,7 +462,7 @@ public static partial class OcrHelper2
 
         // Same signing scheme as the text path above: appid, shortened image, salt, curtime,
         // secret, hashed with SHA-256.
-        string signSource = appid + TruncateForSigning(imageBase64) + salt + curtime + secret_key;
+        string signSource = appid + TranslationService.TruncateForSign(imageBase64) + salt + curtime + secret_key;
         string sign = ComputeHexHash(signSource, new SHA256CryptoServiceProvider());
         parameters.Add(StringTable.ays(1503833247), appid);
         parameters.Add(StringTable.ays(1503833324), salt);
