@@ -6,29 +6,6 @@ using DSkin.Controls;
 public sealed partial class SettingsForm : CaptionForm
 {
 	/// <summary>
-	/// lblHintCursorA, B and C are written by the AppIdBox, MathBox and ServiceBox change handlers.
-	/// lblHintCursorD is only read here, by OnEngineHintClick.
-	/// </summary>
-	private DSkinLabel lblHintCursorA;
-
-	private DSkinLabel lblHintCursorB;
-
-	private DSkinLabel lblHintCursorC;
-
-	private DSkinLabel lblHintCursorD;
-
-	[global::System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "SendMessage")]
-	private static extern global::System.IntPtr SendMessage(global::System.IntPtr hWnd, int msg, int wParam);
-
-	public DropDownButton AppIdBox;
-
-	public DropDownButton MathBox;
-
-	public DropDownButton ServiceBox;
-
-	public DropDownButton EngineBox;
-
-	/// <summary>
 	/// Sets lblHintCursorC from the text now selected in ServiceBox. Several services share one
 	/// hint string, so the cases differ only in which string they compare against.
 	/// </summary>
@@ -336,8 +313,6 @@ public sealed partial class SettingsForm : CaptionForm
 			ShowKeyDialog(EngineBox.GetText(), this);
 		}
 	}
-
-	public string BasePath;
 
 	/// <summary>
 	/// Opens the key or script dialog for the named engine, filled from saved settings. Every
@@ -650,6 +625,185 @@ public sealed partial class SettingsForm : CaptionForm
 				scriptForm.SecondaryButton.Click += state.OnScriptSave;
 			}
 			break;
+		}
+	}
+
+	/// <summary>
+	/// Holds the two-box text-recognition key dialog and its owner, and writes the boxes back on save.
+	/// </summary>
+	private sealed class DialogContext
+	{
+		public global::System.Windows.Forms.Control parentControl;
+
+		public PathSettingsForm keyForm;
+
+		public void OnHandTencentCloudSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.HandTencentCloudAppid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.HandTencentCloudKey = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnTencentCloudSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnSougouSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.sougouAppid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.sougouKey = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnXunfeiGeneralSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.xunfei_general_appid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.xunfei_general_key = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnXunfeiHandwritingSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.xunfei_handwriting_appid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.xunfei_handwriting_key = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnHeheSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.hehe_appid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.hehe_key = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnBaiduSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.baiduAppid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.baiduKey = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnBaiduAccurateSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.baiduaccurateAppid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.baiduaccurateKey = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnBaiduAllSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.baiduAppidAll = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.baiduKeyAll = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+
+		public void OnYoudaoSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
+			config.CustomKey.TxtOCR.youdaoKey = this.keyForm.urlTextBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.keyForm.Close();
+		}
+	}
+
+	/// <summary>
+	/// The text-recognition dialogs that need more than two boxes (four- and three-row key dialogs, the script editor), each in its own slot with its own handlers.
+	/// </summary>
+	private sealed class DialogState
+	{
+		public DialogContext keyFormContext;
+
+		public LinkDialog secretIdForm;
+
+		public LinkDialog secretKeyForm;
+
+		public LinkDialog appIdForm;
+
+		public LinkDialog userIdForm;
+
+		public ScriptEditorForm scriptForm;
+
+		public void OnSecretIdOk(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.tencent_appid = this.secretIdForm.FirstRowBox.Text;
+			config.CustomKey.TxtOCR.tencent_secretId = this.secretIdForm.SecondRowBox.Text;
+			config.CustomKey.TxtOCR.tencent_secretKey = this.secretIdForm.ThirdRowBox.Text;
+			config.CustomKey.TxtOCR.tencent_userid = this.secretIdForm.FourthRowBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.secretIdForm.Close();
+		}
+
+		public void OnSecretKeyOk(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.Handtencent_appid = this.secretKeyForm.FirstRowBox.Text;
+			config.CustomKey.TxtOCR.Handtencent_secretId = this.secretKeyForm.SecondRowBox.Text;
+			config.CustomKey.TxtOCR.Handtencent_secretKey = this.secretKeyForm.ThirdRowBox.Text;
+			config.CustomKey.TxtOCR.Handtencent_userid = this.secretKeyForm.FourthRowBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.secretKeyForm.Close();
+		}
+
+		public void OnAppIdShown(object sender, global::System.EventArgs e)
+		{
+			// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+			this.appIdForm.TopMost = this.keyFormContext.parentControl.FindForm().TopMost;
+		}
+
+		public void OnAppIdOk(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.xunfei_appid = this.appIdForm.FirstRowBox.Text;
+			config.CustomKey.TxtOCR.xunfei_secretkey = this.appIdForm.SecondRowBox.Text;
+			config.CustomKey.TxtOCR.xunfei_key = this.appIdForm.ThirdRowBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.appIdForm.Close();
+		}
+
+		public void OnUserIdShown(object sender, global::System.EventArgs e)
+		{
+			// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+			this.userIdForm.TopMost = this.keyFormContext.parentControl.FindForm().TopMost;
+		}
+
+		public void OnUserIdOk(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustomKey.TxtOCR.xunfei_Multilingual_appid = this.userIdForm.FirstRowBox.Text;
+			config.CustomKey.TxtOCR.xunfei_Multilingual_secretkey = this.userIdForm.SecondRowBox.Text;
+			config.CustomKey.TxtOCR.xunfei_Multilingual_key = this.userIdForm.ThirdRowBox.Text;
+			UserDataStore.ApplyOnUiThread(config);
+			this.userIdForm.Close();
+		}
+
+		public void OnScriptSave(object sender, global::System.EventArgs e)
+		{
+			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			config.CustOCRTxt.Custom_script = this.scriptForm.CodeEditor.Text;
+			UserDataStore.ApplyOnUiThread(config);
 		}
 	}
 }

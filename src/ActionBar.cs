@@ -285,6 +285,14 @@ public sealed partial class ActionBar : DSkin.DirectUI.DuiBaseControl
 		public ActionBar Owner;
 
 		public string NewText;
+
+		/// <summary>
+		/// Runs on the UI thread and puts the new text on the label button.
+		/// </summary>
+		internal void hkf()
+		{
+			this.Owner.duiLabel1.Text = this.NewText;
+		}
 	}
 
 	public delegate void ReadHandler(object sender, EventArgs e);

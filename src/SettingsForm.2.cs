@@ -58,36 +58,36 @@ public sealed partial class SettingsForm : CaptionForm
 
             // 保存所有热键配置
             set.Hotkey.HotKeyOCRTxt.Text = this.hotkeyOcrText.keyTextBox.Text;
-            set.Hotkey.HotKeyOCRTxt.Hotkeys = this.hotkeyOcrText.keyTextBox.kne();
+            set.Hotkey.HotKeyOCRTxt.Hotkeys = this.hotkeyOcrText.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyShow.Text = this.hotkeyShow.keyTextBox.Text;
-            set.Hotkey.HotKeyShow.Hotkeys = this.hotkeyShow.keyTextBox.kne();
+            set.Hotkey.HotKeyShow.Hotkeys = this.hotkeyShow.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyMuliti.Text = this.hotkeyMulti.keyTextBox.Text;
-            set.Hotkey.HotKeyMuliti.Hotkeys = this.hotkeyMulti.keyTextBox.kne();
+            set.Hotkey.HotKeyMuliti.Hotkeys = this.hotkeyMulti.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyRecoder.Text = this.hotkeyRecord.keyTextBox.Text;
-            set.Hotkey.HotKeyRecoder.Hotkeys = this.hotkeyRecord.keyTextBox.kne();
+            set.Hotkey.HotKeyRecoder.Hotkeys = this.hotkeyRecord.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyPaste.Text = this.hotkeyPaste.keyTextBox.Text;
-            set.Hotkey.HotKeyPaste.Hotkeys = this.hotkeyPaste.keyTextBox.kne();
+            set.Hotkey.HotKeyPaste.Hotkeys = this.hotkeyPaste.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyCatch.Text = this.hotkeyCatch.keyTextBox.Text;
-            set.Hotkey.HotKeyCatch.Hotkeys = this.hotkeyCatch.keyTextBox.kne();
+            set.Hotkey.HotKeyCatch.Hotkeys = this.hotkeyCatch.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyOCRRect.Text = this.hotkeyOcrRect.keyTextBox.Text;
-            set.Hotkey.HotKeyOCRRect.Hotkeys = this.hotkeyOcrRect.keyTextBox.kne();
+            set.Hotkey.HotKeyOCRRect.Hotkeys = this.hotkeyOcrRect.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyQuicktrans.Text = this.hotkeyQuickTrans.keyTextBox.Text;
-            set.Hotkey.HotKeyQuicktrans.Hotkeys = this.hotkeyQuickTrans.keyTextBox.kne();
+            set.Hotkey.HotKeyQuicktrans.Hotkeys = this.hotkeyQuickTrans.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeySearch.Text = this.hotkeyQuickSearch.keyTextBox.Text;
-            set.Hotkey.HotKeySearch.Hotkeys = this.hotkeyQuickSearch.keyTextBox.kne();
-            set.Hotkey.QuickPanel.Hotkeys = this.hotkeyQuickPanel.keyTextBox.kne();
+            set.Hotkey.HotKeySearch.Hotkeys = this.hotkeyQuickSearch.keyTextBox.GetLastKeyText();
+            set.Hotkey.QuickPanel.Hotkeys = this.hotkeyQuickPanel.keyTextBox.GetLastKeyText();
             set.Hotkey.QuickPanel.Text = this.hotkeyQuickPanel.keyTextBox.Text;
-            set.Hotkey.HotKeyOCRTable.Hotkeys = this.hotkeyOcrTable.keyTextBox.kne();
+            set.Hotkey.HotKeyOCRTable.Hotkeys = this.hotkeyOcrTable.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyOCRTable.Text = this.hotkeyOcrTable.keyTextBox.Text;
-            set.Hotkey.HotKeyOCRMath.Hotkeys = this.hotkeyOcrMath.keyTextBox.kne();
+            set.Hotkey.HotKeyOCRMath.Hotkeys = this.hotkeyOcrMath.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyOCRMath.Text = this.hotkeyOcrMath.keyTextBox.Text;
-            set.Hotkey.HotKeyOCRColumn.Hotkeys = this.hotkeyOcrColumn.keyTextBox.kne();
+            set.Hotkey.HotKeyOCRColumn.Hotkeys = this.hotkeyOcrColumn.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeyOCRColumn.Text = this.hotkeyOcrColumn.keyTextBox.Text;
-            set.Hotkey.HotkeyFloatPanel.Hotkeys = this.hotkeyFloatPanel.keyTextBox.kne();
+            set.Hotkey.HotkeyFloatPanel.Hotkeys = this.hotkeyFloatPanel.keyTextBox.GetLastKeyText();
             set.Hotkey.HotkeyFloatPanel.Text = this.hotkeyFloatPanel.keyTextBox.Text;
-            set.Hotkey.HotkeyVoice.Hotkeys = this.hotkeyVoice.keyTextBox.kne();
+            set.Hotkey.HotkeyVoice.Hotkeys = this.hotkeyVoice.keyTextBox.GetLastKeyText();
             set.Hotkey.HotkeyVoice.Text = this.hotkeyVoice.keyTextBox.Text;
-            set.Hotkey.HotKeySelecttrans.Hotkeys = this.hotkeySelectTrans.keyTextBox.kne();
+            set.Hotkey.HotKeySelecttrans.Hotkeys = this.hotkeySelectTrans.keyTextBox.GetLastKeyText();
             set.Hotkey.HotKeySelecttrans.Text = this.hotkeySelectTrans.keyTextBox.Text;
 
             // 保存接口配置
@@ -115,7 +115,7 @@ public sealed partial class SettingsForm : CaptionForm
             set.Set.CatchIsShowCross = this.chkCatchCross.Checked;
             // The recorder mode goes to the active profile's player at once, without waiting for
             // the configuration to be reloaded.
-            AppSettings3.GetActiveProfile().Player.kln(set.Set.Recodermode);
+            AppSettings3.GetActiveProfile().Player.SetCaption(set.Set.Recodermode);
 
             set.Form.OCR.OCRFontSize = this.ClickActionSelector.GetText();
             set.Form.OCR.OCRFontStyle = this.OutputFormatSelector.GetText();
@@ -213,15 +213,15 @@ public sealed partial class SettingsForm : CaptionForm
         // panelA is a 1-pixel-wide vertical divider. Positions are DPI-scaled, and
         // SetChildIndex(…, 0) brings it to the front of the z-order. panelA must already be a
         // child of the form, or SetChildIndex throws.
-        this.panelA.Location = new Point(DpiHelper.ScaleByDpi((object)92), DpiHelper.ScaleByDpi((object)36));
+        this.panelA.Location = new Point(DpiHelper.ScaleByDpi(92), DpiHelper.ScaleByDpi(36));
         this.panelA.Width = 1;
-        this.panelA.Height = this.MainTabs.Height - DpiHelper.ScaleByDpi((object)10);
+        this.panelA.Height = this.MainTabs.Height - DpiHelper.ScaleByDpi(10);
         this.Controls.SetChildIndex(this.panelA, 0);
         // contentPanel is a 1-pixel-high horizontal line. It is added before it is moved to the
         // front, and it starts hidden.
-        this.contentPanel.Width = this.MainTabs.Width - DpiHelper.ScaleByDpi((object)50);
+        this.contentPanel.Width = this.MainTabs.Width - DpiHelper.ScaleByDpi(50);
         this.contentPanel.Height = 1;
-        this.contentPanel.Location = new Point(DpiHelper.ScaleByDpi((object)92), DpiHelper.ScaleByDpi((object)65));
+        this.contentPanel.Location = new Point(DpiHelper.ScaleByDpi(92), DpiHelper.ScaleByDpi(65));
         this.Controls.Add(contentPanel);
         this.Controls.SetChildIndex(this.contentPanel, 0);
         this.contentPanel.Visible = false;
@@ -286,7 +286,7 @@ public sealed partial class SettingsForm : CaptionForm
             if (ctrl is DSkinCheckBox)
             {
                 DSkinCheckBox checkBox = (DSkinCheckBox)ctrl;
-                checkBox.CheckRectWidth = DpiHelper.ScaleByDpi((object)checkBox.CheckRectWidth);
+                checkBox.CheckRectWidth = DpiHelper.ScaleByDpi(checkBox.CheckRectWidth);
             }
             if (ctrl is DSkinRadioButton)
             {
@@ -350,7 +350,7 @@ public sealed partial class SettingsForm : CaptionForm
     private void OnFormClosing(object sender, FormClosingEventArgs e)
     {
         if (pageHost != null)
-            pageHost.exk(true);
+            pageHost.SetIsStopping(true);
         this.ApplySettings();
         HotKeyHelper2.UnregisterHotKey(this.Handle, 901);
     }
@@ -480,7 +480,7 @@ public sealed partial class SettingsForm : CaptionForm
         // The new frame rate reaches a preview only while one is running.
         if (this.pageHost != null)
         {
-            this.pageHost.exk(this.trackAnimFps.Value);
+            this.pageHost.SetFrameRate(this.trackAnimFps.Value);
         }
     }
 
@@ -506,11 +506,9 @@ public sealed partial class SettingsForm : CaptionForm
             defaults.Set.SoundPath = AppDomain.CurrentDomain.BaseDirectory + StringTable.ays(1503852004);
             defaults.Information.Account = current.Information.Account;
             defaults.Information.Password = current.Information.Password;
-            string json = JsonConvert.SerializeObject(defaults);
-            // Written in the same DES-hex form the store reads, then the controls are refilled
-            // from it.
-            string encrypted = DesCrypto.EncryptToHex(json, StringTable.ays(1503809580));
-            TextFileIO.WriteAllText(UserDataStore.MainDataPath, encrypted);
+            // Written by the store itself, in the same DES-hex form and key it reads, then the
+            // controls are refilled from it.
+            UserDataStore.SaveMainData(defaults);
             this.LoadSettings();
         }
     }
@@ -535,7 +533,7 @@ public sealed partial class SettingsForm : CaptionForm
     {
         if (this.pageHost != null)
         {
-            this.pageHost.exk(true);
+            this.pageHost.SetIsStopping(true);
             this.lblCursorHint2.Text = "开始录制";
             this.pageHost = null;
         }
@@ -575,7 +573,7 @@ public sealed partial class SettingsForm : CaptionForm
 
     private void OnCaptureRectClick(object sender, EventArgs e)
     {
-        Rectangle rect = AppSettings3.GetActiveProfile().Player.cue(true);
+        Rectangle rect = AppSettings3.GetActiveProfile().Player.SelectRegion(true);
 
         // The rectangle is stored as "X,Y,Width,Height", e.g. 10,20,300,200 becomes
         // "10,20,300,200", and saved immediately.

@@ -6,9 +6,6 @@ using System.Threading.Tasks;
 
 public sealed partial class SettingsForm : CaptionForm
 {
-    [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "SendMessage")]
-    private static extern IntPtr SendMessage(IntPtr handle, int message, int parameter);
-
     private void OnClickActionChanged(object sender, EventArgs e)
     {
         // Maps the displayed click-action text to the value stored in the active profile. The
@@ -21,7 +18,7 @@ public sealed partial class SettingsForm : CaptionForm
         // The double negation is just an equality test against the first option.
         if (!(action != StringTable.ays(1503790544)))
         {
-            AppSettings3.GetActiveProfile().lfs(StringTable.ays(1503818049));
+            AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818049));
         }
         else
         {
@@ -35,27 +32,27 @@ public sealed partial class SettingsForm : CaptionForm
                         {
                             if (action == StringTable.ays(1503790599))
                             {
-                                AppSettings3.GetActiveProfile().lfs(StringTable.ays(1503790728));
+                                AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790728));
                             }
                         }
                         else
                         {
-                            AppSettings3.GetActiveProfile().lfs(StringTable.ays(1503790779));
+                            AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790779));
                         }
                     }
                     else
                     {
-                        AppSettings3.GetActiveProfile().lfs(StringTable.ays(1503818107));
+                        AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818107));
                     }
                 }
                 else
                 {
-                    AppSettings3.GetActiveProfile().lfs(StringTable.ays(1503818102));
+                    AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818102));
                 }
             }
             else
             {
-                AppSettings3.GetActiveProfile().lfs(StringTable.ays(1503790752));
+                AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790752));
             }
         }
     }
@@ -71,7 +68,7 @@ public sealed partial class SettingsForm : CaptionForm
         format = selected;
         if (!(format != StringTable.ays(1503817999)))
         {
-            AppSettings3.GetActiveProfile().lfk(StringTable.ays(1503817999));
+            AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503817999));
         }
         else
         {
@@ -83,22 +80,22 @@ public sealed partial class SettingsForm : CaptionForm
                     {
                         if (format == StringTable.ays(1503818032))
                         {
-                            AppSettings3.GetActiveProfile().lfk(StringTable.ays(1503818032));
+                            AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818032));
                         }
                     }
                     else
                     {
-                        AppSettings3.GetActiveProfile().lfk(StringTable.ays(1503790682));
+                        AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503790682));
                     }
                 }
                 else
                 {
-                    AppSettings3.GetActiveProfile().lfk(StringTable.ays(1503818005));
+                    AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818005));
                 }
             }
             else
             {
-                AppSettings3.GetActiveProfile().lfk(StringTable.ays(1503818010));
+                AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818010));
             }
         }
     }
@@ -113,19 +110,19 @@ public sealed partial class SettingsForm : CaptionForm
         language = selected;
         if (!(language != StringTable.ays(1503804003)))
         {
-            AppSettings3.GetActiveProfile().lfy(StringTable.ays(1503790722));
+            AppSettings3.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790722));
         }
         else
         {
             if (language == StringTable.ays(1503820118))
             {
-                AppSettings3.GetActiveProfile().lfy(StringTable.ays(1503790748));
+                AppSettings3.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790748));
             }
         }
     }
 
     /// <summary>
-    /// Maps the hotkey-mode text to the value passed to hrd. Each stored value comes from a
+    /// Maps the hotkey-mode text to the value passed to ApplyAlignment. Each stored value comes from a
     /// different key than the one compared, and unmatched text changes nothing.
     /// </summary>
     private void OnHotkeyModeChanged(object sender, EventArgs e)
@@ -135,7 +132,7 @@ public sealed partial class SettingsForm : CaptionForm
         mode = selected;
         if (!(mode != StringTable.ays(1503790610)))
         {
-            AppSettings3.GetActiveProfile().hrd(StringTable.ays(1503790742));
+            AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790742));
         }
         else
         {
@@ -145,17 +142,17 @@ public sealed partial class SettingsForm : CaptionForm
                 {
                     if (mode == StringTable.ays(1503790667))
                     {
-                        AppSettings3.GetActiveProfile().hrd(StringTable.ays(1503790794));
+                        AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790794));
                     }
                 }
                 else
                 {
-                    AppSettings3.GetActiveProfile().hrd(StringTable.ays(1503790845));
+                    AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790845));
                 }
             }
             else
             {
-                AppSettings3.GetActiveProfile().hrd(StringTable.ays(1503790817));
+                AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790817));
             }
         }
     }
@@ -809,5 +806,270 @@ public sealed partial class SettingsForm : CaptionForm
             this.Components.Dispose();
         }
         base.Dispose(disposing);
+    }
+
+    /// <summary>
+    /// Holds the FTP upload dialog and writes its boxes back on confirm.
+    /// </summary>
+    private sealed class FtpDialogHolder
+    {
+        public LoginForm4 ftpForm;
+
+        public void SaveFtpSettings(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            // Same box-to-field mapping as the dialog was filled with: the port sits in AccountBox and
+            // the account in NicknameBox.
+            config.Set.Ftp_path = this.ftpForm.HostBox.Text;
+            config.Set.Ftp_port = ShellExtensions.ToInt32(this.ftpForm.AccountBox.Text);
+            config.Set.Ftp_account = this.ftpForm.NicknameBox.Text;
+            config.Set.Ftp_password = this.ftpForm.PasswordBox.Text;
+            config.Set.Ftp_address = this.ftpForm.EmailBox.Text;
+            UserDataStore.ApplyOnUiThread(config);
+            this.ftpForm.Close();
+        }
+    }
+
+    /// <summary>
+    /// Holds the COS upload dialog and writes its boxes back on save.
+    /// </summary>
+    private sealed class CosDialogHolder
+    {
+        public CosForm cosForm;
+
+        public void SaveCosSettings(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            config.Set.Cos_secret_id = this.cosForm.bjr.Text;
+            config.Set.Cos_secret_key = this.cosForm.bjn.Text;
+            config.Set.Cos_Bucket = this.cosForm.bjp.Text;
+            config.Set.Cos_region = this.cosForm.bjq.Text;
+            config.Set.Cos_path = this.cosForm.bjo.Text;
+            UserDataStore.ApplyOnUiThread(config);
+            this.cosForm.Close();
+        }
+    }
+
+    /// <summary>
+    /// Holds the SM.MS token dialog and writes the token back on save.
+    /// </summary>
+    private sealed class SmmsDialogHolder
+    {
+        public AboutDialog smmsForm;
+
+        public void SaveSmmsToken(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            config.Set.smmstoken = this.smmsForm.inputBox.Text;
+            UserDataStore.ApplyOnUiThread(config);
+            this.smmsForm.Close();
+        }
+    }
+
+    /// <summary>
+    /// The text-recognition script list dialog and its confirm handler.
+    /// </summary>
+    private sealed class MathOcrDialogHandlers
+    {
+        public SettingsForm owner;
+
+        public SkinnedDialog ocrDialog;
+
+        public void SyncDialogTopMost(object sender, EventArgs e)
+        {
+            // The dialog takes the settings window's topmost state, so it is not hidden behind it.
+            this.ocrDialog.TopMost = this.owner.TopMost;
+        }
+
+        public void ConfirmMathOcrTemplate(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
+            // the group it was taken from.
+            config.CustOCRTxt = config.CustOCRTemp;
+            UserDataStore.ApplyOnUiThread(config);
+            this.ocrDialog.DialogResult = DialogResult.OK;
+        }
+    }
+
+    /// <summary>
+    /// The table-recognition script list dialog and its confirm handler.
+    /// </summary>
+    private sealed class TableOcrHandlers
+    {
+        public SettingsForm owner;
+
+        public SkinnedDialog tableDialog;
+
+        public void SyncTableTopMost(object sender, EventArgs e)
+        {
+            // The dialog takes the settings window's topmost state, so it is not hidden behind it.
+            this.tableDialog.TopMost = this.owner.TopMost;
+        }
+
+        public void ConfirmTableOcrTemplate(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
+            // the group it was taken from.
+            config.CustOCRTable = config.CustOCRTemp;
+            UserDataStore.ApplyOnUiThread(config);
+            this.tableDialog.DialogResult = DialogResult.OK;
+        }
+    }
+
+    /// <summary>
+    /// The formula-recognition script list dialog and its confirm handler.
+    /// </summary>
+    private sealed class MathTableHandlers
+    {
+        public SettingsForm owner;
+
+        public SkinnedDialog ocrDialog;
+
+        public void SyncMathTopMost(object sender, EventArgs e)
+        {
+            // The dialog takes the settings window's topmost state, so it is not hidden behind it.
+            this.ocrDialog.TopMost = this.owner.TopMost;
+        }
+
+        public void ConfirmMathTemplate(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
+            // the group it was taken from.
+            config.CustOCRMath = config.CustOCRTemp;
+            UserDataStore.ApplyOnUiThread(config);
+            this.ocrDialog.DialogResult = DialogResult.OK;
+        }
+    }
+
+    /// <summary>
+    /// The translation script list dialog and its confirm handler.
+    /// </summary>
+    private sealed class TransOcrHandlers
+    {
+        public SettingsForm owner;
+
+        public SkinnedDialog transDialog;
+
+        public void SyncTransTopMost(object sender, EventArgs e)
+        {
+            // The dialog takes the settings window's topmost state, so it is not hidden behind it.
+            this.transDialog.TopMost = this.owner.TopMost;
+        }
+
+        public void ConfirmTransTemplate(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
+            // the group it was taken from.
+            config.CustOCRTrans = config.CustOCRTemp;
+            UserDataStore.ApplyOnUiThread(config);
+            this.transDialog.DialogResult = DialogResult.OK;
+        }
+    }
+
+    /// <summary>
+    /// The column-recognition script list dialog and its confirm handler.
+    /// </summary>
+    private sealed class ColumnOcrHandlers
+    {
+        public SettingsForm owner;
+
+        public SkinnedDialog cos;
+
+        public void SyncColumnTopMost(object sender, EventArgs e)
+        {
+            // The dialog takes the settings window's topmost state, so it is not hidden behind it.
+            this.cos.TopMost = this.owner.TopMost;
+        }
+
+        public void ConfirmColumnTemplate(object sender, EventArgs e)
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
+            // the group it was taken from.
+            config.CustOCRColumn = config.CustOCRTemp;
+            UserDataStore.ApplyOnUiThread(config);
+            this.cos.DialogResult = DialogResult.OK;
+        }
+    }
+}
+
+/// <summary>
+/// Lists the custom scripts of one group for editing. The opener copies the group into the
+/// working copy CustOCRTemp before showing it; ticking an entry switches it on or off there, and
+/// the opener's SaveButton handler copies the working copy back into the group.
+/// </summary>
+public sealed class SkinnedDialog : Form
+{
+    public Button SaveButton;
+
+    private CheckedListBox itemList;
+
+    /// <summary>
+    /// The script type key of the group shown (the same key the exported script files carry).
+    /// </summary>
+    private string currentType;
+
+    public SkinnedDialog()
+    {
+        InitializeComponent();
+    }
+
+    public void SetCurrentType(string type)
+    {
+        currentType = type;
+    }
+
+    private void SkinnedDialog_Load(object sender, EventArgs e)
+    {
+        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        itemList.Items.Clear();
+        foreach (AppSettings2.CustomScriptEntry item in config.CustOCRTemp.CustomItem)
+        {
+            itemList.Items.Add(item.text, item.Enable);
+        }
+        itemList.ItemCheck += new ItemCheckEventHandler(this.ItemList_ItemCheck);
+    }
+
+    private void ItemList_ItemCheck(object sender, ItemCheckEventArgs e)
+    {
+        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        config.CustOCRTemp.CustomItem[e.Index].Enable = e.NewValue == CheckState.Checked;
+        UserDataStore.ApplyOnUiThread(config);
+    }
+
+    private void InitializeComponent()
+    {
+        this.itemList = new CheckedListBox();
+        this.SaveButton = new Button();
+        this.SuspendLayout();
+        // 
+        // itemList
+        // 
+        this.itemList.CheckOnClick = true;
+        this.itemList.Location = new Point(20, 20);
+        this.itemList.Size = new Size(360, 220);
+        // 
+        // SaveButton
+        // 
+        this.SaveButton.Location = new Point(300, 250);
+        this.SaveButton.Size = new Size(80, 28);
+        this.SaveButton.Text = "保存";
+        // 
+        // SkinnedDialog
+        // 
+        this.BackColor = Color.White;
+        this.ClientSize = new Size(400, 295);
+        this.Controls.Add(this.itemList);
+        this.Controls.Add(this.SaveButton);
+        this.FormBorderStyle = FormBorderStyle.FixedDialog;
+        this.MaximizeBox = false;
+        this.MinimizeBox = false;
+        this.StartPosition = FormStartPosition.CenterParent;
+        this.Load += new EventHandler(this.SkinnedDialog_Load);
+        this.ResumeLayout(false);
     }
 }

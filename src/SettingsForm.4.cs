@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 public sealed partial class SettingsForm : CaptionForm
 {
-    [System.Runtime.InteropServices.DllImport("User32.dll")]
-    private static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam);
-
     private void MarkDirty(object sender, EventArgs e)
     {
         this.hasLoaded = true;

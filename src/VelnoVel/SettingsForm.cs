@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-namespace VelnoVel
-{
 	public sealed partial class SettingsForm : CaptionForm
 	{
 		/// <summary>
@@ -617,5 +615,407 @@ namespace VelnoVel
 				AppSettings3.AccentColor = AppSettings3.Palette.Gray;
 			}
 		}
+
+		/// <summary>
+		/// Holds a column-recognition key dialog and writes its two boxes back on save.
+		/// </summary>
+		private sealed class OcrConfigContext
+		{
+			public PathSettingsForm keyForm;
+
+			public void SaveBaiduAccurateOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.ColumnOCR.baiduaccurateAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.ColumnOCR.baiduaccurateKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveBaiduOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.ColumnOCR.baiduAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.ColumnOCR.baiduKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveYoudaoOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.ColumnOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.ColumnOCR.youdaoKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveTencentCloudOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.ColumnOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.ColumnOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+		}
+
+		/// <summary>
+		/// Holds the four-row column-recognition key dialog and writes its rows back on OK.
+		/// </summary>
+		private sealed class CustomOcrContext
+		{
+			public LinkDialog textBoxForm;
+
+			public void SaveTencentOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.ColumnOCR.tencent_appid = this.textBoxForm.FirstRowBox.Text;
+				config.CustomKey.ColumnOCR.tencent_secretId = this.textBoxForm.SecondRowBox.Text;
+				config.CustomKey.ColumnOCR.tencent_secretKey = this.textBoxForm.ThirdRowBox.Text;
+				config.CustomKey.ColumnOCR.tencent_userid = this.textBoxForm.FourthRowBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.textBoxForm.Close();
+			}
+		}
+
+		/// <summary>
+		/// Holds the table-recognition key dialog and its owner, and writes the boxes back on save.
+		/// </summary>
+		private sealed class SmmsContext
+		{
+			public Control parentControl;
+			
+			public PathSettingsForm keyForm;
+
+			public void SyncTopMost(object sender, EventArgs e)
+			{
+				// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+				this.keyForm.TopMost = this.parentControl.FindForm().TopMost;
+			}
+
+			public void SavePaddleOcrPath(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TxtOCR.paddleocrPath = this.keyForm.pathTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveHeheTable(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TableOCR.hehe_table_appid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.TableOCR.hehe_table_key = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveBaiduTable(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TableOCR.baiduAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.TableOCR.baiduKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveBaiduTableV2(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TableOCR.baiduAppidV2 = this.keyForm.pathTextBox.Text;
+				config.CustomKey.TableOCR.baiduKeyV2 = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveYoudaoTable(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TableOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.TableOCR.youdaoKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveTencentCloudTable(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TableOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.TableOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveAliTable(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TableOCR.aliKey = this.keyForm.pathTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+		}
+
+		/// <summary>
+		/// The table dialogs that need more than two boxes: the four-row key dialog and the script editor.
+		/// </summary>
+		private sealed class TableDialogContext
+		{
+			public SmmsContext parentHandlers;
+			
+			public LinkDialog tencentForm;
+			
+			public ScriptEditorForm scriptForm;
+
+			public void SyncTencentTopMost(object sender, EventArgs e)
+			{
+				// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+				this.tencentForm.TopMost = this.parentHandlers.parentControl.FindForm().TopMost;
+			}
+
+			public void SyncScriptTopMost(object sender, EventArgs e)
+			{
+				// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+				this.scriptForm.TopMost = this.parentHandlers.parentControl.FindForm().TopMost;
+			}
+
+			public void SaveTencentTable(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.TableOCR.tencent_appid = this.tencentForm.FirstRowBox.Text;
+				config.CustomKey.TableOCR.tencent_secretId = this.tencentForm.SecondRowBox.Text;
+				config.CustomKey.TableOCR.tencent_secretKey = this.tencentForm.ThirdRowBox.Text;
+				config.CustomKey.TableOCR.tencent_userid = this.tencentForm.FourthRowBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.tencentForm.Close();
+			}
+
+			public void SaveCustomScript(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustOCRTable.Custom_script = this.scriptForm.CodeEditor.Text;
+				UserDataStore.ApplyOnUiThread(config);
+			}
+		}
+
+		/// <summary>
+		/// Holds the formula-recognition key dialog and its owner, and writes the boxes back on save.
+		/// </summary>
+		private sealed class CustomKeyMathHandlers
+		{
+			public Control parentControl;
+			
+			public PathSettingsForm keyForm;
+
+			public void SyncTopMost(object sender, EventArgs e)
+			{
+				// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+				this.keyForm.TopMost = this.parentControl.FindForm().TopMost;
+			}
+
+			public void SaveMathOcrSimpletex(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.MathOCR.simpletexName = this.keyForm.pathTextBox.Text;
+				config.CustomKey.MathOCR.simpletex = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveBaiduOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.MathOCR.baiduAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.MathOCR.baiduKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveMathpixOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.MathOCR.mathpixAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.MathOCR.mathpixKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveYoudaoOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.MathOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.MathOCR.youdaoKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveTencentCloudOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.MathOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.MathOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+		}
+
+		/// <summary>
+		/// The formula dialogs that need more than two boxes: the four-row key dialog and the script editor.
+		/// </summary>
+		private sealed class MathDialogContext
+		{
+			public CustomKeyMathHandlers parentHandlers;
+			
+			public LinkDialog tencentForm;
+			
+			public ScriptEditorForm scriptForm;
+
+			public void SyncTencentTopMost(object sender, EventArgs e)
+			{
+				// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+				this.tencentForm.TopMost = this.parentHandlers.parentControl.FindForm().TopMost;
+			}
+
+			public void SyncScriptTopMost(object sender, EventArgs e)
+			{
+				// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+				this.scriptForm.TopMost = this.parentHandlers.parentControl.FindForm().TopMost;
+			}
+
+			public void SaveTencentOcr(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustomKey.MathOCR.tencent_appid = this.tencentForm.FirstRowBox.Text;
+				config.CustomKey.MathOCR.tencent_secretId = this.tencentForm.SecondRowBox.Text;
+				config.CustomKey.MathOCR.tencent_secretKey = this.tencentForm.ThirdRowBox.Text;
+				config.CustomKey.MathOCR.tencent_userid = this.tencentForm.FourthRowBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.tencentForm.Close();
+			}
+
+			public void SaveCustomScript(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				config.CustOCRMath.Custom_script = this.scriptForm.CodeEditor.Text;
+				UserDataStore.ApplyOnUiThread(config);
+			}
+		}
+
+		/// <summary>
+		/// Holds the translation key dialog and its owner, and writes the boxes back on save. A configuration without a translation key group gets an empty one first.
+		/// </summary>
+		private sealed class TranslateDialogContext
+		{
+			public Control parentControl;
+			
+			public PathSettingsForm keyForm;
+
+			public void SyncTranslateTopMost(object sender, EventArgs e)
+			{
+				// The dialog takes the settings window's topmost state, so it is not hidden behind it.
+				this.keyForm.TopMost = this.parentControl.FindForm().TopMost;
+			}
+
+			public void SaveGoogleKey(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.googlekey = this.keyForm.pathTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveBaiduTranslate(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.baiduAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.Translate.baiduKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveSogouTranslate(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.sougouAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.Translate.sougouKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveCaiyunToken(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.caiyuntoken = this.keyForm.pathTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveTencentTranslate(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.tencentAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.Translate.tencentKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveOpenLClubTranslate(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.openlclubName = this.keyForm.pathTextBox.Text;
+				config.CustomKey.Translate.openlclubKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveDeeplTranslate(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.deeplName = this.keyForm.pathTextBox.Text;
+				config.CustomKey.Translate.deeplKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+
+			public void SaveYoudaoTranslate(object sender, EventArgs e)
+			{
+				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				if (config.CustomKey.Translate == null)
+				{
+					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+				}
+				config.CustomKey.Translate.youdaoAppid = this.keyForm.pathTextBox.Text;
+				config.CustomKey.Translate.youdaoKey = this.keyForm.urlTextBox.Text;
+				UserDataStore.ApplyOnUiThread(config);
+				this.keyForm.Close();
+			}
+		}
 	}
-}
