@@ -54,7 +54,16 @@ public sealed class HotKeyControl : UserControl
             {
                 // The previous registration under the same id is removed first, so the new
                 // combination replaces it instead of both staying active.
-                HotKeyHelper2.UnregisterHotKey(AppSettings3.GetActiveProfile().Handle, keyCode);
+                try
+                {
+                    HotKeyHelper2.UnregisterHotKey(AppSettings3.GetActiveProfile().Handle, keyCode);
+                }
+                catch (DllNotFoundException)
+                {
+                }
+                catch (EntryPointNotFoundException)
+                {
+                }
                 MessageFlags modifiers;
                 Keys keys;
                 HotKeyHelper2.ParseHotKey(keyTextBox.GetLastKeyText(), out modifiers, out keys);
@@ -77,7 +86,16 @@ public sealed class HotKeyControl : UserControl
             // Backspace resets both the text and the remembered combination, then drops the
             // registration.
             keyTextBox.SetLastKeyText(keyTextBox.Text = StringTable.ays(1503790483));
-            HotKeyHelper2.UnregisterHotKey(AppSettings3.GetActiveProfile().Handle, keyCode);
+            try
+            {
+                HotKeyHelper2.UnregisterHotKey(AppSettings3.GetActiveProfile().Handle, keyCode);
+            }
+            catch (DllNotFoundException)
+            {
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
             statusPictureBox.Image = IconFactory2.StatusIcon(false);
         }
     }

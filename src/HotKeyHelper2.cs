@@ -43,7 +43,19 @@ public static class HotKeyHelper2
     {
         // Map type 2 asks for the key's unshifted character, and a key with none gives 0, here
         // '\0'. Expects a bare key code, as callers pass e.KeyCode.
-        int keyValue = MapVirtualKey((uint)key, 2);
+        int keyValue;
+        try
+        {
+            keyValue = MapVirtualKey((uint)key, 2);
+        }
+        catch (DllNotFoundException)
+        {
+            keyValue = 0;
+        }
+        catch (EntryPointNotFoundException)
+        {
+            keyValue = 0;
+        }
         return Convert.ToChar(keyValue);
     }
 

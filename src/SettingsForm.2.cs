@@ -352,7 +352,16 @@ public sealed partial class SettingsForm : CaptionForm
         if (pageHost != null)
             pageHost.SetIsStopping(true);
         this.ApplySettings();
-        HotKeyHelper2.UnregisterHotKey(this.Handle, 901);
+        try
+        {
+            HotKeyHelper2.UnregisterHotKey(this.Handle, 901);
+        }
+        catch (DllNotFoundException)
+        {
+        }
+        catch (EntryPointNotFoundException)
+        {
+        }
     }
 
     private void HandleNoOp(object sender, EventArgs e)
