@@ -631,7 +631,7 @@ public sealed partial class SettingsForm : CaptionForm
 	/// <summary>
 	/// Holds the two-box text-recognition key dialog and its owner, and writes the boxes back on save.
 	/// </summary>
-	private sealed class DialogContext
+	internal sealed class DialogContext
 	{
 		public global::System.Windows.Forms.Control parentControl;
 

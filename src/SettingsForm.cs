@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using DSkin.Controls;
 using DSkin.DirectUI;
+using VelnoVel;
 
 public sealed partial class SettingsForm : CaptionForm
 {
