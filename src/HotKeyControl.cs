@@ -58,7 +58,7 @@ public sealed class HotKeyControl : UserControl
                 MessageFlags modifiers;
                 Keys keys;
                 HotKeyHelper2.ParseHotKey(keyTextBox.GetLastKeyText(), out modifiers, out keys);
-                if (!NativeHotkeys.iie(AppSettings3.GetActiveProfile().Handle, keyCode, modifiers, keys))
+                if (!NativeHotkeys.Register(AppSettings3.GetActiveProfile().Handle, keyCode, modifiers, keys))
                 {
                     statusPictureBox.Image = IconFactory2.StatusIcon(false);
                 }

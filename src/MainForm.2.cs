@@ -9,15 +9,6 @@ using mshtml;
 
 public sealed partial class MainForm : CaptionForm
 {
-	[DllImport("user32.dll")]
-	public static extern bool ShowWindow(IntPtr hWnd, int command);
-
-	[DllImport("kernel32.dll")]
-	public static extern int SetProcessWorkingSetSize(IntPtr process, int minimumSize, int maximumSize);
-
-	[DllImport("user32.dll")]
-	public static extern bool SetForegroundWindow(IntPtr hWnd);
-
 	/// <summary>
 	/// Custom-template modes are checked before IsLanguageMatch, so user scripts run even when the
 	/// language check fails. The first item whose text equals the mode minus its prefix wins. With

@@ -14,15 +14,6 @@ using ZXing;
 
 public sealed partial class MainForm : CaptionForm
 {
-    [DllImport("user32.dll", EntryPoint = "ShowWindow", CharSet = CharSet.Auto)]
-    public static extern bool ShowWindow(IntPtr hWnd, int flag);
-
-    [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize", CharSet = CharSet.Auto)]
-    public static extern int SetProcessWorkingSetSize(IntPtr hWnd, int minSize, int maxSize);
-
-    [DllImport("user32.dll", EntryPoint = "SetForegroundWindow", CharSet = CharSet.Auto)]
-    public static extern bool SetForegroundWindow(IntPtr hWnd);
-
     public void DispatchResult(string text)
     {
         // ForceCover is a one-shot override. It is cleared on first use, so only the next result

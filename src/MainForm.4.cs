@@ -15,16 +15,6 @@ using System.Windows.Forms;
 public sealed partial class MainForm : CaptionForm
 {
 
-    [DllImport("user32.dll", EntryPoint = "ShowWindow")]
-    public static extern bool ShowWindow(IntPtr p0, int p1);//api函数ShowWindow
-
-    [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-
-    public static extern int SetProcessWorkingSetSize(IntPtr p0, int p1, int p2);
-
-    [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-    public static extern bool SetForegroundWindow(IntPtr p0);
-
     /// <summary>
     /// Dispatches on the message's WParam as decimal text, compared against table entries. Each
     /// branch runs one action, and an unmatched value does nothing.

@@ -6,15 +6,6 @@ using System.Windows.Forms;
 
 public sealed partial class MainForm : CaptionForm
 {
-	[DllImport("user32.dll", EntryPoint = "ShowWindow")]
-	public static extern bool ShowWindow(nint hWnd, int nCmdShow);
-
-	[DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-	public static extern int SetProcessWorkingSetSize(nint process, int minimumSize, int maximumSize);
-
-	[DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-	public static extern bool SetForegroundWindow(nint hWnd);
-
 	private void PinToggleClick(object sender, MouseEventArgs e)
 	{
 		// The flag flips before the icon is drawn, so the icon shows the new state.

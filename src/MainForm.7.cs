@@ -12,15 +12,6 @@ using Newtonsoft.Json;
 
 public sealed partial class MainForm : CaptionForm
 {
-    [DllImport("user32.dll", EntryPoint = "ShowWindow")]
-    public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
-
-    [DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-    public static extern int SetProcessWorkingSetSize(IntPtr process, int minimumSize, int maximumSize);
-
-    [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-    public static extern bool SetForegroundWindow(IntPtr hWnd);
-
     /// <summary>
     /// ShowConnectedStatus and ShowDisconnectedStatus write the same two string-table entries in
     /// swapped places, so change both methods together.

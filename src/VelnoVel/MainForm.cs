@@ -10,19 +10,8 @@ using System.Web;
 using System.Windows.Forms;
 using DSkin.Controls;
 
-namespace VelnoVel
-{
 	public sealed partial class MainForm : CaptionForm
 	{
-		[DllImport("user32.dll", EntryPoint = "ShowWindow")]
-		public static extern bool ShowWindow(IntPtr hWnd, int nCmdShow);
-
-		[DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-		public static extern int SetProcessWorkingSetSize(IntPtr process, int minimumSize, int maximumSize);
-
-		[DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-		public static extern bool SetForegroundWindow(IntPtr hWnd);
-
 		/// <summary>
 		/// Keeps at most one window per form type. An open one is restored if minimized and brought
 		/// forward; otherwise a new one is made with the parameterless constructor.
@@ -642,4 +631,3 @@ namespace VelnoVel
 			base.Dispose(disposing);
 		}
 	}
-}
