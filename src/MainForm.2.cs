@@ -106,13 +106,13 @@ public sealed partial class MainForm : CaptionForm
 			}
 			// hra() is called again for each branch. If no mode matches, ResultText stays empty
 			// and lastResultLabel becomes an empty string.
-			if (this.hra() == "文本识别")
+			if (MainForm.GetCurrentSource() == "文本识别")
 			{
 				methodName = "方法名称:文本识别" + config.Interface.TxtOCR;
 				List<TextBlock> blocks;
 				this.ResultText = this.Recognize(config.Interface.TxtOCR, image, out blocks, false);
 			}
-			else if (this.hra() == "表格识别")
+			else if (MainForm.GetCurrentSource() == "表格识别")
 			{
 				methodName = "方法名称:表格识别" + config.Interface.TableOCR;
 				this.ResultText = this.RecognizeText(config.Interface.TableOCR, image);
@@ -123,7 +123,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html);
 				OcrHelper2.SetJsonResult(html);
 			}
-			else if (this.hra() == "列数识别")
+			else if (MainForm.GetCurrentSource() == "列数识别")
 			{
 				methodName = "方法名称:列数识别" + config.Interface.ColumnOCR;
 				this.ResultText = this.RecognizeColumn(config.Interface.ColumnOCR, image);
@@ -132,7 +132,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html2);
 				OcrHelper2.SetJsonResult(html2);
 			}
-			else if (this.hra() == "数学识别")
+			else if (MainForm.GetCurrentSource() == "数学识别")
 			{
 				methodName = "方法名称:数学识别" + config.Interface.MathOCR;
 				this.ResultText = this.RecognizeMath(config.Interface.MathOCR, image);
@@ -142,7 +142,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html3);
 				OcrHelper2.SetJsonResult(html3);
 			}
-			else if (this.hra() == "条形码识别")
+			else if (MainForm.GetCurrentSource() == "条形码识别")
 			{
 				methodName = "条形码识别";
 				this.ResultText = this.ExtractTextFromImage(image);
@@ -399,13 +399,13 @@ public sealed partial class MainForm : CaptionForm
 	}
 
 	/// <summary>
-	/// enr completes before hty is started on a pool thread. The task is not awaited, so its
+	/// enr completes before FetchAndUpdate is started on a pool thread. The task is not awaited, so its
 	/// exceptions are not seen here.
 	/// </summary>
 	private void StartBackgroundWork()
 	{
 		this.AppPaths.enr();
-		Task.Factory.StartNew(new Action(this.hty));
+		Task.Factory.StartNew(new Action(this.FetchAndUpdate));
 	}
 
 	/// <summary>

@@ -14,6 +14,8 @@ using ZXing;
 
 public sealed partial class MainForm : CaptionForm
 {
+    private BarcodeReader barcodeReader = new BarcodeReader();
+
     public void DispatchResult(string text)
     {
         // ForceCover is a one-shot override. It is cleared on first use, so only the next result
@@ -29,14 +31,14 @@ public sealed partial class MainForm : CaptionForm
             {
                 this.AppPaths.SetText(string.Empty);
             }
-            bool flag3 = this.GetResultFormat() == StringTable.Get(1503819875);
+            bool flag3 = MainForm.GetCurrentSource() == StringTable.Get(1503819875);
             if (flag3)
             {
                 this.AppPaths.ReplaceText(text);
             }
             else
             {
-                bool flag4 = this.GetResultFormat() == StringTable.Get(1503819890);
+                bool flag4 = MainForm.GetCurrentSource() == StringTable.Get(1503819890);
                 if (flag4)
                 {
                     this.AppPaths.ReplaceHtml(text);
@@ -46,7 +48,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else
                 {
-                    bool flag5 = this.GetResultFormat() == StringTable.Get(1503819856);
+                    bool flag5 = MainForm.GetCurrentSource() == StringTable.Get(1503819856);
                     if (flag5)
                     {
                         this.AppPaths.ReplaceText(text);
@@ -54,7 +56,7 @@ public sealed partial class MainForm : CaptionForm
                     }
                     else
                     {
-                        bool flag6 = this.GetResultFormat() == StringTable.Get(1503819841);
+                        bool flag6 = MainForm.GetCurrentSource() == StringTable.Get(1503819841);
                         if (flag6)
                         {
                             this.AppPaths.ReplaceText(text);
@@ -62,7 +64,7 @@ public sealed partial class MainForm : CaptionForm
                         }
                         else
                         {
-                            bool flag7 = this.GetResultFormat() == StringTable.Get(1503819951);
+                            bool flag7 = MainForm.GetCurrentSource() == StringTable.Get(1503819951);
                             if (flag7)
                             {
                                 this.AppPaths.ReplaceText(text);
@@ -75,14 +77,14 @@ public sealed partial class MainForm : CaptionForm
         }
         else
         {
-            bool flag8 = this.GetResultFormat() == StringTable.Get(1503819875);
+            bool flag8 = MainForm.GetCurrentSource() == StringTable.Get(1503819875);
             if (flag8)
             {
                 this.AppPaths.AppendText(text);
             }
             else
             {
-                bool flag9 = this.GetResultFormat() == StringTable.Get(1503819890);
+                bool flag9 = MainForm.GetCurrentSource() == StringTable.Get(1503819890);
                 if (flag9)
                 {
                     this.AppPaths.AppendHtml(text);
@@ -90,7 +92,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else
                 {
-                    bool flag10 = this.GetResultFormat() == StringTable.Get(1503819856);
+                    bool flag10 = MainForm.GetCurrentSource() == StringTable.Get(1503819856);
                     if (flag10)
                     {
                         this.AppPaths.AppendText(text);
@@ -98,7 +100,7 @@ public sealed partial class MainForm : CaptionForm
                     }
                     else
                     {
-                        bool flag11 = this.GetResultFormat() == StringTable.Get(1503819841);
+                        bool flag11 = MainForm.GetCurrentSource() == StringTable.Get(1503819841);
                         if (flag11)
                         {
                             this.AppPaths.AppendText(text);
@@ -106,7 +108,7 @@ public sealed partial class MainForm : CaptionForm
                         }
                         else
                         {
-                            bool flag12 = this.GetResultFormat() == StringTable.Get(1503819951);
+                            bool flag12 = MainForm.GetCurrentSource() == StringTable.Get(1503819951);
                             if (flag12)
                             {
                                 this.AppPaths.AppendText(text);
@@ -119,14 +121,14 @@ public sealed partial class MainForm : CaptionForm
         }
         // Only the first two result formats, or a format matching none of the five, reach this
         // step. The other three formats return early and skip the layout update.
-        bool flag13 = this.GetTextLayout() == StringTable.Get(1503797373);
+        bool flag13 = this.GetOcrPunctuation() == StringTable.Get(1503797373);
         if (flag13)
         {
             this.AppPaths.SetTextLayout(StringTable.Get(1503797373));
         }
         else
         {
-            bool flag14 = this.GetTextLayout() == StringTable.Get(1503795461);
+            bool flag14 = this.GetOcrPunctuation() == StringTable.Get(1503795461);
             if (flag14)
             {
                 this.AppPaths.SetTextLayout(StringTable.Get(1503795461));
@@ -261,9 +263,9 @@ public sealed partial class MainForm : CaptionForm
     {
         // All four accumulators are cleared first so results from a previous run are not mixed in.
         this.ResultText = string.Empty;
-        this.SetOcrResult(string.Empty);
-        this.SetTableResult(string.Empty);
-        this.SetColumnResult(string.Empty);
+        MainForm.SetOcrResult(string.Empty);
+        MainForm.SetTableResult(string.Empty);
+        MainForm.SetColumnResult(string.Empty);
         for (int i = 0; i < images.Count; i++)
         {
             Image image = images[i];
@@ -307,9 +309,9 @@ public sealed partial class MainForm : CaptionForm
             // The separator goes before each page's plain, CSV and JSON results, but after each
             // page's text in ResultText. With two pages, the first three fields start with a
             // separator and ResultText ends with one.
-            this.SetOcrResult(this.GetOcrResult() + StringTable.Get(1503817065) + OcrHelper2.GetPlainResult());
-            this.SetTableResult(this.GetTableResult() + StringTable.Get(1503817065) + OcrHelper2.GetCsvResult());
-            this.SetColumnResult(this.GetColumnResult() + StringTable.Get(1503817065) + OcrHelper2.GetJsonResult());
+            MainForm.SetOcrResult(MainForm.GetOcrResult() + StringTable.Get(1503817065) + OcrHelper2.GetPlainResult());
+            MainForm.SetTableResult(MainForm.GetTableResult() + StringTable.Get(1503817065) + OcrHelper2.GetCsvResult());
+            MainForm.SetColumnResult(MainForm.GetColumnResult() + StringTable.Get(1503817065) + OcrHelper2.GetJsonResult());
             this.ResultText = this.ResultText + str + StringTable.Get(1503817065);
         }
     }
@@ -583,7 +585,7 @@ public sealed partial class MainForm : CaptionForm
             bool flag2 = !this.ControlBox;
             if (flag2)
             {
-                this.OnCloseCommand();
+                this.HandleCloseRequest();
             }
         }
         else
@@ -636,5 +638,37 @@ public sealed partial class MainForm : CaptionForm
         config.OCRPlus.LeftorRight = record.OCRPlus.LeftorRight;
         config.OCRPlus.Clear = record.OCRPlus.Clear;
         UserDataStore.ApplyOnUiThread(config);
+    }
+
+    /// <summary>
+    /// The late-bound call sites HighlightTableCells builds on first use and reuses.
+    /// </summary>
+    private static class TableCallSites
+    {
+        public static CallSite<Func<CallSite, object, IHTMLElementCollection>> ElementsSite1;
+
+        public static CallSite<Func<CallSite, object, object>> ValueSite1;
+
+        public static CallSite<Func<CallSite, object, object>> ValueSite2;
+
+        public static CallSite<Func<CallSite, object, object>> ValueSite3;
+
+        public static CallSite<Func<CallSite, object, object>> ValueSite4;
+
+        public static CallSite<Func<CallSite, int, object, object>> IndexedSite1;
+
+        public static CallSite<Func<CallSite, int, object, object>> IndexedSite2;
+
+        public static CallSite<Func<CallSite, object, bool>> TestSite1;
+
+        public static CallSite<Func<CallSite, object, bool>> TestSite2;
+
+        public static CallSite<Func<CallSite, object, int, object>> IndexSite1;
+
+        public static CallSite<Func<CallSite, object, int, object>> IndexSite2;
+
+        public static CallSite<Func<CallSite, object, int, object>> IndexSite3;
+
+        public static CallSite<Func<CallSite, object, IHTMLTableCell>> CellSite1;
     }
 }

@@ -63,11 +63,11 @@ public sealed partial class MainForm : CaptionForm
             bool flag2 = !base.Visible;
             if (flag2)
             {
-                RestoreMainForm();
+                RestoreMainWindow();
             }
             else
             {
-                HideMainForm();
+                HideMainWindow();
             }
         }
         else if (text == StringTable.Get(1503790241))
@@ -99,11 +99,11 @@ public sealed partial class MainForm : CaptionForm
             bool flag3 = base.Visible;
             if (flag3)
             {
-                HideMainForm();
+                HideMainWindow();
             }
             else
             {
-                RestoreMainForm();
+                RestoreMainWindow();
             }
         }
         else if (text == StringTable.Get(1503790328))
@@ -128,7 +128,7 @@ public sealed partial class MainForm : CaptionForm
         }
         else if (text == StringTable.Get(1503790291))
         {
-            RestoreMainForm();
+            RestoreMainWindow();
         }
         else if (text == StringTable.Get(1503790382))
         {
@@ -223,7 +223,7 @@ public sealed partial class MainForm : CaptionForm
 
     public void HideAndStop()
     {
-        this.HideMainForm();
+        this.HideMainWindow();
         this.Player.OpenOptions();
 
     }
@@ -373,10 +373,9 @@ public sealed partial class MainForm : CaptionForm
     }
 
     /// <summary>
-    /// Expects at least four comma-separated fields in the order left, top, width, height, each
-    /// with two leading characters that are dropped. For example, "xx10,xx20,xx300,xx200" gives a
-    /// rectangle at 10,20 sized 300 by 200. Fields beyond the fourth are ignored. Fewer fields, a
-    /// field shorter than two characters, or non-numeric text throw.
+    /// Expects at least four comma-separated fields in the order left, top, width, height, as the
+    /// settings window stores them. For example, "10,20,300,200" gives a rectangle at 10,20 sized
+    /// 300 by 200. Fields beyond the fourth are ignored. Fewer fields or non-numeric text throw.
     /// </summary>
     private Rectangle ParseCatchRect(string that)
     {
@@ -384,10 +383,10 @@ public sealed partial class MainForm : CaptionForm
         {
             ','
         });
-        string str = array[0].Substring(2);
-        string str2 = array[1].Substring(2);
-        string str3 = array[2].Substring(2);
-        string str4 = array[3].Substring(2);
+        string str = array[0];
+        string str2 = array[1];
+        string str3 = array[2];
+        string str4 = array[3];
         Rectangle result = new Rectangle(int.Parse(str), int.Parse(str2), int.Parse(str3), int.Parse(str4));
         return result;
     }
@@ -402,7 +401,7 @@ public sealed partial class MainForm : CaptionForm
     {
         try
         {
-            this.RunOcrTask(this.CopyTextFromSelection());
+            this.RunOcrTask(MainForm.CopyTextFromSelection());
         }
         catch
         {
@@ -415,7 +414,7 @@ public sealed partial class MainForm : CaptionForm
     {
         MainForm.SearchContext Arg = new MainForm.SearchContext();
         Arg.mainForm = this;
-        Arg.text = this.CopyTextFromSelection();
+        Arg.text = MainForm.CopyTextFromSelection();
         // Nothing is started when the selection is null or empty.
         bool flag = !string.IsNullOrEmpty(Arg.text);
         if (flag)
@@ -615,7 +614,7 @@ public sealed partial class MainForm : CaptionForm
     {
         // The status is set to the default entry before the config value, then read back to pick
         // the menu icon. Any status not matched below gets the same icon and label as the default.
-        SetStatus(StringTable.Get(1503796127));
+        SetOcrStatus(StringTable.Get(1503796127));
         AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         ApplyFontStyle(this.ResolveSettingLabel(config.Form.OCR.OCRFontStyle));
         ApplyFontSize(this.ResolveSettingLabel(config.Form.OCR.OCRFontSize));
@@ -647,9 +646,9 @@ public sealed partial class MainForm : CaptionForm
             FirstToggle.Image = IconFactory2.LabelSymbolIcon(accentColor, FirstToggle.IsActive);
         }
         ApplyOcrPunctuation(config.Form.OCR.OCRPuncuntion);
-        ApplyOcrInterface(config.Form.OCR.OCRInterface);
-        SetStatus(config.Form.OCR.OCRStatus);
-        bool flag3 = this.GetStatus() == StringTable.Get(1503796127);
+        SetOcrInterface(config.Form.OCR.OCRInterface);
+        SetOcrStatus(config.Form.OCR.OCRStatus);
+        bool flag3 = this.GetOcrStatus() == StringTable.Get(1503796127);
         if (flag3)
         {
             MenuButton.Caption = (config.Form.OCR.OCRStatus);
@@ -658,7 +657,7 @@ public sealed partial class MainForm : CaptionForm
         }
         else
         {
-            bool flag4 = this.GetStatus() == StringTable.Get(1503790808);
+            bool flag4 = this.GetOcrStatus() == StringTable.Get(1503790808);
             if (flag4)
             {
                 MenuButton.Caption = (config.Form.OCR.OCRStatus);
@@ -667,7 +666,7 @@ public sealed partial class MainForm : CaptionForm
             }
             else
             {
-                bool flag5 = this.GetStatus() == StringTable.Get(1503790886);
+                bool flag5 = this.GetOcrStatus() == StringTable.Get(1503790886);
                 if (flag5)
                 {
                     MenuButton.Caption = (config.Form.OCR.OCRStatus);
@@ -964,9 +963,9 @@ public sealed partial class MainForm : CaptionForm
             Regex regex = new Regex(array[i], RegexOptions.IgnoreCase);
             text = regex.Replace(text, StringTable.Get(1503817065));
         }
-        text.Replace(StringTable.Get(1503791407), string.Empty);
-        text.Replace(StringTable.Get(1503791399), string.Empty);
-        text.Replace(StringTable.Get(1503817065), string.Empty);
+        text = text.Replace(StringTable.Get(1503791407), string.Empty);
+        text = text.Replace(StringTable.Get(1503791399), string.Empty);
+        text = text.Replace(StringTable.Get(1503817065), string.Empty);
         return text;
     }
 

@@ -22,12 +22,12 @@ public sealed partial class MainForm : CaptionForm
 		if (isActive)
 		{
 			Notifier.SetState(StringTable.Get(1503797373));
-			this.ApplyFirstOption(StringTable.Get(1503797373));
+			this.ApplyTransPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
 			Notifier.SetState(StringTable.Get(1503795461));
-			this.ApplyFirstOption(StringTable.Get(1503795461));
+			this.ApplyTransPunctuation(StringTable.Get(1503795461));
 		}
 	}
 
@@ -55,7 +55,7 @@ public sealed partial class MainForm : CaptionForm
 
 	private void PasteClick(object sender, MouseEventArgs e)
 	{
-		Image image = GetClipboardImage();
+		Image image = ScreenCatcher.GetClipboardImage();
 		// Without a clipboard image, a message task runs instead of recognition.
 		bool flag = image == null;
 		if (flag)
@@ -64,7 +64,7 @@ public sealed partial class MainForm : CaptionForm
 		}
 		else
 		{
-			this.ProcessImage(image);
+			this.RecognizeImage(image);
 		}
 	}
 
@@ -89,7 +89,7 @@ public sealed partial class MainForm : CaptionForm
 		if (flag)
 		{
 			AppPaths.SetText(GetOcrResult().Trim());
-			this.ActivateOrOpen();
+			this.RestoreMainWindow();
 		}
 	}
 
@@ -102,7 +102,7 @@ public sealed partial class MainForm : CaptionForm
 		if (flag)
 		{
 			AppPaths.SetText(GetTableResult().Trim());
-			this.ActivateOrOpen();
+			this.RestoreMainWindow();
 		}
 	}
 
@@ -115,7 +115,7 @@ public sealed partial class MainForm : CaptionForm
 		if (flag)
 		{
 			AppPaths.SetText(GetColumnResult().Trim());
-			this.ActivateOrOpen();
+			this.RestoreMainWindow();
 		}
 	}
 
@@ -145,12 +145,12 @@ public sealed partial class MainForm : CaptionForm
 		if (isActive)
 		{
 			AppPaths.SetState(StringTable.Get(1503797373));
-			this.ApplySecondOption(StringTable.Get(1503797373));
+			this.ApplyOcrPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
 			AppPaths.SetState(StringTable.Get(1503795461));
-			this.ApplySecondOption(StringTable.Get(1503795461));
+			this.ApplyOcrPunctuation(StringTable.Get(1503795461));
 		}
 	}
 
@@ -263,7 +263,7 @@ public sealed partial class MainForm : CaptionForm
 
 	private void OnSearchClick(object sender, EventArgs e)
 	{
-		OpenSearch();
+		ShowSearchPage();
 	}
 
 	private void CenterPopupShow(object sender, EventArgs e)
@@ -297,7 +297,7 @@ public sealed partial class MainForm : CaptionForm
 
 	private void CloseOnExit(object sender, EventArgs e)
 	{
-		PerformExit();
+		ExitApplication(false);
 	}
 
 	private void SyncTopMost(object sender, EventArgs e)

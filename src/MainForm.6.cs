@@ -32,7 +32,7 @@ public sealed partial class MainForm : CaptionForm
                         string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
                         // Cells skipped here must also be skipped in the write-back pass, since
                         // every kept cell consumes exactly one translated line.
-                        if (lfl(YSTR) || YSTR == null || YSTR == "" || YSTR.Trim() == "")
+                        if (MatchesPattern(YSTR) || YSTR == null || YSTR == "" || YSTR.Trim() == "")
                         {
                             continue;
                         }
@@ -107,7 +107,7 @@ public sealed partial class MainForm : CaptionForm
                             {
                                 ///获取文本
                                 string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
-                                if (!lfl(YSTR) && YSTR != null && YSTR.Trim() != "")
+                                if (!MatchesPattern(YSTR) && YSTR != null && YSTR.Trim() != "")
                                 {
                                     ((mshtml.IHTMLElement)YCell).innerText = str.Dequeue();
                                 }
@@ -121,7 +121,7 @@ public sealed partial class MainForm : CaptionForm
                 for (int i = 0; i < all2.length; i++)
                 {
                     string HtmlParagraph = ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText;
-                    if (!lfl(HtmlParagraph) && HtmlParagraph != null && HtmlParagraph.Trim() != "")
+                    if (!MatchesPattern(HtmlParagraph) && HtmlParagraph != null && HtmlParagraph.Trim() != "")
                     {
                         ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText = str.Dequeue();
                     }

@@ -248,6 +248,15 @@ public sealed partial class MainForm : CaptionForm
         public StaticCallbacks()
         {
         }
+
+        /// <summary>
+        /// The batch is recognised with the main window on screen, showing it is busy.
+        /// </summary>
+        internal void ShowBatchProgress()
+        {
+            AppSettings3.GetActiveProfile().RestoreMainWindow();
+            AppSettings3.GetActiveProfile().ShowBusyState();
+        }
     }
 
     private sealed class TextSender
@@ -365,6 +374,14 @@ public sealed partial class MainForm : CaptionForm
         public SearchState()
         {
         }
+
+        /// <summary>
+        /// The translation replaces the side editor's content.
+        /// </summary>
+        internal void ShowQuery()
+        {
+            this.mainForm.Notifier.SetText(this.queryText);
+        }
     }
 
     private sealed class FileOpenContext
@@ -417,6 +434,68 @@ public sealed partial class MainForm : CaptionForm
 
         public ColorState()
         {
+        }
+
+        /// <summary>
+        /// Shared by Shown, FormClosed, the menu button's MouseUp and the system menu's Opening:
+        /// the title-bar buttons take the idle border color again.
+        /// </summary>
+        internal void OnWindowEvent(object sender, EventArgs e)
+        {
+            this.mainForm.menuButton.BackColor = this.mainForm.TitleBar.BackColor;
+            this.mainForm.MaximizeButton.Image = IconFactory2.SquareToggleIcon(this.mainForm.TitleBar.BackColor, this.mainForm.WindowState == FormWindowState.Maximized);
+        }
+
+        /// <summary>
+        /// Reading aloud has ended: both speaker indicators go back to gray.
+        /// </summary>
+        internal void OnPlaybackStopped(object sender, EventArgs e)
+        {
+            this.mainForm.OnMediaNotify();
+        }
+
+        internal void OnCloseClicked(object sender, EventArgs e)
+        {
+            this.mainForm.HandleCloseRequest();
+        }
+
+        internal void OnMinimizeClicked(object sender, EventArgs e)
+        {
+            this.mainForm.WindowState = FormWindowState.Minimized;
+        }
+
+        internal void OnMenuHover(object sender, EventArgs e)
+        {
+            ((Control)sender).BackColor = AppSettings3.GetIdleBorderColor();
+        }
+
+        internal void OnMenuLeave(object sender, EventArgs e)
+        {
+            ((Control)sender).BackColor = this.mainForm.TitleBar.BackColor;
+        }
+
+        /// <summary>
+        /// The status bar is laid out once the window is on screen and its labels have sizes.
+        /// </summary>
+        internal void OnShownLayout(object sender, EventArgs e)
+        {
+            this.mainForm.LayoutStatusBar();
+        }
+
+        /// <summary>
+        /// Runs after the layout: the update check timer starts when the setting asks for it.
+        /// </summary>
+        internal void OnShownStartup(object sender, EventArgs e)
+        {
+            if (UserDataStore.LoadOrCreateConfig().Set.IsCheckupdate)
+            {
+                MainForm.CheckTimer.Start();
+            }
+        }
+
+        internal void OnSelectionChanged(object sender, EventArgs e)
+        {
+            this.mainForm.lastText = this.mainForm.AppPaths.GetText();
         }
     }
 
@@ -569,6 +648,14 @@ public sealed partial class MainForm : CaptionForm
         public HiddenFormContext()
         {
         }
+
+        /// <summary>
+        /// The editor has its handle once Load has run; it is then hidden.
+        /// </summary>
+        internal void HandleLoad(object sender, EventArgs e)
+        {
+            this.settings.Hide();
+        }
     }
 
     private sealed class ResultSaver
@@ -622,6 +709,16 @@ public sealed partial class MainForm : CaptionForm
 
         public CaptureContext()
         {
+        }
+
+        /// <summary>
+        /// Recognition runs on the worker thread; the result is shown through Invoke.
+        /// </summary>
+        internal void Run()
+        {
+            this.mainForm.PrepareRecognition();
+            this.mainForm.ProcessCapture(this.profile, this.image, false);
+            this.mainForm.Invoke(this.action ?? (this.action = new Action(this.mainForm.ShowLoadingState)));
         }
     }
 
@@ -680,6 +777,19 @@ public sealed partial class MainForm : CaptionForm
 
         public SearchContext()
         {
+        }
+
+        /// <summary>
+        /// The selected text is translated off the UI thread and shown in the capture's text
+        /// window.
+        /// </summary>
+        internal void Run()
+        {
+            bool translated;
+            TextSender sender = new TextSender();
+            sender.senderContext = this;
+            sender.text = this.mainForm.RunTranslation(this.text, out translated);
+            this.mainForm.Invoke(new Action(sender.SendText));
         }
     }
 

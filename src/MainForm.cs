@@ -12,6 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
+using VelnoVel;
 
 public sealed partial class MainForm : CaptionForm
 {
@@ -178,8 +179,8 @@ public sealed partial class MainForm : CaptionForm
             UpdateManifest manifest = JsonConvert.DeserializeObject<UpdateManifest>(s);
             // These store the manifest values before the version is parsed, so they are kept even
             // when the version string is then rejected.
-            RuntimeState.CurrentUser(manifest.version);
-            RuntimeState.CurrentProfile(manifest.url);
+            RuntimeState.CurrentUser = manifest.version;
+            RuntimeState.CurrentProfile = manifest.url;
             // Version compares each component as a number, so 1.2.10 is newer than 1.2.9. Equal
             // versions give false. A one-part or non-numeric string throws here, and the catch
             // turns that into false.

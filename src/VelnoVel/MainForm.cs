@@ -9,6 +9,10 @@ using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
 using DSkin.Controls;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using VelnoVel;
 
 	public sealed partial class MainForm : CaptionForm
 	{
@@ -369,7 +373,7 @@ using DSkin.Controls;
 		{
 			// A null image means the clipboard holds no picture; the user gets a message and
 			// recognition is skipped.
-			Image image = GetClipboardImage();
+			Image image = ScreenCatcher.GetClipboardImage();
 			bool noImage = image == null;
 			if (noImage)
 			{
@@ -620,6 +624,298 @@ using DSkin.Controls;
 			this.browser.InvokeScriptAndCapture("翻译输出", HttpUtility.UrlEncode(this.AppPaths.GetContentText()).Replace("*", "%2A"));
 		}
 
+		[DllImport("user32.dll")]
+		private static extern IntPtr GetForegroundWindow();
+
+		/// <summary>
+		/// The status and the OCR status are one value: the saved OCRStatus, which also picks the
+		/// result (text, table or column) the menu button shows.
+		/// </summary>
+		public string GetOcrStatus()
+		{
+			return this.ocrStatus;
+		}
+
+		public void SetOcrStatus(string value)
+		{
+			this.ocrStatus = value;
+		}
+
+		public void HandleSelection(string status)
+		{
+			this.SetOcrStatus(status);
+		}
+
+		/// <summary>
+		/// A picture from the list is recognised again.
+		/// </summary>
+		public void HandleSelection(Image image)
+		{
+			this.RecognizeImage(image);
+		}
+
+		/// <summary>
+		/// The mode of the capture being presented; ProcessCapture and DispatchResult choose by it.
+		/// </summary>
+		public static string GetCurrentSource()
+		{
+			return MainForm.currentSource;
+		}
+
+		public static void SetCurrentSource(string value)
+		{
+			MainForm.currentSource = value;
+		}
+
+		public string GetOcrPunctuation()
+		{
+			return this.ocrPunctuation;
+		}
+
+		public void ApplyOcrPunctuation(string value)
+		{
+			this.ocrPunctuation = value;
+		}
+
+		public string GetTransPunctuation()
+		{
+			return this.transPunctuation;
+		}
+
+		public void ApplyTransPunctuation(string value)
+		{
+			this.transPunctuation = value;
+		}
+
+		public string GetOcrInterface()
+		{
+			return this.ocrInterface;
+		}
+
+		public void SetOcrInterface(string value)
+		{
+			this.ocrInterface = value;
+		}
+
+		public string GetTranslationInterface()
+		{
+			return this.translationInterface;
+		}
+
+		public void ApplyTranslationInterface(string value)
+		{
+			this.translationInterface = value;
+		}
+
+		public void ApplyFontStyle(string value)
+		{
+			this.AppPaths.SetBodyFontFamily(value);
+			this.Notifier.SetBodyFontFamily(value);
+		}
+
+		public void ApplyFontSize(string value)
+		{
+			this.AppPaths.SetBodyFontSize(value);
+			this.Notifier.SetBodyFontSize(value);
+		}
+
+		public void ApplyLineSpacing(string value)
+		{
+			this.lineSpacing = value;
+		}
+
+		public void ApplyAlignment(string value)
+		{
+			this.AppPaths.SetBodyTextAlign(value);
+			this.Notifier.SetBodyTextAlign(value);
+		}
+
+		/// <summary>
+		/// The overlay's chosen tool decides how the capture is presented.
+		/// </summary>
+		private void ApplyActiveTool(string tool)
+		{
+			this.Player.LastFileName = tool;
+		}
+
+		public bool IsPreviewImage()
+		{
+			return this.PlaylistManager.Visible;
+		}
+
+		/// <summary>
+		/// Recognises a picture the way an opened file is: on a worker thread, with the loading
+		/// animation, the result going to the main editor.
+		/// </summary>
+		public void RecognizeImage(Image image)
+		{
+			MainForm.FileOpenContext context = new MainForm.FileOpenContext();
+			context.mainForm = this;
+			context.profile = UserDataStore.LoadOrCreateConfig();
+			context.image = image;
+			this.Text = StringTable.Get(1503795420);
+			this.startTime = new TimeSpan(DateTime.Now.Ticks);
+			this.PlayLoadingAnimation(context.profile);
+			this.WorkerThread = new Thread(context.ApplyImageResult);
+			this.WorkerThread.Start();
+		}
+
+		/// <summary>
+		/// Runs on the worker thread before a capture is recognised.
+		/// </summary>
+		private void PrepareRecognition()
+		{
+			this.isBusy = true;
+			this.ResultText = string.Empty;
+		}
+
+		private void ShowBusyState()
+		{
+			this.isBusy = true;
+		}
+
+		/// <summary>
+		/// The loading animation stops; with showResult the window comes back with the result in
+		/// the main editor.
+		/// </summary>
+		private void UpdateLoadingState(bool showResult)
+		{
+			if (this.noticeForm != null)
+			{
+				this.noticeForm.StopAnimation(true);
+			}
+			if (this.floatingPanel != null)
+			{
+				this.floatingPanel.SetIsStopping(true);
+			}
+			this.isBusy = false;
+			if (showResult)
+			{
+				this.RestoreMainWindow();
+				this.DispatchResult(this.ResultText);
+			}
+		}
+
+		private void ShowProgress(Action action)
+		{
+			if (action != null)
+			{
+				base.Invoke(action);
+			}
+		}
+
+		private void ResetWorkState()
+		{
+			this.isBusy = false;
+			this.ResultText = string.Empty;
+		}
+
+		private void ResetState()
+		{
+			this.ResetWorkState();
+			MainForm.SetOcrResult(string.Empty);
+			MainForm.SetTableResult(string.Empty);
+			MainForm.SetColumnResult(string.Empty);
+		}
+
+		/// <summary>
+		/// Undoes ResetLayout: the side editor is back in place of the browser, and the panels show
+		/// their controls again.
+		/// </summary>
+		private void ResetResultView()
+		{
+			this.contentPanel.Controls.Remove(this.browser);
+			this.contentPanel.Controls.Add(this.Notifier, 2, 1);
+			for (int i = 0; i < this.leftPanel2.Controls.Count; i++)
+			{
+				this.leftPanel2.Controls[i].Visible = true;
+			}
+			for (int j = 0; j < this.rightPanel.Controls.Count; j++)
+			{
+				this.rightPanel.Controls[j].Visible = true;
+			}
+			this.LayoutStatusBar();
+		}
+
+		/// <summary>
+		/// The visible status-bar controls are placed left to right.
+		/// </summary>
+		private void LayoutStatusBar()
+		{
+			int x = 0;
+			foreach (Control control in this.leftPanel2.Controls)
+			{
+				if (control.Visible)
+				{
+					control.Left = x;
+					x += control.Width;
+				}
+			}
+		}
+
+		public void HideMainWindow()
+		{
+			this.Hide();
+		}
+
+		public void RestoreMainWindow()
+		{
+			this.Show();
+			if (this.WindowState == FormWindowState.Minimized)
+			{
+				this.WindowState = FormWindowState.Normal;
+			}
+			this.Activate();
+		}
+
+		/// <summary>
+		/// Closing the window keeps the program in the tray; Exit is on the tray menu.
+		/// </summary>
+		private void HandleCloseRequest()
+		{
+			this.HideMainWindow();
+		}
+
+		/// <summary>
+		/// Reading aloud has ended: both speaker indicators go back to gray.
+		/// </summary>
+		private void OnMediaNotify()
+		{
+			this.IsBusy = false;
+			this.HoverPanel.Image = IconFactory2.SpeakerIcon(Color.Gray);
+			this.SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.Gray);
+		}
+
+		private void ClearWorkspace()
+		{
+			this.AppPaths.ClearContent();
+			this.Notifier.ClearContent();
+		}
+
+		private void OpenLog()
+		{
+			Process.Start(Path.Combine(UserDataStore.AppDataFolder, "log"));
+		}
+
+		private void Rewind()
+		{
+			this.AppPaths.ResetView();
+			this.Notifier.ResetView();
+		}
+
+		private void RefreshView()
+		{
+			this.Notifier.RefreshContent();
+		}
+
+		/// <summary>
+		/// The main editor's text is translated again on a pool thread into the side editor.
+		/// </summary>
+		private void RefreshTranslation()
+		{
+			Task.Factory.StartNew(new Action(this.FetchAndUpdate));
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			// components is null when the designer added nothing that needs disposing.
@@ -629,5 +925,435 @@ using DSkin.Controls;
 				this.components.Dispose();
 			}
 			base.Dispose(disposing);
+		}
+	
+
+		private System.ComponentModel.IContainer components;
+
+		public static System.Timers.Timer CheckTimer = new System.Timers.Timer(3600000.0);
+
+		public static ImagePairForm PreviewForm;
+
+		private static string OcrResult;
+
+		private static string TableResult;
+
+		private static string ColumnResult;
+
+		private static string currentSource;
+
+		public HtmlEditorControl AppPaths;
+
+		public HtmlEditorControl Notifier;
+
+		public HtmlBrowser browser;
+
+		public ScreenCatcher Player;
+
+		public SettingsForm Client;
+
+		public FloatingToolbarForm FloatingPanel;
+
+		public ThumbnailGridForm QuickPopup;
+
+		private AnimatedImageForm floatingPanel;
+
+		private SpinnerForm noticeForm;
+
+		private OcrBatchForm popupWindow;
+
+		private DatePanel datePanel;
+
+		private LoginForm loginForm;
+
+		private Form activeLoginForm;
+
+		private Form pendingResult;
+
+		private ImagePlaylist PlaylistManager;
+
+		public MenuButton MenuButton;
+
+		private MenuButton menuButton;
+
+		private MenuButton FirstToggle;
+
+		private MenuButton OcrPunctuationOption;
+
+		private MenuButton DetectionOption;
+
+		private MenuButton HoverPanel;
+
+		private MenuButton SecondaryIndicator;
+
+		private MenuButton MinButton;
+
+		private MenuButton MaxButton;
+
+		private new MenuButton HelpButton;
+
+		private MenuButton PrintButton;
+
+		private MenuButton SettingsButton;
+
+		private new MenuButton CloseButton;
+
+		private MenuButton floatButton;
+
+		private MenuButton historyButton;
+
+		private ToggleImageButton TopmostOption;
+
+		private DropDownButton OcrLanguageBox;
+
+		private DropDownButton TransLanguageBox;
+
+		private DropDownButton mathApiBox;
+
+		private Panel Toolbar;
+
+		private Panel leftPanel;
+
+		private Panel leftPanel2;
+
+		private Panel rightPanel;
+
+		private TableLayoutPanel contentPanel;
+
+		private DSkinLabel statusLabel;
+
+		private DSkinLabel statusLabel2;
+
+		private DSkinLabel infoLabel;
+
+		private DSkinLabel hintLabelFirst;
+
+		private DSkinLabel hintLabelSecond;
+
+		private DSkinContextMenuStrip systemMenu;
+
+		private DSkinContextMenuStrip formatMenu;
+
+		private DSkinContextMenuStrip leftMenu;
+
+		private ContextMenuStrip BrowserMenu;
+
+		private ToolTip toolTip;
+
+		private NotifyIcon trayIcon;
+
+		private System.Timers.Timer checkTimer;
+
+		private System.Timers.Timer idleTimer;
+
+		private Thread WorkerThread;
+
+		private TimeSpan startTime;
+
+		private Color accentColor;
+
+		public MainForm.PlaybackMode CurrentMode;
+
+		private IntPtr WindowHandle;
+
+		public MainLogger Logger = new MainLogger();
+
+		private TextTransliterator logStore = new TextTransliterator();
+
+		private string ocrStatus;
+
+		private string ocrPunctuation;
+
+		private string transPunctuation;
+
+		private string ocrInterface;
+
+		private string translationInterface;
+
+		private string lineSpacing;
+
+		private string ResultText;
+
+		private string lastText;
+
+		private string lastResultLabel;
+
+		private string currentFileName;
+
+		private string languageCode;
+
+		private string savedSource;
+
+		private bool IsBusy;
+
+		private bool isBusy;
+
+		private bool isLocked;
+
+		private bool isPaused;
+
+		private bool isMathInput;
+
+		private bool isEnabled;
+
+		private bool closePending;
+
+		private bool ReadyToRun = true;
+
+		private bool PendingUpdateCheck;
+
+		private bool ForceCover;
+
+		private bool IsActive;
+
+		/// <summary>
+		/// What the main window is showing: the two editors, the browser page, or the picture
+		/// views.
+		/// </summary>
+		public enum PlaybackMode
+		{
+			Idle,
+			MathPreview,
+			Translate,
+			loadimg,
+			loadocrimg2
+		}
+
+		/// <summary>
+		/// The window and its parts; the saved account record is read here, the settings on Load.
+		/// </summary>
+		public MainForm()
+		{
+			this.InitializeComponent();
+			this.Load += this.InitializeForm;
+			this.Load += this.ApplyStartSettings;
+			this.Initialize();
+		}
+
+		/// <summary>
+		/// Runs on Load, after InitializeForm, once Program has made this the active window: the
+		/// saved settings (which register the hotkeys), then the engine lists.
+		/// </summary>
+		private void ApplyStartSettings(object sender, EventArgs e)
+		{
+			this.ApplySettings2();
+			AppSettings3.ApplyOcrSettings();
+		}
+
+		/// <summary>
+		/// Adds an item to a menu; its handler is wired to the item's MouseUp.
+		/// </summary>
+		private ToolStripMenuItem AddMenuItem(ContextMenuStrip menu)
+		{
+			ToolStripMenuItem item = new ToolStripMenuItem();
+			menu.Items.Add(item);
+			return item;
+		}
+
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.accentColor = AppSettings3.AccentColor;
+			this.Player = new ScreenCatcher(this.accentColor, this.Handle, IntPtr.Zero);
+			this.Client = new SettingsForm();
+			ThumbnailGridForm.SharedSettings = this.Client;
+			this.FloatingPanel = new FloatingToolbarForm();
+			this.QuickPopup = new ThumbnailGridForm();
+			this.AppPaths = new HtmlEditorControl();
+			this.Notifier = new HtmlEditorControl();
+			this.browser = new HtmlBrowser();
+			this.PlaylistManager = new ImagePlaylist();
+			this.MenuButton = new MenuButton();
+			this.menuButton = new MenuButton();
+			this.FirstToggle = new MenuButton();
+			this.OcrPunctuationOption = new MenuButton();
+			this.DetectionOption = new MenuButton();
+			this.HoverPanel = new MenuButton();
+			this.SecondaryIndicator = new MenuButton();
+			this.MinButton = new MenuButton();
+			this.MaxButton = new MenuButton();
+			this.HelpButton = new MenuButton();
+			this.PrintButton = new MenuButton();
+			this.SettingsButton = new MenuButton();
+			this.CloseButton = new MenuButton();
+			this.floatButton = new MenuButton();
+			this.historyButton = new MenuButton();
+			this.TopmostOption = new ToggleImageButton();
+			this.OcrLanguageBox = new DropDownButton();
+			this.TransLanguageBox = new DropDownButton();
+			this.mathApiBox = new DropDownButton();
+			this.Toolbar = new Panel();
+			this.leftPanel = new Panel();
+			this.leftPanel2 = new Panel();
+			this.rightPanel = new Panel();
+			this.contentPanel = new TableLayoutPanel();
+			this.statusLabel = new DSkinLabel();
+			this.statusLabel2 = new DSkinLabel();
+			this.infoLabel = new DSkinLabel();
+			this.hintLabelFirst = new DSkinLabel();
+			this.hintLabelSecond = new DSkinLabel();
+			this.systemMenu = new DSkinContextMenuStrip();
+			this.formatMenu = new DSkinContextMenuStrip();
+			this.leftMenu = new DSkinContextMenuStrip();
+			this.BrowserMenu = new ContextMenuStrip(this.components);
+			this.toolTip = new ToolTip(this.components);
+			this.trayIcon = new NotifyIcon(this.components);
+			this.idleTimer = new System.Timers.Timer(3000.0);
+			this.SuspendLayout();
+			// Tool bar: the mode button with its menus, the option toggles, the language boxes
+			// and the window's own buttons.
+			this.Toolbar.Dock = DockStyle.Top;
+			this.Toolbar.Height = 36;
+			this.Toolbar.BackColor = Color.White;
+			Control[] tools = new Control[]
+			{
+				this.MenuButton, this.OcrLanguageBox, this.TransLanguageBox, this.mathApiBox, this.TopmostOption,
+				this.PrintButton, this.SettingsButton, this.MaxButton, this.MinButton
+			};
+			int left = 0;
+			foreach (Control tool in tools)
+			{
+				tool.Location = new Point(left, 3);
+				if (tool is MenuButton || tool is ToggleImageButton)
+				{
+					tool.Size = new Size(30, 30);
+				}
+				else
+				{
+					tool.Size = new Size(110, 30);
+				}
+				left += tool.Width + 4;
+				this.Toolbar.Controls.Add(tool);
+			}
+			this.Toolbar.MouseDown += this.ShowContextMenu;
+			this.MenuButton.MouseUp += this.ShowMenuOnMouse;
+			this.TopmostOption.MouseDown += this.OnPinToggleMouseDown;
+			this.TopmostOption.MouseUp += this.SyncTopMost;
+			this.mathApiBox.TextChanged += this.OnOcrPathChanged;
+			this.menuButton.Size = new Size(30, 30);
+			this.floatButton.Size = new Size(30, 30);
+			this.floatButton.Visible = false;
+			this.floatButton.Click += this.OnSettingsClick;
+			this.TitleBar.Controls.Add(this.menuButton);
+			this.TitleBar.Controls.Add(this.floatButton);
+			// Row 0 holds the option bars over the editors, row 1 the two editors with the picture
+			// list between them, row 2 the status bars.
+			this.contentPanel.Dock = DockStyle.Fill;
+			this.contentPanel.ColumnCount = 3;
+			this.contentPanel.RowCount = 3;
+			this.contentPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 45f));
+			this.contentPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 10f));
+			this.contentPanel.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 45f));
+			this.contentPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 34f));
+			this.contentPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100f));
+			this.contentPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 30f));
+			this.contentPanel.CellPaint += this.PaintTableGrid;
+			this.leftPanel.Dock = DockStyle.Fill;
+			this.leftPanel.Controls.Add(this.OcrPunctuationOption);
+			this.leftPanel.Controls.Add(this.HoverPanel);
+			this.HoverPanel.Left = 34;
+			this.OcrPunctuationOption.MouseUp += this.SecondToggleClick;
+			this.HoverPanel.MouseMove += this.HoverPanelEnter;
+			this.HoverPanel.MouseUp += this.StopClick;
+			this.AppPaths.Dock = DockStyle.Fill;
+			this.Notifier.Dock = DockStyle.Fill;
+			this.PlaylistManager.Dock = DockStyle.Fill;
+			this.PlaylistManager.MouseDown += this.OnImageBoxMouseDown;
+			this.PlaylistManager.DoubleClick += this.OnImageSaveClick;
+			this.leftPanel2.Dock = DockStyle.Fill;
+			this.leftPanel2.Controls.Add(this.statusLabel);
+			this.leftPanel2.Controls.Add(this.statusLabel2);
+			this.leftPanel2.Controls.Add(this.infoLabel);
+			this.leftPanel2.Controls.Add(this.hintLabelFirst);
+			this.leftPanel2.Controls.Add(this.hintLabelSecond);
+			this.leftPanel2.Controls.Add(this.historyButton);
+			this.statusLabel.AutoSize = true;
+			this.statusLabel2.AutoSize = true;
+			this.infoLabel.AutoSize = true;
+			this.hintLabelFirst.AutoSize = true;
+			this.hintLabelSecond.AutoSize = true;
+			this.hintLabelFirst.Visible = false;
+			this.hintLabelSecond.Visible = false;
+			this.historyButton.Visible = false;
+			this.historyButton.Size = new Size(26, 26);
+			this.statusLabel2.Click += this.OpenAccountForm;
+			this.rightPanel.Dock = DockStyle.Fill;
+			this.rightPanel.Controls.Add(this.FirstToggle);
+			this.rightPanel.Controls.Add(this.DetectionOption);
+			this.rightPanel.Controls.Add(this.SecondaryIndicator);
+			this.rightPanel.Controls.Add(this.HelpButton);
+			this.rightPanel.Controls.Add(this.CloseButton);
+			this.DetectionOption.Left = 34;
+			this.SecondaryIndicator.Left = 68;
+			this.HelpButton.Left = 102;
+			this.CloseButton.Left = 136;
+			this.HelpButton.Visible = false;
+			this.FirstToggle.MouseUp += this.FirstToggleClick;
+			this.DetectionOption.MouseUp += this.PinToggleClick;
+			this.HelpButton.Click += this.OnHelpClick;
+			this.contentPanel.Controls.Add(this.leftPanel, 0, 0);
+			this.contentPanel.Controls.Add(this.AppPaths, 0, 1);
+			this.contentPanel.Controls.Add(this.PlaylistManager, 1, 1);
+			this.contentPanel.Controls.Add(this.Notifier, 2, 1);
+			this.contentPanel.Controls.Add(this.leftPanel2, 0, 2);
+			this.contentPanel.Controls.Add(this.rightPanel, 2, 2);
+			this.ContentPanel.Controls.Add(this.contentPanel);
+			this.ContentPanel.Controls.Add(this.Toolbar);
+			// The mode button's left-click menu shows the stored results; the right-click menu
+			// picks the result format.
+			this.AddMenuItem(this.leftMenu).MouseUp += this.SearchOneClick;
+			this.AddMenuItem(this.leftMenu).MouseUp += this.SearchTwoClick;
+			this.AddMenuItem(this.leftMenu).MouseUp += this.SearchThreeClick;
+			this.formatMenu.Opening += this.OnFormatMenuOpening;
+			// The picture list's menu.
+			ContextMenuStrip playlistMenu = new ContextMenuStrip(this.components);
+			this.AddMenuItem(playlistMenu).MouseUp += this.SendSelectedClick;
+			this.AddMenuItem(playlistMenu).MouseUp += this.PreviousClick;
+			this.AddMenuItem(playlistMenu).MouseUp += this.NextClick;
+			this.AddMenuItem(playlistMenu).MouseUp += this.PasteClick;
+			playlistMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnReloadImageClick));
+			playlistMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnClearImageClick));
+			this.AddMenuItem(playlistMenu).MouseUp += this.ClearPlaylistClick;
+			this.AddMenuItem(playlistMenu).MouseUp += this.ResetClick;
+			this.PlaylistManager.ContextMenuStrip = playlistMenu;
+			// The browser page's menu.
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnBrowserBackClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnBrowserForwardClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnBrowserRefresh));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnBrowserHomeClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnPrevPageClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnNextPageClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnCopyResultClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnSendKeysClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnPasteClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnPasteTextClick));
+			this.BrowserMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnBrowserRefreshClick));
+			// The tray menu: the capture modes (named as the tray's click setting names them),
+			// the windows and exit.
+			this.systemMenu.Items.Add(new ToolStripMenuItem("OCR截屏", null, this.OnActivateClick));
+			this.systemMenu.Items.Add(new ToolStripMenuItem("截屏翻译", null, this.OnHideClick));
+			this.systemMenu.Items.Add(new ToolStripMenuItem("搜图", null, this.OnSyncClick));
+			this.systemMenu.Items.Add(new ToolStripMenuItem("截屏保存", null, this.OnAltClick));
+			this.systemMenu.Items.Add(new ToolStripMenuItem("翻译窗口", null, this.OnRefreshClick));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnQueueClick));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnSearchClick));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.RefreshPlayer));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.ShowSettingsRequested));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.CenterPopupShow));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnOpenSecondaryWindow));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnRefreshRequested));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.HideDetailsOnClose));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.CloseOnExit));
+			this.trayIcon.Icon = SystemIcons.Application;
+			this.trayIcon.ContextMenuStrip = this.systemMenu;
+			this.trayIcon.MouseClick += this.OnTrayIconClick;
+			this.trayIcon.Visible = true;
+			this.menuButton.Click += this.OnStatusPanelRefresh;
+			MainForm.CheckTimer.Elapsed += this.OnCheckTimerElapsed;
+			this.idleTimer.Elapsed += this.OnIdleTimerElapsed;
+			this.KeyPreview = true;
+			this.KeyDown += this.HandleAltF4;
+			this.ClientSize = new Size(900, 560);
+			this.ResumeLayout(false);
 		}
 	}
