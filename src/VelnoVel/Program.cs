@@ -5,11 +5,25 @@ using Microsoft.Win32;
 namespace VelnoVel
 {
     /// <summary>
-    /// The program's start class. Holds the auto-start switch for now; the main-window issue adds
-    /// the entry point.
+    /// The program's start class: the entry point and the auto-start switch.
     /// </summary>
     internal static partial class Program
     {
+        /// <summary>
+        /// The resolver is registered before any form is made; the main window becomes the active
+        /// profile before the message loop starts, so its Load handlers find it.
+        /// </summary>
+        [STAThread]
+        public static void Main()
+        {
+            AssemblyResolver.RegisterResolver();
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            MainForm form = new MainForm();
+            AppSettings3.SetActiveProfile(form);
+            Application.Run(form);
+        }
+
         /// <summary>
         /// Adds or removes the "gboy" value under the current user's Run key, so the program starts
         /// with the user's session.
