@@ -216,7 +216,7 @@ public static partial class AccountSession
     {
         try
         {
-            string passwordHash = CryptoHelper.iui(CryptoHelper.iui(password));
+            string passwordHash = CryptoHelper.计算摘要(CryptoHelper.计算摘要(password));
             ToolState response = await LicenseClient.LoginAsync(new Dictionary<string, string>
             {
                 { StringTable.ays(1503845975), StringTable.ays(1503838291) },

@@ -50,7 +50,7 @@ public sealed class LoginForm3 : Form
 			SubmitButton.Text = StringTable.Get(1503839111);
 			try
 			{
-				string hashedPassword = CryptoHelper.Hash(CryptoHelper.Hash(OwnerForm.password));
+				string hashedPassword = CryptoHelper.计算摘要(CryptoHelper.计算摘要(OwnerForm.password));
 				ToolState result = await LicenseClient.LoginAsync(new Dictionary<string, string>
 				{
 					{ StringTable.Get(1503845975), StringTable.Get(1503839210) },
