@@ -1,0 +1,8 @@
+public sealed partial class FtpClient
+{
+    public enum TransferMode
+    {
+        BIN,
+        ASCII
+    }
+}
