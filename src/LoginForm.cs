@@ -193,15 +193,15 @@ public sealed partial class LoginForm : CaptionForm
     {
         ResultInitializer.ApiResponse loginModel = JsonConvert.DeserializeObject<ResultInitializer.ApiResponse>(l);
         UserAccount account = new UserAccount();
-        account.email = ApiKeys.jcq =
+        account.email = ApiKeys.UserEmail =
             loginModel.data.email;
-        account.nickname = ApiKeys.jcr =
+        account.nickname = ApiKeys.UserName =
             loginModel.data.nickname;
-        account.password = ApiKeys.jcs =
+        account.password = ApiKeys.Password =
             loginModel.data.password;
-        account.Vip = ApiKeys.jct =
+        account.Vip = ApiKeys.UserLevel =
             loginModel.data.vip;
-        account.money = ApiKeys.jcx =
+        account.money = ApiKeys.Balance =
             loginModel.data.money;
         account.free_txt_tencent_appid = ApiKeys.jcy =
             loginModel.data.free_txt_tencent_appid;
@@ -275,7 +275,7 @@ public sealed partial class LoginForm : CaptionForm
             loginModel.data.isallface;
         account.PcNum = ApiKeys.jcu =
             loginModel.data.pcnum;
-        account.uploaddate = ApiKeys.jcv =
+        account.uploaddate = ApiKeys.UploadDate =
             loginModel.data.uploaddate;
         account.list_baidu = ApiKeys.jei =
             loginModel.list_baidu;
@@ -339,11 +339,11 @@ public sealed partial class LoginForm : CaptionForm
         {
             return;
         }
-        ApiKeys.jcq = loginModel.email;
-        ApiKeys.jcr = loginModel.nickname;
-        ApiKeys.jcs = loginModel.password;
-        ApiKeys.jct = loginModel.Vip;
-        ApiKeys.jcx = loginModel.money;
+        ApiKeys.UserEmail = loginModel.email;
+        ApiKeys.UserName = loginModel.nickname;
+        ApiKeys.Password = loginModel.password;
+        ApiKeys.UserLevel = loginModel.Vip;
+        ApiKeys.Balance = loginModel.money;
         ApiKeys.jcy = loginModel.free_txt_tencent_appid;
         ApiKeys.jcz = loginModel.free_txt_tencent_secretId;
         ApiKeys.jda = loginModel.free_txt_tencent_secretKey;
@@ -380,9 +380,9 @@ public sealed partial class LoginForm : CaptionForm
         ApiKeys.jeb = loginModel.math_Bearer;
         ApiKeys.IsLicensed = loginModel.isallface;
         ApiKeys.jcu = loginModel.PcNum;
-        ApiKeys.jcv = loginModel.uploaddate;
+        ApiKeys.UploadDate = loginModel.uploaddate;
         ApiKeys.jei = loginModel.list_baidu;
-        AppSettings3.GetActiveProfile().hol.Text = ApiKeys.jcr;
+        AppSettings3.GetActiveProfile().hol.Text = ApiKeys.UserName;
         AppSettings3.GetActiveProfile().hqv.Visible = true;
     }
 

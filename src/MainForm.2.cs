@@ -51,7 +51,7 @@ public sealed partial class MainForm : CaptionForm
 			case "文字识别":
 				// A value of zero or less returns the message text instead of calling the
 				// recognizer.
-				if (ShellExtensions.ToInt32(ApiKeys.jcx) <= 0)
+				if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
 				{
 					text = "文字识别已过期";
 				}

@@ -441,7 +441,7 @@ public sealed partial class MainForm : CaptionForm
     /// </summary>
     private bool IsLanguageMatch()
     {
-        string text = OcrHelper2.ComputeMd5Hex(ApiKeys.ActiveKey);
+        string text = OcrHelper2.ComputeMd5Hex(ApiKeys.UserLevel);
         string text2 = OcrHelper2.ComputeMd5Hex(StringTable.Get(1503793421));
         bool result;
         if (text == text2)
@@ -497,7 +497,7 @@ public sealed partial class MainForm : CaptionForm
                 {
                     // A zero or negative remaining quota returns a message in place of a result
                     // and skips the engine call.
-                    if (ShellExtensions.ToInt32(ApiKeys.RemainingQuota) <= 0)
+                    if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
                     {
                         text = StringTable.Get(1503796544);
                     }
@@ -775,7 +775,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796221))
                 {
-                    if (ShellExtensions.ToInt32(ApiKeys.RemainingQuota) <= 0)
+                    if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
                     {
                         result = StringTable.Get(1503796544);
                     }
@@ -883,7 +883,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796221))
                 {
-                    if (ShellExtensions.ToInt32(ApiKeys.RemainingQuota) <= 0)
+                    if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
                     {
                         text = StringTable.Get(1503796544);
                     }

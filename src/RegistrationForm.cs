@@ -37,9 +37,9 @@ public sealed class RegistrationForm : CaptionForm
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
             ServicePointManager.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => errors == SslPolicyErrors.None;
             string response = string.Empty;
-            string first = HttpUtility.UrlEncode(ApiKeys.jcq);
-            string second = HttpUtility.UrlEncode(ApiKeys.jcs);
-            string third = HttpUtility.UrlEncode(ApiKeys.jct);
+            string first = HttpUtility.UrlEncode(ApiKeys.UserEmail);
+            string second = HttpUtility.UrlEncode(ApiKeys.Password);
+            string third = HttpUtility.UrlEncode(ApiKeys.UserLevel);
             string postData = string.Format(StringTable.ays(1503845445), new object[] { first, DesCrypto.EncryptToHex(second, StringTable.ays(1503809580)), third, DesCrypto.EncryptToHex(urlTextBox.Text.Trim(), StringTable.ays(1503809580)) });
             var client = new HttpClientHelper();
             var options = new RequestOptions();

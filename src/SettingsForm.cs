@@ -297,7 +297,7 @@ public sealed partial class SettingsForm : CaptionForm
         this.FormClosing += EventCache.Instance.OnFormClosing;
         // Both strings go through the same MD5 hex function, so the hashes match exactly when the
         // two inputs are equal.
-        string bnf = OcrHelper2.ComputeMd5Hex(ApiKeys.LicenseKey);
+        string bnf = OcrHelper2.ComputeMd5Hex(ApiKeys.UserLevel);
         string hhb = OcrHelper2.ComputeMd5Hex(StringTable.Get(1503793421));
         if (bnf.Equals(hhb))
         {
@@ -610,7 +610,7 @@ public sealed partial class SettingsForm : CaptionForm
         this.txtCatchName.Text = m.Set.CatchName;
         this.boxGifCopy.SetText(m.Set.IsGifCopy);
         this.boxTransparent.SetText(m.Set.TransparentColor);
-        if (ApiKeys.Edition == StringTable.Get(1503851555))
+        if (ApiKeys.UserLevel == StringTable.Get(1503851555))
         {
             this.boxHidden.Visible = false;
         }

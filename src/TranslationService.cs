@@ -498,8 +498,8 @@ public sealed partial class TranslationService
 	{
 		string postData = string.Format(StringTable.ays(1503880990), new object[]
 		{
-			ApiKeys.jcq,
-			ApiKeys.jcs,
+			ApiKeys.UserEmail,
+			ApiKeys.Password,
 			HttpUtility.UrlEncode("翻译内容"),
 			src
 		});

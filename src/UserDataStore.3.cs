@@ -35,7 +35,7 @@ public static partial class UserDataStore
             content = JsonConvert.SerializeObject(data);
             content = StripJsonWhitespace(content);
             content = DesCrypto.EncryptToHex(content,DesKey);
-            PostUploadRequest(ApiKeys.Account, ApiKeys.Password, content,currentmachine);
+            PostUploadRequest(ApiKeys.UserEmail, ApiKeys.Password, content,currentmachine);
             //上传提示
             ShellExtensions.RunOnUiThread("配置已上传");
             //更新账号信息

@@ -360,7 +360,7 @@ public static partial class UserDataStore
             var currentmachine = LoadOrCreateConfig();
             verifytoken.Set.AnimationPath = currentmachine.Set.AnimationPath;
             verifytoken.Set.SoundPath = currentmachine.Set.SoundPath;
-            verifytoken.Information.Account =ApiKeys.Account;
+            verifytoken.Information.Account =ApiKeys.UserEmail;
             verifytoken.Information.Password =ApiKeys.Password;
             
             if (verifytoken.Form.OCR.OCRStatus == null)
