@@ -3,7 +3,7 @@
 /// </summary>
 public static class ApiKeys
 {
-    //账号（邮箱）
+    //账号邮箱
     public static string UserEmail;
     //密码
     public static string Password;
