@@ -64,7 +64,7 @@ namespace VelnoVel
 				bool notLoggedIn = AccountSession.GetCurrentUser() == null || ShellExtensions.IsNullOrBlank(AccountSession.GetCurrentUser().Email);
 				if (notLoggedIn)
 				{
-					this.ActivateOrOpen<LoginForm2>();
+					this.ActivateOrOpen<LoginForm3>();
 				}
 				else
 				{
