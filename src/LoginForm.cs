@@ -382,8 +382,8 @@ public sealed partial class LoginForm : CaptionForm
         ApiKeys.jcu = loginModel.PcNum;
         ApiKeys.UploadDate = loginModel.uploaddate;
         ApiKeys.jei = loginModel.list_baidu;
-        AppSettings3.GetActiveProfile().hol.Text = ApiKeys.UserName;
-        AppSettings3.GetActiveProfile().hqv.Visible = true;
+        AppSettings3.GetActiveProfile().statusLabel2.Text = ApiKeys.UserName;
+        AppSettings3.GetActiveProfile().floatButton.Visible = true;
     }
 
     public static void RefreshSession()
@@ -589,7 +589,7 @@ public sealed partial class LoginForm : CaptionForm
                     if (showmsg)
                     {
                         string s = string.Format(StringTable.ays(1503845427), (object)context.Response.data.pcnum);
-                        ShellExtensions.ShowNotification(s);
+                        ShellExtensions.ShowInfoMessage(s);
                         HandleLoginResult(text2);
                     }
                     else
@@ -609,7 +609,7 @@ public sealed partial class LoginForm : CaptionForm
         }
         catch (Exception ex)
         {
-            ShellExtensions.RunUiTask(ex);
+            ShellExtensions.RunUiTask(ex.Message);
             LogWriter.WriteLog(StringTable.ays(1503845151), ex.ToString());
         }
     }
@@ -636,6 +636,24 @@ public sealed partial class LoginForm : CaptionForm
         public static Action ReloadAction;
 
         public static readonly ActionCache Instance = new ActionCache();
+
+        // Started in the background: the saved profile is applied again.
+        internal void gii()
+        {
+            RefreshSession();
+        }
+
+        // On the main window's thread once a sign-in has been applied.
+        internal void gij()
+        {
+            AppSettings3.GetActiveProfile().RefreshAccountInfo();
+        }
+
+        // On the main window's thread once the saved profile has been applied.
+        internal void gik()
+        {
+            AppSettings3.GetActiveProfile().RefreshAccountInfo();
+        }
     }
 
     private sealed class ResultHolder
@@ -648,5 +666,12 @@ public sealed partial class LoginForm : CaptionForm
         public ResultInitializer.ApiResponse Response;
 
         public LoginForm Owner;
+
+        // The server refused the sign-in: the button is reset and its reason shown.
+        internal void gip()
+        {
+            Owner.loginButton.Text = StringTable.ays(1503795625);
+            ShellExtensions.RunUiTask(Response.data.error);
+        }
     }
 }
