@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
+using VelnoVel;
 
 /// <summary>
 /// 提交窗体类
