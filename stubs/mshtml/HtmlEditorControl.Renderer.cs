@@ -100,6 +100,12 @@ public sealed partial class HtmlEditorControl
             set { element.innerHTML = value; }
         }
 
+        public string Style
+        {
+            get { return element.Node.GetAttributeValue("style", null); }
+            set { element.Node.SetAttributeValue("style", value); }
+        }
+
         public string GetAttribute(string attributeName)
         {
             return element.Node.GetAttributeValue(attributeName, string.Empty);
