@@ -220,10 +220,10 @@ public static class ImageExtensions
             var diffRows = new bool[bp1.Height];
             //判断整行中是否有差异值，有差异值则保存下标
             var diffColumns = new bool[bp1.Width];
-            var firstPixels = new BitmapReader(bp1);
-            var secondPixels = new BitmapReader(bp2);
-            firstPixels.kyv();
-            secondPixels.kyv();
+            var firstPixels = new BitmapPixelAccessor2(bp1);
+            var secondPixels = new BitmapPixelAccessor2(bp2);
+            firstPixels.Lock();
+            secondPixels.Lock();
             var imageHeight = bp1.Height;
             int lpq = bp1.Width;
             // Threads are used only above 150000 pixels; 500 x 300 is exactly 150000 and stays on
@@ -233,7 +233,7 @@ public static class ImageExtensions
                 System.Threading.Tasks.Parallel.For(0, lpq, (clor) =>//判断整列中是否有差异值，有差异值则保存下标
                 {
                     for (int ri = 0; ri < imageHeight; ri++)
-                        if (firstPixels.ftu(clor, ri) != secondPixels.ftu(clor, ri))
+                        if (firstPixels.GetPixel(clor, ri) != secondPixels.GetPixel(clor, ri))
                         {
                             diffColumns[clor] = true;
                             diffRows[ri] = true;
@@ -242,13 +242,13 @@ public static class ImageExtensions
             else
                 for (int ri = 0; ri < lpq; ri++)
                     for (int jk = 0; jk < imageHeight; jk++)
-                        if (firstPixels.ftu(ri, jk) != secondPixels.ftu(ri, jk))
+                        if (firstPixels.GetPixel(ri, jk) != secondPixels.GetPixel(ri, jk))
                         {
                             diffColumns[ri] = true;
                             diffRows[jk] = true;
                         }
-            firstPixels.kyw();
-            secondPixels.kyw();
+            firstPixels.Unlock();
+            secondPixels.Unlock();
             var x1 = diffColumns.ToList().FindIndex(a => a == true);//获取图片中间有误差的区域
             var x2 = diffColumns.ToList().FindLastIndex(a => a == true);
             if (x1 == -1)//如果没有找到误差区域
