@@ -31,7 +31,16 @@ public class WebBrowserHost : WebBrowser
         }
         BeginInvoke(new MethodInvoker(delegate
         {
-            OnDocumentCompleted(new WebBrowserDocumentCompletedEventArgs(address));
+            // As Windows Forms does for a posted call, a handler's exception goes to the thread
+            // exception handler (Mono would drop it).
+            try
+            {
+                OnDocumentCompleted(new WebBrowserDocumentCompletedEventArgs(address));
+            }
+            catch (Exception ex)
+            {
+                Application.OnThreadException(ex);
+            }
         }));
     }
 
