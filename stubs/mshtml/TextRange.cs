@@ -195,6 +195,16 @@ namespace mshtml
                     int from = Math.Max(start, piece.Start) - piece.Start;
                     int to = Math.Min(end, piece.Start + piece.Text.Length) - piece.Start;
                     piece.Node.Text = WebUtility.HtmlEncode(piece.Text.Remove(from, to - from));
+                    // Elements the range emptied go too, up to the body or a parent of the paste.
+                    HtmlNode emptied = piece.Node;
+                    while (emptied.ParentNode != document.BodyNode && TextLength(emptied.ParentNode) == 0 && !first.Node.Ancestors().Contains(emptied.ParentNode))
+                    {
+                        emptied = emptied.ParentNode;
+                    }
+                    if (TextLength(emptied) == 0)
+                    {
+                        emptied.Remove();
+                    }
                 }
                 int cut = start - first.Start;
                 int cutEnd = Math.Min(end, first.Start + first.Text.Length) - first.Start;
@@ -229,7 +239,7 @@ namespace mshtml
 
         private static int TextLength(HtmlNode node)
         {
-            return node.Descendants().Where(n => n.NodeType == HtmlNodeType.Text).Sum(n => WebUtility.HtmlDecode(((HtmlTextNode)n).Text).Length);
+            return node.DescendantsAndSelf().Where(n => n.NodeType == HtmlNodeType.Text).Sum(n => WebUtility.HtmlDecode(((HtmlTextNode)n).Text).Length);
         }
 
         public void moveToElementText(IHTMLElement element)
