@@ -357,11 +357,11 @@ public sealed partial class MainForm : BaseForm
 	public bool HasRenderedHtml()
 	{
 		IHtmlDocument document = (IHtmlDocument)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("25336920-03F9-11CF-8FD0-00AA00686F13")));
-		document.write(new object[]
+		document.Write(new object[]
 		{
 			this.AppPaths.ktc()
 		});
-		IHTMLElementCollection elements = document.all.tags("audio");
+		IHTMLElementCollection elements = document.All.tags("audio");
 		bool result;
 		if (elements.length > 0)
 		{
@@ -380,11 +380,11 @@ public sealed partial class MainForm : BaseForm
 	public bool HasHtmlTag(string html)
 	{
 		IHtmlDocument document = (IHtmlDocument)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("25336920-03F9-11CF-8FD0-00AA00686F13")));
-		document.write(new object[]
+		document.Write(new object[]
 		{
 			html
 		});
-		IHTMLElementCollection elements = document.all.tags("audio");
+		IHTMLElementCollection elements = document.All.tags("audio");
 		bool result;
 		if (elements.length > 0)
 		{

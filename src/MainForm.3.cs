@@ -218,7 +218,7 @@ public sealed partial class MainForm : BaseForm
         {
             TableCallSites.CellSite1 = CallSite<Func<CallSite, object, IHTMLTableCell>>.Create(Binder.Convert(CSharpBinderFlags.None, typeof(IHTMLTableCell), typeof(MainForm)));
         }
-        IHTMLElementCollection tables = TableCallSites.ElementsSite1.Target(TableCallSites.ElementsSite1, (object)document.all.tags(StringTable.Get(1503794059)));
+        IHTMLElementCollection tables = TableCallSites.ElementsSite1.Target(TableCallSites.ElementsSite1, (object)document.All.tags(StringTable.Get(1503794059)));
         for (int i = 0; i < tables.length; i++)
         {
             for (int row = 0; TableCallSites.TestSite1.Target(TableCallSites.TestSite1, TableCallSites.IndexedSite1.Target(TableCallSites.IndexedSite1, row, TableCallSites.ValueSite2.Target(TableCallSites.ValueSite2, TableCallSites.ValueSite1.Target(TableCallSites.ValueSite1, (object)tables.item(i, Type.Missing))))); row++)

@@ -10,10 +10,10 @@ public sealed partial class MainForm : BaseForm
         ProgressContext context = new ProgressContext();
         context.mainForm = this;
         context.pendingTask = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
-        context.pendingTask.__n378f381a32aa64e53ca697b1(new object[] { AppPaths.ktc() });
+        context.pendingTask.Write(new object[] { AppPaths.ktc() });
 
         string text = "";
-        mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503794059));
+        mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503794059));
         for (int t = 0; t < allTables.length; t++)
         {
             object table = allTables.item(t, Type.Missing);
@@ -42,7 +42,7 @@ public sealed partial class MainForm : BaseForm
             }
         }
 
-        mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503850995));
+        mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503850995));
         for (int i = 0; i < all.length; i++)
         {
             string HtmlParagraph = ((mshtml.IHTMLElement)all.item(i, Type.Missing)).innerText;
@@ -116,7 +116,7 @@ public sealed partial class MainForm : BaseForm
                     }
                 }
 
-                mshtml.IHTMLElementCollection all2 = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503850995));
+                mshtml.IHTMLElementCollection all2 = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503850995));
 
                 for (int i = 0; i < all2.length; i++)
                 {
