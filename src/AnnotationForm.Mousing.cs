@@ -111,7 +111,7 @@ public sealed partial class AnnotationForm : Form
                     {
                     }
                 }
-                int count = this.GetShapes().GetCount();
+                int count = this.GetShapes().CountShapes();
                 for (int i = 0; i < count; i++)
                 {
                     // A handle under the pointer switches the cursor only when the current cursor
@@ -180,7 +180,7 @@ public sealed partial class AnnotationForm : Form
         // annotation returns its colour. Outside the capture this is Color.Empty, and it is
         // applied as is.
         Color c = GetRenderedPixelColor();
-        int count = this.GetShapes().GetCount();
+        int count = this.GetShapes().CountShapes();
         for (int i = count - 1; i >= 0; i--)
         {
             ReportBase element = GetShapes()[i];
@@ -190,8 +190,8 @@ public sealed partial class AnnotationForm : Form
                 // All four flags are set so each recoloured shape is both redrawn and counted as
                 // changed.
                 element.SetModified(true);
-                element.SetInvalidated(true);
-                element.SetChanged(true);
+                element.SetModified(true);
+                element.SetModified(true);
             }
         }
         Refresh();
@@ -222,7 +222,7 @@ public sealed partial class AnnotationForm : Form
         {
             if (IsEditMode())
             {
-                this.SelectTool(ShapeKind.Text);
+                this.SetShapeKind(ShapeKind.Text);
             }
             ReportBase element = this.FindTopSelected(this);
             // With colour picking active and a selection present, the release recolours on a left
@@ -247,8 +247,8 @@ public sealed partial class AnnotationForm : Form
             if (icCurrentElement1 != null && OverlayState.GetVisible())
             {
                 OverlayState.SetVisible(false);
-                icCurrentElement1.Label(textEditor.Text);
-                icCurrentElement1.Font(textEditor.Font);
+                icCurrentElement1.Label = textEditor.Text;
+                icCurrentElement1.Font = textEditor.Font;
                 base.Refresh();
                 base.Controls.Remove(this.textEditor);
             }
@@ -260,10 +260,7 @@ public sealed partial class AnnotationForm : Form
                 {
                     if (icCurrentElement5.Describe() == ShapeKind.Number)
                     {
-                        // If GetHandleCount is not an integer, int.Parse throws and the empty
-                        // catch ends the handler, which skips the default and toolbar updates
-                        // below.
-                        nextNumber = int.Parse(icCurrentElement5.GetHandleCount());
+                        nextNumber = icCurrentElement5.GetHandleCount();
                         numberBox.SetValue(icCurrentElement5.GetHandleCount());
                     }
                     this.UpdateToolImages(icCurrentElement5);
@@ -272,75 +269,73 @@ public sealed partial class AnnotationForm : Form
             ReportBase icSelectedElement = this.FindTopSelected(this);
             if (icSelectedElement != null)
             {
-                // Entries must stay in the order of the button chain below. Entries 1 and 4 hold
-                // the same colour, and index 1 is tested first, so that colour lights
-                // orangeColorButton.
+                // Entries must stay in the order of the button chain below.
                 Color[] array = new Color[]
                 {
                     ThemeColors.AccentRed,
                     ThemeColors.AccentOrange,
                     ThemeColors.AccentBlue,
                     ThemeColors.AccentGreen,
-                    ThemeColors.AccentOrange,
+                    ThemeColors.AccentPurple,
                     ThemeColors.DarkGray,
                     ThemeColors.LightGray
                 };
                 // The selected shape's style becomes the default for the next shape drawn.
                 ReportBase.SetDefaultColor(icSelectedElement.GetColor());
-                ReportBase.SetDefaultSize(icSelectedElement.GetSizeLevel());
-                ReportBase.SetDefaultStyle(icSelectedElement.GetStyle());
-                ReportBase.SetDefaultFill(icSelectedElement.GetFill());
+                ReportBase.SetDefaultLineWidth(icSelectedElement.GetLineWidth());
+                ReportBase.SetDefaultDashed(icSelectedElement.IsDashed());
+                ReportBase.SetFilled(icSelectedElement.IsFlagged());
                 ReportBase.SetDefaultOpacity(icSelectedElement.GetOpacity());
-                ReportBase.SetDefaultArrowStyle(icSelectedElement.GetArrowStyle());
-                ReportBase.SetDefault(icSelectedElement.GetShadow());
-                ReportBase.SetDefault(icSelectedElement.GetBorder());
-                ReportBase.SetDefault(icSelectedElement.GetRounded());
+                ReportBase.SetDefaultEndCap(icSelectedElement.GetEndCap());
+                ReportBase.SetDefaultShadow(icSelectedElement.IsShadowVisible());
+                ReportBase.SetDefaultOutlined(icSelectedElement.IsOutlined());
+                ReportBase.SetDefaultRounded(icSelectedElement.IsRounded());
                 defaultTextBox.Text = ReportBase.GetDefaultText();
                 this.intervalLabel.Text = (ReportBase.GetDefaultInterval() + "ms");
                 // All three end-cap icons are reset to inactive first. At most one is then marked
                 // active, and none is for any other end-cap mode.
-                endCapOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(false);
-                endCapPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
-                endCapLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
+                capOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(false);
+                capPartialButton.Image = IconFactory.CreateCornerPartialIcon(false);
+                capLeftButton.Image = IconFactory.CreateCornerLeftIcon(false);
                 if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Partial)
                 {
-                    endCapPartialButton.Image = IconFactory.CreateCornerPartialIcon(true);
+                    capPartialButton.Image = IconFactory.CreateCornerPartialIcon(true);
                 }
                 else
                 {
                     if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Outline)
                     {
-                        endCapOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(true);
+                        capOutlineButton.Image = IconFactory.CreateCornerOutlineIcon(true);
                     }
                     else
                     {
                         if (ReportBase.GetDefaultEndCap() == ReportBase.EndCapMode.Left)
                         {
-                            endCapLeftButton.Image = IconFactory.CreateCornerLeftIcon(true);
+                            capLeftButton.Image = IconFactory.CreateCornerLeftIcon(true);
                         }
                     }
                 }
                 this.ApplyModeVisibility(icSelectedElement);
                 // Size levels 1, 2 and 3 map to small, medium and large. Any other value leaves
                 // the size buttons unchanged.
-                int sizeLevel = icSelectedElement.GetSizeLevel();
+                int sizeLevel = icSelectedElement.GetLineWidth();
                 if (sizeLevel != 1)
                 {
                     if (sizeLevel != 2)
                     {
                         if (sizeLevel == 3)
                         {
-                            this.ShowColorIcon(this.sizeLargeButton);
+                            this.ShowColorIcon(this.sizeButton3);
                         }
                     }
                     else
                     {
-                        this.ShowColorIcon(this.sizeMediumButton);
+                        this.ShowColorIcon(this.sizeButton2);
                     }
                 }
                 else
                 {
-                    this.ShowColorIcon(this.sizeSmallButton);
+                    this.ShowColorIcon(this.sizeButton1);
                 }
                 Color color = icSelectedElement.GetColor();
                 if (color == array[0])
@@ -423,7 +418,7 @@ public sealed partial class AnnotationForm : Form
     /// </summary>
     public ReportBase FindTopSelected(AnnotationForm f)
     {
-        int num = f.GetShapes().GetCount();
+        int num = f.GetShapes().CountShapes();
         for (int i = num - 1; i >= 0; i--)
         {
             if (f.GetShapes()[i].IsSelected())
@@ -434,15 +429,15 @@ public sealed partial class AnnotationForm : Form
         return null;
     }
     /// <summary>
-    /// Returns the highest-index Rectangle shape whether or not it is selected, or null when there
+    /// Returns the highest-index capture region whether or not it is selected, or null when there
     /// is none.
     /// </summary>
     public ReportBase FindFirstPending()
     {
-        int num = GetShapes().GetCount();
+        int num = GetShapes().CountShapes();
         for (int i = num - 1; i >= 0; i--)
         {
-            if (GetShapes()[i].Describe() == ShapeKind.Rectangle)
+            if (GetShapes()[i] is RegionReporterFive)
             {
                 return GetShapes()[i];
             }
@@ -460,7 +455,7 @@ public sealed partial class AnnotationForm : Form
     }
     public void RefreshTargetBounds()
     {
-        HitArea command = this.FindWindowAreaAt(this.GetCursorPosition());
+        HitArea command = this.FindItemAt(this.GetCursorPosition());
         // A missing or empty hit area leaves the previous overlay bounds in place, but the client
         // area below is refreshed on every call.
         if (command != null && !command.GetRectangle().IsEmpty)
@@ -605,7 +600,7 @@ public sealed partial class AnnotationForm : Form
                 DrawBaseLayer(graphics);
                 // The running flag is true only while the shapes are drawn into the capture.
                 OverlayState.SetRunning(true);
-                this.GetShapes().DrawAll(graphics, false);
+                this.GetShapes().DrawWithSelection(graphics, false);
                 OverlayState.SetRunning(false);
             }
         }

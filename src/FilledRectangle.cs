@@ -26,7 +26,7 @@ internal sealed class FilledRectangle : RegionReporterFour
         // The parameterless overload starts at 1x1, so the rectangle is never empty.
         SetBounds(new Rectangle(x, y, width, height));
 
-        InitEvnent();
+        ApplyDefaults();
     }
 
     #endregion
@@ -38,13 +38,13 @@ internal sealed class FilledRectangle : RegionReporterFour
     /// 复制元素
     /// </summary>
     /// <returns></returns>
-    public override ReportBase CopyElement()
+    public override ReportBase Clone()
     {
         FilledRectangle el = new FilledRectangle();
         el.SetBounds(this.GetBounds());
 
         //复制属性
-        this.CopyPropertyTo(el);
+        this.CopyTo(el);
 
         return el;
     }
@@ -57,17 +57,17 @@ internal sealed class FilledRectangle : RegionReporterFour
     /// <summary>
     /// 鼠标点是否选中当前元素
     /// </summary> 
-    public override bool IsHitPoint(Point p)
+    public override bool HitTest(Point p)
     {
         // Normalizing lets rectangles drawn up or left, with negative size, still contain points.
         // An unfilled rectangle that is not current ignores clicks.
         Rectangle rect = GeometryHelper2.Normalized(this.GetBounds());
 
-        if (rect.Contains(p) && this.IsCurrentElement())
+        if (rect.Contains(p) && this.IsSelected())
         {
             return true;
         }
-        else if (rect.Contains(p) && this.HasSolidFill(ActionKind.Fill))
+        else if (rect.Contains(p) && this.IsFlagged())
         {
             return true;
         }
@@ -98,14 +98,14 @@ internal sealed class FilledRectangle : RegionReporterFour
         {
             // A light grey fill is replaced by white permanently before painting, so drawing
             // changes the stored color.
-            bool isBottom = this.GetFillColor() == ThemeColors.LightGray;
+            bool isBottom = this.GetColor() == ThemeColors.LightGray;
 
             if (isBottom)
             {
-                this.SetSolidFillColor(Color.White);
+                this.SetColor(Color.White);
             }
 
-            Brush brush = new SolidBrush(this.GetFillColor());
+            Brush brush = new SolidBrush(this.GetColor());
             try
             {
                 g.FillRectangle(brush, rect);

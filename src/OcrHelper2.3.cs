@@ -71,7 +71,7 @@ public static partial class OcrHelper2
         item.SetCachePolicy(ResponseFormat.Text);
         item.SetRequestEncoding(Encoding.UTF8);
 
-        string json = http.Send(item, useBuiltIn, false).fru();
+        string json = http.Send(item, useBuiltIn, false).GetHtml();
         OcrModels5.OcrResponse root = JsonConvert.DeserializeObject<OcrModels5.OcrResponse>(json);
 
         // builtInMarker holds this value only on the built-in key path, so the worker starts only
@@ -186,7 +186,7 @@ public static partial class OcrHelper2
         // The salt and curtime strings signed here are the same ones sent as parameters, so each
         // is computed once and reused. Any change to the order or to one value changes the SHA-256
         // signature.
-        string signSource = appKey + TruncateForSigning(imageBase64) + salt + curtime + appSecret;
+        string signSource = appKey + TranslationService.TruncateForSign(imageBase64) + salt + curtime + appSecret;
         string sign = ComputeHexHash(signSource, new SHA256CryptoServiceProvider());
         parameters.Add(StringTable.ays(1503833247), appKey);
         parameters.Add(StringTable.ays(1503833324), salt);
@@ -216,7 +216,7 @@ public static partial class OcrHelper2
         item.SetKeepAlive(true);
         item.SetCachePolicy(ResponseFormat.Text);
 
-        string json = http.Send(item, false, false).fru();
+        string json = http.Send(item, false, false).GetHtml();
 
         try
         {
@@ -462,7 +462,7 @@ public static partial class OcrHelper2
 
         // Same signing scheme as the text path above: appid, shortened image, salt, curtime,
         // secret, hashed with SHA-256.
-        string signSource = appid + TruncateForSigning(imageBase64) + salt + curtime + secret_key;
+        string signSource = appid + TranslationService.TruncateForSign(imageBase64) + salt + curtime + secret_key;
         string sign = ComputeHexHash(signSource, new SHA256CryptoServiceProvider());
         parameters.Add(StringTable.ays(1503833247), appid);
         parameters.Add(StringTable.ays(1503833324), salt);
@@ -490,7 +490,7 @@ public static partial class OcrHelper2
         item.SetKeepAlive(true);
         item.SetCachePolicy(ResponseFormat.Text);
 
-        string json = http.Send(item, useBuiltIn, false).fru();
+        string json = http.Send(item, useBuiltIn, false).GetHtml();
         ek.BaiduOcrResponse root = JsonConvert.DeserializeObject<ek.BaiduOcrResponse>(json);
 
         if (ShellExtensions.ToInt32(root.errorCode) == 0 && builtInMarker == StringTable.ays(1503833609))
@@ -587,10 +587,10 @@ public static partial class OcrHelper2
         item.SetCachePolicy(ResponseFormat.Text);
         item.SetRequestEncoding(Encoding.UTF8);
 
-        string json = http.Send(item, false, false).fru();
+        string json = http.Send(item, false, false).GetHtml();
         UploadModels.UploadResponse response = JsonConvert.DeserializeObject<UploadModels.UploadResponse>(json);
         // A response without Data throws NullReferenceException here.
-        return response.Data.url;
+        return response.Data.Url;
     }
 
     #endregion
@@ -672,7 +672,7 @@ public static partial class OcrHelper2
         item.SetProxy(null);
         item.SetRequestEncoding(Encoding.UTF8);
 
-        return http.Send(item, false, false).fru();
+        return http.Send(item, false, false).GetHtml();
     }
 
     #endregion
@@ -710,7 +710,7 @@ public static partial class OcrHelper2
                 TableModels.OcrItem item = new TableModels.OcrItem();
                 // Missing text becomes an empty string. A region without Rect is still added, with
                 // no points.
-                item.kfh = region.Text?.Trim() ?? string.Empty;
+                item.BlockText = region.Text?.Trim() ?? string.Empty;
                 if (region.Rect != null)
                 {
                     int left = region.Rect.Left;
@@ -723,9 +723,9 @@ public static partial class OcrHelper2
                     points.Add(new List<int> { right, top });
                     points.Add(new List<int> { right, bottom });
                     points.Add(new List<int> { left, bottom });
-                    item.kfg = points;
+                    item.CellGroups = points;
                 }
-                result.kfj.Add(item);
+                result.Blocks.Add(item);
             }
         }
 

@@ -100,7 +100,7 @@ public abstract partial class ReportBase
 		this.viewRegion = l;
 	}
 
-    public virtual string Describe()
+    public virtual string GetDescription()
     {
         return this.description;
     }
@@ -166,12 +166,12 @@ public abstract partial class ReportBase
 		this.pinned = l;
 	}
 
-	public virtual bool GetPaddedBounds()
+	public virtual bool IsPaddingEnabled()
 	{
 		return this.padded;
 	}
 
-	public virtual void SetPaddedBounds(bool l)
+	public virtual void SetPaddingEnabled(bool l)
 	{
 		this.padded = l;
 	}
@@ -283,7 +283,7 @@ public abstract partial class ReportBase
 	{
 		get
 		{
-			return this.markType;
+			return this.Describe();
 		}
 		set
 		{
@@ -647,6 +647,34 @@ public abstract partial class ReportBase
 		return -1;
 	}
 
+    /// <summary>
+    /// The kind this shape draws; the base gives the kind set through MarkType.
+    /// </summary>
+    public virtual ShapeKind Describe()
+    {
+        return this.markType;
+    }
+
+    public virtual ReportBase Clone()
+    {
+        return (ReportBase)this.MemberwiseClone();
+    }
+
+    /// <summary>
+    /// The box to repaint around the shape, its handles included.
+    /// </summary>
+    public virtual Rectangle GetPaddedBounds()
+    {
+        return this.GetBounds();
+    }
+
+    /// <summary>
+    /// Turns a rectangle drawn up or to the left into one with positive width and height.
+    /// </summary>
+    public virtual void Normalize()
+    {
+    }
+
 	public virtual int HitTestHandle(Point l)
 	{
 		return -1;
@@ -860,4 +888,31 @@ public abstract partial class ReportBase
     private Bitmap image;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private static string defaultFontName = StringTable.ays(1503818032);
+    /// <summary>
+    /// The end of a polyline or arrow: the three end-cap buttons set Outline, Partial and Left.
+    /// </summary>
+    public enum EndCapMode
+    {
+        Outline,
+        Partial,
+        Left,
+        Double,
+        Single,
+        Filled
+    }
+
+    /// <summary>
+    /// The brush tool's tip and the effect a mosaic shape applies.
+    /// </summary>
+    public enum BrushKind
+    {
+        Solid,
+        HalfShade,
+        Circle,
+        Soft,
+        Tint,
+        Pixelate,
+        Blur,
+        Fill
+    }
 }

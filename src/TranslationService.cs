@@ -15,6 +15,7 @@ using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Tmt.V20180321;
 using TencentCloud.Tmt.V20180321.Models;
+using VelnoVel;
 
 public sealed partial class TranslationService
 {
@@ -66,7 +67,7 @@ public sealed partial class TranslationService
 		requestOptions.SetMaxResponseSize(8000);
 		requestOptions.SetKeepAlive(true);
 		requestOptions.SetCachePolicy(ResponseFormat.String);
-		string text3 = httpClientHelper.Send(requestOptions, false, false).fru();
+		string text3 = httpClientHelper.Send(requestOptions, false, false).GetHtml();
 		bool flag = text3.Contains("error_code");
 		string result;
 		if (flag)
@@ -407,7 +408,7 @@ public sealed partial class TranslationService
 			requestOptions.SetUrl(url);
 			requestOptions.SetUserAgent("get");
 			requestOptions.SetCachePolicy(ResponseFormat.String);
-			string html = httpClientHelper.Send(requestOptions, flag, false).fru();
+			string html = httpClientHelper.Send(requestOptions, flag, false).GetHtml();
 			bool flag3 = text2 == StringTable.ays(1503833609);
 			if (flag3)
 			{
@@ -498,8 +499,8 @@ public sealed partial class TranslationService
 	{
 		string postData = string.Format(StringTable.ays(1503880990), new object[]
 		{
-			ApiKeys.jcq,
-			ApiKeys.jcs,
+			ApiKeys.UserEmail,
+			ApiKeys.Password,
 			HttpUtility.UrlEncode("翻译内容"),
 			src
 		});
@@ -516,7 +517,7 @@ public sealed partial class TranslationService
 		string result;
 		try
 		{
-			text = httpClientHelper.Send(requestOptions, false, true).fru();
+			text = httpClientHelper.Send(requestOptions, false, true).GetHtml();
 			text = TranslationService.ReplaceByRegexEvaluator(DesCrypto.DecryptFromHex(HttpUtility.UrlDecode(text.Trim()), StringTable.ays(1503809580)));
 			bool flag = text.Contains("请先登录");
 			if (flag)
@@ -594,7 +595,7 @@ public sealed partial class TranslationService
 		requestOptions.SetMode(RequestBodyKind.String);
 		requestOptions.SetKeepAlive(true);
 		requestOptions.SetCachePolicy(ResponseFormat.String);
-		text4 = httpClientHelper.Send(requestOptions, false, false).fru();
+		text4 = httpClientHelper.Send(requestOptions, false, false).GetHtml();
 		string result;
 		try
 		{
@@ -619,7 +620,7 @@ public sealed partial class TranslationService
 		return result;
 	}
 
-	protected static string TruncateForSign(string q)
+	public static string TruncateForSign(string q)
 	{
 		bool flag = q == null;
 		string result;
@@ -664,7 +665,7 @@ public sealed partial class TranslationService
 		requestOptions.SetKeepAlive(true);
 		requestOptions.SetCachePolicy(ResponseFormat.String);
 		requestOptions.GetHeaders().Add(StringTable.ays(1503881407), StringTable.ays(1503881347));
-		string text = httpClientHelper.Send(requestOptions, false, false).fru();
+		string text = httpClientHelper.Send(requestOptions, false, false).GetHtml();
 		string result;
 		try
 		{
@@ -833,6 +834,12 @@ public sealed partial class TranslationService
 		public static MatchEvaluator cachedEvaluator;
 
 		public static readonly TranslationService.EvaluatorCache Instance = new TranslationService.EvaluatorCache();
+
+		// A 13-digit millisecond stamp becomes its date, quoted so the JSON stays valid.
+		internal string dgj(Match match)
+		{
+			return "\"" + UnixTimeConverter.ParseUnixMilliseconds(match.Value).ToString("yyyy-MM-dd HH:mm:ss") + "\"";
+		}
 	}
 
 	public static class LanguageCodeSetA
