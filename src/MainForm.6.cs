@@ -10,10 +10,10 @@ public sealed partial class MainForm : CaptionForm
         ProgressContext context = new ProgressContext();
         context.mainForm = this;
         context.pendingTask = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
-        context.pendingTask.__n378f381a32aa64e53ca697b1(new object[] { AppPaths.ktc() });
+        context.pendingTask.Write(new object[] { AppPaths.ktc() });
 
         string text = "";
-        mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503794059));
+        mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503794059));
         for (int t = 0; t < allTables.length; t++)
         {
             object table = allTables.item(t, Type.Missing);
@@ -32,7 +32,7 @@ public sealed partial class MainForm : CaptionForm
                         string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
                         // Cells skipped here must also be skipped in the write-back pass, since
                         // every kept cell consumes exactly one translated line.
-                        if (lfl(YSTR) || YSTR == null || YSTR == "" || YSTR.Trim() == "")
+                        if (MatchesPattern(YSTR) || YSTR == null || YSTR == "" || YSTR.Trim() == "")
                         {
                             continue;
                         }
@@ -42,7 +42,7 @@ public sealed partial class MainForm : CaptionForm
             }
         }
 
-        mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503850995));
+        mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503850995));
         for (int i = 0; i < all.length; i++)
         {
             string HtmlParagraph = ((mshtml.IHTMLElement)all.item(i, Type.Missing)).innerText;
@@ -107,7 +107,7 @@ public sealed partial class MainForm : CaptionForm
                             {
                                 ///获取文本
                                 string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
-                                if (!lfl(YSTR) && YSTR != null && YSTR.Trim() != "")
+                                if (!MatchesPattern(YSTR) && YSTR != null && YSTR.Trim() != "")
                                 {
                                     ((mshtml.IHTMLElement)YCell).innerText = str.Dequeue();
                                 }
@@ -116,12 +116,12 @@ public sealed partial class MainForm : CaptionForm
                     }
                 }
 
-                mshtml.IHTMLElementCollection all2 = (mshtml.IHTMLElementCollection)context.pendingTask.kfy.tags(StringTable.ays(1503850995));
+                mshtml.IHTMLElementCollection all2 = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503850995));
 
                 for (int i = 0; i < all2.length; i++)
                 {
                     string HtmlParagraph = ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText;
-                    if (!lfl(HtmlParagraph) && HtmlParagraph != null && HtmlParagraph.Trim() != "")
+                    if (!MatchesPattern(HtmlParagraph) && HtmlParagraph != null && HtmlParagraph.Trim() != "")
                     {
                         ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText = str.Dequeue();
                     }

@@ -12,6 +12,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
+using VelnoVel;
 
 public sealed partial class MainForm : CaptionForm
 {
@@ -178,8 +179,8 @@ public sealed partial class MainForm : CaptionForm
             UpdateManifest manifest = JsonConvert.DeserializeObject<UpdateManifest>(s);
             // These store the manifest values before the version is parsed, so they are kept even
             // when the version string is then rejected.
-            RuntimeState.CurrentUser(manifest.version);
-            RuntimeState.CurrentProfile(manifest.url);
+            RuntimeState.CurrentUser = manifest.version;
+            RuntimeState.CurrentProfile = manifest.url;
             // Version compares each component as a number, so 1.2.10 is newer than 1.2.9. Equal
             // versions give false. A one-part or non-numeric string throws here, and the catch
             // turns that into false.
@@ -441,7 +442,7 @@ public sealed partial class MainForm : CaptionForm
     /// </summary>
     private bool IsLanguageMatch()
     {
-        string text = OcrHelper2.ComputeMd5Hex(ApiKeys.ActiveKey);
+        string text = OcrHelper2.ComputeMd5Hex(ApiKeys.UserLevel);
         string text2 = OcrHelper2.ComputeMd5Hex(StringTable.Get(1503793421));
         bool result;
         if (text == text2)
@@ -497,7 +498,7 @@ public sealed partial class MainForm : CaptionForm
                 {
                     // A zero or negative remaining quota returns a message in place of a result
                     // and skips the engine call.
-                    if (ShellExtensions.ToInt32(ApiKeys.RemainingQuota) <= 0)
+                    if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
                     {
                         text = StringTable.Get(1503796544);
                     }
@@ -775,7 +776,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796221))
                 {
-                    if (ShellExtensions.ToInt32(ApiKeys.RemainingQuota) <= 0)
+                    if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
                     {
                         result = StringTable.Get(1503796544);
                     }
@@ -816,7 +817,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796964))
                 {
-                    result = OcrHelper2.PostImageToGateway((Bitmap)image);
+                    result = ImageUploader.UploadImage((Bitmap)image);
                 }
                 else if (mode == StringTable.Get(1503796979))
                 {
@@ -883,7 +884,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796221))
                 {
-                    if (ShellExtensions.ToInt32(ApiKeys.RemainingQuota) <= 0)
+                    if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
                     {
                         text = StringTable.Get(1503796544);
                     }
