@@ -13,8 +13,8 @@ internal static class NativeMouse
 		point2.X = control.PointToScreen(point).X - 1;
 		point2.Y = control.PointToScreen(point).Y - 1;
 		point2 = control.Parent.PointToClient(point2);
-		// Message 513 is a left-button press. lParam puts Y in the high word and X in the low
+		// Message 516 is a right-button press. lParam puts Y in the high word and X in the low
 		// word, so (10,20) packs to 1310730.
-		NativeMouse.SendMessage(control.Parent.Handle, 513, new IntPtr(1), new IntPtr(point2.Y * 65536 + point2.X));
+		NativeMouse.SendMessage(control.Parent.Handle, 516, new IntPtr(2), new IntPtr(point2.Y * 65536 + point2.X));
 	}
 }
