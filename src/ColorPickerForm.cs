@@ -349,8 +349,17 @@ public sealed class ColorPickerForm : ToolForm
     private void ColorPickerFormFormClosing(object sender, FormClosingEventArgs e)
     {
         // These ids must stay the same as the ones WM_HOTKEY handles.
-        HotKeyHelper.UnregisterHotKey(this.Handle, 102);
-        HotKeyHelper.UnregisterHotKey(this.Handle, 101);//删除注册的快捷键
+        try
+        {
+            HotKeyHelper.UnregisterHotKey(this.Handle, 102);
+            HotKeyHelper.UnregisterHotKey(this.Handle, 101);//删除注册的快捷键
+        }
+        catch (DllNotFoundException)
+        {
+        }
+        catch (EntryPointNotFoundException)
+        {
+        }
     }
     #endregion
     protected override void Dispose(bool disposing)

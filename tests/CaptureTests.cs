@@ -265,8 +265,10 @@ public class CaptureTests : IDisposable
                 shown = Field<string>(form, "colorText");
                 form.Close();
             });
+            picker.Show();
             typeof(ColorPickerForm).GetMethod("光圈取色", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(picker, null);
             Assert.Equal("#1280c0", shown);
+            picker.Close();
         }
     }
 
