@@ -130,6 +130,7 @@ public sealed partial class AnnotationForm : Form
     private bool colorPickActive;
     private bool dragging;
     private bool resizing;
+    private bool pinned;
     private string actionMode;
     private ActionKind actions;
     private List<Image> capturedImages = new List<Image>();
@@ -239,7 +240,16 @@ public sealed partial class AnnotationForm : Form
             DrawOverlay(e.Graphics);
         }
         GetShapes().DrawWithSelection(e.Graphics, true);
-        if (IsCrosshairVisible() || IsColorPickActive())
+        if (IsCrosshairVisible())
+        {
+            // Black under white dashes, so the crosshair shows on any background.
+            using (System.Drawing.Drawing2D.GraphicsPath path = CreateCrosshairPath())
+            {
+                e.Graphics.DrawPath(pen3, path);
+                e.Graphics.DrawPath(pen5White, path);
+            }
+        }
+        if (IsColorPickActive() || (IsCrosshairVisible() && !zoomHidden))
         {
             DrawLoupeAtCursor(e.Graphics);
         }
@@ -428,7 +438,7 @@ public sealed partial class AnnotationForm : Form
 
     public bool IsPinned()
     {
-        return TopMost && !Visible;
+        return pinned;
     }
 
     public void SetDragging(bool value)
@@ -593,8 +603,9 @@ public sealed partial class AnnotationForm : Form
     public void PinImage()
     {
         Point location = PointToScreen(OverlayState.Bounds.Location);
-        CapturePreviewForm pinned = new CapturePreviewForm(GetCapturedImage(), location, true);
-        pinned.Show();
+        CapturePreviewForm preview = new CapturePreviewForm(GetCapturedImage(), location, true);
+        pinned = true;
+        preview.Show();
         Close();
     }
 
