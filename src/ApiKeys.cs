@@ -1,7 +1,7 @@
 /// <summary>
 /// Account and service values shared by the whole process.
 /// </summary>
-public static class ApiKeys
+public static partial class ApiKeys
 {
     //账号
     public static string Account;

@@ -210,7 +210,7 @@ internal sealed class OcrHelper
             str = StringTable.ays(1503809119);
         }
         // Every OCR call uses the same image and script file names, so calls must not overlap.
-        string imagePath = UserDataStore.AppDataFolder + StringTable.ays(1503809192);
+        string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.ays(1503809192));
         Image source = image;
         source.Save(imagePath, System.Drawing.Imaging.ImageFormat.Jpeg);
         // Quoting keeps paths with spaces together as one argument in the batch script.
@@ -264,7 +264,7 @@ internal sealed class OcrHelper
         // Box coordinates come from the enlarged image, so this image, not the source, is passed
         // to the layout step.
         Image image = PaddleOcr.EnlargeBitmap((Bitmap)source, 200, 200);
-        string imagePath = UserDataStore.AppDataFolder + StringTable.ays(1503809192);
+        string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.ays(1503809192));
         image.Save(imagePath, System.Drawing.Imaging.ImageFormat.Jpeg);
         string quotedImagePath = StringTable.ays(1503809210) + imagePath + StringTable.ays(1503809210);
         string exePath = path + StringTable.ays(1503809202) + str + StringTable.ays(1503809166);
@@ -308,7 +308,7 @@ internal sealed class OcrHelper
             str = StringTable.ays(1503809119);
         }
         Image image = PaddleOcr.EnlargeBitmap((Bitmap)source, 200, 200);
-        string imagePath = UserDataStore.AppDataFolder + StringTable.ays(1503809192);
+        string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.ays(1503809192));
         image.Save(imagePath, System.Drawing.Imaging.ImageFormat.Jpeg);
         string quotedImagePath = StringTable.ays(1503809210) + imagePath + StringTable.ays(1503809210);
         string exePath = path + StringTable.ays(1503809202) + str + StringTable.ays(1503801628);
@@ -350,7 +350,7 @@ internal sealed class OcrHelper
             str = StringTable.ays(1503809119);
         }
         Image image = PaddleOcr.EnlargeBitmap((Bitmap)source, 200, 200);
-        string imagePath = UserDataStore.AppDataFolder + StringTable.ays(1503809192);
+        string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.ays(1503809192));
         image.Save(imagePath, System.Drawing.Imaging.ImageFormat.Jpeg);
         string quotedImagePath = StringTable.ays(1503809210) + imagePath + StringTable.ays(1503809210);
         string exePath = path + StringTable.ays(1503809202) + str + StringTable.ays(1503801628);

@@ -15,6 +15,7 @@ using TencentCloud.Common.Profile;
 using TencentCloud.Ocr.V20181119;
 using TencentCloud.Ocr.V20181119.Models;
 #endif
+using VelnoVel;
 
 #region 表格OCR检测区域
 public static partial class OcrHelper2
@@ -549,7 +550,7 @@ public static partial class OcrHelper2
 
         // The same file name is used on every call, so each recognition overwrites the last image
         // before deleting it.
-        string imagePath = UserDataStore.AppDataFolder + StringTable.GetString(1503833738);
+        string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.GetString(1503833738));
         bitmap.Save(imagePath, ImageFormat.Jpeg);
         string resultJson = LocalOcrEngine.Recognize(imagePath);
         File.Delete(imagePath);

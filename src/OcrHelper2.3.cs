@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Web;
 using Newtonsoft.Json;
+using VelnoVel;
 
 public static partial class OcrHelper2
 {

@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 using CSScriptLibrary;
+using VelnoVel;
 
 public static partial class OcrHelper2
 {
@@ -590,7 +591,7 @@ public static partial class OcrHelper2
             {
                 // The image file sits in the app data folder while the program and text file sit
                 // under the executable's folder.
-                string str4 = UserDataStore.AppDataFolder + StringTable.Get(1503827065);
+                string str4 = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503827065));
                 g.Save(str4, ImageFormat.Jpeg);
                 string arguments = StringTable.Get(1503827019) + str4 + StringTable.Get(1503827033) + path + StringTable.Get(1503827117);
                 ProcessStartInfo startInfo = new ProcessStartInfo()
@@ -645,7 +646,7 @@ public static partial class OcrHelper2
         {
             // Several methods here write this same file name, so they must not run at the same
             // time.
-            string path = UserDataStore.AppDataFolder + StringTable.Get(1503833738);
+            string path = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
             img.Save(path, ImageFormat.Jpeg);
             str = OcrRunner2.RunOcrProcess(path);
             File.Delete(path);
@@ -771,7 +772,7 @@ public static partial class OcrHelper2
     public static string RecognizeToJsonBlocks(Image img)
     {
 
-        string path = UserDataStore.AppDataFolder + StringTable.Get(1503833738);
+        string path = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
         img.Save(path, ImageFormat.Jpeg);
 
 
@@ -837,7 +838,7 @@ public static partial class OcrHelper2
         string result = string.Empty;
         try
         {
-            string path = UserDataStore.AppDataFolder + StringTable.Get(1503833738);
+            string path = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
             img.Save(path, ImageFormat.Jpeg);
             string str = string.Empty;
             try
@@ -886,7 +887,7 @@ public static partial class OcrHelper2
         str = string.Empty;
         try
         {
-            image1 = UserDataStore.AppDataFolder + StringTable.Get(1503833738);
+            image1 = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
             img.Save(image1, ImageFormat.Jpeg);
 
             signal = string.Empty;
@@ -933,7 +934,7 @@ public static partial class OcrHelper2
             string json = string.Empty;
             try
             {
-                string path = UserDataStore.AppDataFolder + StringTable.Get(1503833738);
+                string path = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
                 img.Save(path, ImageFormat.Jpeg);
                 json = OcrRunner2.RunOcrProcess(path);
                 File.Delete(path);
@@ -1009,7 +1010,7 @@ public static partial class OcrHelper2
         {
             // This path uses a different file name and PNG format, unlike the JPEG file shared by
             // the other local engines.
-            string appData = UserDataStore.AppDataFolder + StringTable.Get(1503827081);
+            string appData = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503827081));
             g.Save(appData, ImageFormat.Png);
 
             string json = string.Empty;
@@ -1107,7 +1108,7 @@ public static partial class OcrHelper2
         string words;
         try
         {
-            string path = UserDataStore.AppDataFolder + StringTable.Get(1503833738);
+            string path = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
             img.Save(path, ImageFormat.Jpeg);
             json = string.Empty;
             try

@@ -8,6 +8,7 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using VelnoVel;
 
 public static partial class OcrHelper2
 {
@@ -20,7 +21,7 @@ public static partial class OcrHelper2
         string result;
         try
         {
-            string fileName = UserDataStore.AppDataFolder + StringTable.Get(1503833738);
+            string fileName = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
             img.Save(fileName, ImageFormat.Jpeg);
             string response = string.Empty;
             try

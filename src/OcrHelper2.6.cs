@@ -10,6 +10,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Web;
+using VelnoVel;
 
 public static partial class OcrHelper2
 {
@@ -100,7 +101,7 @@ public static partial class OcrHelper2
         options.SetKeepAlive(true);
         options.SetRequestEncoding(Encoding.UTF8);
         options.SetCachePolicy(ResponseFormat.String);
-        str = myHTTP.Send(options, false, false).ReadText();
+        str = myHTTP.Send(options, false, false).GetHtml();
         try
         {
             // Only the conversion is inside try. Failures in Send propagate directly and are not
@@ -315,7 +316,7 @@ public static partial class OcrHelper2
         options.SetRequestEncoding(Encoding.UTF8);
         options.SetReferer(StringTable.Get(1503829649) + boundary + StringTable.Get(1503809210));
         options.GetHeaders().Add(HttpRequestHeader.Authorization, authorization);
-        string result = http.Send(options, useProxy, false).ReadText();
+        string result = http.Send(options, useProxy, false).GetHtml();
         return result;
     }
 
@@ -331,7 +332,7 @@ public static partial class OcrHelper2
         options.SetCachePolicy(ResponseFormat.String);
         options.GetHeaders().Add(StringTable.Get(1503829903), appId);
         options.GetHeaders().Add(StringTable.Get(1503829916), appKey);
-        string result = http.Send(options, useProxy, false).ReadText();
+        string result = http.Send(options, useProxy, false).GetHtml();
         return result;
     }
 
@@ -397,7 +398,7 @@ public static partial class OcrHelper2
         options.SetContent(body);
         options.SetCachePolicy(ResponseFormat.String);
         options.GetHeaders().Add(HttpRequestHeader.Authorization, authorization);
-        string result = http.Send(options, useProxy, false).ReadText();
+        string result = http.Send(options, useProxy, false).GetHtml();
         return result;
     }
 
@@ -626,7 +627,7 @@ public static partial class OcrHelper2
         options.SetRequestEncoding(Encoding.UTF8);
         options.SetCachePolicy(ResponseFormat.String);
         options.GetHeaders().Add(HttpRequestHeader.Authorization, SignatureHelper.GetAuthorization(strExpiredTime, SignatureHelper.GetTimeSpan()));
-        string result = http.Send(options, false, false).ReadText();
+        string result = http.Send(options, false, false).GetHtml();
         try
         {
             parsed = JsonConvert.DeserializeObject<ResultTypes.RecognitionResult>(result);
@@ -719,7 +720,7 @@ public static partial class OcrHelper2
         options.SetMode(RequestBodyKind.Bytes);
         options.SetRequestEncoding(Encoding.UTF8);
         options.SetCachePolicy(ResponseFormat.String);
-        string str = myHTTP.Send(options, false, false).ReadText();
+        string str = myHTTP.Send(options, false, false).GetHtml();
         // Nothing here is inside try, so a malformed reply, or a null chars list, throws without
         // being logged.
         parsed = JsonConvert.DeserializeObject<OcrModels9.OcrResult2>(str);

@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using VelnoVel;
 
 public static partial class OcrHelper2
 {
@@ -211,7 +212,7 @@ public static partial class OcrHelper2
             httpObject.SetRequestEncoding(Encoding.UTF8);
             httpObject.SetCachePolicy(ResponseFormat.String);
             RequestOptions httpObject2 = httpObject;
-            text2 = postClass.Send(httpObject2, false, true).HttpResult();
+            text2 = postClass.Send(httpObject2, false, true).GetHtml();
             text2 = NormalizeEscapedText(DesCrypto.DecryptFromHex(HttpUtility.UrlDecode(text2.Trim()), "OCR"));
             String api_Key = JObject.FromObject(JsonConvert.DeserializeObject(text2))["result"]["apikey"].ToString();
             ApiKeys.mAPIKey = api_Key;
@@ -268,7 +269,7 @@ public static partial class OcrHelper2
         requestOptions.SetMode(RequestBodyKind.Bytes);
         requestOptions.SetCachePolicy(ResponseFormat.String);
         requestOptions.GetHeaders().Add(Common.LoadIni2(OCR_Breanch_Define.TableOCR_HeaderName), Common.LoadIni2(OCR_Breanch_Define.TableOCR_contentType) + mAccessKeySecret);
-        respondString = postClass.Send(requestOptions, useDefaultKey, false).HttpResult();
+        respondString = postClass.Send(requestOptions, useDefaultKey, false).GetHtml();
 
         if (respondString != string.Empty)
         {

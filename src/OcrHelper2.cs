@@ -12,6 +12,7 @@ using System.Threading;
 #if WEB_ENGINE_SDKS
 using APIGATEWAY_SDK;
 #endif
+using VelnoVel;
 
 public static partial class OcrHelper2
 {

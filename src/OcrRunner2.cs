@@ -71,7 +71,6 @@ public static class OcrRunner2
 
             process.ErrorDataReceived += new DataReceivedEventHandler((s, e) =>
             {
-                Debug.Print(s.ToString());
                 Debug.Print(e.Data+"\n");
             });
 

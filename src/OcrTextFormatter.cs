@@ -390,9 +390,9 @@ public static partial class OcrTextFormatter
         {
             num2 = num;
         }
-        // This sorts the caller's list in place by right edge. Grouping below compares only
+        // This sorts the caller's list in place by bottom edge. Grouping below compares only
         // neighbours in this order.
-        textOCR.Sort((TextBlock x, TextBlock y) => x.RightDown.X.CompareTo(y.RightDown.X));
+        textOCR.Sort((TextBlock x, TextBlock y) => x.RightDown.Y.CompareTo(y.RightDown.Y));
         List<List<TextBlock>> list2 = new List<List<TextBlock>>();
         List<TextBlock> list3 = new List<TextBlock>();
         bool flag4 = true;
@@ -423,7 +423,7 @@ public static partial class OcrTextFormatter
             bool flag9 = !flag4;
             if (flag9)
             {
-                list3.Sort((TextBlock x, TextBlock y) => x.RightDown.Y.CompareTo(y.RightDown.Y));
+                list3.Sort((TextBlock x, TextBlock y) => x.RightTop.X.CompareTo(y.RightTop.X));
                 list2.Add(list3);
                 list3 = new List<TextBlock>();
                 flag4 = true;

@@ -70,7 +70,7 @@ internal sealed partial class PaddleOcr
         {
             // Every run uses this one fixed file, so two runs must not overlap or they overwrite
             // each other's input.
-            string imagePath = UserDataStore.AppDataFolder + StringTable.ays(1503809192);
+            string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.ays(1503809192));
             image.Save(imagePath, ImageFormat.Png);
             holder.outputText = string.Empty;
             Process process = new Process();
@@ -165,7 +165,7 @@ internal sealed partial class PaddleOcr
         }
         else
         {
-            string imagePath = UserDataStore.AppDataFolder + StringTable.ays(1503809192);
+            string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.ays(1503809192));
             image.Save(imagePath, ImageFormat.Png);
             holder.outputText = string.Empty;
             Process process = new Process();
@@ -216,7 +216,7 @@ internal sealed partial class PaddleOcr
         }
         else
         {
-            string imagePath = UserDataStore.AppDataFolder + StringTable.ays(1503809192);
+            string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.ays(1503809192));
             image.Save(imagePath, ImageFormat.Png);
             state.errorText = string.Empty;
             state.process = new Process();

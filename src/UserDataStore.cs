@@ -11,8 +11,8 @@ public static partial class UserDataStore
 {
     private const string DesKey = "DES_KEY_PLACEHOLDER";
 
-    public static string AppDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) +
-                                    "\\Tiling";
+    public static string AppDataFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+                                    "Tiling");
 
     public static string MainDataPath = AppDataFolder + "\\iTOOL_JSON.json";
     public static string BackupDataPath = AppDataFolder + "\\iTOOL_JSON_LIST.json";

@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
+using CSScriptLibrary;
+using Microsoft.Win32;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -46,5 +50,104 @@ public class OcrTests
         {
             Assert.Equal(texts[cell.start_row, cell.start_column] + ",", cell.text);
         }
+    }
+
+    private static Bitmap Render(params string[] lines)
+    {
+        Bitmap bitmap = new Bitmap(720, 90 + lines.Length * 80);
+        using (Graphics g = Graphics.FromImage(bitmap))
+        {
+            g.Clear(Color.White);
+            for (int i = 0; i < lines.Length; i++)
+            {
+                bool cjk = lines[i].Any(c => c >= '\u4e00' && c <= '\u9fff');
+                using (Font font = new Font(cjk ? "WenQuanYi Zen Hei" : "DejaVu Sans", 28))
+                {
+                    g.DrawString(lines[i], font, Brushes.Black, 30, 40 + i * 80);
+                }
+            }
+        }
+        return bitmap;
+    }
+
+    /// <summary>
+    /// Runs the call while a timer closes each message box it opens; returns the boxes' texts.
+    /// </summary>
+    private static List<string> ClosingMessageBoxes(Action call)
+    {
+        List<string> shown = new List<string>();
+        using (Timer timer = new Timer())
+        {
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (form.GetType().Name.Contains("MessageBox"))
+                    {
+                        // Mono's message box draws its text itself and keeps it in a private field.
+                        shown.Add(string.Join(" ", form.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(form))));
+                        form.Close();
+                    }
+                }
+            };
+            timer.Start();
+            call();
+        }
+        return shown;
+    }
+
+    private static TextBlock Block(string text, int x, int y, int width, int height)
+    {
+        TextBlock block = new TextBlock();
+        block.Text = text;
+        block.LeftTop = new Point(x, y);
+        block.RightTop = new Point(x + width, y);
+        block.RightDown = new Point(x + width, y + height);
+        block.LeftDown = new Point(x, y + height);
+        return block;
+    }
+
+    [Fact]
+    public void LineGroupingJoinsTwoColumnsRowByRowAndKeepsATiltedLineWhole()
+    {
+        string text;
+        List<TextBlock> columns = new List<TextBlock> { Block("Alpha", 10, 10, 100, 20), Block("Beta", 300, 10, 100, 20), Block("Gamma", 10, 50, 100, 20), Block("Delta", 300, 50, 100, 20) };
+        OcrTextFormatter.GroupIntoLines(columns, out text, 2);
+        Assert.Equal("Alpha   Beta\nGamma   Delta", text);
+
+        List<TextBlock> tilted = new List<TextBlock> { Block("three", 130, 108, 50, 20), Block("one", 10, 100, 50, 20), Block("two", 70, 104, 50, 20), Block("below", 10, 160, 170, 20) };
+        List<TextBlock> lines = OcrTextFormatter.GroupIntoLines(tilted, out text, 0);
+        Assert.Equal(new[] { "one two three", "below" }, lines.Select(l => l.Text));
+        Assert.Equal(new Point(10, 100), lines[0].LeftTop);
+        Assert.Equal(new Point(180, 128), lines[0].RightDown);
+    }
+
+    [Fact]
+    public void QuotaRefusesPastTheDailyLimitUntilTheNextDay()
+    {
+        string path = @"Software\VelnoVel\TestQuota";
+        Registry.CurrentUser.DeleteSubKeyTree(path, false);
+        UsageLimiter quota = new UsageLimiter(path, 2);
+        quota.RecordUse();
+        Assert.True(quota.CanUse());
+        quota.RecordUse();
+        Assert.False(quota.CanUse());
+        quota.RecordUse();
+        Assert.Equal(2, quota.GetUsageCount());
+
+        // The stored day is written in a hidden format; the test stores it in a readable one.
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+        {
+            key.SetValue(StringTable.ays(1503882220), DateTime.Today.ToString("yyyy-MM-dd"));
+        }
+        Assert.False(new UsageLimiter(path, 2).CanUse());
+        using (RegistryKey key = Registry.CurrentUser.CreateSubKey(path))
+        {
+            key.SetValue(StringTable.ays(1503882220), DateTime.Today.AddDays(-1).ToString("yyyy-MM-dd"));
+        }
+        UsageLimiter nextDay = new UsageLimiter(path, 2);
+        Assert.True(nextDay.CanUse());
+        Assert.Equal(0, nextDay.GetUsageCount());
     }
 }

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The Sogou reply: lines with their text and four "x,y" corner strings.
+/// </summary>
+public sealed class SougouOcrResponse
+{
+    public List<OcrModels5.FrameLine> result { get; set; }
+}
