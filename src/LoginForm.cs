@@ -193,15 +193,15 @@ public sealed partial class LoginForm : CaptionForm
     {
         ResultInitializer.ApiResponse loginModel = JsonConvert.DeserializeObject<ResultInitializer.ApiResponse>(l);
         UserAccount account = new UserAccount();
-        account.email = ApiKeys.jcq =
+        account.email = ApiKeys.UserEmail =
             loginModel.data.email;
-        account.nickname = ApiKeys.jcr =
+        account.nickname = ApiKeys.UserName =
             loginModel.data.nickname;
-        account.password = ApiKeys.jcs =
+        account.password = ApiKeys.Password =
             loginModel.data.password;
-        account.Vip = ApiKeys.jct =
+        account.Vip = ApiKeys.UserLevel =
             loginModel.data.vip;
-        account.money = ApiKeys.jcx =
+        account.money = ApiKeys.Balance =
             loginModel.data.money;
         account.free_txt_tencent_appid = ApiKeys.jcy =
             loginModel.data.free_txt_tencent_appid;
@@ -275,7 +275,7 @@ public sealed partial class LoginForm : CaptionForm
             loginModel.data.isallface;
         account.PcNum = ApiKeys.jcu =
             loginModel.data.pcnum;
-        account.uploaddate = ApiKeys.jcv =
+        account.uploaddate = ApiKeys.UploadDate =
             loginModel.data.uploaddate;
         account.list_baidu = ApiKeys.jei =
             loginModel.list_baidu;
@@ -339,11 +339,11 @@ public sealed partial class LoginForm : CaptionForm
         {
             return;
         }
-        ApiKeys.jcq = loginModel.email;
-        ApiKeys.jcr = loginModel.nickname;
-        ApiKeys.jcs = loginModel.password;
-        ApiKeys.jct = loginModel.Vip;
-        ApiKeys.jcx = loginModel.money;
+        ApiKeys.UserEmail = loginModel.email;
+        ApiKeys.UserName = loginModel.nickname;
+        ApiKeys.Password = loginModel.password;
+        ApiKeys.UserLevel = loginModel.Vip;
+        ApiKeys.Balance = loginModel.money;
         ApiKeys.jcy = loginModel.free_txt_tencent_appid;
         ApiKeys.jcz = loginModel.free_txt_tencent_secretId;
         ApiKeys.jda = loginModel.free_txt_tencent_secretKey;
@@ -380,10 +380,10 @@ public sealed partial class LoginForm : CaptionForm
         ApiKeys.jeb = loginModel.math_Bearer;
         ApiKeys.IsLicensed = loginModel.isallface;
         ApiKeys.jcu = loginModel.PcNum;
-        ApiKeys.jcv = loginModel.uploaddate;
+        ApiKeys.UploadDate = loginModel.uploaddate;
         ApiKeys.jei = loginModel.list_baidu;
-        AppSettings3.GetActiveProfile().hol.Text = ApiKeys.jcr;
-        AppSettings3.GetActiveProfile().hqv.Visible = true;
+        AppSettings3.GetActiveProfile().statusLabel2.Text = ApiKeys.UserName;
+        AppSettings3.GetActiveProfile().floatButton.Visible = true;
     }
 
     public static void RefreshSession()
@@ -589,7 +589,7 @@ public sealed partial class LoginForm : CaptionForm
                     if (showmsg)
                     {
                         string s = string.Format(StringTable.ays(1503845427), (object)context.Response.data.pcnum);
-                        ShellExtensions.ShowNotification(s);
+                        ShellExtensions.ShowInfoMessage(s);
                         HandleLoginResult(text2);
                     }
                     else
@@ -609,7 +609,7 @@ public sealed partial class LoginForm : CaptionForm
         }
         catch (Exception ex)
         {
-            ShellExtensions.RunUiTask(ex);
+            ShellExtensions.RunUiTask(ex.Message);
             LogWriter.WriteLog(StringTable.ays(1503845151), ex.ToString());
         }
     }
@@ -636,6 +636,24 @@ public sealed partial class LoginForm : CaptionForm
         public static Action ReloadAction;
 
         public static readonly ActionCache Instance = new ActionCache();
+
+        // Started in the background: the saved profile is applied again.
+        internal void gii()
+        {
+            RefreshSession();
+        }
+
+        // On the main window's thread once a sign-in has been applied.
+        internal void gij()
+        {
+            AppSettings3.GetActiveProfile().RefreshAccountInfo();
+        }
+
+        // On the main window's thread once the saved profile has been applied.
+        internal void gik()
+        {
+            AppSettings3.GetActiveProfile().RefreshAccountInfo();
+        }
     }
 
     private sealed class ResultHolder
@@ -648,5 +666,12 @@ public sealed partial class LoginForm : CaptionForm
         public ResultInitializer.ApiResponse Response;
 
         public LoginForm Owner;
+
+        // The server refused the sign-in: the button is reset and its reason shown.
+        internal void gip()
+        {
+            Owner.loginButton.Text = StringTable.ays(1503795625);
+            ShellExtensions.RunUiTask(Response.data.error);
+        }
     }
 }

@@ -9,15 +9,6 @@ using mshtml;
 
 public sealed partial class MainForm : CaptionForm
 {
-	[DllImport("user32.dll")]
-	public static extern bool ShowWindow(IntPtr hWnd, int command);
-
-	[DllImport("kernel32.dll")]
-	public static extern int SetProcessWorkingSetSize(IntPtr process, int minimumSize, int maximumSize);
-
-	[DllImport("user32.dll")]
-	public static extern bool SetForegroundWindow(IntPtr hWnd);
-
 	/// <summary>
 	/// Custom-template modes are checked before IsLanguageMatch, so user scripts run even when the
 	/// language check fails. The first item whose text equals the mode minus its prefix wins. With
@@ -51,7 +42,7 @@ public sealed partial class MainForm : CaptionForm
 			case "文字识别":
 				// A value of zero or less returns the message text instead of calling the
 				// recognizer.
-				if (ShellExtensions.ToInt32(ApiKeys.jcx) <= 0)
+				if (ShellExtensions.ToInt32(ApiKeys.Balance) <= 0)
 				{
 					text = "文字识别已过期";
 				}
@@ -115,13 +106,13 @@ public sealed partial class MainForm : CaptionForm
 			}
 			// hra() is called again for each branch. If no mode matches, ResultText stays empty
 			// and lastResultLabel becomes an empty string.
-			if (this.hra() == "文本识别")
+			if (MainForm.GetCurrentSource() == "文本识别")
 			{
 				methodName = "方法名称:文本识别" + config.Interface.TxtOCR;
 				List<TextBlock> blocks;
 				this.ResultText = this.Recognize(config.Interface.TxtOCR, image, out blocks, false);
 			}
-			else if (this.hra() == "表格识别")
+			else if (MainForm.GetCurrentSource() == "表格识别")
 			{
 				methodName = "方法名称:表格识别" + config.Interface.TableOCR;
 				this.ResultText = this.RecognizeText(config.Interface.TableOCR, image);
@@ -132,7 +123,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html);
 				OcrHelper2.SetJsonResult(html);
 			}
-			else if (this.hra() == "列数识别")
+			else if (MainForm.GetCurrentSource() == "列数识别")
 			{
 				methodName = "方法名称:列数识别" + config.Interface.ColumnOCR;
 				this.ResultText = this.RecognizeColumn(config.Interface.ColumnOCR, image);
@@ -141,7 +132,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html2);
 				OcrHelper2.SetJsonResult(html2);
 			}
-			else if (this.hra() == "数学识别")
+			else if (MainForm.GetCurrentSource() == "数学识别")
 			{
 				methodName = "方法名称:数学识别" + config.Interface.MathOCR;
 				this.ResultText = this.RecognizeMath(config.Interface.MathOCR, image);
@@ -151,7 +142,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html3);
 				OcrHelper2.SetJsonResult(html3);
 			}
-			else if (this.hra() == "条形码识别")
+			else if (MainForm.GetCurrentSource() == "条形码识别")
 			{
 				methodName = "条形码识别";
 				this.ResultText = this.ExtractTextFromImage(image);
@@ -408,13 +399,13 @@ public sealed partial class MainForm : CaptionForm
 	}
 
 	/// <summary>
-	/// enr completes before hty is started on a pool thread. The task is not awaited, so its
+	/// enr completes before FetchAndUpdate is started on a pool thread. The task is not awaited, so its
 	/// exceptions are not seen here.
 	/// </summary>
 	private void StartBackgroundWork()
 	{
 		this.AppPaths.enr();
-		Task.Factory.StartNew(new Action(this.hty));
+		Task.Factory.StartNew(new Action(this.FetchAndUpdate));
 	}
 
 	/// <summary>
@@ -466,12 +457,12 @@ public sealed partial class MainForm : CaptionForm
 			}
 			// The first custom item whose text equals the mode minus its prefix is used. If none
 			// matches, result stays empty.
-			if (this.ley().Contains("自定义模板-"))
+			if (this.GetTranslationInterface().Contains("自定义模板-"))
 			{
 				AppSettings2.AppConfiguration customConfig = UserDataStore.LoadOrCreateConfig();
 				foreach (var customItem in customConfig.CustOCRTrans.CustomItem)
 				{
-					bool matches = this.ley().Replace("自定义模板-", string.Empty) == customItem.text;
+					bool matches = this.GetTranslationInterface().Replace("自定义模板-", string.Empty) == customItem.text;
 					if (matches)
 					{
 						this.hrh(out sourceCode, out targetCode);
@@ -482,7 +473,7 @@ public sealed partial class MainForm : CaptionForm
 			}
 			else
 			{
-				switch (this.ley())
+				switch (this.GetTranslationInterface())
 				{
 				case "文本翻译":
 					this.hre(out sourceCode, out targetCode);
@@ -719,5 +710,47 @@ public sealed partial class MainForm : CaptionForm
 		{
 			targetCode = TranslationService.LanguageCodeSetE.CodeOne;
 		}
+	}
+
+	/// <summary>
+	/// The label-to-code lookup of ResolveLanguageCodes over the eight codes of another set, given
+	/// in the order CodeOne to CodeEight.
+	/// </summary>
+	private void ResolveCodes(string[] codes, out string sourceCode, out string targetCode)
+	{
+		string[] labels = new string[] { "谷歌翻译(Google)", "有道翻译(免费)", StringTable.ays(1503789182), StringTable.ays(1503789129), StringTable.ays(1503789151), StringTable.ays(1503789124), StringTable.ays(1503789226) };
+		// An unmatched label gives index -1 and so CodeOne.
+		sourceCode = codes[Array.IndexOf(labels, this.currentFileName) + 1];
+		targetCode = codes[Array.IndexOf(labels, this.TransLanguageBox.GetText()) + 1];
+	}
+
+	private void hre(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetD.CodeOne, TranslationService.LanguageCodeSetD.CodeTwo, TranslationService.LanguageCodeSetD.CodeThree, TranslationService.LanguageCodeSetD.CodeFour, TranslationService.LanguageCodeSetD.CodeFive, TranslationService.LanguageCodeSetD.CodeSix, TranslationService.LanguageCodeSetD.CodeSeven, TranslationService.LanguageCodeSetD.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrd(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetA.CodeOne, TranslationService.LanguageCodeSetA.CodeTwo, TranslationService.LanguageCodeSetA.CodeThree, TranslationService.LanguageCodeSetA.CodeFour, TranslationService.LanguageCodeSetA.CodeFive, TranslationService.LanguageCodeSetA.CodeSix, TranslationService.LanguageCodeSetA.CodeSeven, TranslationService.LanguageCodeSetA.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrf(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetC.CodeOne, TranslationService.LanguageCodeSetC.CodeTwo, TranslationService.LanguageCodeSetC.CodeThree, TranslationService.LanguageCodeSetC.CodeFour, TranslationService.LanguageCodeSetC.CodeFive, TranslationService.LanguageCodeSetC.CodeSix, TranslationService.LanguageCodeSetC.CodeSeven, TranslationService.LanguageCodeSetC.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrg(out string sourceCode, out string targetCode)
+	{
+		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetF.CodeOne, TranslationService.LanguageCodeSetF.CodeTwo, TranslationService.LanguageCodeSetF.CodeThree, TranslationService.LanguageCodeSetF.CodeFour, TranslationService.LanguageCodeSetF.CodeFive, TranslationService.LanguageCodeSetF.CodeSix, TranslationService.LanguageCodeSetF.CodeSeven, TranslationService.LanguageCodeSetF.CodeEight }, out sourceCode, out targetCode);
+	}
+
+	private void hrc(out string sourceCode, out string targetCode)
+	{
+		this.ResolveSecondaryLabels(out sourceCode, out targetCode);
+	}
+
+	private void hrh(out string sourceCode, out string targetCode)
+	{
+		this.ResolveSecondaryLabels(out sourceCode, out targetCode);
 	}
 }

@@ -26,10 +26,10 @@ internal sealed partial class SelectionTool4 : Tool
 		bool flag = shape == null;
 		if (!flag)
 		{
-			form.kht().gap();
-			shape.cya(true);
+			form.GetShapes().DeselectAll();
+			shape.SetSelected(true);
 			this.dragState = SelectionTool4.DragState.None;
-			form.bhi();
+			form.SetDragging(true);
 			Point p = new Point(e.X, e.Y);
 			int num = shape.GetHandleIndexAt(p);
 			// Handle indexes above 0 start a resize. Any other press, even outside the shape,
@@ -63,11 +63,11 @@ internal sealed partial class SelectionTool4 : Tool
 		this.HandleMouseDown(form, e);
 	}
 
-	public override void OnDoubleClick(AnnotationForm form, MouseEventArgs e)
+	public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
 	{
-		form.bgu(this.selectedShape);
+		form.SelectElement(this.selectedShape);
 		form.Capture = false;
-		form.kht().gap();
+		form.GetShapes().DeselectAll();
 		form.Refresh();
 	}
 
