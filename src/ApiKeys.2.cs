@@ -1,25 +1,11 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// The engine keys the recognizers read. The jd*/je* keys are filled from the signed-in account's
-/// profile; nothing fills the others here, so each stays null until its writer sets it.
+/// The engine keys the recognizers read besides the account's own (ApiKeys.cs). Nothing fills
+/// them here, so each stays null until its writer sets it.
 /// </summary>
 public static partial class ApiKeys
 {
-    //搜狗
-    public static string jdc;
-    public static string jdd;
-    public static string jdo;
-    public static string jdq;
-    //有道
-    public static string jdt;
-    public static string jdu;
-    //有道公式
-    public static string jdz;
-    public static string jea;
-
-    public static string UserToken;
-
     public static string BaiduApiKey;
     public static string BaiduSecretKey;
     public static string BaiduTableAppId;
