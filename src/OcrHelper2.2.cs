@@ -9,12 +9,10 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-#if WEB_ENGINE_SDKS
 using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Ocr.V20181119;
 using TencentCloud.Ocr.V20181119.Models;
-#endif
 using VelnoVel;
 
 #region 表格OCR检测区域
@@ -27,7 +25,6 @@ public static partial class OcrHelper2
     /// <param name="SectionRecognition">分项类别</param>
     /// <param name="BaiDuType">精度类别</param>
     /// <returns></returns>
-#if WEB_ENGINE_SDKS
     public static string RecognizeTencentText(Image bitmap, string SectionRecognition, string BaiDuType, out List<TextBlock> result)
     {
 
@@ -117,7 +114,6 @@ public static partial class OcrHelper2
 
         return content;
     }
-#endif
 
     /// <summary>
     /// 腾讯手写OCR
@@ -352,7 +348,6 @@ public static partial class OcrHelper2
     /// <param name="bitmap">图片对象</param>
     /// <param name="SectionRecognition">分项类别</param>
     /// <returns></returns>
-#if WEB_ENGINE_SDKS
     public static string RecognizeTencentColumn(Image bitmap, string SectionRecognition)
     {
         AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
@@ -407,7 +402,6 @@ public static partial class OcrHelper2
 
         return content;
     }
-#endif
 
     /// <summary>
     /// 调用百度OCR接口

@@ -778,7 +778,6 @@ public static partial class OcrHelper2
         return result;
     }
 
-#if WEB_ENGINE_SDKS
     public static string RecognizeEduPaper(Image image)
     {
         global::OcrResult2.ItemCoord coord;
@@ -869,7 +868,6 @@ public static partial class OcrHelper2
         }
         return result;
     }
-#endif
 
     private static void WaitForKey(string[] args)
     {

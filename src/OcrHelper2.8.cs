@@ -54,20 +54,6 @@ public static partial class OcrHelper2
     }
 
     /// <summary>
-    /// The signing input for a text: the text itself up to 20 characters, otherwise its first 10
-    /// characters, its length and its last 10 characters.
-    /// </summary>
-    public static string TruncateForSigning(string q)
-    {
-        if (q == null)
-        {
-            return null;
-        }
-        int length = q.Length;
-        return length <= 20 ? q : q.Substring(0, 10) + length.ToString() + q.Substring(length - 10, 10);
-    }
-
-    /// <summary>
     /// The hash of the UTF-8 text as upper-case hex without separators.
     /// </summary>
     public static string ComputeHexHash(string source, HashAlgorithm hashAlgorithm)

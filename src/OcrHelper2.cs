@@ -9,9 +9,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-#if WEB_ENGINE_SDKS
 using APIGATEWAY_SDK;
-#endif
 using VelnoVel;
 
 public static partial class OcrHelper2
@@ -762,7 +760,6 @@ public static partial class OcrHelper2
         }
     }
 
-#if WEB_ENGINE_SDKS
     public static string RecognizeHuaweiText(Image image, string format, out List<TextBlock> blocks)
     {
         AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
@@ -834,7 +831,6 @@ public static partial class OcrHelper2
             throw new ArgumentNullException();
         }
     }
-#endif
 
     public static Point ParsePoint(string text)
     {
