@@ -398,11 +398,11 @@ public sealed class ImageProcessor2
     }
     public static bool ArePixelsIdentical(Bitmap now, Bitmap pre)
     {
-        BitmapPixelAccessor imgnow = new BitmapPixelAccessor(now, false, ImageLockMode.ReadWrite);
+        LockedBitmap imgnow = new LockedBitmap(now, false, ImageLockMode.ReadWrite);
         bool result;
         try
         {
-            BitmapPixelAccessor imgpre = new BitmapPixelAccessor(pre, false, ImageLockMode.ReadWrite);
+            LockedBitmap imgpre = new LockedBitmap(pre, false, ImageLockMode.ReadWrite);
             try
             {
                 result = (imgnow == imgpre);
@@ -680,9 +680,9 @@ public sealed class ImageProcessor2
     public static int FindBestOverlapRow(Bitmap nowbmp, Bitmap prebmp, int extendArea)
     {
         Rectangle searchArea = new Rectangle(0, 0, nowbmp.Width - ((nowbmp.Width > extendArea) ? extendArea : 0), nowbmp.Height);
-        using (BitmapPixelAccessor imgnow = new BitmapPixelAccessor(nowbmp, true, ImageLockMode.ReadOnly))
+        using (LockedBitmap imgnow = new LockedBitmap(nowbmp, true, ImageLockMode.ReadOnly))
         {
-            using (BitmapPixelAccessor imgpre = new BitmapPixelAccessor(prebmp, true, ImageLockMode.ReadOnly))
+            using (LockedBitmap imgpre = new LockedBitmap(prebmp, true, ImageLockMode.ReadOnly))
             {
                 int pixelDif = 0;
                 int offset = 0;
@@ -691,7 +691,7 @@ public sealed class ImageProcessor2
                     bool is_consistent = true;
                     for (int x = searchArea.X; x < searchArea.Right; x++)
                     {
-                        bool flag = imgpre.GetPixelAt(x, deltaY_temp) != imgnow.GetPixelAt(x, searchArea.Bottom - 1);
+                        bool flag = imgpre.GetPixel(x, deltaY_temp) != imgnow.GetPixel(x, searchArea.Bottom - 1);
                         if (flag)
                         {
                             is_consistent = false;
@@ -710,7 +710,7 @@ public sealed class ImageProcessor2
                             {
                                 // sourceY grows as sourceY_tmp shrinks, pairing prebmp row deltaY
                                 // - k with nowbmp row Bottom - 1 - k.
-                                bool flag3 = imgpre.GetPixelAt(x, sourceY_tmp) != imgnow.GetPixelAt(x, searchArea.Bottom - sourceY);
+                                bool flag3 = imgpre.GetPixel(x, sourceY_tmp) != imgnow.GetPixel(x, searchArea.Bottom - sourceY);
                                 if (flag3)
                                 {
                                     is_source_consistent = false;
