@@ -557,7 +557,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796402))
                 {
-                    text = OcrHelper2.RecognizeTextByType(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrHelper2.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796367))
                 {
