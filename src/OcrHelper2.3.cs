@@ -405,7 +405,7 @@ public static partial class OcrHelper2
         for (int i = 0; i < root.Result.Count; i++)
         {
             OcrModels10.TextBlock block = new OcrModels10.TextBlock();
-            root.Result[i].text_box_position.TopLeft.Offset(padX, padY);
+            ShiftQuad(root.Result[i].text_box_position, -padX, -padY);
             block.Text = root.Result[i].text;
             block.TopLeft = root.Result[i].text_box_position.TopLeft;
             block.TopRight = root.Result[i].text_box_position.TopRight;
@@ -779,6 +779,17 @@ public static partial class OcrHelper2
         g.Save();
         g.Dispose();
         return new Bitmap(canvas);
+    }
+
+    /// <summary>
+    /// Moves all four corners of a box by (dx, dy), e.g. from a padded image back to the original.
+    /// </summary>
+    private static void ShiftQuad(TextQuad quad, int dx, int dy)
+    {
+        quad.TopLeft = new Point(quad.TopLeft.X + dx, quad.TopLeft.Y + dy);
+        quad.TopRight = new Point(quad.TopRight.X + dx, quad.TopRight.Y + dy);
+        quad.BottomRight = new Point(quad.BottomRight.X + dx, quad.BottomRight.Y + dy);
+        quad.BottomLeft = new Point(quad.BottomLeft.X + dx, quad.BottomLeft.Y + dy);
     }
 
     #region 图片的base64编码
