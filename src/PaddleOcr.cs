@@ -288,6 +288,14 @@ internal sealed partial class PaddleOcr
         public OutputHolder()
         {
         }
+
+        /// <summary>
+        /// Collects the engine's standard output, line by line, into outputText.
+        /// </summary>
+        public void OnOutputDataReceived(object sender, DataReceivedEventArgs e)
+        {
+            outputText += e.Data;
+        }
     }
 
     private sealed partial class ResultHolder
@@ -296,6 +304,11 @@ internal sealed partial class PaddleOcr
 
         public ResultHolder()
         {
+        }
+
+        public void OnOutputDataReceived(object sender, DataReceivedEventArgs e)
+        {
+            outputText += e.Data;
         }
     }
 
@@ -307,6 +320,11 @@ internal sealed partial class PaddleOcr
 
         public ProcessState()
         {
+        }
+
+        public void OnOutputDataReceived(object sender, DataReceivedEventArgs e)
+        {
+            output += e.Data;
         }
     }
 
