@@ -12,7 +12,7 @@ internal sealed class HighlightRectangle : RegionReporterFour
     public HighlightRectangle(int x, int y, int width, int height)
     {
         SetBounds(new Rectangle(x, y, width, height));
-        kmv();
+        ApplyDefaults();
     }
 
     public override void MoveBy(int dx, int dy)
@@ -23,11 +23,11 @@ internal sealed class HighlightRectangle : RegionReporterFour
     /// <summary>
     /// Returns a new HighlightRectangle with the same bounds.
     /// </summary>
-    public override ReportBase Describe()
+    public override ReportBase Clone()
     {
         HighlightRectangle copy = new HighlightRectangle();
         copy.SetBounds(((ReportBase)this).GetBounds());
-        this.cya(copy);
+        this.CopyTo(copy);
         ReportBase result = copy;
         return result;
     }
@@ -61,8 +61,8 @@ internal sealed class HighlightRectangle : RegionReporterFour
         }
     }
 
-    public override ShapeKind Kind
+    public override ShapeKind Describe()
     {
-        get { return ShapeKind.Highlight; }
+        return ShapeKind.Highlight;
     }
 }

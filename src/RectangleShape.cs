@@ -23,7 +23,7 @@ internal sealed class RectangleShape : RegionReporterFour
     public RectangleShape(int theLocX, int theLocY, int theRectW, int theRectH)
     {
         SetBounds(new System.Drawing.Rectangle(theLocX, theLocY, theRectW, theRectH));
-        kmv();
+        ApplyDefaults();
     }
 
     /// <summary>
@@ -42,11 +42,11 @@ internal sealed class RectangleShape : RegionReporterFour
     /// 克隆自身
     /// </summary>
     /// <returns></returns>
-    public override ReportBase Describe()
+    public override ReportBase Clone()
     {
         var cRectTangleTransformer = new RectangleShape();
         cRectTangleTransformer.SetBounds(GetBounds());
-        cya(cRectTangleTransformer);
+        CopyTo(cRectTangleTransformer);
         return cRectTangleTransformer;
     }
 
@@ -55,7 +55,7 @@ internal sealed class RectangleShape : RegionReporterFour
     /// </summary>
     /// <param name="theLocation"></param>
     /// <returns></returns>
-    public override bool ContainsPoint(System.Drawing.Point theLocation)
+    public override bool HitTest(System.Drawing.Point theLocation)
     {
         // When klb() is false, the shape never takes a hit.
         var b = OverlayState.Current.bft.klb();
@@ -95,19 +95,19 @@ internal sealed class RectangleShape : RegionReporterFour
             return -1;
         }
 
-        // Handles are tested only when cya() is true, and before the edge band, so a handle wins
+        // Handles are tested only when IsSelected() is true, and before the edge band, so a handle wins
         // over the outline. The result is 1 to GetHandleCount() for a handle, 0 for the edge and
         // -1 for a miss.
-        if (cya())
+        if (IsSelected())
         {
             for (int j = 1; j <= GetHandleCount(); j++)
-                if (GetHandleCursor(j).Contains(theLocation))
+                if (GetHandleSquare(j).Contains(theLocation))
                 {
                     return j;
                 }
         }
 
-        if (ContainsPoint(theLocation)) return 0;
+        if (HitTest(theLocation)) return 0;
         return -1;
     }
 
@@ -115,8 +115,8 @@ internal sealed class RectangleShape : RegionReporterFour
     {
     }
 
-    public override ShapeKind Kind
+    public override ShapeKind Describe()
     {
-        get { return ShapeKind.Rectangle; }
+        return ShapeKind.Rectangle;
     }
 }
