@@ -9,15 +9,6 @@ using mshtml;
 
 public sealed partial class MainForm : CaptionForm
 {
-	[DllImport("user32.dll")]
-	public static extern bool ShowWindow(IntPtr hWnd, int command);
-
-	[DllImport("kernel32.dll")]
-	public static extern int SetProcessWorkingSetSize(IntPtr process, int minimumSize, int maximumSize);
-
-	[DllImport("user32.dll")]
-	public static extern bool SetForegroundWindow(IntPtr hWnd);
-
 	/// <summary>
 	/// Custom-template modes are checked before IsLanguageMatch, so user scripts run even when the
 	/// language check fails. The first item whose text equals the mode minus its prefix wins. With
@@ -115,13 +106,13 @@ public sealed partial class MainForm : CaptionForm
 			}
 			// hra() is called again for each branch. If no mode matches, ResultText stays empty
 			// and lastResultLabel becomes an empty string.
-			if (this.hra() == "文本识别")
+			if (MainForm.GetCurrentSource() == "文本识别")
 			{
 				methodName = "方法名称:文本识别" + config.Interface.TxtOCR;
 				List<TextBlock> blocks;
 				this.ResultText = this.Recognize(config.Interface.TxtOCR, image, out blocks, false);
 			}
-			else if (this.hra() == "表格识别")
+			else if (MainForm.GetCurrentSource() == "表格识别")
 			{
 				methodName = "方法名称:表格识别" + config.Interface.TableOCR;
 				this.ResultText = this.RecognizeText(config.Interface.TableOCR, image);
@@ -132,7 +123,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html);
 				OcrHelper2.SetJsonResult(html);
 			}
-			else if (this.hra() == "列数识别")
+			else if (MainForm.GetCurrentSource() == "列数识别")
 			{
 				methodName = "方法名称:列数识别" + config.Interface.ColumnOCR;
 				this.ResultText = this.RecognizeColumn(config.Interface.ColumnOCR, image);
@@ -141,7 +132,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html2);
 				OcrHelper2.SetJsonResult(html2);
 			}
-			else if (this.hra() == "数学识别")
+			else if (MainForm.GetCurrentSource() == "数学识别")
 			{
 				methodName = "方法名称:数学识别" + config.Interface.MathOCR;
 				this.ResultText = this.RecognizeMath(config.Interface.MathOCR, image);
@@ -151,7 +142,7 @@ public sealed partial class MainForm : CaptionForm
 				OcrHelper2.SetCsvResult(html3);
 				OcrHelper2.SetJsonResult(html3);
 			}
-			else if (this.hra() == "条形码识别")
+			else if (MainForm.GetCurrentSource() == "条形码识别")
 			{
 				methodName = "条形码识别";
 				this.ResultText = this.ExtractTextFromImage(image);
@@ -357,11 +348,11 @@ public sealed partial class MainForm : CaptionForm
 	public bool HasRenderedHtml()
 	{
 		IHtmlDocument document = (IHtmlDocument)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("25336920-03F9-11CF-8FD0-00AA00686F13")));
-		document.write(new object[]
+		document.Write(new object[]
 		{
 			this.AppPaths.ktc()
 		});
-		IHTMLElementCollection elements = document.all.tags("audio");
+		IHTMLElementCollection elements = document.All.tags("audio");
 		bool result;
 		if (elements.length > 0)
 		{
@@ -380,11 +371,11 @@ public sealed partial class MainForm : CaptionForm
 	public bool HasHtmlTag(string html)
 	{
 		IHtmlDocument document = (IHtmlDocument)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("25336920-03F9-11CF-8FD0-00AA00686F13")));
-		document.write(new object[]
+		document.Write(new object[]
 		{
 			html
 		});
-		IHTMLElementCollection elements = document.all.tags("audio");
+		IHTMLElementCollection elements = document.All.tags("audio");
 		bool result;
 		if (elements.length > 0)
 		{
@@ -408,13 +399,13 @@ public sealed partial class MainForm : CaptionForm
 	}
 
 	/// <summary>
-	/// enr completes before hty is started on a pool thread. The task is not awaited, so its
+	/// enr completes before FetchAndUpdate is started on a pool thread. The task is not awaited, so its
 	/// exceptions are not seen here.
 	/// </summary>
 	private void StartBackgroundWork()
 	{
 		this.AppPaths.enr();
-		Task.Factory.StartNew(new Action(this.hty));
+		Task.Factory.StartNew(new Action(this.FetchAndUpdate));
 	}
 
 	/// <summary>

@@ -6,15 +6,6 @@ using System.Windows.Forms;
 
 public sealed partial class MainForm : CaptionForm
 {
-	[DllImport("user32.dll", EntryPoint = "ShowWindow")]
-	public static extern bool ShowWindow(nint hWnd, int nCmdShow);
-
-	[DllImport("kernel32.dll", EntryPoint = "SetProcessWorkingSetSize")]
-	public static extern int SetProcessWorkingSetSize(nint process, int minimumSize, int maximumSize);
-
-	[DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
-	public static extern bool SetForegroundWindow(nint hWnd);
-
 	private void PinToggleClick(object sender, MouseEventArgs e)
 	{
 		// The flag flips before the icon is drawn, so the icon shows the new state.
@@ -31,12 +22,12 @@ public sealed partial class MainForm : CaptionForm
 		if (isActive)
 		{
 			Notifier.SetState(StringTable.Get(1503797373));
-			this.ApplyFirstOption(StringTable.Get(1503797373));
+			this.ApplyTransPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
 			Notifier.SetState(StringTable.Get(1503795461));
-			this.ApplyFirstOption(StringTable.Get(1503795461));
+			this.ApplyTransPunctuation(StringTable.Get(1503795461));
 		}
 	}
 
@@ -64,7 +55,7 @@ public sealed partial class MainForm : CaptionForm
 
 	private void PasteClick(object sender, MouseEventArgs e)
 	{
-		Image image = GetClipboardImage();
+		Image image = ScreenCatcher.GetClipboardImage();
 		// Without a clipboard image, a message task runs instead of recognition.
 		bool flag = image == null;
 		if (flag)
@@ -73,7 +64,7 @@ public sealed partial class MainForm : CaptionForm
 		}
 		else
 		{
-			this.ProcessImage(image);
+			this.RecognizeImage(image);
 		}
 	}
 
@@ -98,7 +89,7 @@ public sealed partial class MainForm : CaptionForm
 		if (flag)
 		{
 			AppPaths.SetText(GetOcrResult().Trim());
-			this.ActivateOrOpen();
+			this.RestoreMainWindow();
 		}
 	}
 
@@ -111,7 +102,7 @@ public sealed partial class MainForm : CaptionForm
 		if (flag)
 		{
 			AppPaths.SetText(GetTableResult().Trim());
-			this.ActivateOrOpen();
+			this.RestoreMainWindow();
 		}
 	}
 
@@ -124,7 +115,7 @@ public sealed partial class MainForm : CaptionForm
 		if (flag)
 		{
 			AppPaths.SetText(GetColumnResult().Trim());
-			this.ActivateOrOpen();
+			this.RestoreMainWindow();
 		}
 	}
 
@@ -154,12 +145,12 @@ public sealed partial class MainForm : CaptionForm
 		if (isActive)
 		{
 			AppPaths.SetState(StringTable.Get(1503797373));
-			this.ApplySecondOption(StringTable.Get(1503797373));
+			this.ApplyOcrPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
 			AppPaths.SetState(StringTable.Get(1503795461));
-			this.ApplySecondOption(StringTable.Get(1503795461));
+			this.ApplyOcrPunctuation(StringTable.Get(1503795461));
 		}
 	}
 
@@ -272,7 +263,7 @@ public sealed partial class MainForm : CaptionForm
 
 	private void OnSearchClick(object sender, EventArgs e)
 	{
-		OpenSearch();
+		ShowSearchPage();
 	}
 
 	private void CenterPopupShow(object sender, EventArgs e)
@@ -306,7 +297,7 @@ public sealed partial class MainForm : CaptionForm
 
 	private void CloseOnExit(object sender, EventArgs e)
 	{
-		PerformExit();
+		ExitApplication(false);
 	}
 
 	private void SyncTopMost(object sender, EventArgs e)
