@@ -8,6 +8,10 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
+// Windows Forms under Mono keeps one set of open forms for the process; tests that show windows
+// must not run beside each other.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 // The account jobs run through the forms' own handlers against the licence-server stand-in, which
 // refuses every request. Message boxes are answered by a watcher and their texts collected.
 [Collection("Account")]
