@@ -81,7 +81,7 @@ public sealed partial class ScriptEditorForm : CaptionForm
         using (document.RunUpdate())
         {
             document.Remove(0, CodeEditor.Text.Length);
-            document.Insert(0, TextTools.RunTextThroughTool(text));
+            document.Insert(0, codeFormatter.Format(text));
         }
     }
 
