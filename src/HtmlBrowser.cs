@@ -34,7 +34,7 @@ public sealed class HtmlBrowser : WebBrowser
     {
         System.Windows.Forms.HtmlDocument doc = Document;
         IHtmlDocument left = (IHtmlDocument)doc.DomDocument;
-        IHTMLElement bodyEle = left.kfz;
+        IHTMLElement bodyEle = left.Body;
 
         // This climbs to the topmost element, so the result is the whole document's markup, not
         // only the body.
@@ -84,7 +84,7 @@ public sealed class HtmlBrowser : WebBrowser
         {
             System.Windows.Forms.HtmlDocument h = Document;
             IHtmlDocument h2 = (IHtmlDocument)h.DomDocument;
-            IStatusSource selection = h2.kga;
+            IStatusSource selection = h2.Selection;
             // Only two selection statuses give a range. Anything else, or any COM failure, yields
             // null.
             if (EqualsIgnoreCase(selection.Status, StringTable.ays(1503826006)) ||
@@ -189,15 +189,15 @@ public sealed class HtmlBrowser : WebBrowser
         // innerText is read back. The visible page is never touched.
         DocumentHandle docDomClass = (DocumentHandle)Activator.CreateInstance(Marshal.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
         IHtmlDocument document = (IHtmlDocument)(object)docDomClass;
-        document.__n378f381a32aa64e53ca697b1(new object[]
+        document.Write(new object[]
         {
             bdcss + doc.DocumentNode.InnerHtml + bdjs
         });
         // If that document has no text, the result stays empty.
-        if (document.kfz.innerText != null)
+        if (document.Body.innerText != null)
         {
             // Both replacements produce the same value, and the result is then trimmed.
-            resultstr = document.kfz.innerText.Replace(StringTable.ays(1503875682), StringTable.ays(1503826111)).Replace(StringTable.ays(1503875707), StringTable.ays(1503826111)).Trim();
+            resultstr = document.Body.innerText.Replace(StringTable.ays(1503875682), StringTable.ays(1503826111)).Replace(StringTable.ays(1503875707), StringTable.ays(1503826111)).Trim();
         }
         return resultstr;
     }
@@ -267,13 +267,13 @@ public sealed class HtmlBrowser : WebBrowser
     {
         System.Windows.Forms.HtmlDocument h = Document;
         IHtmlDocument h2 = (IHtmlDocument)h.DomDocument;
-        StyleSheetCollection sheets = h2.kgb;
+        StyleSheetCollection sheets = h2.StyleSheets;
         object index = 0;
         IHTMLRuleStyle irs;
         // Only rule 0 of stylesheet 0 is edited. The page must already have at least one
         // stylesheet with at least one rule, or this throws. The member is resolved at run time
         // through dynamic.
-        irs = ((dynamic)sheets.__ne65b6036f9de574849cb6b54(ref index)).rules.item(0).style;
+        irs = ((dynamic)sheets.Item(ref index)).rules.item(0).style;
         irs.fontFamily = fontFamily;
     }
 
@@ -281,10 +281,10 @@ public sealed class HtmlBrowser : WebBrowser
     {
         System.Windows.Forms.HtmlDocument h = Document;
         IHtmlDocument h2 = (IHtmlDocument)h.DomDocument;
-        StyleSheetCollection sheets = h2.kgb;
+        StyleSheetCollection sheets = h2.StyleSheets;
         object index = 0;
         IHTMLRuleStyle irs;
-        irs = ((dynamic)sheets.__ne65b6036f9de574849cb6b54(ref index)).rules.item(0).style;
+        irs = ((dynamic)sheets.Item(ref index)).rules.item(0).style;
         irs.fontSize = bodyFontSize;
     }
 
@@ -585,110 +585,3 @@ public static class PolylineExtensions
     }
 }
 
-/// <summary>
-/// 2D 向量
-/// </summary>
-public struct FloatPoint
-{
-    private float _x;
-    private float _y;
-
-    /// <summary>
-    /// Zero is readonly, so calling X(value) or Y(value) on it changes a copy and Zero stays (0,
-    /// 0). The same applies to any copy of this struct.
-    /// </summary>
-    public static readonly FloatPoint Zero = new FloatPoint();
-
-    public FloatPoint(float x, float y)
-    {
-        _x = x;
-        _y = y;
-    }
-
-    /// <summary> 取得 X </summary>
-    public float X() => this._x;
-
-    /// <summary> 设置 X </summary>
-    public void X(float value) => this._x = value;
-
-    /// <summary> 取得 Y </summary>
-    public float Y() => this._y;
-
-    /// <summary> 设置 Y </summary>
-    public void Y(float value) => this._y = value;
-
-    public override bool Equals(object obj)
-    {
-        bool result;
-        if (obj is FloatPoint)
-        {
-            FloatPoint vec = (FloatPoint) obj;
-            // Floats are compared exactly here, so 0.1f + 0.2f may not equal 0.3f.
-            result = vec._x == this._x && vec._y == this._y;
-        }
-        else
-        {
-            result = false;
-        }
-
-        return result;
-    }
-
-    public override int GetHashCode()
-    {
-        return base.GetHashCode();
-    }
-
-    public override string ToString()
-    {
-        return String.Format(StringTable.ays(1503809765), this._x, this._y);
-    }
-
-    public static bool operator ==(FloatPoint vec1, FloatPoint vec2)
-    {
-        return vec1._x == vec2._x && vec1._y == vec2._y;
-    }
-
-    public static bool operator !=(FloatPoint vec1, FloatPoint vec2)
-    {
-        return !(vec1 == vec2);
-    }
-
-    public static FloatPoint operator +(FloatPoint vec1, FloatPoint vec2)
-    {
-        return new FloatPoint(vec1._x + vec2._x, vec1._y + vec2._y);
-    }
-
-    public static FloatPoint operator -(FloatPoint vec1, FloatPoint vec2)
-    {
-        return new FloatPoint(vec1._x - vec2._x, vec1._y - vec2._y);
-    }
-
-    public static FloatPoint operator *(FloatPoint vec, float value)
-    {
-        return new FloatPoint(value * vec._x, value * vec._y);
-    }
-
-    public static FloatPoint operator /(FloatPoint vec, float value)
-    {
-        // Dividing by 0 gives infinity or NaN and does not throw.
-        return new FloatPoint(vec._x / value, vec._y / value);
-    }
-
-    public static FloatPoint operator -(FloatPoint vec)
-    {
-        return new FloatPoint(-vec._x, -vec._y);
-    }
-
-    public static explicit operator Point(FloatPoint vector)
-    {
-        // Math.Round rounds halves to even, so 2.5 gives 2 and 3.5 gives 4.
-        return new Point((int) Math.Round(vector._x), (int) Math.Round(vector._y));
-    }
-
-    public static implicit operator FloatPoint(Point vector)
-    {
-        // An int above 2^24 may lose precision in float; for example, 16777217 becomes 16777216.
-        return new FloatPoint(vector.X, vector.Y);
-    }
-}

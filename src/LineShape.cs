@@ -21,7 +21,7 @@ public sealed class LineShape : ReportBase
 	{
 		StartPoint = new Point(x1, y1);
 		EndPoint = new Point(x2, y2);
-		base.InitializeShape();
+		base.ApplyDefaults();
 	}
 
 	/// <summary>
@@ -32,7 +32,7 @@ public sealed class LineShape : ReportBase
 		using (GraphicsPath linePath = CreateLinePath())
 		{
 			RectangleF rect = linePath.GetBounds();
-			bool flag = base.IsCreating();
+			bool flag = base.IsPaddingEnabled();
 			if (flag)
 			{
 				int padding = DpiHelper.ScaleByDpi(10);
@@ -126,7 +126,7 @@ public sealed class LineShape : ReportBase
 				{
 					for (int i = 1; i <= this.GetHandleCount(); i++)
 					{
-						bool flag4 = this.GetHandleRectangle(i).Contains(p);
+						bool flag4 = this.GetHandleSquare(i).Contains(p);
 						if (flag4)
 						{
 							result = i;
@@ -134,7 +134,7 @@ public sealed class LineShape : ReportBase
 						}
 					}
 				}
-				bool flag5 = this.ContainsPoint(p);
+				bool flag5 = this.HitTest(p);
 				if (flag5)
 				{
 					result = 0;
@@ -148,7 +148,7 @@ public sealed class LineShape : ReportBase
 		return result;
 	}
 
-	public override bool ContainsPoint(Point p)
+	public override bool HitTest(Point p)
 	{
 		bool flag = !OverlayState.Current.LinesVisibleButton.IsChecked();
 		bool result;

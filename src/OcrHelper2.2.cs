@@ -9,10 +9,12 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+#if WEB_ENGINE_SDKS
 using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Ocr.V20181119;
 using TencentCloud.Ocr.V20181119.Models;
+#endif
 
 #region 表格OCR检测区域
 public static partial class OcrHelper2
@@ -24,6 +26,7 @@ public static partial class OcrHelper2
     /// <param name="SectionRecognition">分项类别</param>
     /// <param name="BaiDuType">精度类别</param>
     /// <returns></returns>
+#if WEB_ENGINE_SDKS
     public static string RecognizeTencentText(Image bitmap, string SectionRecognition, string BaiDuType, out List<TextBlock> result)
     {
 
@@ -113,6 +116,7 @@ public static partial class OcrHelper2
 
         return content;
     }
+#endif
 
     /// <summary>
     /// 腾讯手写OCR
@@ -347,6 +351,7 @@ public static partial class OcrHelper2
     /// <param name="bitmap">图片对象</param>
     /// <param name="SectionRecognition">分项类别</param>
     /// <returns></returns>
+#if WEB_ENGINE_SDKS
     public static string RecognizeTencentColumn(Image bitmap, string SectionRecognition)
     {
         AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
@@ -401,6 +406,7 @@ public static partial class OcrHelper2
 
         return content;
     }
+#endif
 
     /// <summary>
     /// 调用百度OCR接口
@@ -641,7 +647,7 @@ public static partial class OcrHelper2
         var m_salt = ((long)(DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds / 1000).ToString();
         dictionary.Add(StringTable.GetString(1503833217), m_salt);
         //计算签名时的原始请求内容
-        var content_pettern = appid + TruncateForSigning(m_img) + m_timestamp + m_salt + appkey;
+        var content_pettern = appid + TranslationService.TruncateForSign(m_img) + m_timestamp + m_salt + appkey;
         //根据原始请求内容计算签名signature，使用SHA-256算法
         var m_sign = ComputeHexHash(content_pettern, new SHA256CryptoServiceProvider());
 

@@ -27,7 +27,7 @@ public sealed class QuadShape : ReportBase
 	public QuadShape(int x, int y, int width, int height)
 	{
 		Frame = new Rectangle(x, y, width, height);
-		base.InitializeShape();
+		base.ApplyDefaults();
 	}
 
 	/// <summary>
@@ -222,14 +222,14 @@ public sealed class QuadShape : ReportBase
 		{
 			for (int index = 1; index <= this.GetHandleCount(); index++)
 			{
-				if (this.GetHandleRectangle(index).Contains(point))
+				if (this.GetHandleSquare(index).Contains(point))
 				{
 					return index;
 				}
 			}
 		}
 		int result;
-		if (this.ContainsPoint(point))
+		if (this.HitTest(point))
 		{
 			result = 0;
 		}
@@ -273,7 +273,7 @@ public sealed class QuadShape : ReportBase
 	/// <summary>
 	/// Only a band 5 px either side of the outline counts as a hit. The interior does not.
 	/// </summary>
-	public override bool ContainsPoint(Point p)
+	public override bool HitTest(Point p)
 	{
 		Point[] rectIn = this.InsetCorners(this.corners);
 		Point[] rectOut = this.OutsetCorners(this.corners);
@@ -471,7 +471,7 @@ public sealed class QuadShape : ReportBase
 		this.UpdateHandles();
 	}
 
-	public override void NormalizeBounds()
+	public override void Normalize()
 	{
 		this.Frame = QuadShape.Normalize(this.Frame);
 	}

@@ -7,7 +7,7 @@ using System.Drawing.Drawing2D;
 /// <summary>
 /// Selection rectangle with eight resize handles and a size label.
 /// </summary>
-public sealed class RegionReporterFive : ReportBase
+public sealed partial class RegionReporterFive : ReportBase
 {
     /// <summary>
     /// The default region is 1x1 at the origin.
@@ -28,12 +28,12 @@ public sealed class RegionReporterFive : ReportBase
         bounds.Y = y;
         bounds.Width = cx;
         bounds.Height = cy;
-        kmv();
+        ApplyDefaults();
     }
     public RegionReporterFive(Rectangle rect)
     {
         bounds = rect;
-        kmv();
+        ApplyDefaults();
     }
     /// <summary>
     /// Grows the normalized bounds by 3 DPI-scaled pixels per side so handles drawn on the edge
@@ -133,7 +133,7 @@ public sealed class RegionReporterFive : ReportBase
                     // Handles are numbered from 1 to GetHandleCount.
                     for (int i = 1; i <= GetHandleCount(); i++)
                     {
-                        g.FillRectangle(curBrush, GetHandleRect(i));
+                        g.FillRectangle(curBrush, GetHandleSquare(i));
                     }
                 }
                 if (ScreenCatcher.GetActiveTool() == StringTable.ays(1503818210))
@@ -270,7 +270,7 @@ public sealed class RegionReporterFive : ReportBase
     /// bottom-right, 6 bottom-middle, 7 bottom-left, 8 left-middle. Raw bounds are used, so they
     /// follow a flipped rect.
     /// </summary>
-    public override Point GetHandle(int nHandle)
+    public override Point GetHandlePoint(int nHandle)
     {
         int x, y;
         // Integer division truncates, e.g. X 10 and Width 101 give a center of 60.
@@ -320,17 +320,17 @@ public sealed class RegionReporterFive : ReportBase
     /// </summary>
     public override int GetHandleIndexAt(Point point)
     {
-        if (this.GetSelected())
+        if (this.IsSelected())
         {
             for (int i = 1; i <= GetHandleCount(); ++i)
             {
-                if (GetHandleRect(i).Contains(point))
+                if (GetHandleSquare(i).Contains(point))
                 {
                     return i;
                 }
             }
         }
-        if (TestHit(point))
+        if (HitTest(point))
         {
             return 0;
         }
@@ -344,19 +344,19 @@ public sealed class RegionReporterFive : ReportBase
     {
         for (int i = 1; i <= GetHandleCount(); ++i)
         {
-            if (GetHandleRect(i).Contains(point))
+            if (GetHandleSquare(i).Contains(point))
             {
                 return i;
             }
         }
-        if (TestHit(point))
+        if (HitTest(point))
         {
             return 0;
         }
         return -1;
     }
 
-    public override bool TestHit(Point point)
+    public override bool HitTest(Point point)
     {
         Rectangle rect = GeometryHelper2.Normalized(GetBounds());
            // The hit band runs 5 pixels past each edge and 5 inside it. For a 100x100 rect at 0,0,

@@ -11,26 +11,26 @@ internal sealed class SelectionTool5 : ShapeTool
     {
         this.startPoint = m.Location;
         this.region = new RegionReporterThree(m.X, m.Y, 1, 1);
-        l.bgt((ReportBase)this.region);
+        l.SetActiveElement((ReportBase)this.region);
         this.InsertShape(l, this.region);
         this.region.SetBounds(m.X, m.Y, 1, 1);
-        l.bdb = false;
-        bool p = l.bhb();
+        l.IsSaved = false;
+        bool p = l.IsCrosshairVisible();
         if (p)
         {
             l.Cursor = CursorSet.CursorTwo;
-            l.bgz(false);
+            l.SetShowCrosshair(false);
         }
     }
 
     protected void InsertShape(AnnotationForm l, ReportBase m)
     {
-        l.kht().gap();
+        l.GetShapes().DeselectAll();
         // Index 0 puts the new region at the front of the shape list.
-        l.kht().gaj.Insert(0, m);
+        l.GetShapes().Shapes.Insert(0, m);
         // Capture keeps move and release events reaching the form when the pointer leaves it.
         l.Capture = true;
-        m.cya(true);
+        m.SetSelected(true);
         l.Refresh();
     }
 
@@ -44,8 +44,8 @@ internal sealed class SelectionTool5 : ShapeTool
             bool y = this.region == null;
             if (!y)
             {
-                this.region.cyb(true);
-                bool @as = l.kiz() && !l.kho() && !l.kip();
+                this.region.SetPaddingEnabled(true);
+                bool @as = l.IsCapturing() && !l.IsTextEditing() && !l.IsPinned();
                 if (@as)
                 {
                     l.ShowPopupAtCursor();
@@ -79,9 +79,9 @@ internal sealed class SelectionTool5 : ShapeTool
         }
     }
 
-    public override void OnDoubleClick(AnnotationForm l, System.Windows.Forms.MouseEventArgs m)
+    public override void OnMouseUp(AnnotationForm l, System.Windows.Forms.MouseEventArgs m)
     {
-        l.bgy(false);
+        l.SetDragging(false);
         bool p = this.region == null;
         if (!p)
         {
@@ -94,12 +94,12 @@ internal sealed class SelectionTool5 : ShapeTool
             {
                 this.region = new RegionReporterThree(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
                 OverlayState.SetSavedBounds(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
-                l.kht().kzz(0);
-                l.kht().gam((ReportBase)this.region);
+                l.GetShapes().RemoveAt(0);
+                l.GetShapes().PushFront((ReportBase)this.region);
                 OverlayState.Bounds = OverlayState.GetSavedBounds();
             }
             this.region.GetHandleCount();
-            l.bgt((ICommand)new SourceVisitor(this.region));
+            l.AddCommand((ICommand)new SourceVisitor(this.region));
             OverlayState.SetTheme(ShapeKind.Rectangle);
             l.ConfirmSelection();
         }

@@ -608,7 +608,7 @@ public sealed partial class SettingsForm : CaptionForm
         this.txtCatchName.Text = m.Set.CatchName;
         this.boxGifCopy.SetText(m.Set.IsGifCopy);
         this.boxTransparent.SetText(m.Set.TransparentColor);
-        if (ApiKeys.Edition == StringTable.Get(1503851555))
+        if (ApiKeys.UserLevel == StringTable.Get(1503851555))
         {
             this.boxHidden.Visible = false;
         }
