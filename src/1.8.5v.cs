@@ -164,9 +164,9 @@ public sealed partial class SettingsForm : CaptionForm
 			case 1470807914u:
 				if (text == StringTable.Get(1503796221U))
 				{
-					// The format string receives ApiKeys.FirstDefault. The 3399527278 case below
-					// uses the same format with ApiKeys.SecondDefault.
-					lblHintCursorB.Text = string.Format(StringTable.Get(1503852139U), ApiKeys.FirstDefault);
+					// The format string receives the formula price ApiKeys.jeg. The 3399527278 case
+					// below uses the same format with the formula-plus price ApiKeys.jeh.
+					lblHintCursorB.Text = string.Format(StringTable.Get(1503852139U), ApiKeys.jeg);
 				}
 				break;
 			case 3954183499u:
@@ -178,7 +178,7 @@ public sealed partial class SettingsForm : CaptionForm
 			case 3399527278u:
 				if (text == StringTable.Get(1503797176U))
 				{
-					lblHintCursorB.Text = string.Format(StringTable.Get(1503852139U), ApiKeys.SecondDefault);
+					lblHintCursorB.Text = string.Format(StringTable.Get(1503852139U), ApiKeys.jeh);
 				}
 				break;
 			case 1561681868u:

@@ -511,7 +511,7 @@ public sealed partial class SettingsForm : CaptionForm
     private void OnOptionToggle(object sender, EventArgs e)
     {
         // This always passes true, whatever state the sender is in.
-        AppSettings3.GetActiveProfile().hqz(StringTable.ays(1503846431), true);
+        AppSettings3.GetActiveProfile().ShowText(StringTable.ays(1503846431), true);
     }
 
     private void OnReloadSettings(object sender, EventArgs e)
@@ -539,20 +539,20 @@ public sealed partial class SettingsForm : CaptionForm
     }
 
     /// <summary>
-    /// The type text is stored on hne before jly or jlx runs. Exactly one of the two is called on
-    /// each change.
+    /// The type text is stored on the floating toolbar before it is laid out. Exactly one of the
+    /// two layouts runs on each change.
     /// </summary>
     private void OnProxyTypeChanged(object sender, EventArgs e)
     {
-        AppSettings3.GetActiveProfile().hne.jkh = this.ProxyTypeSelector.GetText();
+        AppSettings3.GetActiveProfile().FloatingPanel.toolsMode = this.ProxyTypeSelector.GetText();
         bool matches = this.ProxyTypeSelector.GetText() == StringTable.ays(1503846502);
         if (matches)
         {
-            AppSettings3.GetActiveProfile().hne.jly();
+            AppSettings3.GetActiveProfile().FloatingPanel.LayoutLeftStack();
         }
         else
         {
-            AppSettings3.GetActiveProfile().hne.jlx();
+            AppSettings3.GetActiveProfile().FloatingPanel.LayoutTopStack();
         }
     }
 

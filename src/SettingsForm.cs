@@ -759,6 +759,7 @@ public sealed partial class SettingsForm : CaptionForm
         this.QualityValueLabel = new DSkinLabel();
         this.ScaleTrackBar = new DSkinTrackBar();
         this.ScaleValueLabel = new DSkinLabel();
+        this.lblVoiceCap = new DSkinLabel();
         this.radioProxyNone = new DSkinRadioButton();
         this.radioProxySystem = new DSkinRadioButton();
         this.radioProxyCustom = new DSkinRadioButton();
@@ -898,6 +899,7 @@ public sealed partial class SettingsForm : CaptionForm
         this.tabPageNote.Controls.Add(this.QualityValueLabel);
         this.tabPageNote.Controls.Add(this.ScaleTrackBar);
         this.tabPageNote.Controls.Add(this.ScaleValueLabel);
+        this.tabPageNote.Controls.Add(this.lblVoiceCap);
         this.tabPageNote.Name = "tabPageNote";
         this.tabPageNote.Text = "朗读";
         // 
@@ -1834,6 +1836,14 @@ public sealed partial class SettingsForm : CaptionForm
         this.ScaleValueLabel.Size = new System.Drawing.Size(60, 22);
         this.ScaleValueLabel.Text = "";
         // 
+        // lblVoiceCap
+        // 
+        this.lblVoiceCap.Location = new System.Drawing.Point(10, 170);
+        this.lblVoiceCap.Name = "lblVoiceCap";
+        this.lblVoiceCap.Size = new System.Drawing.Size(60, 22);
+        this.lblVoiceCap.Text = "试听";
+        this.lblVoiceCap.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(30)))), ((int)(((byte)(144)))), ((int)(((byte)(255)))));
+        // 
         // radioProxyNone
         // 
         this.radioProxyNone.Location = new System.Drawing.Point(10, 10);
@@ -2023,6 +2033,7 @@ public sealed partial class SettingsForm : CaptionForm
         this.lblCursorG.Click += new System.EventHandler(this.OnChooseAnimationFolder);
         this.lblCursorHint2.Click += new System.EventHandler(this.OnStartStopAnimation);
         this.picLogo.Click += new System.EventHandler(this.OnShowAboutForm);
+        this.lblVoiceCap.Click += new System.EventHandler(this.OnOptionToggle);
         this.htmlHint.Click += new System.EventHandler(this.OnStartAsyncTask);
         this.panelPictures.MouseUp += new System.Windows.Forms.MouseEventHandler(this.OnReloadIcons);
         this.tabControlLayout.SelectedIndexChanged += new System.EventHandler(this.OnReloadSettings);
