@@ -60,6 +60,38 @@ public class SettingsTests : IDisposable
         return form;
     }
 
+    private static TreeView FindTree(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            TreeView tree = child as TreeView ?? FindTree(child);
+            if (tree != null) return tree;
+        }
+        return null;
+    }
+
+    // Picks the first folder in the next folder picker the window opens, once it is up and idle,
+    // and confirms it.
+    private static void ChooseFirstFolderInNextDialog()
+    {
+        EventHandler choose = null;
+        choose = delegate
+        {
+            foreach (Form open in new System.Collections.ArrayList(Application.OpenForms))
+            {
+                TreeView tree = FindTree(open);
+                if (open.Modal && tree != null && open.AcceptButton != null)
+                {
+                    Application.Idle -= choose;
+                    tree.SelectedNode = tree.Nodes[0];
+                    open.AcceptButton.PerformClick();
+                    return;
+                }
+            }
+        };
+        Application.Idle += choose;
+    }
+
     private static void CloseWithButton(SettingsForm form)
     {
         Call(form, "CloseAndSave", form.CloseButton, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
@@ -113,6 +145,10 @@ public class SettingsTests : IDisposable
         Get<TextBox>(form, "ImagePathTextBox").Text = "/tmp/images";
         HotKeyControl hotkey = Get<HotKeyControl>(form, "hotkeyOcrTable");
         Call(hotkey.keyTextBox, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.Shift | Keys.T));
+        ChooseFirstFolderInNextDialog();
+        Call(form, "OnChooseAnimationFolder", null, EventArgs.Empty);
+        string folder = Get<TextBox>(form, "txtAnimationPath").Text;
+        Assert.NotEqual(string.Empty, folder);
         // Each change was saved as it happened.
         Assert.Equal("capture", UserDataStore.LoadOrCreateConfig().Set.CatchName);
         CloseWithButton(form);
@@ -124,6 +160,7 @@ public class SettingsTests : IDisposable
         Assert.Equal(9, saved.Set.VoiceTone);
         Assert.Equal("/tmp/images", saved.Set.ImgPath);
         Assert.Equal("Control + Shift + T", saved.Hotkey.HotKeyOCRTable.Hotkeys);
+        Assert.Equal(folder, saved.Set.AnimationPath);
 
         form = Open();
         Assert.True(Get<CheckBox>(form, "chkCopyAfter").Checked);
@@ -133,6 +170,7 @@ public class SettingsTests : IDisposable
         Assert.Equal("capture", Get<TextBox>(form, "txtCatchName").Text);
         Assert.Equal("/tmp/images", Get<TextBox>(form, "ImagePathTextBox").Text);
         Assert.Equal("Control + Shift + T", Get<HotKeyControl>(form, "hotkeyOcrTable").keyTextBox.Text);
+        Assert.Equal(folder, Get<TextBox>(form, "txtAnimationPath").Text);
         CloseWithButton(form);
     }
 
