@@ -52,11 +52,16 @@ public class SettingsTests : IDisposable
     {
         SettingsForm form = new SettingsForm();
         form.Show();
-        // Shown is raised from the message queue; after it the window saves changes.
-        Application.DoEvents();
-        // The stored check time comes back wrapped in two hidden strings; the test gives the box
-        // the form its items have, so ApplySettings can read the number back.
+        // Load has filled the window. The stored check time came back wrapped in two hidden
+        // strings; the test gives the box the form its items have, so a save can read the number.
         Get<DropDownButton>(form, "boxCheckTime").SetText(UserDataStore.LoadOrCreateConfig().Set.CheckTime + "小时");
+        // Shown comes through the message queue once the window is on screen; from then on the
+        // window saves changes.
+        FieldInfo loaded = typeof(SettingsForm).GetField("hasLoaded", BindingFlags.NonPublic | BindingFlags.Instance);
+        while (!(bool)loaded.GetValue(form))
+        {
+            Application.DoEvents();
+        }
         return form;
     }
 
