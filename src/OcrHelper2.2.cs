@@ -9,12 +9,11 @@ using System.Text;
 using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-#if WEB_ENGINE_SDKS
 using TencentCloud.Common;
 using TencentCloud.Common.Profile;
 using TencentCloud.Ocr.V20181119;
 using TencentCloud.Ocr.V20181119.Models;
-#endif
+using VelnoVel;
 
 #region 表格OCR检测区域
 public static partial class OcrHelper2
@@ -26,7 +25,6 @@ public static partial class OcrHelper2
     /// <param name="SectionRecognition">分项类别</param>
     /// <param name="BaiDuType">精度类别</param>
     /// <returns></returns>
-#if WEB_ENGINE_SDKS
     public static string RecognizeTencentText(Image bitmap, string SectionRecognition, string BaiDuType, out List<TextBlock> result)
     {
 
@@ -116,7 +114,6 @@ public static partial class OcrHelper2
 
         return content;
     }
-#endif
 
     /// <summary>
     /// 腾讯手写OCR
@@ -351,7 +348,6 @@ public static partial class OcrHelper2
     /// <param name="bitmap">图片对象</param>
     /// <param name="SectionRecognition">分项类别</param>
     /// <returns></returns>
-#if WEB_ENGINE_SDKS
     public static string RecognizeTencentColumn(Image bitmap, string SectionRecognition)
     {
         AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
@@ -406,7 +402,6 @@ public static partial class OcrHelper2
 
         return content;
     }
-#endif
 
     /// <summary>
     /// 调用百度OCR接口
@@ -549,7 +544,7 @@ public static partial class OcrHelper2
 
         // The same file name is used on every call, so each recognition overwrites the last image
         // before deleting it.
-        string imagePath = UserDataStore.AppDataFolder + StringTable.GetString(1503833738);
+        string imagePath = Path.Combine(UserDataStore.AppDataFolder, StringTable.GetString(1503833738));
         bitmap.Save(imagePath, ImageFormat.Jpeg);
         string resultJson = LocalOcrEngine.Recognize(imagePath);
         File.Delete(imagePath);
