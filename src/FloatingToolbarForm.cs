@@ -145,7 +145,7 @@ public sealed partial class FloatingToolbarForm : Form
         AutoScaleMode = AutoScaleMode.Font;
         AutoScaleDimensions = new SizeF(8f, 19f);
         Padding = new Padding(0);
-        Size = new Size(DpiHelper.ScaleByDpi((object)Size.Width), DpiHelper.ScaleByDpi((object)Size.Height));
+        Size = new Size(DpiHelper.ScaleByDpi(Size.Width), DpiHelper.ScaleByDpi(Size.Height));
         ScalePanelButtons(toolPanel);
         virtualScreen = SystemInformation.VirtualScreen;
         // A failing config load is ignored, and toolsMode keeps its field default.
@@ -329,13 +329,13 @@ public sealed partial class FloatingToolbarForm : Form
         base.OnActivated(e);
         int policy = 2;
         // Applied again on every activation, after the base handler has run.
-        DwmNative.ixq(Handle, 2, ref policy, 4);
+        DwmNative.DwmSetWindowAttribute(Handle, 2, ref policy, 4);
         DwmNative.CompositionAttributeData data = new DwmNative.CompositionAttributeData();
-        data.ixv = 1;
-        data.ixs = 0;
-        data.ixt = 0;
-        data.ixu = 0;
-        DwmNative.ixq(Handle, ref data);
+        data.topHeight = 1;
+        data.left = 0;
+        data.right = 0;
+        data.bottom = 0;
+        DwmNative.DwmExtendFrameIntoClientArea(Handle, ref data);
     }
 
     protected void BeginWindowDrag()
@@ -350,8 +350,8 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void HandleDragMouseDown(MouseEventArgs e)
     {
-        // A single left click starts a window drag. A left double click (Clicks = 2) calls hsc on
-        // the active profile instead. Other buttons do nothing.
+        // A single left click starts a window drag. A left double click (Clicks = 2) brings the main
+        // window back instead. Other buttons do nothing.
         bool flag = e.Button == MouseButtons.Left && e.Clicks == 1;
         if (flag)
         {
@@ -362,7 +362,7 @@ public sealed partial class FloatingToolbarForm : Form
             bool flag2 = e.Button == MouseButtons.Left;
             if (flag2)
             {
-                AppSettings3.GetActiveProfile().hsc();
+                AppSettings3.GetActiveProfile().RestoreMainWindow();
             }
         }
     }
@@ -379,7 +379,7 @@ public sealed partial class FloatingToolbarForm : Form
             if (flag)
             {
                 DSkinPictureBox pictureBox = (DSkinPictureBox)obj;
-                pictureBox.Size = new Size(DpiHelper.ScaleByDpi((object)pictureBox.Size.Width), DpiHelper.ScaleByDpi((object)pictureBox.Size.Height));
+                pictureBox.Size = new Size(DpiHelper.ScaleByDpi(pictureBox.Size.Width), DpiHelper.ScaleByDpi(pictureBox.Size.Height));
             }
         }
     }
@@ -472,11 +472,11 @@ public sealed partial class FloatingToolbarForm : Form
     public void LayoutTopStack()
     {
         dragHandle.Visible = true;
-        toolPanel.Size = new Size(DpiHelper.ScaleByDpi((object)30), toolPanel.Height);
+        toolPanel.Size = new Size(DpiHelper.ScaleByDpi(30), toolPanel.Height);
         int num = 0;
         foreach (Control control in toolPanel.Controls)
         {
-            control.Size = new Size(DpiHelper.ScaleByDpi((object)30), DpiHelper.ScaleByDpi((object)30));
+            control.Size = new Size(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
             control.Dock = DockStyle.Top;
             bool flag = control.Visible;
             if (flag)
@@ -484,8 +484,8 @@ public sealed partial class FloatingToolbarForm : Form
                 num += control.Height;
             }
         }
-        Width = DpiHelper.ScaleByDpi((object)38);
-        this.Height = num + DpiHelper.ScaleByDpi((object)10);
+        Width = DpiHelper.ScaleByDpi(38);
+        this.Height = num + DpiHelper.ScaleByDpi(10);
     }
 
     /// <summary>
@@ -495,11 +495,11 @@ public sealed partial class FloatingToolbarForm : Form
     public void LayoutLeftStack()
     {
         dragHandle.Visible = true;
-        toolPanel.Size = new Size(toolPanel.Width, DpiHelper.ScaleByDpi((object)30));
+        toolPanel.Size = new Size(toolPanel.Width, DpiHelper.ScaleByDpi(30));
         int num = 0;
         foreach (Control control in toolPanel.Controls)
         {
-            control.Size = new Size(DpiHelper.ScaleByDpi((object)30), DpiHelper.ScaleByDpi((object)30));
+            control.Size = new Size(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
             control.Dock = DockStyle.Left;
             bool flag = control.Visible;
             if (flag)
@@ -507,8 +507,8 @@ public sealed partial class FloatingToolbarForm : Form
                 num += control.Width;
             }
         }
-        this.Height = DpiHelper.ScaleByDpi((object)38);
-        Width = num + DpiHelper.ScaleByDpi((object)10);
+        this.Height = DpiHelper.ScaleByDpi(38);
+        Width = num + DpiHelper.ScaleByDpi(10);
     }
 
     private void RebuildChoiceMenus()
@@ -585,7 +585,7 @@ public sealed partial class FloatingToolbarForm : Form
         if (flag3)
         {
             Rectangle workingArea = screen.WorkingArea;
-            Location = new Point(workingArea.Width / 2 - Width / 2, DpiHelper.ScaleByDpi((object)60));
+            Location = new Point(workingArea.Width / 2 - Width / 2, DpiHelper.ScaleByDpi(60));
         }
         else
         {
@@ -598,7 +598,7 @@ public sealed partial class FloatingToolbarForm : Form
             else
             {
                 Rectangle workingArea = screen.WorkingArea;
-                Location = new Point(workingArea.Width / 2 - Width / 2, DpiHelper.ScaleByDpi((object)60));
+                Location = new Point(workingArea.Width / 2 - Width / 2, DpiHelper.ScaleByDpi(60));
             }
         }
         MaximizedBounds = screen.WorkingArea;
@@ -690,7 +690,7 @@ public sealed partial class FloatingToolbarForm : Form
         string text = toolStripMenuItem.Text;
         if (text == StringTable.ays(1503795708))
         {
-            AppSettings3.GetActiveProfile().hrn();
+            AppSettings3.GetActiveProfile().ClearWorkspace();
         }
         else if (text == StringTable.ays(1503885539))
         {
@@ -1446,8 +1446,8 @@ public sealed partial class FloatingToolbarForm : Form
                             // The new provider goes to the client and the main form before the
                             // config is saved.
                             string text = config5.Interface.Trans = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
-                            AppSettings3.GetActiveProfile().Client.cbs.hdz(text);
-                            mainForm.lfd(text);
+                            AppSettings3.GetActiveProfile().Client.AppIdBox.SetSelection(text);
+                            mainForm.ApplyTranslationInterface(text);
                             UserDataStore.ApplyOnUiThread(config5);
                         }
                         else
@@ -1658,5 +1658,18 @@ public sealed partial class FloatingToolbarForm : Form
         public Color hoverColor;
         public Color normalColor;
         public FloatingToolbarForm owner;
+
+        /// <summary>
+        /// The button is drawn in the hover colour while the pointer rests on it or after a click.
+        /// </summary>
+        internal void jmh(object sender, EventArgs e)
+        {
+            this.pictureBox.BackColor = this.hoverColor;
+        }
+
+        internal void jmi(object sender, EventArgs e)
+        {
+            this.pictureBox.BackColor = this.normalColor;
+        }
     }
 }

@@ -886,7 +886,7 @@ using VelnoVel;
 			this.SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.Gray);
 		}
 
-		private void ClearWorkspace()
+		public void ClearWorkspace()
 		{
 			this.AppPaths.ClearContent();
 			this.Notifier.ClearContent();
