@@ -674,7 +674,7 @@ public sealed partial class FloatingToolbarForm : Form
         bool flag = AppSettings3.GetActiveProfile().Client != null;
         if (flag)
         {
-            AppSettings3.GetActiveProfile().Client.cjp();
+            AppSettings3.GetActiveProfile().Client.LoadSettings();
         }
     }
 

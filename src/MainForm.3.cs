@@ -14,8 +14,6 @@ using ZXing;
 
 public sealed partial class MainForm : CaptionForm
 {
-    private BarcodeReader barcodeReader = new BarcodeReader();
-
     public void DispatchResult(string text)
     {
         // ForceCover is a one-shot override. It is cleared on first use, so only the next result

@@ -767,15 +767,15 @@ public sealed partial class MainForm : CaptionForm
         bool flag = ApiKeys.IsLicensed;
         if (flag)
         {
-            WindowHelper.Activate(this);
+            this.RestoreMainWindow();
             ShellExtensions.RunUiTask(StringTable.Get(1503790852));
         }
         else
         {
-            // closePending is set before the notice and ContinueLogin run.
+            // closePending is set before the notice and the login form run.
             closePending = (true);
             Notifier.AppendContent(StringTable.Get(1503789734));
-            ContinueLogin();
+            ShowLoginForm();
         }
 
     }
@@ -814,7 +814,7 @@ public sealed partial class MainForm : CaptionForm
     public void OpenImageFile()
     {
 
-        WindowHelper.Activate(this);
+        this.RestoreMainWindow();
         OpenFileDialog openFileDialog = new OpenFileDialog();
         openFileDialog.Title = StringTable.Get(1503790961);
         openFileDialog.Filter = StringTable.Get(1503790912);

@@ -1,4 +1,5 @@
 using System;
+using mshtml;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;

@@ -1,4 +1,5 @@
 using System;
+using mshtml;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
@@ -83,13 +84,13 @@ public sealed partial class MainForm : CaptionForm
         try
         {
             AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-            string response = this.CheckLogin(config.Information.Account, config.Information.Password);
+            string response = LoginForm.RequestLogin(config.Information.Account, config.Information.Password, false);
             // An empty response is taken as no verdict and opens nothing.
             bool isEmpty = response == string.Empty;
             if (!isEmpty)
             {
                 ResultInitializer.ApiResponse result = JsonConvert.DeserializeObject<ResultInitializer.ApiResponse>(response);
-                string error = this.NormalizeText(result.data.error);
+                string error = OcrHelper2.NormalizeEscapedText(result.data.error);
                 // Only this one normalized error value leads to the login form.
                 bool needsLogin = error.Equals(StringTable.GetString(1503851054));
                 if (needsLogin)
@@ -106,18 +107,18 @@ public sealed partial class MainForm : CaptionForm
     }
 
     /// <summary>
-    /// ResetSession runs on every call, even while a login form is already open.
+    /// The session is signed out on every call, even while a login form is already open.
     /// </summary>
     private void ShowLoginForm()
     {
-        this.ResetSession();
+        AccountSession.SignOut();
         // At most one login form exists at a time. OnLoginFormClosing clears the field so a later
         // call can create a new one.
         bool noLoginForm = this.loginForm == null;
         if (noLoginForm)
         {
             this.statusLabel2.Text = StringTable.GetString(1503795625);
-            FormHelper.RestoreWindow(this);
+            FormHelper.Prepare(this);
             this.loginForm = new LoginForm();
             this.loginForm.FormClosing += new FormClosingEventHandler(this.OnLoginFormClosing);
             this.loginForm.Show(this);
@@ -299,7 +300,7 @@ public sealed partial class MainForm : CaptionForm
             bool hasClient = this.parentState.mainForm.Client != null;
             if (hasClient)
             {
-                this.parentState.mainForm.Client.Connect();
+                this.parentState.mainForm.Client.UpdateControlStates();
             }
         }
     }
@@ -312,6 +313,14 @@ public sealed partial class MainForm : CaptionForm
 
         public ProgressContext()
         {
+        }
+
+        /// <summary>
+        /// The translated document is shown in the side editor.
+        /// </summary>
+        internal void hwj()
+        {
+            this.mainForm.Notifier.LoadHtmlDocument(this.pendingTask.Body.outerHTML);
         }
     }
 

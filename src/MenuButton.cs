@@ -199,7 +199,7 @@ public class MenuButton : DSkinButton
     {
         if (AppSettings3.GetActiveProfile().Client != null)
         {
-            AppSettings3.GetActiveProfile().Client.cjp();
+            AppSettings3.GetActiveProfile().Client.LoadSettings();
         }
     }
 

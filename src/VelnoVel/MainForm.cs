@@ -365,7 +365,7 @@ using VelnoVel;
 			bool hasImage = this.PlaylistManager.CurrentImage != null;
 			if (hasImage)
 			{
-				ShellExtensions.DisplayImage(this.PlaylistManager.CurrentImage);
+				ImageViewer.ShowImage(this.PlaylistManager.CurrentImage, true);
 			}
 		}
 
@@ -437,7 +437,7 @@ using VelnoVel;
 			bool notOpen = this.datePanel == null;
 			if (notOpen)
 			{
-				FormHelper.AttachOwner(this);
+				FormHelper.Prepare(this);
 				this.datePanel = new DatePanel();
 				// Load is subscribed before Show because Show raises Load.
 				this.datePanel.Load += this.ApplyStoredDate;
@@ -886,6 +886,23 @@ using VelnoVel;
 			this.SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.Gray);
 		}
 
+		/// <summary>
+		/// The status label shows the nickname while an account with an e-mail is signed in, and the
+		/// sign-in prompt otherwise.
+		/// </summary>
+		partial void ShowAccountStatus(Account user)
+		{
+			bool signedIn = user != null && !ShellExtensions.IsNullOrBlank(user.Email);
+			if (signedIn)
+			{
+				this.statusLabel2.Text = user.Nickname;
+			}
+			else
+			{
+				this.statusLabel2.Text = StringTable.Get(1503795625);
+			}
+		}
+
 		public void ClearWorkspace()
 		{
 			this.AppPaths.ClearContent();
@@ -982,9 +999,9 @@ using VelnoVel;
 
 		private MenuButton DetectionOption;
 
-		private MenuButton HoverPanel;
+		public MenuButton HoverPanel;
 
-		private MenuButton SecondaryIndicator;
+		public MenuButton SecondaryIndicator;
 
 		private MenuButton MinButton;
 
@@ -998,7 +1015,7 @@ using VelnoVel;
 
 		private new MenuButton CloseButton;
 
-		private MenuButton floatButton;
+		public MenuButton floatButton;
 
 		private MenuButton historyButton;
 
@@ -1022,7 +1039,7 @@ using VelnoVel;
 
 		private DSkinLabel statusLabel;
 
-		private DSkinLabel statusLabel2;
+		public DSkinLabel statusLabel2;
 
 		private DSkinLabel infoLabel;
 
@@ -1072,7 +1089,7 @@ using VelnoVel;
 
 		private string lineSpacing;
 
-		private string ResultText;
+		public string ResultText;
 
 		private string lastText;
 
@@ -1084,7 +1101,7 @@ using VelnoVel;
 
 		private string savedSource;
 
-		private bool IsBusy;
+		public bool IsBusy;
 
 		private bool isBusy;
 
