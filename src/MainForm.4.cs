@@ -164,7 +164,16 @@ public sealed partial class MainForm : CaptionForm
                     // The window is shown before being brought to the foreground and made topmost,
                     // because SetForegroundWindow needs a window that is already visible.
                     FloatingPanel.Show();
-                    SetForegroundWindow(FloatingPanel.Handle);
+                    try
+                    {
+                        SetForegroundWindow(FloatingPanel.Handle);
+                    }
+                    catch (DllNotFoundException)
+                    {
+                    }
+                    catch (EntryPointNotFoundException)
+                    {
+                    }
                     FloatingPanel.TopMost = true;
                     FloatingPanel.TopLevel = true;
                 }
@@ -197,7 +206,18 @@ public sealed partial class MainForm : CaptionForm
     {
         // The previous foreground window is stored before the popup is shown and takes the
         // foreground.
-        WindowHandle = GetForegroundWindow();
+        try
+        {
+            WindowHandle = GetForegroundWindow();
+        }
+        catch (DllNotFoundException)
+        {
+            WindowHandle = IntPtr.Zero;
+        }
+        catch (EntryPointNotFoundException)
+        {
+            WindowHandle = IntPtr.Zero;
+        }
         QuickPopup.TopMost = (true);
         System.Drawing.Point cursor = Cursor.Position;
         // Clamps only the right and bottom edges against the virtual screen size. For example, a

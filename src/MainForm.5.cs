@@ -289,7 +289,16 @@ public sealed partial class MainForm : CaptionForm
 			int num2 = (height - formHeight) / 2;
 			FloatingPanel.Location = new Point(num, num2);
 			FloatingPanel.Show();
-			SetForegroundWindow(FloatingPanel.Handle);
+			try
+			{
+				SetForegroundWindow(FloatingPanel.Handle);
+			}
+			catch (DllNotFoundException)
+			{
+			}
+			catch (EntryPointNotFoundException)
+			{
+			}
 			FloatingPanel.TopMost = true;
 			FloatingPanel.TopLevel = true;
 		}

@@ -175,7 +175,16 @@ using VelnoVel;
 				if (openMain)
 				{
 					// Brings the window handle to the foreground before restoring the main window.
-					SetForegroundWindow(base.Handle);
+					try
+					{
+						SetForegroundWindow(base.Handle);
+					}
+					catch (DllNotFoundException)
+					{
+					}
+					catch (EntryPointNotFoundException)
+					{
+					}
 					this.RestoreMainWindow();
 				}
 				else
