@@ -463,19 +463,23 @@ public sealed partial class MainForm : CaptionForm
             this.mainForm.OnMediaNotify();
         }
 
+        /// <summary>
+        /// After a click the button takes the title bar's colour again; the close and minimize
+        /// actions themselves are the caption's own.
+        /// </summary>
         internal void OnCloseClicked(object sender, EventArgs e)
         {
-            this.mainForm.HandleCloseRequest();
+            ((Control)sender).BackColor = this.mainForm.TitleBar.BackColor;
         }
 
         internal void OnMinimizeClicked(object sender, EventArgs e)
         {
-            this.mainForm.WindowState = FormWindowState.Minimized;
+            ((Control)sender).BackColor = this.mainForm.TitleBar.BackColor;
         }
 
         internal void OnMenuHover(object sender, EventArgs e)
         {
-            ((Control)sender).BackColor = AppSettings3.GetIdleBorderColor();
+            ((Control)sender).BackColor = this.color;
         }
 
         internal void OnMenuLeave(object sender, EventArgs e)

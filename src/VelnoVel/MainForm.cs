@@ -912,6 +912,22 @@ using VelnoVel;
 			}
 		}
 
+		/// <summary>
+		/// The settings window is made on first use and reused; its TopMost follows this window's
+		/// each time it is shown.
+		/// </summary>
+		private void ShowSettings(object sender, EventArgs e)
+		{
+			if (this.Client == null || this.Client.IsDisposed)
+			{
+				this.Client = new SettingsForm();
+				ThumbnailGridForm.SharedSettings = this.Client;
+				this.Client.Shown += this.SyncTopMost;
+			}
+			this.Client.Show();
+			this.Client.Activate();
+		}
+
 		public void ClearWorkspace()
 		{
 			this.AppPaths.ClearContent();
@@ -1181,8 +1197,6 @@ using VelnoVel;
 			this.components = new System.ComponentModel.Container();
 			this.accentColor = AppSettings3.AccentColor;
 			this.Player = new ScreenCatcher(this.accentColor, this.Handle, IntPtr.Zero);
-			this.Client = new SettingsForm();
-			ThumbnailGridForm.SharedSettings = this.Client;
 			this.FloatingPanel = new FloatingToolbarForm();
 			this.QuickPopup = new ThumbnailGridForm();
 			this.AppPaths = new HtmlEditorControl();
@@ -1254,7 +1268,6 @@ using VelnoVel;
 			this.Toolbar.MouseDown += this.ShowContextMenu;
 			this.MenuButton.MouseUp += this.ShowMenuOnMouse;
 			this.TopmostOption.MouseDown += this.OnPinToggleMouseDown;
-			this.TopmostOption.MouseUp += this.SyncTopMost;
 			this.mathApiBox.TextChanged += this.OnOcrPathChanged;
 			this.menuButton.Size = new Size(30, 30);
 			this.floatButton.Size = new Size(30, 30);
@@ -1365,6 +1378,7 @@ using VelnoVel;
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnSearchClick));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.RefreshPlayer));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.ShowSettingsRequested));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.ShowSettings));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.CenterPopupShow));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnOpenSecondaryWindow));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnRefreshRequested));
@@ -1375,6 +1389,7 @@ using VelnoVel;
 			this.trayIcon.MouseClick += this.OnTrayIconClick;
 			this.trayIcon.Visible = true;
 			this.menuButton.Click += this.OnStatusPanelRefresh;
+			this.SettingsButton.Click += this.ShowSettings;
 			MainForm.CheckTimer.Elapsed += this.OnCheckTimerElapsed;
 			this.idleTimer.Elapsed += this.OnIdleTimerElapsed;
 			this.KeyPreview = true;
