@@ -1162,22 +1162,23 @@ using VelnoVel;
 		}
 
 		/// <summary>
-		/// The window and its parts; the saved account record is read here, the settings on Load.
+		/// The window and its parts; what is saved is read on Load.
 		/// </summary>
 		public MainForm()
 		{
 			this.InitializeComponent();
 			this.Load += this.InitializeForm;
-			this.Load += this.ApplyStartSettings;
-			this.Initialize();
+			this.Load += this.RunStartup;
 		}
 
 		/// <summary>
 		/// Runs on Load, after InitializeForm, once Program has made this the active window: the
-		/// saved settings (which register the hotkeys), then the engine lists.
+		/// saved account record, the saved settings (which register the hotkeys), then the engine
+		/// lists.
 		/// </summary>
-		private void ApplyStartSettings(object sender, EventArgs e)
+		private void RunStartup(object sender, EventArgs e)
 		{
+			this.Initialize();
 			this.ApplySettings2();
 			AppSettings3.ApplyOcrSettings();
 		}
