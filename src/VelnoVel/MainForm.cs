@@ -928,6 +928,15 @@ using VelnoVel;
 			this.Client.Activate();
 		}
 
+		/// <summary>
+		/// Reading aloud stops: the audio ends and both speaker indicators go back to gray.
+		/// </summary>
+		public void StopReading()
+		{
+			this.ShowMainWindow();
+			this.OnMediaNotify();
+		}
+
 		public void ClearWorkspace()
 		{
 			this.AppPaths.ClearContent();
