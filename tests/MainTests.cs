@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// The main window as Program starts it: made, set as the active profile, shown (Load runs the
+// start-up). The saved files are put back afterwards.
+[Collection("WinForms")]
+public class MainTests : IDisposable
+{
+    private readonly string[] paths = { UserDataStore.MainDataPath, UserDataStore.RecordPath, UserDataStore.SettingsPath };
+
+    private readonly byte[][] before;
+
+    public MainTests()
+    {
+        this.before = this.paths.Select(p => File.Exists(p) ? File.ReadAllBytes(p) : null).ToArray();
+    }
+
+    public void Dispose()
+    {
+        AppSettings3.SetActiveProfile(null);
+        for (int i = 0; i < this.paths.Length; i++)
+        {
+            if (this.before[i] == null) File.Delete(this.paths[i]);
+            else File.WriteAllBytes(this.paths[i], this.before[i]);
+        }
+    }
+
+    private static MainForm Start()
+    {
+        MainForm form = new MainForm();
+        AppSettings3.SetActiveProfile(form);
+        ClosingMessageBoxes(form.Show);
+        return form;
+    }
+
+    private static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+    }
+
+    private static void Call(object target, string name, params object[] args)
+    {
+        target.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+    }
+
+    /// <summary>
+    /// Runs the call while a timer closes each message box it opens; returns how many there were.
+    /// </summary>
+    private static int ClosingMessageBoxes(Action call)
+    {
+        int shown = 0;
+        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+        {
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    shown++;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            call();
+        }
+        return shown;
+    }
+
+    /// <summary>
+    /// Pumps messages until the window's worker thread (a recognition) has ended.
+    /// </summary>
+    private static void WaitForWorker(MainForm form)
+    {
+        Thread worker = Field<Thread>(form, "WorkerThread");
+        while (worker.IsAlive)
+        {
+            Application.DoEvents();
+        }
+        Application.DoEvents();
+    }
+
+    private static Bitmap Render(string text)
+    {
+        Bitmap bitmap = new Bitmap(640, 160);
+        using (Graphics g = Graphics.FromImage(bitmap))
+        using (Font font = new Font("DejaVu Sans", 32))
+        {
+            g.Clear(Color.White);
+            g.DrawString(text, font, Brushes.Black, 30, 50);
+        }
+        return bitmap;
+    }
+
+    [Fact]
+    public void FirstStartCreatesTheConfigurationAndASecondStartReadsItAndTheAccountRecord()
+    {
+        foreach (string path in this.paths) File.Delete(path);
+        using (MainForm first = Start())
+        {
+            Assert.True(File.Exists(UserDataStore.MainDataPath));
+            Assert.True(Field<NotifyIcon>(first, "trayIcon").Visible);
+            Assert.NotEmpty(Field<ContextMenuStrip>(first, "systemMenu").Items);
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            config.Set.AfterTopmost = true;
+            UserDataStore.ApplyOnUiThread(config);
+            UserDataStore.SaveStateRecord(new Account { Email = "reader@example.org", Nickname = "reader", MaxDevices = "1", Money = "0" });
+            first.Close();
+        }
+        using (MainForm second = Start())
+        {
+            Assert.True(second.TopMost);
+            Assert.Equal("reader@example.org", ApiKeys.UserEmail);
+            Assert.Equal("0", ApiKeys.Balance);
+        }
+    }
+
+    // ProcessCapture's text branch compares the mode with a literal: the test sets it (the
+    // hidden-string dispatch cannot reach it here), then shows the result as the presenter does.
+    [Fact]
+    public void CapturedTextIsRecognisedByTheLocalEngineAndShownInTheMainEditor()
+    {
+        using (MainForm form = Start())
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            MainForm.SetCurrentSource("文本识别");
+            ClosingMessageBoxes(() => form.ProcessCapture(config, Render("Hello World"), false));
+            Assert.Contains("Hello", form.ResultText);
+            MainForm.SetCurrentSource(StringTable.Get(1503819875));
+            form.DispatchResult(form.ResultText);
+            Assert.Contains("Hello", form.AppPaths.GetText());
+        }
+    }
+
+    [Fact]
+    public void AnOpenedImageFileAndAPastedImageAreRecognised()
+    {
+        string file = Path.Combine(Path.GetTempPath(), "main-tests-open.png");
+        Render("Open File").Save(file);
+        using (MainForm form = Start())
+        {
+            MainForm.SetCurrentSource("文本识别");
+            ClosingMessageBoxes(() => { form.RecognizeImage(MainForm.LoadImageFile(file)); WaitForWorker(form); });
+            Assert.Contains("Open", form.ResultText);
+
+            Clipboard.SetImage(Render("Pasted"));
+            ClosingMessageBoxes(() => { Call(form, "PasteClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)); WaitForWorker(form); });
+            Assert.Contains("Pasted", form.ResultText);
+        }
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void ReadingAloudOfflineStopsCleanlyOnTheSecondPress()
+    {
+        using (MainForm form = Start())
+        {
+            form.ShowText("hello", true);
+            Assert.True(form.IsBusy);
+            form.ShowText(null, true);
+            Assert.False(form.IsBusy);
+        }
+    }
+
+    [Fact]
+    public void SettingsAndTheAccountWindowOpenFromTheirControlsAndTheGatedWindowsStayShut()
+    {
+        using (MainForm form = Start())
+        {
+            Field<MenuButton>(form, "SettingsButton").PerformClick();
+            Assert.True(form.Client.Visible);
+
+            Call(form, "OpenAccountForm", form, EventArgs.Empty);
+            Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is LoginForm3 || f is AccountForm);
+
+            Call(form, "ShowQuickPopup");
+            Assert.True(form.QuickPopup.Visible);
+
+            // A free account: the floating toolbar and the batch window stay behind their checks.
+            Call(form, "CenterPopupShow", form, EventArgs.Empty);
+            Assert.False(form.FloatingPanel.Visible);
+            Call(form, "OnSettingsClick", form, EventArgs.Empty);
+            Assert.Null(Field<Form>(form, "popupWindow"));
+        }
+    }
+
+    // The result follows the mode: a table's HTML replaces the editor's content when cover is on,
+    // text is appended when it is off.
+    [Fact]
+    public void ResultsAreReplacedOrAppendedByTheCoverSettingAndTheMode()
+    {
+        using (MainForm form = Start())
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            config.Set.IsCover = false;
+            UserDataStore.ApplyOnUiThread(config);
+            MainForm.SetCurrentSource(StringTable.Get(1503819875));
+            form.DispatchResult("first");
+            form.DispatchResult("second");
+            Assert.Contains("first", form.AppPaths.GetText());
+            Assert.Contains("second", form.AppPaths.GetText());
+
+            config.Set.IsCover = true;
+            UserDataStore.ApplyOnUiThread(config);
+            MainForm.SetCurrentSource(StringTable.Get(1503819890));
+            form.DispatchResult("<table><tr><td>cell</td></tr></table>");
+            Assert.DoesNotContain("first", form.AppPaths.GetText());
+            Assert.Contains("cell", form.AppPaths.GetText());
+        }
+    }
+
+    // The table and barcode branches of ProcessCapture (literal modes set by the test).
+    [Fact]
+    public void TheTableModeStoresOneResultThriceAndAnEmptyBarcodeReportsAFailure()
+    {
+        using (MainForm form = Start())
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            MainForm.SetCurrentSource("表格识别");
+            ClosingMessageBoxes(() => form.ProcessCapture(config, Render("A1 B1"), false));
+            Assert.Equal(form.ResultText, OcrHelper2.GetPlainResult());
+            Assert.Equal(form.ResultText, OcrHelper2.GetCsvResult());
+            Assert.Equal(form.ResultText, OcrHelper2.GetJsonResult());
+
+            MainForm.SetCurrentSource("条形码识别");
+            form.ProcessCapture(config, Render("no code here"), false);
+            Assert.Contains("识别失败", form.ResultText);
+            Assert.False(Field<bool>(form, "isBusy"));
+        }
+    }
+}
