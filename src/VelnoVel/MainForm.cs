@@ -716,16 +716,17 @@ using VelnoVel;
 			this.translationInterface = value;
 		}
 
+		/// <summary>
+		/// The result text's font style, size, line spacing and alignment as the settings chose them.
+		/// </summary>
 		public void ApplyFontStyle(string value)
 		{
-			this.AppPaths.SetBodyFontFamily(value);
-			this.Notifier.SetBodyFontFamily(value);
+			this.fontStyle = value;
 		}
 
 		public void ApplyFontSize(string value)
 		{
-			this.AppPaths.SetBodyFontSize(value);
-			this.Notifier.SetBodyFontSize(value);
+			this.fontSize = value;
 		}
 
 		public void ApplyLineSpacing(string value)
@@ -735,8 +736,7 @@ using VelnoVel;
 
 		public void ApplyAlignment(string value)
 		{
-			this.AppPaths.SetBodyTextAlign(value);
-			this.Notifier.SetBodyTextAlign(value);
+			this.alignment = value;
 		}
 
 		/// <summary>
@@ -1121,7 +1121,13 @@ using VelnoVel;
 
 		private string translationInterface;
 
+		private string fontStyle;
+
+		private string fontSize;
+
 		private string lineSpacing;
+
+		private string alignment;
 
 		public string ResultText;
 
