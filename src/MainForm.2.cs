@@ -352,7 +352,7 @@ public sealed partial class MainForm : CaptionForm
 		{
 			this.AppPaths.ktc()
 		});
-		IHTMLElementCollection elements = document.All.tags("audio");
+		IHTMLElementCollection elements = (IHTMLElementCollection)document.All.tags("audio");
 		bool result;
 		if (elements.length > 0)
 		{
@@ -375,7 +375,7 @@ public sealed partial class MainForm : CaptionForm
 		{
 			html
 		});
-		IHTMLElementCollection elements = document.All.tags("audio");
+		IHTMLElementCollection elements = (IHTMLElementCollection)document.All.tags("audio");
 		bool result;
 		if (elements.length > 0)
 		{
