@@ -175,7 +175,16 @@ using VelnoVel;
 				if (openMain)
 				{
 					// Brings the window handle to the foreground before restoring the main window.
-					SetForegroundWindow(base.Handle);
+					try
+					{
+						SetForegroundWindow(base.Handle);
+					}
+					catch (DllNotFoundException)
+					{
+					}
+					catch (EntryPointNotFoundException)
+					{
+					}
 					this.RestoreMainWindow();
 				}
 				else
@@ -365,7 +374,7 @@ using VelnoVel;
 			bool hasImage = this.PlaylistManager.CurrentImage != null;
 			if (hasImage)
 			{
-				ShellExtensions.DisplayImage(this.PlaylistManager.CurrentImage);
+				ImageViewer.ShowImage(this.PlaylistManager.CurrentImage, true);
 			}
 		}
 
@@ -437,7 +446,7 @@ using VelnoVel;
 			bool notOpen = this.datePanel == null;
 			if (notOpen)
 			{
-				FormHelper.AttachOwner(this);
+				FormHelper.Prepare(this);
 				this.datePanel = new DatePanel();
 				// Load is subscribed before Show because Show raises Load.
 				this.datePanel.Load += this.ApplyStoredDate;
@@ -707,16 +716,17 @@ using VelnoVel;
 			this.translationInterface = value;
 		}
 
+		/// <summary>
+		/// The result text's font style, size, line spacing and alignment as the settings chose them.
+		/// </summary>
 		public void ApplyFontStyle(string value)
 		{
-			this.AppPaths.SetBodyFontFamily(value);
-			this.Notifier.SetBodyFontFamily(value);
+			this.fontStyle = value;
 		}
 
 		public void ApplyFontSize(string value)
 		{
-			this.AppPaths.SetBodyFontSize(value);
-			this.Notifier.SetBodyFontSize(value);
+			this.fontSize = value;
 		}
 
 		public void ApplyLineSpacing(string value)
@@ -726,8 +736,7 @@ using VelnoVel;
 
 		public void ApplyAlignment(string value)
 		{
-			this.AppPaths.SetBodyTextAlign(value);
-			this.Notifier.SetBodyTextAlign(value);
+			this.alignment = value;
 		}
 
 		/// <summary>
@@ -886,7 +895,49 @@ using VelnoVel;
 			this.SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.Gray);
 		}
 
-		private void ClearWorkspace()
+		/// <summary>
+		/// The status label shows the nickname while an account with an e-mail is signed in, and the
+		/// sign-in prompt otherwise.
+		/// </summary>
+		partial void ShowAccountStatus(Account user)
+		{
+			bool signedIn = user != null && !ShellExtensions.IsNullOrBlank(user.Email);
+			if (signedIn)
+			{
+				this.statusLabel2.Text = user.Nickname;
+			}
+			else
+			{
+				this.statusLabel2.Text = StringTable.Get(1503795625);
+			}
+		}
+
+		/// <summary>
+		/// The settings window is made on first use and reused; its TopMost follows this window's
+		/// each time it is shown.
+		/// </summary>
+		private void ShowSettings(object sender, EventArgs e)
+		{
+			if (this.Client == null || this.Client.IsDisposed)
+			{
+				this.Client = new SettingsForm();
+				ThumbnailGridForm.SharedSettings = this.Client;
+				this.Client.Shown += this.SyncTopMost;
+			}
+			this.Client.Show();
+			this.Client.Activate();
+		}
+
+		/// <summary>
+		/// Reading aloud stops: the audio ends and both speaker indicators go back to gray.
+		/// </summary>
+		public void StopReading()
+		{
+			this.ShowMainWindow();
+			this.OnMediaNotify();
+		}
+
+		public void ClearWorkspace()
 		{
 			this.AppPaths.ClearContent();
 			this.Notifier.ClearContent();
@@ -982,9 +1033,9 @@ using VelnoVel;
 
 		private MenuButton DetectionOption;
 
-		private MenuButton HoverPanel;
+		public MenuButton HoverPanel;
 
-		private MenuButton SecondaryIndicator;
+		public MenuButton SecondaryIndicator;
 
 		private MenuButton MinButton;
 
@@ -998,7 +1049,7 @@ using VelnoVel;
 
 		private new MenuButton CloseButton;
 
-		private MenuButton floatButton;
+		public MenuButton floatButton;
 
 		private MenuButton historyButton;
 
@@ -1022,7 +1073,7 @@ using VelnoVel;
 
 		private DSkinLabel statusLabel;
 
-		private DSkinLabel statusLabel2;
+		public DSkinLabel statusLabel2;
 
 		private DSkinLabel infoLabel;
 
@@ -1070,9 +1121,15 @@ using VelnoVel;
 
 		private string translationInterface;
 
+		private string fontStyle;
+
+		private string fontSize;
+
 		private string lineSpacing;
 
-		private string ResultText;
+		private string alignment;
+
+		public string ResultText;
 
 		private string lastText;
 
@@ -1084,7 +1141,7 @@ using VelnoVel;
 
 		private string savedSource;
 
-		private bool IsBusy;
+		public bool IsBusy;
 
 		private bool isBusy;
 
@@ -1120,22 +1177,23 @@ using VelnoVel;
 		}
 
 		/// <summary>
-		/// The window and its parts; the saved account record is read here, the settings on Load.
+		/// The window and its parts; what is saved is read on Load.
 		/// </summary>
 		public MainForm()
 		{
 			this.InitializeComponent();
 			this.Load += this.InitializeForm;
-			this.Load += this.ApplyStartSettings;
-			this.Initialize();
+			this.Load += this.RunStartup;
 		}
 
 		/// <summary>
 		/// Runs on Load, after InitializeForm, once Program has made this the active window: the
-		/// saved settings (which register the hotkeys), then the engine lists.
+		/// saved account record, the saved settings (which register the hotkeys), then the engine
+		/// lists.
 		/// </summary>
-		private void ApplyStartSettings(object sender, EventArgs e)
+		private void RunStartup(object sender, EventArgs e)
 		{
+			this.Initialize();
 			this.ApplySettings2();
 			AppSettings3.ApplyOcrSettings();
 		}
@@ -1155,8 +1213,6 @@ using VelnoVel;
 			this.components = new System.ComponentModel.Container();
 			this.accentColor = AppSettings3.AccentColor;
 			this.Player = new ScreenCatcher(this.accentColor, this.Handle, IntPtr.Zero);
-			this.Client = new SettingsForm();
-			ThumbnailGridForm.SharedSettings = this.Client;
 			this.FloatingPanel = new FloatingToolbarForm();
 			this.QuickPopup = new ThumbnailGridForm();
 			this.AppPaths = new HtmlEditorControl();
@@ -1228,7 +1284,6 @@ using VelnoVel;
 			this.Toolbar.MouseDown += this.ShowContextMenu;
 			this.MenuButton.MouseUp += this.ShowMenuOnMouse;
 			this.TopmostOption.MouseDown += this.OnPinToggleMouseDown;
-			this.TopmostOption.MouseUp += this.SyncTopMost;
 			this.mathApiBox.TextChanged += this.OnOcrPathChanged;
 			this.menuButton.Size = new Size(30, 30);
 			this.floatButton.Size = new Size(30, 30);
@@ -1277,6 +1332,7 @@ using VelnoVel;
 			this.historyButton.Visible = false;
 			this.historyButton.Size = new Size(26, 26);
 			this.statusLabel2.Click += this.OpenAccountForm;
+			this.historyButton.MouseUp += this.ShowLogClick;
 			this.rightPanel.Dock = DockStyle.Fill;
 			this.rightPanel.Controls.Add(this.FirstToggle);
 			this.rightPanel.Controls.Add(this.DetectionOption);
@@ -1311,6 +1367,7 @@ using VelnoVel;
 			this.AddMenuItem(playlistMenu).MouseUp += this.PreviousClick;
 			this.AddMenuItem(playlistMenu).MouseUp += this.NextClick;
 			this.AddMenuItem(playlistMenu).MouseUp += this.PasteClick;
+			playlistMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnShowImageClick));
 			playlistMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnReloadImageClick));
 			playlistMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnClearImageClick));
 			this.AddMenuItem(playlistMenu).MouseUp += this.ClearPlaylistClick;
@@ -1339,6 +1396,7 @@ using VelnoVel;
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnSearchClick));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.RefreshPlayer));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.ShowSettingsRequested));
+			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.ShowSettings));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.CenterPopupShow));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnOpenSecondaryWindow));
 			this.systemMenu.Items.Add(new ToolStripMenuItem(string.Empty, null, this.OnRefreshRequested));
@@ -1349,6 +1407,7 @@ using VelnoVel;
 			this.trayIcon.MouseClick += this.OnTrayIconClick;
 			this.trayIcon.Visible = true;
 			this.menuButton.Click += this.OnStatusPanelRefresh;
+			this.SettingsButton.Click += this.ShowSettings;
 			MainForm.CheckTimer.Elapsed += this.OnCheckTimerElapsed;
 			this.idleTimer.Elapsed += this.OnIdleTimerElapsed;
 			this.KeyPreview = true;
