@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Account and service values shared by the whole process, filled at sign-in.
 /// </summary>
-public static class ApiKeys
+public static partial class ApiKeys
 {
     //账号邮箱
     public static string UserEmail;
