@@ -73,6 +73,13 @@ namespace VelnoVel
         [DllImport("Shlwapi.dll", EntryPoint = "StrCmpLogicalW", CharSet = CharSet.Unicode)]
         private static extern int StrCmpLogicalW(string x, string y);
 
+        private static int CompareFileNames(string x, string y)
+        {
+            try { return StrCmpLogicalW(x, y); }
+            catch (DllNotFoundException) { return 0; }
+            catch (EntryPointNotFoundException) { return 0; }
+        }
+
         /// <summary>
         /// Set by any export failure, cleared at each start, and checked before offering to open
         /// the packed file.
@@ -354,7 +361,7 @@ namespace VelnoVel
             }
 
             //重排文件顺序
-            items.Sort((x, y) => StrCmpLogicalW(x.GetFileName() + "", y.GetFileName() + ""));
+            items.Sort((x, y) => CompareFileNames(x.GetFileName() + "", y.GetFileName() + ""));
 
             //填充
             int index = 0;
@@ -563,7 +570,7 @@ namespace VelnoVel
 
                 Bitmap image = LoadBitmap(row.Cells[StringTable.Get(1503807177)].Value.ToString());
                 //增加图片像素质量
-                if (image != null && (image.Width > 3000 | image.Height > 3000))
+                if (image != null && (image.Width < 3000 | image.Height < 3000))
                 {
                     image = EnlargeBitmap(image, 3000, 3000);
                 }
@@ -639,11 +646,11 @@ namespace VelnoVel
                         //标点替换
                         if (config.Batch.Punctuation == StringTable.Get(1503807299))
                         {
-                            AppSettings3.GetActiveProfile().ResultText = HtmlEditorControl.ToFullWidthPunctuation(AppSettings3.GetActiveProfile().ResultText);
+                            AppSettings3.GetActiveProfile().ResultText = HtmlEditorControl.ToFullWidthText(AppSettings3.GetActiveProfile().ResultText);
                         }
                         else if (config.Batch.Punctuation == StringTable.Get(1503807314))
                         {
-                            AppSettings3.GetActiveProfile().ResultText = HtmlEditorControl.ToHalfWidthPunctuation(AppSettings3.GetActiveProfile().ResultText);
+                            AppSettings3.GetActiveProfile().ResultText = HtmlEditorControl.ToHalfWidthText(AppSettings3.GetActiveProfile().ResultText);
                         }
 
                         AppSettings3.GetActiveProfile().ResultText = AppSettings3.GetActiveProfile().ResultText.Trim();
@@ -654,14 +661,13 @@ namespace VelnoVel
                 TimeSpan endSpan = new TimeSpan(endTime.Ticks);
                 // Start minus end is negative; Duration() turns it into the positive elapsed time.
                 TimeSpan elapsed = startSpan.Subtract(endSpan).Duration();
-                // Seconds is only the 0–59 part, so whole minutes drop out, and the two digits are
-                // the first two of the total milliseconds. For 1234 ms this gives 1 and "12"; for
-                // 12345 ms it gives 12 and "12". The total must have at least two digits for
-                // Substring(0, 2).
-                string elapsedText = elapsed.Seconds + StringTable.Get(1503817911) + Convert.ToInt32(elapsed.TotalMilliseconds).ToString().Substring(0, 2) +
+                // Seconds is only the 0–59 part, so whole minutes drop out; the two digits are the
+                // hundredths. For 1234 ms this gives 1 and "23".
+                string elapsedText = elapsed.Seconds + StringTable.Get(1503817911) + (elapsed.Milliseconds / 10).ToString("00") +
                          StringTable.Get(1503807393);
                 Invoke((ThreadStart)(() =>
                 {
+                    row.Cells[StringTable.Get(1503806897)].Value = AppSettings3.GetActiveProfile().ResultText;
                     row.Cells[StringTable.Get(1503806807)].Value = elapsedText;
                     row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503806882);
                     row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(130, 130, 130);
@@ -896,7 +902,7 @@ namespace VelnoVel
                 string[] files = Directory.GetFiles(config.Batch.inputPathTxt);
 
                 //重排文件顺序
-                Array.Sort(files, new Comparison<string>(StrCmpLogicalW));
+                Array.Sort(files, new Comparison<string>(CompareFileNames));
 
                 List<Bitmap> bitmaps = new List<Bitmap>();
 
@@ -913,7 +919,7 @@ namespace VelnoVel
                 }
 
                 //拼接新图片
-                Bitmap merged = Image2.MergeImages(bitmaps);
+                Bitmap merged = ImageProcessor2.StitchBitmaps(bitmaps, Orientation.Vertical, ImageProcessor2.StitchAlignment.Left, 0, false);
 
                 //存储路径
                 string savePath = Path.Combine(config.Batch.outPathTxt, DateTime.Now.ToString(StringTable.Get(1503807877)) + StringTable.Get(1503807062));
@@ -1241,11 +1247,11 @@ namespace VelnoVel
             // outputPathTextBox
             // 
             outputPathTextBox.BackColor = System.Drawing.Color.White;
-            outputPathTextBox.BorderColor(System.Drawing.Color.FromArgb(192, 192, 192));
+            outputPathTextBox.BorderColor = System.Drawing.Color.FromArgb(192, 192, 192);
             outputPathTextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            outputPathTextBox.CaretHidden(true);
+            outputPathTextBox.CaretHidden = true;
             outputPathTextBox.Font = new System.Drawing.Font(StringTable.Get(1503818032), 10F);
-            outputPathTextBox.FocusBorderColor(System.Drawing.Color.FromArgb(30, 144, 255));
+            outputPathTextBox.FocusBorderColor = System.Drawing.Color.FromArgb(30, 144, 255);
             outputPathTextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             outputPathTextBox.Location = new System.Drawing.Point(73, 73);
             outputPathTextBox.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
@@ -1267,11 +1273,11 @@ namespace VelnoVel
             // inputPathTextBox
             // 
             inputPathTextBox.BackColor = System.Drawing.Color.White;
-            inputPathTextBox.BorderColor(System.Drawing.Color.FromArgb(192, 192, 192));
+            inputPathTextBox.BorderColor = System.Drawing.Color.FromArgb(192, 192, 192);
             inputPathTextBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            inputPathTextBox.CaretHidden(true);
+            inputPathTextBox.CaretHidden = true;
             inputPathTextBox.Font = new System.Drawing.Font(StringTable.Get(1503818032), 10F);
-            inputPathTextBox.FocusBorderColor(System.Drawing.Color.FromArgb(30, 144, 255));
+            inputPathTextBox.FocusBorderColor = System.Drawing.Color.FromArgb(30, 144, 255);
             inputPathTextBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
             inputPathTextBox.Location = new System.Drawing.Point(73, 30);
             inputPathTextBox.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
