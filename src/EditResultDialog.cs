@@ -60,6 +60,9 @@ public sealed class EditResultDialog : CaptionForm
         Controls.Add(okButton);
         Controls.Add(Editor);
         Controls.Add(imagePictureBox);
+        Controls.SetChildIndex(okButton, 0);
+        Controls.SetChildIndex(Editor, 0);
+        Controls.SetChildIndex(imagePictureBox, 0);
         ResumeLayout(false);
     }
 

@@ -257,6 +257,36 @@ public class BatchTests : IDisposable
         }
     }
 
+    // A finished row's text opens beside its image; OK puts the edited text back in the row.
+    [Fact]
+    public void EditingAFinishedRowReplacesItsResult()
+    {
+        MakeImage("page1", 40, 20);
+        Load();
+        DataGridViewRow row = Grid().Rows[0];
+        row.Cells[Id(1503806824)].Value = Id(1503806882);
+        SetResults("recognised");
+        form.SelectedRow = row;
+        string shown = null;
+        System.Windows.Forms.Timer editor = new System.Windows.Forms.Timer { Interval = 10 };
+        editor.Tick += (sender, e) =>
+        {
+            foreach (EditResultDialog dialog in Application.OpenForms.OfType<EditResultDialog>().Where(d => d.Visible).ToArray())
+            {
+                shown = dialog.Editor.GetText() + " " + dialog.SourceImage.Size;
+                dialog.Editor.SetText("corrected");
+                dialog.DialogResult = DialogResult.OK;
+            }
+        };
+        editor.Start();
+
+        Call("EditMenuItem_Click", form, EventArgs.Empty);
+
+        editor.Stop();
+        Assert.Equal("recognised " + new Size(40, 20), shown);
+        Assert.Equal("corrected", row.Cells[Id(1503806897)].Value);
+    }
+
     [Fact]
     public void MergingStacksTheFolderImagesIntoOne()
     {
