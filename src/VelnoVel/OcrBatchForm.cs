@@ -1105,7 +1105,7 @@ namespace VelnoVel
         {
             if (!GeneralUtil.IsNull(SelectedRow.Cells[StringTable.Get(1503807177)].Value))
             {
-                ShellExtensions.OpenPathInExplorer(SelectedRow.Cells[StringTable.Get(1503807177)].Value.ToString());
+                ThumbnailGridForm.OpenPathInExplorer(SelectedRow.Cells[StringTable.Get(1503807177)].Value.ToString());
             }
             else
             {
