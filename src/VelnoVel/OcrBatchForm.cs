@@ -561,11 +561,11 @@ namespace VelnoVel
                 TimeSpan startSpan = new TimeSpan(startTime.Ticks);
                 if (config.Batch.InterfaceType == StringTable.Get(1503806973))
                 {
-                    MainForm.SetOcrEngine(StringTable.Get(1503819875));
+                    MainForm.SetCurrentSource(StringTable.Get(1503819875));
                 }
                 else if (config.Batch.InterfaceType == StringTable.Get(1503807226))
                 {
-                    MainForm.SetOcrEngine(StringTable.Get(1503819890));
+                    MainForm.SetCurrentSource(StringTable.Get(1503819890));
                 }
 
                 Bitmap image = LoadBitmap(row.Cells[StringTable.Get(1503807177)].Value.ToString());
