@@ -130,6 +130,7 @@ public sealed partial class AnnotationForm : Form
     private bool colorPickActive;
     private bool dragging;
     private bool resizing;
+    private bool pinned;
     private string actionMode;
     private ActionKind actions;
     private List<Image> capturedImages = new List<Image>();
@@ -239,7 +240,16 @@ public sealed partial class AnnotationForm : Form
             DrawOverlay(e.Graphics);
         }
         GetShapes().DrawWithSelection(e.Graphics, true);
-        if (IsCrosshairVisible() || IsColorPickActive())
+        if (IsCrosshairVisible())
+        {
+            // Black under white dashes, so the crosshair shows on any background.
+            using (System.Drawing.Drawing2D.GraphicsPath path = CreateCrosshairPath())
+            {
+                e.Graphics.DrawPath(pen3, path);
+                e.Graphics.DrawPath(pen5White, path);
+            }
+        }
+        if (IsColorPickActive() || (IsCrosshairVisible() && !zoomHidden))
         {
             DrawLoupeAtCursor(e.Graphics);
         }
@@ -284,12 +294,18 @@ public sealed partial class AnnotationForm : Form
         editHistory.RecordAction(command);
     }
 
+    /// <summary>
+    /// The toolbar's left-arrow button: steps the shapes back one recorded change.
+    /// </summary>
     public void Undo()
     {
         editHistory.Undo();
         Refresh();
     }
 
+    /// <summary>
+    /// The toolbar's right-arrow button: applies the next undone change again.
+    /// </summary>
     public void Redo()
     {
         editHistory.Redo();
@@ -422,7 +438,7 @@ public sealed partial class AnnotationForm : Form
 
     public bool IsPinned()
     {
-        return TopMost && !Visible;
+        return pinned;
     }
 
     public void SetDragging(bool value)
@@ -536,10 +552,12 @@ public sealed partial class AnnotationForm : Form
     }
 
     /// <summary>
-    /// The region with everything drawn on it, without the region's own frame.
+    /// The region with everything drawn on it, without the region's own frame and without
+    /// selection handles.
     /// </summary>
     public Image GetCompositeImage()
     {
+        GetShapes().DeselectAll();
         OverlayState.SetTopmost(true);
         Bitmap screenshot = CaptureScreenshot();
         OverlayState.SetTopmost(false);
@@ -585,21 +603,10 @@ public sealed partial class AnnotationForm : Form
     public void PinImage()
     {
         Point location = PointToScreen(OverlayState.Bounds.Location);
-        CapturePreviewForm pinned = new CapturePreviewForm(GetCapturedImage(), location, true);
-        pinned.Show();
+        CapturePreviewForm preview = new CapturePreviewForm(GetCapturedImage(), location, true);
+        pinned = true;
+        preview.Show();
         Close();
-    }
-
-    public void RecognizeText()
-    {
-        SetLastFilePath(StringTable.Get(1503818476));
-        DialogResult = DialogResult.OK;
-    }
-
-    public void TranslateText()
-    {
-        SetLastFilePath(StringTable.Get(1503818476));
-        DialogResult = DialogResult.OK;
     }
 
     public void StartRecorder()

@@ -100,13 +100,16 @@ public class WebTests
     [Fact]
     public void ReadAloudPlaysALocalWaveFileThroughAudioPlayerAndEndsCleanlyWithoutAnOutputDevice()
     {
-        string path = Path.Combine(Path.GetTempPath(), "webtests-tone.wav");
+        string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
         using (NAudio.Wave.WaveFileWriter writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(8000, 16, 1)))
         {
             writer.Write(new byte[1600], 0, 1600);
         }
         AudioPlayer.SetFilePath(path);
-        AudioPlayer.Play();
+        // Played from a thread of its own, as the speaking thread plays it.
+        Thread speaker = new Thread(AudioPlayer.Play);
+        speaker.Start();
+        speaker.Join();
         // No winmm here: the output never opens, nothing is left playing and stopping returns.
         Assert.False(AudioPlayer.IsPlaying());
         AudioPlayer.StopAndWait();
