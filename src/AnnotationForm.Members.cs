@@ -355,9 +355,12 @@ public sealed partial class AnnotationForm : Form
         return actionMode;
     }
 
+    /// <summary>
+    /// The result the form closed with: the action chosen on it, else the mode it was opened in.
+    /// </summary>
     public string GetResultMode()
     {
-        return GetLastFilePath();
+        return GetLastFilePath() ?? GetActionMode();
     }
 
     /// <summary>

@@ -307,6 +307,47 @@ public class CaptureTests : IDisposable
     }
 
     [Fact]
+    public void CaptureWithOverlayHandsTheRegionToThePerspectiveCrop()
+    {
+        using (Form window = ShowWindow(new Rectangle(200, 150, 200, 200), Color.Black))
+        {
+            window.BackgroundImage = Quadrants(200, 200);
+            window.Refresh();
+            Application.DoEvents();
+            ScreenCatcher catcher = new ScreenCatcher(Color.Red, IntPtr.Zero, IntPtr.Zero);
+            WhenShown(form =>
+            {
+                EventHandler crop = null;
+                crop = delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        PerspectiveCropForm cropForm = open as PerspectiveCropForm;
+                        if (cropForm != null && cropForm.Visible)
+                        {
+                            Application.Idle -= crop;
+                            // The top-left corner is dragged 30 px to the right, then the crop is
+                            // confirmed from its menu.
+                            Raise(cropForm, "OnMouseDown", MouseButtons.Left, 200, 150);
+                            Raise(cropForm, "OnMouseMove", MouseButtons.Left, 230, 150);
+                            Raise(cropForm, "OnMouseUp", MouseButtons.Left, 230, 150);
+                            typeof(PerspectiveCropForm).GetMethod("ToolOneMenuItemClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cropForm, new object[] { null, EventArgs.Empty });
+                            return;
+                        }
+                    }
+                };
+                Application.Idle += crop;
+                Drag(form, new Point(200, 150), new Point(400, 350));
+            });
+            Bitmap image = (Bitmap)catcher.CaptureWithOverlay(false, false);
+            // The shorter of the top and bottom edges and of the two sides.
+            Assert.Equal(new Size(170, 200), image.Size);
+            Assert.Equal(Color.Red.ToArgb(), image.GetPixel(5, 5).ToArgb());
+            Assert.Equal(Color.Blue.ToArgb(), image.GetPixel(164, 194).ToArgb());
+        }
+    }
+
+    [Fact]
     public void PerspectiveCropWarpsTheDraggedCornersToARectangle()
     {
         using (PerspectiveCropForm crop = new PerspectiveCropForm())
