@@ -187,10 +187,7 @@ public sealed partial class AnnotationForm : Form
             if (element.IsSelected())
             {
                 element.SetColor(c);
-                // All four flags are set so each recoloured shape is both redrawn and counted as
-                // changed.
-                element.SetModified(true);
-                element.SetModified(true);
+                // Marked modified so each recoloured shape is redrawn and counted as changed.
                 element.SetModified(true);
             }
         }
