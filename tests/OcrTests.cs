@@ -150,4 +150,65 @@ public class OcrTests
         Assert.True(nextDay.CanUse());
         Assert.Equal(0, nextDay.GetUsageCount());
     }
+
+#if OCRHELPER2
+    // These enter with OcrHelper2, which waits in the Remove list for CapturePreviewForm (the two
+    // reference each other): delete this #if and its #endif when OcrHelper2*.cs come in.
+
+    [Fact]
+    public void TextOcrWithoutAKeyGivesTheLinesInReadingOrder()
+    {
+        List<TextBlock> blocks;
+        string text = OcrHelper2.RecognizeLocalLines(Render("Hello OCR world", "你好世界今天天气很好", "Second English line"), StringTable.Get(1503796127), out blocks);
+        Assert.Equal(3, blocks.Count);
+        int hello = text.IndexOf("Hello");
+        int chinese = text.IndexOf("你好世界");
+        int second = text.IndexOf("Second");
+        Assert.True(hello >= 0 && chinese > hello && second > chinese, text);
+        Assert.Contains("English line", OcrHelper2.GetPlainResult());
+    }
+
+    [Fact]
+    public void TableOcrWithoutAKeyEndsInTheMissingProgramMessage()
+    {
+        string result = null;
+        List<string> shown = ClosingMessageBoxes(() =>
+        {
+            string blocksJson = OcrHelper2.RecognizeToJsonBlocks(Render("Name    Age", "Alice    30"));
+            Assert.Contains("Alice", blocksJson);
+            result = OcrHelper2.RunExternalOcrProcess(new Bitmap(10, 10), blocksJson);
+        });
+        Assert.Single(shown);
+        Assert.Contains(StringTable.Get(1503826960), shown[0]);
+        Assert.Equal(string.Empty, result);
+    }
+
+    [Fact]
+    public void CustomOcrScriptIsCompiledAndItsLinesParsed()
+    {
+        // The wrapper the program puts around the user's script is a hidden string, so the test
+        // wraps it itself and goes on with the script's reply as the program does.
+        string source = OcrHelper2.MachineCode + @"
+public static class Pipe
+{
+    public static string Run(Image image)
+    {
+        return ""{\""isHasLocation\"":true,\""result\"":[{\""Text\"":\""width "" + image.Width + ""\"",\""TopLeft\"":\""0, 0\"",\""TopRight\"":\""100, 0\"",\""BottomRight\"":\""100, 20\"",\""BottomLeft\"":\""0, 20\""}]}"";
+    }
+}";
+        string reply = (string)new AsmHelper(CSScript.LoadCode(source, null, false, new string[0])).Invoke("Pipe.Run", new Bitmap(64, 32));
+        List<TextBlock> blocks;
+        string text = OcrHelper2.ParseJsonResult(reply, StringTable.Get(1503796127), out blocks);
+        Assert.Equal("width 64", blocks.Single().Text);
+        Assert.Equal(new Point(100, 20), blocks[0].RightDown);
+        Assert.Contains("width 64", text);
+    }
+
+    [Fact]
+    public void TextOcrOfABlankImageEndsInTheEnginesFailure()
+    {
+        List<TextBlock> blocks;
+        Assert.Throws<ArgumentNullException>(() => OcrHelper2.RecognizeLocalLines(Render(), StringTable.Get(1503796127), out blocks));
+    }
+#endif
 }
