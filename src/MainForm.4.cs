@@ -164,7 +164,16 @@ public sealed partial class MainForm : CaptionForm
                     // The window is shown before being brought to the foreground and made topmost,
                     // because SetForegroundWindow needs a window that is already visible.
                     FloatingPanel.Show();
-                    SetForegroundWindow(FloatingPanel.Handle);
+                    try
+                    {
+                        SetForegroundWindow(FloatingPanel.Handle);
+                    }
+                    catch (DllNotFoundException)
+                    {
+                    }
+                    catch (EntryPointNotFoundException)
+                    {
+                    }
                     FloatingPanel.TopMost = true;
                     FloatingPanel.TopLevel = true;
                 }
@@ -197,7 +206,18 @@ public sealed partial class MainForm : CaptionForm
     {
         // The previous foreground window is stored before the popup is shown and takes the
         // foreground.
-        WindowHandle = GetForegroundWindow();
+        try
+        {
+            WindowHandle = GetForegroundWindow();
+        }
+        catch (DllNotFoundException)
+        {
+            WindowHandle = IntPtr.Zero;
+        }
+        catch (EntryPointNotFoundException)
+        {
+            WindowHandle = IntPtr.Zero;
+        }
         QuickPopup.TopMost = (true);
         System.Drawing.Point cursor = Cursor.Position;
         // Clamps only the right and bottom edges against the virtual screen size. For example, a
@@ -767,15 +787,15 @@ public sealed partial class MainForm : CaptionForm
         bool flag = ApiKeys.IsLicensed;
         if (flag)
         {
-            WindowHelper.Activate(this);
+            this.RestoreMainWindow();
             ShellExtensions.RunUiTask(StringTable.Get(1503790852));
         }
         else
         {
-            // closePending is set before the notice and ContinueLogin run.
+            // closePending is set before the notice and the login form run.
             closePending = (true);
             Notifier.AppendContent(StringTable.Get(1503789734));
-            ContinueLogin();
+            ShowLoginForm();
         }
 
     }
@@ -814,7 +834,7 @@ public sealed partial class MainForm : CaptionForm
     public void OpenImageFile()
     {
 
-        WindowHelper.Activate(this);
+        this.RestoreMainWindow();
         OpenFileDialog openFileDialog = new OpenFileDialog();
         openFileDialog.Title = StringTable.Get(1503790961);
         openFileDialog.Filter = StringTable.Get(1503790912);
