@@ -391,7 +391,7 @@ public sealed class HtmlBrowser : WebBrowser
         saveFileDialog1.Title = StringTable.ays(1503819473);
         saveFileDialog1.FileName = StringTable.ays(1503875834) + loName;
         saveFileDialog1.FilterIndex = 0;
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         bool modify = saveFileDialog1.ShowDialog(this) == DialogResult.OK;
         bool hasError;
         if (modify)

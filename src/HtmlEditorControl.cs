@@ -2778,7 +2778,7 @@ public sealed partial class HtmlEditorControl : UserControl
         saveFileDialog.Title = StringTable.Get(1503819473);
         saveFileDialog.FileName = StringTable.Get(1503859090) + suffix;
         saveFileDialog.FilterIndex = 0;
-        FormHelper.PrepareDialog(this);
+        FormHelper.Prepare(this);
         bool flag = saveFileDialog.ShowDialog(this) == DialogResult.OK;
         if (flag)
         {
@@ -2989,7 +2989,7 @@ public sealed partial class HtmlEditorControl : UserControl
         dialog.Title = StringTable.Get(1503819473);
         dialog.FileName = StringTable.Get(1503875834) + suffix;
         dialog.FilterIndex = 0;
-        FormHelper.PrepareDialog(this);
+        FormHelper.Prepare(this);
         bool flag = dialog.ShowDialog(this) == DialogResult.OK;
         if (flag)
         {
