@@ -935,11 +935,11 @@ public sealed partial class HtmlEditorControl : UserControl
         bool flag4 = this.Name == StringTable.Get(1503792521);
         if (flag4)
         {
-            AppSettings3.GetActiveProfile().SetMainWordCount(text);
+            AppSettings3.GetActiveProfile().SetStatusText(text);
         }
         else
         {
-            AppSettings3.GetActiveProfile().SetSideWordCount(text);
+            AppSettings3.GetActiveProfile().SetInfoText(text);
         }
     }
 
@@ -2903,9 +2903,9 @@ public sealed partial class HtmlEditorControl : UserControl
         {
             // The flag and icons are set before the work item is queued; reading then runs on a
             // thread-pool thread.
-            AppSettings3.GetActiveProfile().IsReading = true;
-            AppSettings3.GetActiveProfile().ReadButton.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
-            AppSettings3.GetActiveProfile().ReadMenuButton.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
+            AppSettings3.GetActiveProfile().IsBusy = true;
+            AppSettings3.GetActiveProfile().HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
+            AppSettings3.GetActiveProfile().SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
             ThreadPool.QueueUserWorkItem(new WaitCallback(context.ReadAloud));
         }
     }

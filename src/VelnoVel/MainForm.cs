@@ -1310,6 +1310,7 @@ using VelnoVel;
 			this.OcrPunctuationOption.MouseUp += this.SecondToggleClick;
 			this.HoverPanel.MouseMove += this.HoverPanelEnter;
 			this.HoverPanel.MouseUp += this.StopClick;
+			this.AppPaths.Name = StringTable.Get(1503792521);
 			this.AppPaths.Dock = DockStyle.Fill;
 			this.Notifier.Dock = DockStyle.Fill;
 			this.PlaylistManager.Dock = DockStyle.Fill;
