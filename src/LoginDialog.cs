@@ -263,7 +263,7 @@ public sealed class LoginDialog : CaptionForm
     /// </summary>
     private void CloseButton_MouseDown(object sender, MouseEventArgs e)
     {
-        AppSettings3.GetActiveProfile().hsg();
+        AppSettings3.GetActiveProfile().ApplySettings2();
         Hide();
     }
 }
