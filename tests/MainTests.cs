@@ -149,9 +149,11 @@ public class MainTests : IDisposable
             ClosingMessageBoxes(() => { form.RecognizeImage(MainForm.LoadImageFile(file)); WaitForWorker(form); });
             Assert.Contains("Open", form.ResultText);
 
+            // Mono's clipboard hands no picture back (ContainsImage is true, GetImage null), so the
+            // paste takes the code's no-picture path: a message, and no recognition.
             Clipboard.SetImage(Render("Pasted"));
-            ClosingMessageBoxes(() => { Call(form, "PasteClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)); WaitForWorker(form); });
-            Assert.Contains("Pasted", form.ResultText);
+            Assert.Equal(1, ClosingMessageBoxes(() => Call(form, "PasteClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0))));
+            Assert.Contains("Open", form.ResultText);
         }
         File.Delete(file);
     }

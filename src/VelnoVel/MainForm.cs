@@ -1109,7 +1109,15 @@ using VelnoVel;
 
 		public MainLogger Logger = new MainLogger();
 
-		private TextTransliterator logStore = new TextTransliterator();
+		private TextTransliterator transliterator;
+
+		/// <summary>
+		/// Made on first use: its table is read from the resources when a result is saved.
+		/// </summary>
+		private TextTransliterator logStore
+		{
+			get { return this.transliterator ?? (this.transliterator = new TextTransliterator()); }
+		}
 
 		private string ocrStatus;
 
