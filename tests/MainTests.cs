@@ -158,6 +158,22 @@ public class MainTests : IDisposable
         File.Delete(file);
     }
 
+    // RunTranslation switches on the engine name by literal: the test sets it (the hidden-string
+    // names cannot reach it here). Offline, the engine's request fails and the code's message
+    // comes back.
+    [Fact]
+    public void TranslatingOfflineGivesTheCodesFailureMessage()
+    {
+        using (MainForm form = Start())
+        {
+            form.ApplyTranslationInterface("文本翻译");
+            bool success;
+            string result = form.RunTranslation("hello", out success);
+            Assert.False(success);
+            Assert.Contains("翻译失败", result);
+        }
+    }
+
     [Fact]
     public void ReadingAloudOfflineStopsCleanlyOnTheSecondPress()
     {
