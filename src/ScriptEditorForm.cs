@@ -94,7 +94,7 @@ public sealed partial class ScriptEditorForm : CaptionForm
         // For example, "abc" with OCR_System suggests "abc的语句片段.OCR_System.txt".
         newfile.FileName = FileNameBox.Text + "的语句片段." + GetLanguage() + ".txt";
         newfile.FilterIndex = 0;
-        FormHelper.CurrentUsingForm(this);
+        FormHelper.Prepare(this);
 
         if (newfile.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
         {

@@ -462,7 +462,7 @@ public sealed partial class SettingsForm : CaptionForm
             // after it closes.
             TopMost = false;
             AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-            FormHelper.jeo(this);
+            FormHelper.Prepare(this);
             CommonOpenFileDialog folderDialog = new CommonOpenFileDialog();
             folderDialog.IsFolderPicker = true;
             folderDialog.Title = StringTable.ays(1503806956);
@@ -499,7 +499,7 @@ public sealed partial class SettingsForm : CaptionForm
     /// </summary>
     public void ExportSettingsFile()
     {
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         if (ShellExtensions.ConfirmOkCancel(StringTable.ays(1503851953)))
         {
             // Read before the file is deleted; it is the only source of the account details
@@ -529,7 +529,7 @@ public sealed partial class SettingsForm : CaptionForm
 
     private void OnShowAboutForm(object sender, EventArgs e)
     {
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         AboutForm about = new AboutForm();
         about.Show();
     }

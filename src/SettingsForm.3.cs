@@ -441,7 +441,7 @@ public sealed partial class SettingsForm : CaptionForm
     private void OnCloudTargetSelected(object sender, EventArgs e)
     {
         AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         FtpDialogHolder ftpHolder;
         CosDialogHolder cosHolder;
         SmmsDialogHolder smmsHolder;
@@ -570,7 +570,7 @@ public sealed partial class SettingsForm : CaptionForm
     {
         MathOcrDialogHandlers handlers = new MathOcrDialogHandlers();
         handlers.owner = this;
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         // CustOCRTemp is set to this mode's group and saved before the modal dialog opens.
         // Anything that reads CustOCRTemp while the dialog is open sees the text-recognition list.
@@ -596,7 +596,7 @@ public sealed partial class SettingsForm : CaptionForm
     {
         TableOcrHandlers handlers = new TableOcrHandlers();
         handlers.owner = this;
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         handlers.tableDialog = new SkinnedDialog();
         handlers.tableDialog.Shown += new EventHandler(handlers.SyncTableTopMost);
         handlers.tableDialog.Text = StringTable.ays(1503846513);
@@ -617,7 +617,7 @@ public sealed partial class SettingsForm : CaptionForm
     {
         MathTableHandlers handlers = new MathTableHandlers();
         handlers.owner = this;
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         handlers.ocrDialog = new SkinnedDialog();
         handlers.ocrDialog.Shown += new EventHandler(handlers.SyncMathTopMost);
         handlers.ocrDialog.Text = StringTable.ays(1503846470);
@@ -638,7 +638,7 @@ public sealed partial class SettingsForm : CaptionForm
     {
         TransOcrHandlers handlers = new TransOcrHandlers();
         handlers.owner = this;
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         handlers.transDialog = new SkinnedDialog();
         handlers.transDialog.Shown += new EventHandler(handlers.SyncTransTopMost);
         handlers.transDialog.Text = StringTable.ays(1503846571);
@@ -659,7 +659,7 @@ public sealed partial class SettingsForm : CaptionForm
     {
         ColumnOcrHandlers handlers = new ColumnOcrHandlers();
         handlers.owner = this;
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         handlers.cos = new SkinnedDialog();
         handlers.cos.Shown += new EventHandler(handlers.SyncColumnTopMost);
         handlers.cos.Text = StringTable.ays(1503846576);
@@ -721,7 +721,7 @@ public sealed partial class SettingsForm : CaptionForm
     //搜索脚本目录
     private void OnChooseTemplateFolder(object sender, EventArgs e)
     {
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
 
         Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog commonOpenFileDialog = new Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog();
         commonOpenFileDialog.IsFolderPicker = true;
@@ -765,7 +765,7 @@ public sealed partial class SettingsForm : CaptionForm
             // picker is cancelled, only TopMost changes.
             this.TopMost = false;
             AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-            FormHelper.jeo(this);
+            FormHelper.Prepare(this);
 
             Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog commonOpenFileDialog = new Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog();
             commonOpenFileDialog.IsFolderPicker = true;

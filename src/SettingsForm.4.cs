@@ -38,7 +38,7 @@ public sealed partial class SettingsForm : CaptionForm
         dialog.Title = StringTable.ays(1503819473);
         dialog.FileName = StringTable.ays(1503844814) + stamp;
         dialog.FilterIndex = 0;
-        FormHelper.jeo(this);
+        FormHelper.Prepare(this);
         if (dialog.ShowDialog(this) == DialogResult.OK)
         {
             string sourcePath = UserDataStore.AppDataFolder + StringTable.ays(1503844831);
