@@ -9,7 +9,9 @@ using System.Threading;
 using Xunit;
 
 // Web engines, translation, read-aloud and upload. No test leaves this machine: requests go to a
-// listener on 127.0.0.1 that the test starts, or to a closed port there.
+// listener on 127.0.0.1 that the test starts, or to a closed port there. The configuration
+// store is shared with the tests of that collection.
+[Collection("WinForms")]
 public class WebTests
 {
     // One HTTP/1.1 peer on 127.0.0.1: takes each request (or CONNECT, when it stands as the proxy),
@@ -97,6 +99,32 @@ public class WebTests
         return port;
     }
 
+    // Runs the action with the store's proxy choice set to the system proxy, the process proxy set
+    // (through the settings' own setter) to 127.0.0.1:port, and the given translator keys; the
+    // store file and the process proxy are put back afterwards.
+    private static void WithProxy(int port, Action<AppSettings2.AppConfiguration> keys, Action action)
+    {
+        byte[] saved = File.Exists(UserDataStore.MainDataPath) ? File.ReadAllBytes(UserDataStore.MainDataPath) : null;
+        IWebProxy proxy = WebRequest.DefaultWebProxy;
+        try
+        {
+            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            config.Set.ProxyNo = false;
+            config.Set.ProxyCustom = false;
+            config.Set.ProxySystem = true;
+            keys(config);
+            UserDataStore.SaveMainData(config);
+            VelnoVel.HttpClientHelper.ConfigureProxy(ProxyMode.Custom, "127.0.0.1", port.ToString(), string.Empty, string.Empty);
+            action();
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = proxy;
+            if (saved == null) File.Delete(UserDataStore.MainDataPath);
+            else File.WriteAllBytes(UserDataStore.MainDataPath, saved);
+        }
+    }
+
     [Fact]
     public void ReadAloudPlaysALocalWaveFileThroughAudioPlayerAndEndsCleanlyWithoutAnOutputDevice()
     {
@@ -140,4 +168,114 @@ public class WebTests
         Assert.Throws<ArgumentNullException>(() => TextNormalizer.Normalize(null));
         Assert.Equal(string.Empty, TextNormalizer.ExtractResult("plain text"));
     }
+
+#if OCRHELPER2
+    // These enter with TranslationService and SpeechService, which wait in the Remove list for
+    // OcrHelper2 (MachineCode, StartWorker, RequestAccessToken), itself waiting for
+    // CapturePreviewForm: delete this #if and its #endif when they come in.
+
+    [Fact]
+    public void TranslatorsSendTheirSignedRequestsAndParseTheReply()
+    {
+        string reply = "{\"trans_result\":[{\"src\":\"hello\",\"dst\":\"\u4f60\u597d\"}],\"data\":\"\u4f60\u597d\"}";
+        using (LocalServer server = new LocalServer("200 OK", reply))
+        {
+            WithProxy(server.Port, config =>
+            {
+                config.CustomKey.Translate.baiduAppid = "app-id";
+                config.CustomKey.Translate.baiduKey = "app-key";
+                config.CustomKey.Translate.openlclubKey = "club-key";
+                config.CustomKey.Translate.openlclubName = "club";
+            }, () =>
+            {
+                Assert.Equal("\u4f60\u597d\r\n", TranslationService.BaiduTranslate("hello world", "en", "zh"));
+                Assert.Equal("\u4f60\u597d", TranslationService.OpenLcTranslate("hello", "en", "zh"));
+            });
+            // Baidu: a GET whose sign is the MD5 of app id, text, salt and key.
+            string[] baidu = server.RequestLines[0].Split(' ');
+            Assert.Equal("GET", baidu[0], true);
+            Uri address = new Uri(baidu[1]);
+            Assert.Equal("api.fanyi.baidu.com", address.Host);
+            Dictionary<string, string> query = new Dictionary<string, string>();
+            foreach (string pair in address.Query.TrimStart('?').Split('&'))
+            {
+                query[pair.Split('=')[0]] = Uri.UnescapeDataString(pair.Split('=')[1].Replace('+', ' '));
+            }
+            Assert.Equal("hello world", query["q"]);
+            Assert.Equal("en", query["from"]);
+            Assert.Equal("zh", query["to"]);
+            Assert.Equal("app-id", query["appid"]);
+            Assert.Equal(TranslationService.Md5Hash("app-id" + "hello world" + query["salt"] + "app-key"), query["sign"]);
+            // OpenLc: a form POST carrying the key and the text.
+            Assert.StartsWith("POST http://api.openlclub.com/api/open/translate/baidu?client=club", server.RequestLines[1]);
+            Assert.Equal("application/x-www-form-urlencoded", server.Headers[1]["Content-Type"]);
+            Assert.StartsWith("key=club-key&q=hello&from=en&to=zh", server.Bodies[1]);
+        }
+    }
+
+    [Fact]
+    public void HttpsTranslatorsAskTheProxyForTheirHostAndEndInTheErrorPathWhenRefused()
+    {
+        using (LocalServer server = new LocalServer("502 Bad Gateway", string.Empty))
+        {
+            WithProxy(server.Port, config => { }, () =>
+            {
+                // The first two keep their own catch; Tencent's SDK error goes on to the caller's.
+                Assert.Throws<ArgumentNullException>(() => TranslationService.YoudaoTranslate("hello", "en", "zh-CHS"));
+                Assert.Throws<ArgumentNullException>(() => TranslationService.GoogleTranslate("hello", "en", "zh-CN"));
+                Assert.Throws<WebException>(() => TranslationService.TencentTranslate("hello", "en", "zh"));
+            });
+            Assert.Equal(new[] { "CONNECT openapi.youdao.com:443", "CONNECT translate.google.cn:443", "CONNECT tmt.tencentcloudapi.com:443" },
+                server.RequestLines.ConvertAll(line => line.Substring(0, line.LastIndexOf(' '))));
+        }
+    }
+
+    [Fact]
+    public void TranslatorsEndInTheirErrorPathWhenNothingAnswersOrTheAddressIsHidden()
+    {
+        WithProxy(ClosedPort(), config => { }, () =>
+        {
+            Assert.Throws<ArgumentNullException>(() => TranslationService.BaiduTranslate("hello", "en", "zh"));
+            Assert.Throws<WebException>(() => TranslationService.OpenLcTranslate("hello", "en", "zh"));
+            // Sogou, Caiyun and DeepL take their address from the string table, and Sogou a header
+            // name too: nothing is sent, and RunTranslation's catch takes any of these.
+            Assert.Throws<ArgumentException>(() => TranslationService.SogouTranslate("hello", "en", "zh-CHS"));
+            Assert.ThrowsAny<Exception>(() => TranslationService.CaiyunTranslate("hello", "en", "zh"));
+            Assert.Throws<ArgumentNullException>(() => TranslationService.DeeplTranslateSafe("hello", "EN", "ZH"));
+        });
+    }
+
+    [Fact]
+    public void WebOcrAsksTheProxyForTencentsHostAndEndsInAnExceptionForTheCaptureCatch()
+    {
+        using (LocalServer server = new LocalServer("502 Bad Gateway", string.Empty))
+        using (Bitmap image = new Bitmap(200, 60))
+        {
+            WithProxy(server.Port, config =>
+            {
+                config.CustomKey.TxtOCR.TencentCloudAppid = "secret-id";
+                config.CustomKey.TxtOCR.TencentCloudKey = "secret-key";
+            }, () =>
+            {
+                List<TextBlock> blocks;
+                Assert.Throws<WebException>(() => OcrHelper2.RecognizeTencentText(image, "\"LanguageType\":\"auto\"", "json", out blocks));
+                // Huawei's gateway host is a hidden string: the signer cannot form its address.
+                Assert.Throws<UriFormatException>(() => OcrHelper2.RecognizeHuaweiText(image, "json", out blocks));
+            });
+            Assert.Equal("CONNECT ocr.tencentcloudapi.com:443", server.RequestLines[0].Substring(0, server.RequestLines[0].LastIndexOf(' ')));
+        }
+    }
+
+    [Fact]
+    public void ReadAloudStartsItsThreadWhichAsksForTheVoiceAndStopsWhenNoneComes()
+    {
+        WithProxy(ClosedPort(), config => { }, () =>
+        {
+            SpeechService.SetMuted(false);
+            SpeechService.StartSpeakingThread("hello", null, true);
+            Assert.True(SpeechService.SpeechThread.Join(60000));
+            Assert.False(AudioPlayer.IsPlaying());
+        });
+    }
+#endif
 }
