@@ -51,18 +51,27 @@ public static class AudioPlayer
             {
                 return;
             }
-            player = new WaveOut();
-            audioReader = new AudioFileReader(GetFilePath());
             try
             {
+                // The reader is made first: an output made for a file that cannot be read would be
+                // left to its finalizer, which calls winmm.
+                audioReader = new AudioFileReader(GetFilePath());
+                player = new WaveOut();
                 player.Init(audioReader);
             }
             catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
             {
-                // No winmm on this host: the output never opened, so nothing plays and the flag
-                // stays clear. Its finalizer would call winmm again.
-                GC.SuppressFinalize(player);
-                audioReader.Dispose();
+                // No winmm (or msacm32 for MP3) on this host: nothing plays and the flag stays
+                // clear. The output is kept from its finalizer, which would call winmm again.
+                if (player != null)
+                {
+                    GC.SuppressFinalize(player);
+                }
+                if (audioReader != null)
+                {
+                    audioReader.Dispose();
+                    audioReader = null;
+                }
                 return;
             }
             // The stop handler is subscribed before playback starts, so that even a very short

@@ -126,23 +126,31 @@ public class WebTests
     }
 
     [Fact]
-    public void ReadAloudPlaysALocalWaveFileThroughAudioPlayerAndEndsCleanlyWithoutAnOutputDevice()
+    public void ReadAloudPlaysLocalWaveAndMp3FilesThroughAudioPlayerAndEndsCleanlyWithoutAnOutputDevice()
     {
         string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".wav");
         using (NAudio.Wave.WaveFileWriter writer = new NAudio.Wave.WaveFileWriter(path, new NAudio.Wave.WaveFormat(8000, 16, 1)))
         {
             writer.Write(new byte[1600], 0, 1600);
         }
-        AudioPlayer.SetFilePath(path);
-        // Played from a thread of its own, as the speaking thread plays it.
-        Thread speaker = new Thread(AudioPlayer.Play);
-        speaker.Start();
-        speaker.Join();
-        // No winmm here: the output never opens, nothing is left playing and stopping returns.
-        Assert.False(AudioPlayer.IsPlaying());
-        AudioPlayer.StopAndWait();
-        Assert.False(AudioPlayer.IsPlaying());
-        File.Delete(path);
+        // The voice files are MP3: one silent frame, header only, is enough for the reader.
+        string mp3 = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".mp3");
+        byte[] frame = new byte[417];
+        frame[0] = 0xFF; frame[1] = 0xFB; frame[2] = 0x90; frame[3] = 0x64;
+        File.WriteAllBytes(mp3, frame);
+        foreach (string file in new[] { path, mp3 })
+        {
+            AudioPlayer.SetFilePath(file);
+            // Played from a thread of its own, as the speaking thread plays it.
+            Thread speaker = new Thread(AudioPlayer.Play);
+            speaker.Start();
+            speaker.Join();
+            // No winmm or msacm32 here: nothing is left playing and stopping returns.
+            Assert.False(AudioPlayer.IsPlaying());
+            AudioPlayer.StopAndWait();
+            Assert.False(AudioPlayer.IsPlaying());
+            File.Delete(file);
+        }
     }
 
     [Fact]
