@@ -554,14 +554,14 @@ public static class PolylineExtensions
                     if (bezierSpline == null || bezierSpline.Count == 0)
                     {
                         xyPoint = new CurvePoint();
-                        xyPoint.cyp((CurvePoint)null, vec);
+                        xyPoint.Link((CurvePoint)null, vec);
                         bezierSpline.Add(xyPoint);
                     }
                     else
                     {
                         xyPoint = new CurvePoint();
                         prev = bezierSpline[bezierSpline.Count - 1];
-                        xyPoint.cyp(prev, vec);
+                        xyPoint.Link(prev, vec);
                         bezierSpline.Add(xyPoint);
                     }
                 }
@@ -570,14 +570,14 @@ public static class PolylineExtensions
                 for (int i = 0; i < bezierSpline.Count; i++)
                 {
                     bezier = bezierSpline[i];
-                    // Points for which kna() is true are skipped, and all the others draw
+                    // Points for which IsFirst() is true are skipped, and all the others draw
                     // themselves.
-                    if (bezier.kna())
+                    if (bezier.IsFirst())
                     {
                     }
                     else
                     {
-                        bezier.cyp(g, pen);
+                        bezier.Draw(g, pen);
                     }
                 }
             }

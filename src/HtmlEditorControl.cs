@@ -2880,7 +2880,7 @@ public sealed partial class HtmlEditorControl : UserControl
         bool flag = text != null;
         if (flag)
         {
-            ReplaceWithText(CharClassifier.ConvertText(text));
+            ReplaceWithText(CharClassifier.ToDBC(text));
         }
     }
 

@@ -9,4 +9,15 @@ public static class MessageBoxHelper
     {
         MessageBox.Show(text, caption);
     }
+
+    /// <summary>
+    /// Puts the text and its HTML form on the clipboard.
+    /// </summary>
+    public static void lif(string text, string html)
+    {
+        DataObject data = new DataObject();
+        data.SetData(DataFormats.UnicodeText, text);
+        data.SetData(DataFormats.Html, html);
+        Clipboard.SetDataObject(data, true);
+    }
 }
