@@ -149,11 +149,29 @@ public class MainTests : IDisposable
             ClosingMessageBoxes(() => { form.RecognizeImage(MainForm.LoadImageFile(file)); WaitForWorker(form); });
             Assert.Contains("Open", form.ResultText);
 
+            // Mono's clipboard hands no picture back (ContainsImage is true, GetImage null), so the
+            // paste takes the code's no-picture path: a message, and no recognition.
             Clipboard.SetImage(Render("Pasted"));
-            ClosingMessageBoxes(() => { Call(form, "PasteClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)); WaitForWorker(form); });
-            Assert.Contains("Pasted", form.ResultText);
+            Assert.Equal(1, ClosingMessageBoxes(() => Call(form, "PasteClick", form, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0))));
+            Assert.Contains("Open", form.ResultText);
         }
         File.Delete(file);
+    }
+
+    // RunTranslation switches on the engine name by literal: the test sets it (the hidden-string
+    // names cannot reach it here). Offline, the engine's request fails and the code's message
+    // comes back.
+    [Fact]
+    public void TranslatingOfflineGivesTheCodesFailureMessage()
+    {
+        using (MainForm form = Start())
+        {
+            form.ApplyTranslationInterface("文本翻译");
+            bool success;
+            string result = form.RunTranslation("hello", out success);
+            Assert.False(success);
+            Assert.Contains("翻译失败", result);
+        }
     }
 
     [Fact]
