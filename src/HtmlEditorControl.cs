@@ -2718,6 +2718,22 @@ public sealed partial class HtmlEditorControl : UserControl
         HookFormElements();
     }
 
+    /// <summary>
+    /// The markup is shown as the editor's text, so its source can be read and edited.
+    /// </summary>
+    public void ShowSource()
+    {
+        SetBodyText(GetBodyHtml());
+    }
+
+    /// <summary>
+    /// The editor's text is taken as markup and rendered again.
+    /// </summary>
+    public void ShowPreview()
+    {
+        LoadHtml(GetBodyText());
+    }
+
     private void OnPasteMenuClick(object sender, EventArgs e)
     {
         // Holding Ctrl while choosing Paste keeps formatting; a plain click pastes text only.
@@ -2921,6 +2937,14 @@ public sealed partial class HtmlEditorControl : UserControl
     }
 
     private void OnStopReadingClick(object sender, EventArgs e)
+    {
+        AppSettings3.GetActiveProfile().StopReading();
+    }
+
+    /// <summary>
+    /// Reading aloud stops, as the context menu's stop item does.
+    /// </summary>
+    public void StopAction()
     {
         AppSettings3.GetActiveProfile().StopReading();
     }

@@ -24,22 +24,22 @@ public sealed partial class MainForm : CaptionForm
             this.ForceCover = false;
             // A null or whitespace-only editor is reset to empty before the new result replaces
             // it.
-            bool flag2 = this.AppPaths.GetText() == null || this.AppPaths.GetText().Trim() == string.Empty;
+            bool flag2 = this.AppPaths.GetBodyText() == null || this.AppPaths.GetBodyText().Trim() == string.Empty;
             if (flag2)
             {
-                this.AppPaths.SetText(string.Empty);
+                this.AppPaths.SetBodyText(string.Empty);
             }
             bool flag3 = MainForm.GetCurrentSource() == StringTable.Get(1503819875);
             if (flag3)
             {
-                this.AppPaths.ReplaceText(text);
+                this.AppPaths.ReplaceWithText(text);
             }
             else
             {
                 bool flag4 = MainForm.GetCurrentSource() == StringTable.Get(1503819890);
                 if (flag4)
                 {
-                    this.AppPaths.ReplaceHtml(text);
+                    this.AppPaths.LoadHtml(text);
                     // The cells are widened only after the HTML has been loaded into the editor's
                     // document, because the widths are read from the rendered layout.
                     this.HighlightTableCells();
@@ -49,7 +49,7 @@ public sealed partial class MainForm : CaptionForm
                     bool flag5 = MainForm.GetCurrentSource() == StringTable.Get(1503819856);
                     if (flag5)
                     {
-                        this.AppPaths.ReplaceText(text);
+                        this.AppPaths.ReplaceWithText(text);
                         return;
                     }
                     else
@@ -57,7 +57,7 @@ public sealed partial class MainForm : CaptionForm
                         bool flag6 = MainForm.GetCurrentSource() == StringTable.Get(1503819841);
                         if (flag6)
                         {
-                            this.AppPaths.ReplaceText(text);
+                            this.AppPaths.ReplaceWithText(text);
                             return;
                         }
                         else
@@ -65,7 +65,7 @@ public sealed partial class MainForm : CaptionForm
                             bool flag7 = MainForm.GetCurrentSource() == StringTable.Get(1503819951);
                             if (flag7)
                             {
-                                this.AppPaths.ReplaceText(text);
+                                this.AppPaths.ReplaceWithText(text);
                                 return;
                             }
                         }
@@ -122,14 +122,14 @@ public sealed partial class MainForm : CaptionForm
         bool flag13 = this.GetOcrPunctuation() == StringTable.Get(1503797373);
         if (flag13)
         {
-            this.AppPaths.SetTextLayout(StringTable.Get(1503797373));
+            this.AppPaths.ConvertWidth(StringTable.Get(1503797373));
         }
         else
         {
             bool flag14 = this.GetOcrPunctuation() == StringTable.Get(1503795461);
             if (flag14)
             {
-                this.AppPaths.SetTextLayout(StringTable.Get(1503795461));
+                this.AppPaths.ConvertWidth(StringTable.Get(1503795461));
             }
         }
     }
@@ -511,7 +511,7 @@ public sealed partial class MainForm : CaptionForm
         this.browser.DocumentCompleted += this.OnNavigateBrowser;
         this.browser.NavigateHome();
         this.browser.ContextMenuStrip = this.BrowserMenu;
-        this.AppPaths.AddSelectionChanged(new HtmlEditorControl.SelectionChangedHandler(state.OnSelectionChanged));
+        this.AppPaths.SelectionChanged += new HtmlEditorControl.SelectionChangedHandler(state.OnSelectionChanged);
         ((ToolStripDropDown)this.systemMenu).Opening += state.OnWindowEvent;
     }
 

@@ -367,7 +367,7 @@ public sealed partial class MainForm : CaptionForm
             floatingPanel.SetIsStopping(true);
         }
         isEnabled = (true);
-        AppPaths.SetContent(StringTable.Get(1503790514));
+        AppPaths.SetBodyText(StringTable.Get(1503790514));
     }
 
     /// <summary>
@@ -794,7 +794,7 @@ public sealed partial class MainForm : CaptionForm
         {
             // closePending is set before the notice and the login form run.
             closePending = (true);
-            Notifier.AppendContent(StringTable.Get(1503789734));
+            Notifier.SetBodyText(StringTable.Get(1503789734));
             ShowLoginForm();
         }
 
@@ -807,12 +807,12 @@ public sealed partial class MainForm : CaptionForm
     public void EndPrimaryView()
     {
 
-        AppPaths.EndView();
+        AppPaths.StopAction();
     }
     public void EndSecondaryView()
     {
 
-        Notifier.EndView();
+        Notifier.StopAction();
     }
     /// <summary>
     /// Reads the whole file into memory and decodes from a MemoryStream so the file is closed
@@ -900,8 +900,8 @@ public sealed partial class MainForm : CaptionForm
         bool flag = IsBusy;
         if (flag)
         {
-            AppPaths.ResetView();
-            Notifier.ResetView();
+            AppPaths.Unselect();
+            Notifier.Unselect();
             ShowMainWindow();
             IsBusy = (false);
             HoverPanel.Image = IconFactory2.SpeakerIcon(Color.Gray);
@@ -909,14 +909,14 @@ public sealed partial class MainForm : CaptionForm
         }
         else
         {
-            bool flag2 = AppPaths.GetDocument() == null;
+            bool flag2 = AppPaths.browser.Document == null;
             if (!flag2)
             {
                 IsBusy = (true);
                 HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
                 SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
-                AppPaths.BeginView();
-                AppPaths.ResetView();
+                AppPaths.FocusEditor();
+                AppPaths.Unselect();
                 bool flag3 = SpeechService.SpeechThread != null;
                 if (flag3)
                 {
@@ -936,8 +936,8 @@ public sealed partial class MainForm : CaptionForm
         bool flag = IsBusy;
         if (flag)
         {
-            AppPaths.ResetView();
-            Notifier.ResetView();
+            AppPaths.Unselect();
+            Notifier.Unselect();
             ShowMainWindow();
             IsBusy = (false);
             HoverPanel.Image = IconFactory2.SpeakerIcon(Color.Gray);
@@ -946,14 +946,14 @@ public sealed partial class MainForm : CaptionForm
         else
         {
 
-            bool flag2 = AppPaths.GetDocument() == null;
+            bool flag2 = AppPaths.browser.Document == null;
             if (!flag2)
             {
                 IsBusy = (true);
                 HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
                 SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
-                Notifier.BeginView();
-                Notifier.ResetView();
+                Notifier.FocusEditor();
+                Notifier.Unselect();
                 bool flag3 = SpeechService.SpeechThread != null;
                 if (flag3)
                 {

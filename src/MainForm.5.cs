@@ -21,12 +21,12 @@ public sealed partial class MainForm : CaptionForm
 		// The notifier and ApplyFirstOption receive the same string for the new state.
 		if (isActive)
 		{
-			Notifier.SetState(StringTable.Get(1503797373));
+			Notifier.ConvertWidth(StringTable.Get(1503797373));
 			this.ApplyTransPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
-			Notifier.SetState(StringTable.Get(1503795461));
+			Notifier.ConvertWidth(StringTable.Get(1503795461));
 			this.ApplyTransPunctuation(StringTable.Get(1503795461));
 		}
 	}
@@ -43,7 +43,7 @@ public sealed partial class MainForm : CaptionForm
 		bool hasItem = PlaylistManager.SelectedItem != null;
 		if (hasItem)
 		{
-			AppPaths.ResetView();
+			AppPaths.Unselect();
 			this.HandleSelection(PlaylistManager.SelectedItem);
 		}
 	}
@@ -88,7 +88,7 @@ public sealed partial class MainForm : CaptionForm
 		bool flag = GetOcrResult() != null;
 		if (flag)
 		{
-			AppPaths.SetText(GetOcrResult().Trim());
+			AppPaths.SetBodyText(GetOcrResult().Trim());
 			this.RestoreMainWindow();
 		}
 	}
@@ -101,7 +101,7 @@ public sealed partial class MainForm : CaptionForm
 		bool flag = GetTableResult() != null;
 		if (flag)
 		{
-			AppPaths.SetText(GetTableResult().Trim());
+			AppPaths.SetBodyText(GetTableResult().Trim());
 			this.RestoreMainWindow();
 		}
 	}
@@ -114,7 +114,7 @@ public sealed partial class MainForm : CaptionForm
 		bool flag = GetColumnResult() != null;
 		if (flag)
 		{
-			AppPaths.SetText(GetColumnResult().Trim());
+			AppPaths.SetBodyText(GetColumnResult().Trim());
 			this.RestoreMainWindow();
 		}
 	}
@@ -144,12 +144,12 @@ public sealed partial class MainForm : CaptionForm
 		bool isActive = OcrPunctuationOption.IsActive;
 		if (isActive)
 		{
-			AppPaths.SetState(StringTable.Get(1503797373));
+			AppPaths.ConvertWidth(StringTable.Get(1503797373));
 			this.ApplyOcrPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
-			AppPaths.SetState(StringTable.Get(1503795461));
+			AppPaths.ConvertWidth(StringTable.Get(1503795461));
 			this.ApplyOcrPunctuation(StringTable.Get(1503795461));
 		}
 	}
@@ -191,7 +191,7 @@ public sealed partial class MainForm : CaptionForm
 		bool hasItem = PlaylistManager.SelectedItem != null;
 		if (hasItem)
 		{
-			AppPaths.ResetView();
+			AppPaths.Unselect();
 			this.HandleSelection(PlaylistManager.SelectedItem);
 		}
 	}

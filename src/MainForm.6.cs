@@ -11,7 +11,7 @@ public sealed partial class MainForm : CaptionForm
         ProgressContext context = new ProgressContext();
         context.mainForm = this;
         context.pendingTask = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
-        context.pendingTask.Write(new object[] { AppPaths.ktc() });
+        context.pendingTask.Write(new object[] { AppPaths.GetBodyHtml() });
 
         string text = "";
         mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503794059));
@@ -63,7 +63,7 @@ public sealed partial class MainForm : CaptionForm
 
         if (!flag)
         {
-            Notifier.emo(text);
+            Notifier.ReplaceWithText(text);
         }
         else
         {
@@ -76,11 +76,11 @@ public sealed partial class MainForm : CaptionForm
                 if (isPaused)
                 {
                     isPaused = false;
-                    Notifier.emo(StringTable.ays(1503850955));
+                    Notifier.ReplaceWithText(StringTable.ays(1503850955));
                 }
                 else
                 {
-                    Notifier.emo(text);
+                    Notifier.ReplaceWithText(text);
                 }
             }
             else

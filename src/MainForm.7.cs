@@ -38,7 +38,7 @@ public sealed partial class MainForm : CaptionForm
         SearchState state = new SearchState();
         state.mainForm = this;
         bool translated;
-        state.queryText = this.RunTranslation(this.AppPaths.GetText(), out translated);
+        state.queryText = this.RunTranslation(this.AppPaths.GetBodyText(), out translated);
         base.Invoke(new Action(state.ShowQuery));
     }
 
@@ -194,7 +194,7 @@ public sealed partial class MainForm : CaptionForm
     {
         ResultSaver saver = new ResultSaver();
         saver.mainForm = this;
-        saver.resultJson = this.logStore.Transliterate(this.AppPaths.GetText());
+        saver.resultJson = this.logStore.Transliterate(this.AppPaths.GetBodyText());
         // Invoke blocks until the result is saved and the view refreshed.
         this.Invoke(new ThreadStart(saver.SaveAndRefresh));
     }
@@ -389,7 +389,7 @@ public sealed partial class MainForm : CaptionForm
         /// </summary>
         internal void ShowQuery()
         {
-            this.mainForm.Notifier.SetText(this.queryText);
+            this.mainForm.Notifier.SetBodyText(this.queryText);
         }
     }
 
@@ -508,7 +508,7 @@ public sealed partial class MainForm : CaptionForm
 
         internal void OnSelectionChanged(object sender, EventArgs e)
         {
-            this.mainForm.lastText = this.mainForm.AppPaths.GetText();
+            this.mainForm.lastText = this.mainForm.AppPaths.GetBodyText();
         }
     }
 
@@ -675,7 +675,7 @@ public sealed partial class MainForm : CaptionForm
     {
         internal void SaveAndRefresh()
         {
-            this.mainForm.Notifier.SaveResult(this.resultJson);
+            this.mainForm.Notifier.SetBodyText(this.resultJson);
             this.mainForm.RefreshView();
         }
 

@@ -647,9 +647,9 @@ public sealed partial class MainForm : CaptionForm
             AppSettings2.AppConfiguration config3 = UserDataStore.LoadOrCreateConfig();
             if (config3.Set.IsCover || this.ForceCover)
             {
-                MainForm.SetOcrResult(this.AppPaths.GetText() + StringTable.Get(1503817065) + OcrHelper2.GetPlainResult());
-                MainForm.SetTableResult(this.AppPaths.GetText() + StringTable.Get(1503817065) + OcrHelper2.GetCsvResult());
-                MainForm.SetColumnResult(this.AppPaths.GetText() + StringTable.Get(1503817065) + OcrHelper2.GetJsonResult());
+                MainForm.SetOcrResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrHelper2.GetPlainResult());
+                MainForm.SetTableResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrHelper2.GetCsvResult());
+                MainForm.SetColumnResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrHelper2.GetJsonResult());
             }
             else
             {

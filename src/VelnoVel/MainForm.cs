@@ -256,8 +256,8 @@ using VelnoVel;
 		private void OnOcrEngineReset(object sender, EventArgs e)
 		{
 			this.IsActive = false;
-			this.AppPaths.ClearContent();
-			this.Notifier.ClearContent();
+			this.AppPaths.ClearAll();
+			this.Notifier.ClearAll();
 			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			this.ApplyTranslationInterface(config.Interface.Trans);
 		}
@@ -265,7 +265,7 @@ using VelnoVel;
 		private void OnInterfaceMenuItemClick(object sender, EventArgs e)
 		{
 			ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
-			this.Notifier.SetHeader("翻译界面");
+			this.Notifier.SetCaption("翻译界面");
 			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			// The assignment stores the chosen interface in the config and passes the same value
 			// on to the active profile.
@@ -400,7 +400,7 @@ using VelnoVel;
 			if (hasImage)
 			{
 				// The current content is cleared before the same image is recognized again.
-				this.AppPaths.ClearContent();
+				this.AppPaths.ClearAll();
 				this.RecognizeImage(this.PlaylistManager.CurrentImage);
 			}
 		}
@@ -432,7 +432,7 @@ using VelnoVel;
 
 		private void OnStatusPanelRefresh(object sender, EventArgs e)
 		{
-			this.AppPaths.RefreshContent();
+			this.AppPaths.UpdateWordCount();
 		}
 
 		private void OnFormPaint(object sender, PaintEventArgs e)
@@ -461,7 +461,7 @@ using VelnoVel;
 
 		private void OnRefreshRequested(object sender, EventArgs e)
 		{
-			this.Notifier.SetHeader("翻译界面");
+			this.Notifier.SetCaption("翻译界面");
 			this.isLocked = true;
 			this.RefreshTranslation();
 		}
@@ -630,7 +630,7 @@ using VelnoVel;
 		{
 			// HttpUtility.UrlEncode leaves '*' as is and encodes space as '+', so "a*b c" is sent
 			// as "a%2Ab+c".
-			this.browser.InvokeScriptAndCapture("翻译输出", HttpUtility.UrlEncode(this.AppPaths.GetContentText()).Replace("*", "%2A"));
+			this.browser.InvokeScriptAndCapture("翻译输出", HttpUtility.UrlEncode(this.AppPaths.GetAllText()).Replace("*", "%2A"));
 		}
 
 		[DllImport("user32.dll")]
@@ -939,8 +939,8 @@ using VelnoVel;
 
 		public void ClearWorkspace()
 		{
-			this.AppPaths.ClearContent();
-			this.Notifier.ClearContent();
+			this.AppPaths.ClearAll();
+			this.Notifier.ClearAll();
 		}
 
 		private void OpenLog()
@@ -950,13 +950,13 @@ using VelnoVel;
 
 		private void Rewind()
 		{
-			this.AppPaths.ResetView();
-			this.Notifier.ResetView();
+			this.AppPaths.Unselect();
+			this.Notifier.Unselect();
 		}
 
 		private void RefreshView()
 		{
-			this.Notifier.RefreshContent();
+			this.Notifier.UpdateWordCount();
 		}
 
 		/// <summary>

@@ -442,6 +442,7 @@ namespace mshtml
             public string borderTop { get { return Get("border-top"); } set { Set("border-top", value); } }
             public string borderBottom { get { return Get("border-bottom"); } set { Set("border-bottom", value); } }
             public string borderLeft { get { return Get("border-left"); } set { Set("border-left", value); } }
+            public string width { get { return Get("width"); } set { Set("width", value); } }
             public string Title { get { return Get("font-family"); } set { Set("font-family", value); } }
             public object Tag { get { return Get("font-size"); } set { Set("font-size", Convert.ToString(value)); } }
             public string Subject { get { return Get("font-weight"); } set { Set("font-weight", value); } }

@@ -81,6 +81,7 @@ namespace mshtml
         string borderTop { get; set; }
         string borderBottom { get; set; }
         string borderLeft { get; set; }
+        string width { get; set; }
     }
 
     public interface IHTMLElementCollection : IEnumerable
