@@ -17,6 +17,8 @@ public sealed class Account
 
     public string Money { get; set; }
 
+    public string MathApi { get; set; }
+
     public List<RecordInfo> Devices { get; set; } = new List<RecordInfo>();
 
     public int DeviceCount

@@ -22,6 +22,8 @@ public static partial class ApiKeys
     public static string StoredDate;
     //上传时间
     public static string UploadDate;
+    //公式接口
+    public static string MathApi;
     public static double PriceTier1;
     public static double PriceTier2;
     public static double PriceTier3;

@@ -11,6 +11,11 @@ using System.Windows.Forms;
 public static partial class ImageViewer
 {
     /// <summary>
+    /// The program's own folder for the image files it hands on; emptied when the program exits.
+    /// </summary>
+    public static readonly string TempFolder = Path.Combine(Path.GetTempPath(), "Program");
+
+    /// <summary>
     /// Puts the image on the clipboard; with withFile it also goes there as a PNG file, for
     /// pasting into a folder or a chat.
     /// </summary>
@@ -20,7 +25,8 @@ public static partial class ImageViewer
         data.SetData(DataFormats.Bitmap, true, new Bitmap(image));
         if (withFile)
         {
-            string path = Path.Combine(Path.GetTempPath(), DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".png");
+            Directory.CreateDirectory(TempFolder);
+            string path = Path.Combine(TempFolder, DateTime.Now.ToString("yyyyMMddHHmmssfff") + ".png");
             image.Save(path, ImageFormat.Png);
             StringCollection files = new StringCollection();
             files.Add(path);

@@ -622,7 +622,7 @@ public sealed partial class LoginForm : CaptionForm
 
     private void FinishLogin()
     {
-        AppSettings3.GetActiveProfile().hrj();
+        AppSettings3.GetActiveProfile().RefreshAccountInfo();
         Close();
     }
 

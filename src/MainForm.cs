@@ -245,7 +245,7 @@ public sealed partial class MainForm : CaptionForm
     /// Builds the saved configuration from the current control states and applies it once at the
     /// end, so every field must be set before ApplyOnUiThread.
     /// </summary>
-    private void ApplySettings()
+    public void ApplySettings()
     {
         AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Set.AfterTopmost = this.TopmostOption.GetChecked();

@@ -76,7 +76,7 @@ public sealed class RegistrationForm : CaptionForm
 
     private void App_Delivery()
     {
-        AppSettings3.GetActiveProfile().hrk();//保存本地
+        AppSettings3.GetActiveProfile().ApplySettings();//保存本地
         ShellExtensions.ShowInfoMessage(StringTable.ays(1503845728));
         DialogResult = DialogResult.OK;
     }
