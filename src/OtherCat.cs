@@ -157,19 +157,19 @@ internal sealed class QuadSelectionTool : ShapeTool
 
     public override void OnMouseDown(AnnotationForm form, MouseEventArgs e)
     {
-        // With any other cursor, a left press starts a rectangle selection through Tools[3].
+        // With any other cursor, a left press starts a rectangle selection through tools[3].
         if (form.Cursor != CursorSet.CursorTwo)
         {
             if (e.Button == MouseButtons.Left)
             {
-                OverlayState.SetClientArea(form.GetSelectionBounds());
+                OverlayState.SetClientArea(form.GetOverlayBounds());
                 form.SetShapeKind(ShapeKind.Rectangle);
-                form.Tools[3].OnMouseDown(form, e);
+                form.tools[3].OnMouseDown(form, e);
             }
             return;
         }
 
-        if (form.CheckState(1))
+        if (form.IsEnabled(1))
             return;
 
         // Keeps the previous shape when the renderer returns null.
@@ -184,7 +184,7 @@ internal sealed class QuadSelectionTool : ShapeTool
             if (OverlayState.Regions[i].Contains(e.Location))
                 _shape.corners[i] = e.Location;
         }
-        _shape.Selected = true;
+        _shape.SetSelected(true);
         _shape.UpdateHandles();
         form.Refresh();
     }
@@ -192,10 +192,10 @@ internal sealed class QuadSelectionTool : ShapeTool
     protected void EndSelection(AnnotationForm form, ReportBase shape)
     {
         // Other shapes are unselected first, so only the added shape ends up selected.
-        form.Shapes.UnselectAll();
-        form.Shapes.Add(shape);
+        form.GetShapes().DeselectAll();
+        form.GetShapes().PushFront(shape);
         form.Capture = false;
-        shape.Selected = true;
+        shape.SetSelected(true);
         form.Refresh();
     }
 
@@ -212,7 +212,7 @@ internal sealed class QuadSelectionTool : ShapeTool
             return;
         }
 
-        _shape.Moving = true;
+        _shape.SetModified(true);
         // Handles are dragged only while _clickCount is still 0.
         if (_clickCount == 0)
         {
@@ -233,7 +233,7 @@ internal sealed class QuadSelectionTool : ShapeTool
 
         using (new RegionScope(form, _shape.GetPaddedBounds))
         {
-            form.ExecuteCommand(new SourceVisitor(_shape));
+            form.AddCommand(new SourceVisitor(_shape));
         }
     }
 }

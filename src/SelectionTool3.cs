@@ -40,7 +40,7 @@ internal sealed class SelectionTool3 : ShapeTool
 	protected void BeginSelection(AnnotationForm form, ReportBase shape)
 	{
 		form.GetShapes().DeselectAll();
-		form.GetShapes().Add(shape);
+		form.GetShapes().PushFront(shape);
 		// Capturing the mouse keeps move events arriving while the drag leaves the form.
 		form.Capture = true;
 		shape.SetSelected(true);
@@ -75,7 +75,7 @@ internal sealed class SelectionTool3 : ShapeTool
 		}
 		// The bounds are saved before Normalize runs.
 		OverlayState.SetSavedBounds(selectionShape.GetBounds());
-		selectionShape.Normalize(bDelayDraw: true);
+		selectionShape.Normalize();
 		bool flag2 = !GeometryHelper2.IsSizable(selectionShape.GetBounds());
 		if (flag2)
 		{
