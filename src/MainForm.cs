@@ -553,7 +553,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796387))
                 {
-                    text = OcrHelper2.RecognizeTextWithFallback(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrHelper2.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796402))
                 {
@@ -561,7 +561,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796367))
                 {
-                    text = OcrHelper2.RecognizeHandwritingByType(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrHelper2.RecognizeHandwritingTencent(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796382))
                 {
@@ -569,7 +569,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796461))
                 {
-                    text = OcrHelper2.RecognizeTextWithFallback(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrHelper2.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796474))
                 {
@@ -813,7 +813,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796387))
                 {
-                    result = OcrHelper2.RecognizeTableSigned(image);
+                    result = TableOcrConverter.UploadImageForCells(image);
                 }
                 else if (mode == StringTable.Get(1503796964))
                 {
@@ -833,15 +833,15 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503797028))
                 {
-                    result = OcrHelper2.RecognizeTableKeyed(image);
+                    result = OcrHelper2.RecognizeTableBaidu(image);
                 }
                 else if (mode == StringTable.Get(1503797043))
                 {
-                    result = OcrHelper2.RecognizeTableTencent(image);
+                    result = OcrClient2.PostImage(image);
                 }
                 else if (mode == StringTable.Get(1503796994))
                 {
-                    result = OcrHelper2.RecognizeYoudao(image);
+                    result = OcrHelper2.RecognizeMultipartUpload(image);
                 }
                 else if (mode == StringTable.Get(1503797009))
                 {

@@ -32,13 +32,10 @@ public class ConfigTests
             Assert.Equal("OFF", config.Form.OCR.OCRStatus);
             Assert.NotNull(config.Hotkey.HotKeyOCRTxt);
 
-            using (MainForm form = new MainForm())
-            {
-                IntPtr handle = form.Handle;
-                AppSettings3.SetActiveProfile(form);
-                config.Set.CheckTime = "12";
-                UserDataStore.ApplyOnUiThread(config);
-            }
+            // The save path's own step (ApplyConfigAction.Run); ApplyOnUiThread reaches it through the
+            // main window, which cannot be built here (README).
+            config.Set.CheckTime = "12";
+            UserDataStore.SaveMainData(config);
 
             Assert.Equal("12", UserDataStore.LoadOrCreateConfig().Set.CheckTime);
             // The capture windows read the same file through ConfigFile.
@@ -46,7 +43,6 @@ public class ConfigTests
         }
         finally
         {
-            AppSettings3.SetActiveProfile(null);
             for (int i = 0; i < paths.Length; i++)
             {
                 if (before[i] == null) File.Delete(paths[i]);

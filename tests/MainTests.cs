@@ -134,7 +134,7 @@ public class MainTests : IDisposable
             Assert.Contains("Hello", form.ResultText);
             MainForm.SetCurrentSource(StringTable.Get(1503819875));
             form.DispatchResult(form.ResultText);
-            Assert.Contains("Hello", form.AppPaths.GetText());
+            Assert.Contains("Hello", form.AppPaths.GetBodyText());
         }
     }
 
@@ -221,15 +221,15 @@ public class MainTests : IDisposable
             MainForm.SetCurrentSource(StringTable.Get(1503819875));
             form.DispatchResult("first");
             form.DispatchResult("second");
-            Assert.Contains("first", form.AppPaths.GetText());
-            Assert.Contains("second", form.AppPaths.GetText());
+            Assert.Contains("first", form.AppPaths.GetBodyText());
+            Assert.Contains("second", form.AppPaths.GetBodyText());
 
             config.Set.IsCover = true;
             UserDataStore.ApplyOnUiThread(config);
             MainForm.SetCurrentSource(StringTable.Get(1503819890));
             form.DispatchResult("<table><tr><td>cell</td></tr></table>");
-            Assert.DoesNotContain("first", form.AppPaths.GetText());
-            Assert.Contains("cell", form.AppPaths.GetText());
+            Assert.DoesNotContain("first", form.AppPaths.GetBodyText());
+            Assert.Contains("cell", form.AppPaths.GetBodyText());
         }
     }
 

@@ -151,9 +151,6 @@ public class OcrTests
         Assert.Equal(0, nextDay.GetUsageCount());
     }
 
-#if OCRHELPER2
-    // These enter with OcrHelper2, which waits in the Remove list for CapturePreviewForm (the two
-    // reference each other): delete this #if and its #endif when OcrHelper2*.cs come in.
 
     [Fact]
     public void TextOcrWithoutAKeyGivesTheLinesInReadingOrder()
@@ -210,5 +207,4 @@ public static class Pipe
         List<TextBlock> blocks;
         Assert.Throws<ArgumentNullException>(() => OcrHelper2.RecognizeLocalLines(Render(), StringTable.Get(1503796127), out blocks));
     }
-#endif
 }

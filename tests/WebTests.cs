@@ -177,10 +177,6 @@ public class WebTests
         Assert.Equal(string.Empty, TextNormalizer.ExtractResult("plain text"));
     }
 
-#if OCRHELPER2
-    // These enter with TranslationService and SpeechService, which wait in the Remove list for
-    // OcrHelper2 (MachineCode, StartWorker, RequestAccessToken), itself waiting for
-    // CapturePreviewForm: delete this #if and its #endif when they come in.
 
     [Fact]
     public void TranslatorsSendTheirSignedRequestsAndParseTheReply()
@@ -285,5 +281,4 @@ public class WebTests
             Assert.False(AudioPlayer.IsPlaying());
         });
     }
-#endif
 }
