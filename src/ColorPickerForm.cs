@@ -166,7 +166,7 @@ public sealed class ColorPickerForm : ToolForm
     private void WM_HOTKEY(Message m)
     {
         // WParam carries the id the hotkey was registered with. Ids 102 and 101 must match the
-        // ones passed to HotKeyHelper.UnregisterHotKey in ColorPickerFormFormClosing.
+        // ones passed to HotKeyHelper2.UnregisterHotKey in ColorPickerFormFormClosing.
         IntPtr n = m.WParam;
         string key = n.ToString();
         switch (key)
@@ -351,8 +351,8 @@ public sealed class ColorPickerForm : ToolForm
         // These ids must stay the same as the ones WM_HOTKEY handles.
         try
         {
-            HotKeyHelper.UnregisterHotKey(this.Handle, 102);
-            HotKeyHelper.UnregisterHotKey(this.Handle, 101);//删除注册的快捷键
+            HotKeyHelper2.UnregisterHotKey(this.Handle, 102);
+            HotKeyHelper2.UnregisterHotKey(this.Handle, 101);//删除注册的快捷键
         }
         catch (DllNotFoundException)
         {
