@@ -19,7 +19,6 @@ public static partial class ApiKeys
     public static bool IsLicensed;
     //余额
     public static string Balance;
-    public static string StoredDate;
     //上传时间
     public static string UploadDate;
     //公式接口

@@ -142,16 +142,24 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		// writing it back.
 		m &= -262145;
 		m |= int.MinValue;
-		NativeWindowMethods.SetWindowLong(base.Handle, -16, m);
-		NativeWindowMethods.MoveWindow(base.Handle, base.Left, base.Top, l.Width, l.Height, true);
+		try {
+			NativeWindowMethods.SetWindowLong(base.Handle, -16, m);
+			NativeWindowMethods.MoveWindow(base.Handle, base.Left, base.Top, l.Width, l.Height, true);
+		}
+		catch (DllNotFoundException) { }
+		catch (EntryPointNotFoundException) { }
 	}
 
 	private void RefreshWindowStyle() {
 		int l = NativeWindowMethods.GetWindowLong(base.Handle, -16);
 		l &= -262145;
 		l |= int.MinValue;
-		NativeWindowMethods.SetWindowLong(base.Handle, -16, l);
-		NativeWindowMethods.MoveWindow(base.Handle, base.Left, base.Top, base.Width, base.Height, true);
+		try {
+			NativeWindowMethods.SetWindowLong(base.Handle, -16, l);
+			NativeWindowMethods.MoveWindow(base.Handle, base.Left, base.Top, base.Width, base.Height, true);
+		}
+		catch (DllNotFoundException) { }
+		catch (EntryPointNotFoundException) { }
 	}
 
 	protected override void OnKeyDown(KeyEventArgs l) {

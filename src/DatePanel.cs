@@ -3,17 +3,17 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// A small window that shows the account's stored date.
+/// A small window that shows the account's stored date, whatever date its caller gives.
 /// </summary>
 public sealed class DatePanel : Form
 {
-    private readonly DateTimePicker datePicker = new DateTimePicker();
+    private readonly Label dateLabel = new Label();
 
     public DatePanel()
     {
-        this.datePicker.Dock = DockStyle.Fill;
-        this.datePicker.Enabled = false;
-        this.Controls.Add(this.datePicker);
+        this.dateLabel.Dock = DockStyle.Fill;
+        this.dateLabel.TextAlign = ContentAlignment.MiddleCenter;
+        this.Controls.Add(this.dateLabel);
         this.ClientSize = new Size(220, 30);
         this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
         this.StartPosition = FormStartPosition.CenterParent;
@@ -21,6 +21,6 @@ public sealed class DatePanel : Form
 
     public void SetDate(DateTime date)
     {
-        this.datePicker.Value = date;
+        this.dateLabel.Text = date.ToString();
     }
 }

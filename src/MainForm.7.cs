@@ -217,12 +217,12 @@ public sealed partial class MainForm : CaptionForm
     {
         // A stored date equal to the default marker is replaced before parsing. Convert.ToDateTime
         // throws FormatException on an unparsable value, and nothing here catches it.
-        bool isDefault = ApiKeys.StoredDate == StringTable.GetString(1503851013);
+        bool isDefault = ApiKeys.UploadDate == StringTable.GetString(1503851013);
         if (isDefault)
         {
-            ApiKeys.StoredDate = StringTable.GetString(1503851119);
+            ApiKeys.UploadDate = StringTable.GetString(1503851119);
         }
-        this.datePanel.SetDate(Convert.ToDateTime(ApiKeys.StoredDate));
+        this.datePanel.SetDate(Convert.ToDateTime(ApiKeys.UploadDate));
     }
 
     private void OnDatePanelClosing(object sender, CancelEventArgs e)

@@ -207,7 +207,19 @@ public class SettingsTests : IDisposable
         // back wrapped in two hidden strings, which a save cannot read as a number, so the test
         // runs it with saving held as before the window is first shown.
         typeof(SettingsForm).GetField("hasLoaded", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, false);
-        form.ExportSettingsFile();
+        // The reset asks first: the test answers OK, as a user does.
+        using (Timer answer = new Timer { Interval = 20 })
+        {
+            answer.Tick += delegate
+            {
+                foreach (Form box in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    if (box.GetType().Name == "MessageBoxForm" && box.Visible) box.DialogResult = DialogResult.OK;
+                }
+            };
+            answer.Start();
+            form.ExportSettingsFile();
+        }
 
         AppSettings2.AppConfiguration reset = UserDataStore.LoadOrCreateConfig();
         Assert.True(UserDataStore.LoadSucceeded);

@@ -1192,12 +1192,13 @@ using VelnoVel;
 			this.InitializeComponent();
 			this.Load += this.InitializeForm;
 			this.Load += this.RunStartup;
+			this.Load += this.OnOcrEngineReset;
 		}
 
 		/// <summary>
 		/// Runs on Load, after InitializeForm, once Program has made this the active window: the
 		/// saved account record, the saved settings (which register the hotkeys), then the engine
-		/// lists.
+		/// lists. OnOcrEngineReset follows: empty editors and the saved translation interface.
 		/// </summary>
 		private void RunStartup(object sender, EventArgs e)
 		{
@@ -1362,8 +1363,12 @@ using VelnoVel;
 			this.contentPanel.Controls.Add(this.Notifier, 2, 1);
 			this.contentPanel.Controls.Add(this.leftPanel2, 0, 2);
 			this.contentPanel.Controls.Add(this.rightPanel, 2, 2);
-			this.ContentPanel.Controls.Add(this.contentPanel);
+			// Docking runs from the last control to the first: the title bar (already held), then
+			// the toolbar under it, then the table filling the rest.
 			this.ContentPanel.Controls.Add(this.Toolbar);
+			this.ContentPanel.Controls.Add(this.contentPanel);
+			this.Toolbar.BringToFront();
+			this.contentPanel.BringToFront();
 			// The mode button's left-click menu shows the stored results; the right-click menu
 			// picks the result format.
 			this.AddMenuItem(this.leftMenu).MouseUp += this.SearchOneClick;

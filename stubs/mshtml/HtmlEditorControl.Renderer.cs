@@ -1,7 +1,10 @@
 // Stand-in for the System.Windows.Forms HtmlDocument, HtmlElement and HtmlElementCollection the
 // editor reads from its browser: inside HtmlEditorControl these nested types take the place of
 // the Windows Forms ones, over the stand-in MSHTML document of WebBrowserHost. The stand-in runs
-// no script and raises no element events.
+// no script and raises no element events. It cannot read the tag names the program hides, so
+// GetElementsByTagName(<hidden name>) finds nothing: an index past the collection's end answers
+// with a new element of the looked-up name that the document made but that is in no page. The
+// editor's head lookup (AddBaseHref, InvokeScriptWithBase) appends its element there, unseen.
 
 using System;
 using System.Collections.Generic;
@@ -36,7 +39,7 @@ public sealed partial class HtmlEditorControl
 
         public HtmlElementCollection GetElementsByTagName(string tagName)
         {
-            return new HtmlElementCollection(((ElementList)((DocumentAccess)document).All.tags(tagName)).Cast<HtmlNodeElement>());
+            return new HtmlElementCollection(((ElementList)((DocumentAccess)document).All.tags(tagName)).Cast<HtmlNodeElement>(), () => CreateElement(tagName));
         }
 
         public HtmlElement CreateElement(string elementTag)
@@ -140,10 +143,12 @@ public sealed partial class HtmlEditorControl
     public sealed class HtmlElementCollection
     {
         private readonly List<HtmlElement> items;
+        private readonly Func<HtmlElement> createMissing;
 
-        internal HtmlElementCollection(IEnumerable<HtmlNodeElement> elements)
+        internal HtmlElementCollection(IEnumerable<HtmlNodeElement> elements, Func<HtmlElement> createMissing)
         {
             items = elements.Select(HtmlElement.From).ToList();
+            this.createMissing = createMissing;
         }
 
         public int Count
@@ -155,11 +160,11 @@ public sealed partial class HtmlEditorControl
         {
             get
             {
-                if (index < 0 || index >= items.Count)
+                if (index < 0)
                 {
                     throw new ArgumentOutOfRangeException("index");
                 }
-                return items[index];
+                return index < items.Count ? items[index] : createMissing();
             }
         }
     }
