@@ -1037,6 +1037,8 @@ public sealed partial class SettingsForm : CaptionForm
         this.boxCheckTime.Location = new System.Drawing.Point(270, 110);
         this.boxCheckTime.Name = "boxCheckTime";
         this.boxCheckTime.Size = new System.Drawing.Size(136, 25);
+        // The save strips the unit and the timer counts hours; no file gives the choices.
+        this.boxCheckTime.SetItems(new string[] { "1小时", "6小时", "12小时", "24小时" });
         // 
         // boxIsClosing
         // 
