@@ -1,10 +1,185 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using OfficeOpenXml;
 using WinHtmlEditor.Excel;
 using Xunit;
 
-public class EditorTests
+// The main window's editor as Program makes it: the main window built, set as the active profile
+// (the editor's word count reports there) and shown. The saved files are put back afterwards.
+[Collection("WinForms")]
+public class EditorTests : IDisposable
 {
+    private readonly string[] paths = { UserDataStore.MainDataPath, UserDataStore.RecordPath, UserDataStore.SettingsPath };
+
+    private readonly byte[][] before;
+
+    public EditorTests()
+    {
+        this.before = this.paths.Select(p => File.Exists(p) ? File.ReadAllBytes(p) : null).ToArray();
+    }
+
+    public void Dispose()
+    {
+        AppSettings3.SetActiveProfile(null);
+        for (int i = 0; i < this.paths.Length; i++)
+        {
+            if (this.before[i] == null) File.Delete(this.paths[i]);
+            else File.WriteAllBytes(this.paths[i], this.before[i]);
+        }
+    }
+
+    private static MainForm Start()
+    {
+        MainForm form = new MainForm();
+        AppSettings3.SetActiveProfile(form);
+        ClosingMessageBoxes(form.Show);
+        return form;
+    }
+
+    private static T Field<T>(object target, string name)
+    {
+        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+    }
+
+    /// <summary>
+    /// Runs the call while a timer closes each message box it opens; returns how many there were.
+    /// </summary>
+    private static int ClosingMessageBoxes(Action call)
+    {
+        int shown = 0;
+        using (Timer timer = new Timer())
+        {
+            timer.Interval = 50;
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    shown++;
+                    box.Close();
+                }
+            };
+            timer.Start();
+            call();
+        }
+        return shown;
+    }
+
+    /// <summary>
+    /// Types the search (and replacement) text into the find dialog and presses its button.
+    /// </summary>
+    private static void Press(LoginDialog dialog, string button, string find, string replacement)
+    {
+        Field<TextBox>(dialog, "accountTextBox").Text = find;
+        Field<TextBox>(dialog, "passwordTextBox").Text = replacement;
+        Field<Button>(dialog, button).PerformClick();
+    }
+
+    [Fact]
+    public void TextAndHtmlReadBackAndAppendsGoAfterTheContent()
+    {
+        using (MainForm form = Start())
+        {
+            HtmlEditorControl editor = form.AppPaths;
+            editor.SetBodyText("a < b\r\nnext");
+            Assert.Equal("a < b\r\nnext", editor.GetBodyText());
+            Assert.Equal("a &lt; b<br>next", editor.GetBodyHtml());
+
+            editor.LoadHtml("<p>first</p><table><tr><td>cell</td></tr></table>");
+            Assert.Contains("<td>cell</td>", editor.GetBodyHtml());
+            Assert.DoesNotContain("next", editor.GetBodyText());
+
+            // Appended text is shown as text (not markup); appended HTML as markup; both at the end.
+            editor.AppendText("x <i>");
+            editor.AppendHtml("<b>last</b>");
+            string text = editor.GetBodyText();
+            Assert.True(text.IndexOf("cell") < text.IndexOf("x <i>") && text.IndexOf("x <i>") < text.IndexOf("last"), text);
+            Assert.Contains("<b>last</b>", editor.GetBodyHtml());
+            Assert.DoesNotContain("<i>", editor.GetBodyHtml());
+        }
+    }
+
+    // The dialog's ReplaceAll stops at the hidden member name of its text range
+    // (HtmlEditorControl.ReplaceAll), so only Find and Replace are tested.
+    [Fact]
+    public void TheFindDialogFindsTheNextMatchAndReplacesTheFoundOne()
+    {
+        using (MainForm form = Start())
+        {
+            HtmlEditorControl editor = form.AppPaths;
+            editor.SetBodyText("a cat, a Cat and a cat");
+            editor.ShowFindDialog();
+            LoginDialog dialog = editor.notifier;
+            Assert.True(dialog.Visible);
+
+            Press(dialog, "verifyButton", "cat", "");
+            Assert.Equal("cat", editor.GetSelectedText());
+            Press(dialog, "verifyButton", "cat", "");
+            Assert.Equal("Cat", editor.GetSelectedText());
+
+            // Replace writes over the found match and goes on to the next one.
+            Press(dialog, "loginButton", "cat", "lion");
+            Assert.Equal("a cat, a lion and a cat", editor.GetBodyText());
+            Press(dialog, "loginButton", "cat", "lion");
+            Assert.Equal("a cat, a lion and a lion", editor.GetBodyText());
+            Assert.Equal(StringTable.Get(1503865904), Field<Label>(dialog, "statusLabel").Text);
+
+            Press(dialog, "verifyButton", "cow", "");
+            Assert.Equal(StringTable.Get(1503865749), Field<Label>(dialog, "statusLabel").Text);
+        }
+    }
+
+    // Each change reaches the editor's history through the message loop (the document's change
+    // notice), so the test pumps it after each change.
+    [Fact]
+    public void UndoAndRedoStepThroughTheEditorsOwnHistory()
+    {
+        using (MainForm form = Start())
+        {
+            HtmlEditorControl editor = form.AppPaths;
+            editor.LoadHtml("<p>one</p>");
+            Application.DoEvents();
+            editor.LoadHtml("<p>two</p>");
+            Application.DoEvents();
+
+            editor.Undo();
+            Application.DoEvents();
+            Assert.Equal("<p>one</p>", editor.GetBodyHtml());
+            editor.Redo();
+            Application.DoEvents();
+            Assert.Equal("<p>two</p>", editor.GetBodyHtml());
+            editor.Undo();
+            Application.DoEvents();
+            Assert.Equal("<p>one</p>", editor.GetBodyHtml());
+        }
+    }
+
+    // The editor's save-table item sets its file dialog's filter from a hidden string, which
+    // throws here before the dialog opens; the test calls the export it runs with the chosen name.
+    [Fact]
+    public void TheEditorsTableIsExportedToExcelAndAFailedSaveIsReported()
+    {
+        using (MainForm form = Start())
+        {
+            HtmlEditorControl editor = form.AppPaths;
+            editor.LoadHtml("<p>title</p><table><tr><td>A1</td><td>B1</td></tr><tr><td>A2</td><td>B2</td></tr></table>");
+            string path = TempFile(".xlsx");
+            editor.ExportTableToExcel(path);
+            using (ExcelPackage package = new ExcelPackage(new FileInfo(path)))
+            {
+                ExcelWorksheet sheet = package.Workbook.Worksheets[1];
+                Assert.Equal("A1", sheet.Cells[1, 1].Text);
+                Assert.Equal("B2", sheet.Cells[2, 2].Text);
+            }
+            File.Delete(path);
+
+            // A folder cannot be written as a workbook: a message, not an exception.
+            Assert.Equal(1, ClosingMessageBoxes(() => editor.ExportTableToExcel(Path.GetTempPath())));
+        }
+    }
+
     private static string TempFile(string extension)
     {
         return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + extension);
