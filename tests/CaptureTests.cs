@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
@@ -247,6 +248,23 @@ public class CaptureTests : IDisposable
         finally
         {
             Directory.Delete(folder, true);
+        }
+    }
+
+    [Fact]
+    public void PinningLeavesTheCaptureOnScreenInItsOwnWindow()
+    {
+        using (Form window = ShowWindow(new Rectangle(100, 100, 300, 200), Color.Green))
+        {
+            AnnotationForm form = OpenEditor(new Rectangle(120, 120, 160, 100));
+            Click(form, "toolButton19");
+            Assert.False(form.Visible);
+            CapturePreviewForm pinned = Application.OpenForms.OfType<CapturePreviewForm>().Single();
+            Assert.True(pinned.Visible);
+            Bitmap shown = (Bitmap)Field<PictureBox>(pinned, "pictureBox").Image;
+            Assert.Equal(new Size(160, 100), shown.Size);
+            Assert.Equal(Color.Green.ToArgb(), shown.GetPixel(80, 50).ToArgb());
+            pinned.Close();
         }
     }
 

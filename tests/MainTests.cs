@@ -160,15 +160,18 @@ public class MainTests : IDisposable
 
     // RunTranslation switches on the engine name by literal: the test sets it (the hidden-string
     // names cannot reach it here). Offline, the engine's request fails and the code's message
-    // comes back.
+    // comes back. Before that, the interface Load applied from the saved settings.
     [Fact]
     public void TranslatingOfflineGivesTheCodesFailureMessage()
     {
         using (MainForm form = Start())
         {
-            form.ApplyTranslationInterface("文本翻译");
+            // Load applied the saved interface (a hidden name that no engine case matches).
             bool success;
             string result = form.RunTranslation("hello", out success);
+            Assert.True(success);
+            form.ApplyTranslationInterface("文本翻译");
+            result = form.RunTranslation("hello", out success);
             Assert.False(success);
             Assert.Contains("翻译失败", result);
         }
@@ -187,7 +190,7 @@ public class MainTests : IDisposable
     }
 
     [Fact]
-    public void SettingsAndTheAccountWindowOpenFromTheirControlsAndTheGatedWindowsStayShut()
+    public void SettingsAccountAndDateWindowsOpenFromTheirControlsAndTheGatedWindowsStayShut()
     {
         using (MainForm form = Start())
         {
@@ -199,6 +202,12 @@ public class MainTests : IDisposable
 
             Call(form, "ShowQuickPopup");
             Assert.True(form.QuickPopup.Visible);
+
+            // The tray's date window shows the account's stored upload date.
+            Call(form, "OnOpenSecondaryWindow", form, EventArgs.Empty);
+            DatePanel date = Field<DatePanel>(form, "datePanel");
+            Assert.True(date.Visible);
+            Assert.Equal(Convert.ToDateTime(ApiKeys.UploadDate).ToString(), date.Controls[0].Text);
 
             // A free account: the floating toolbar and the batch window stay behind their checks.
             Call(form, "CenterPopupShow", form, EventArgs.Empty);
