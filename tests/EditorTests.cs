@@ -31,56 +31,20 @@ public class EditorTests : IDisposable
         }
     }
 
-    private static MainForm Start()
-    {
-        MainForm form = new MainForm();
-        AppSettings3.SetActiveProfile(form);
-        ClosingMessageBoxes(form.Show);
-        return form;
-    }
-
-    private static T Field<T>(object target, string name)
-    {
-        return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
-    }
-
-    /// <summary>
-    /// Runs the call while a timer closes each message box it opens; returns how many there were.
-    /// </summary>
-    private static int ClosingMessageBoxes(Action call)
-    {
-        int shown = 0;
-        using (Timer timer = new Timer())
-        {
-            timer.Interval = 50;
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    shown++;
-                    box.Close();
-                }
-            };
-            timer.Start();
-            call();
-        }
-        return shown;
-    }
-
     /// <summary>
     /// Types the search (and replacement) text into the find dialog and presses its button.
     /// </summary>
     private static void Press(LoginDialog dialog, string button, string find, string replacement)
     {
-        Field<TextBox>(dialog, "accountTextBox").Text = find;
-        Field<TextBox>(dialog, "passwordTextBox").Text = replacement;
-        Field<Button>(dialog, button).PerformClick();
+        MainTests.Field<TextBox>(dialog, "accountTextBox").Text = find;
+        MainTests.Field<TextBox>(dialog, "passwordTextBox").Text = replacement;
+        MainTests.Field<Button>(dialog, button).PerformClick();
     }
 
     [Fact]
     public void TextAndHtmlReadBackAndAppendsGoAfterTheContent()
     {
-        using (MainForm form = Start())
+        using (MainForm form = MainTests.Start())
         {
             HtmlEditorControl editor = form.AppPaths;
             editor.SetBodyText("a < b\r\nnext");
@@ -106,7 +70,7 @@ public class EditorTests : IDisposable
     [Fact]
     public void TheFindDialogFindsTheNextMatchAndReplacesTheFoundOne()
     {
-        using (MainForm form = Start())
+        using (MainForm form = MainTests.Start())
         {
             HtmlEditorControl editor = form.AppPaths;
             editor.SetBodyText("a cat, a Cat and a cat");
@@ -124,10 +88,10 @@ public class EditorTests : IDisposable
             Assert.Equal("a cat, a lion and a cat", editor.GetBodyText());
             Press(dialog, "loginButton", "cat", "lion");
             Assert.Equal("a cat, a lion and a lion", editor.GetBodyText());
-            Assert.Equal(StringTable.Get(1503865904), Field<Label>(dialog, "statusLabel").Text);
+            Assert.Equal(StringTable.Get(1503865904), MainTests.Field<Label>(dialog, "statusLabel").Text);
 
             Press(dialog, "verifyButton", "cow", "");
-            Assert.Equal(StringTable.Get(1503865749), Field<Label>(dialog, "statusLabel").Text);
+            Assert.Equal(StringTable.Get(1503865749), MainTests.Field<Label>(dialog, "statusLabel").Text);
         }
     }
 
@@ -136,7 +100,7 @@ public class EditorTests : IDisposable
     [Fact]
     public void UndoAndRedoStepThroughTheEditorsOwnHistory()
     {
-        using (MainForm form = Start())
+        using (MainForm form = MainTests.Start())
         {
             HtmlEditorControl editor = form.AppPaths;
             editor.LoadHtml("<p>one</p>");
@@ -161,7 +125,7 @@ public class EditorTests : IDisposable
     [Fact]
     public void TheEditorsTableIsExportedToExcelAndAFailedSaveIsReported()
     {
-        using (MainForm form = Start())
+        using (MainForm form = MainTests.Start())
         {
             HtmlEditorControl editor = form.AppPaths;
             editor.LoadHtml("<p>title</p><table><tr><td>A1</td><td>B1</td></tr><tr><td>A2</td><td>B2</td></tr></table>");
@@ -176,7 +140,7 @@ public class EditorTests : IDisposable
             File.Delete(path);
 
             // A folder cannot be written as a workbook: a message, not an exception.
-            Assert.Equal(1, ClosingMessageBoxes(() => editor.ExportTableToExcel(Path.GetTempPath())));
+            Assert.Equal(1, MainTests.ClosingMessageBoxes(() => editor.ExportTableToExcel(Path.GetTempPath())));
         }
     }
 

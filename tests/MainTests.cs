@@ -32,7 +32,7 @@ public class MainTests : IDisposable
         }
     }
 
-    private static MainForm Start()
+    internal static MainForm Start()
     {
         MainForm form = new MainForm();
         AppSettings3.SetActiveProfile(form);
@@ -40,7 +40,7 @@ public class MainTests : IDisposable
         return form;
     }
 
-    private static T Field<T>(object target, string name)
+    internal static T Field<T>(object target, string name)
     {
         return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
     }
@@ -53,7 +53,7 @@ public class MainTests : IDisposable
     /// <summary>
     /// Runs the call while a timer closes each message box it opens; returns how many there were.
     /// </summary>
-    private static int ClosingMessageBoxes(Action call)
+    internal static int ClosingMessageBoxes(Action call)
     {
         int shown = 0;
         using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
