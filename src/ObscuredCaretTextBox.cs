@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -135,7 +135,10 @@ public sealed class ObscuredCaretTextBox : TextBox
         {
             // GetWindowDC covers the whole window, frame included, so a rectangle drawn at 0,0
             // lands on the border. The DC is released at the end of this block.
-            IntPtr hdc = GetWindowDC(m.HWnd);
+            IntPtr hdc;
+            try { hdc = GetWindowDC(m.HWnd); }
+            catch (DllNotFoundException) { hdc = IntPtr.Zero; }
+            catch (EntryPointNotFoundException) { hdc = IntPtr.Zero; }
             if (hdc.ToInt32() == 0)
             {
                 return;

@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
@@ -122,10 +122,21 @@ public class SettingsTests : IDisposable
         SettingsForm form = Open();
         TabControl tabs = form.MainTabs;
         Assert.Equal("常规", tabs.SelectedTab.Name);
+        // Each tab opens and paints, the hotkey boxes' own border included. A fault while
+        // painting would end the program; here it is recorded.
+        Exception fault = null;
+        System.Threading.ThreadExceptionEventHandler record = (sender, e) => fault = e.Exception;
+        Application.ThreadException += record;
         foreach (TabPage page in tabs.TabPages)
         {
+            tabs.SelectedTab = page;
+            page.Refresh();
+            Application.DoEvents();
             Assert.NotEmpty(page.Controls);
         }
+        Application.ThreadException -= record;
+        Assert.Null(fault);
+        tabs.SelectedIndex = 0;
         Assert.True(Get<CheckBox>(form, "chkCopyAfter").Checked);
         Assert.True(Get<RadioButton>(form, "radioProxyCustom").Checked);
         Assert.Equal("proxy.test", Get<TextBox>(form, "txtProxyUrl").Text);
