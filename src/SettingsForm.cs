@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
@@ -1051,6 +1051,8 @@ public sealed partial class SettingsForm : CaptionForm
         this.boxDoubleTray.Location = new System.Drawing.Point(270, 146);
         this.boxDoubleTray.Name = "boxDoubleTray";
         this.boxDoubleTray.Size = new System.Drawing.Size(136, 25);
+        // The tray icon's click compares these labels; no file gives the choices.
+        this.boxDoubleTray.SetItems(new string[] { "打开主窗口", "OCR截屏", "搜图", "截屏翻译", "截屏保存", "翻译窗口" });
         // 
         // boxThemeColor
         // 

@@ -190,6 +190,16 @@ public class SettingsTests : IDisposable
         CloseWithButton(form);
     }
 
+    // The tray icon's left click acts by the stored label, which the window saves from its box.
+    [Fact]
+    public void AfterASaveTheTrayClickStillBringsTheMainWindowBack()
+    {
+        CloseWithButton(Open());
+        Assert.False(main.Visible);
+        Call(main, "OnTrayIconClick", main, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        Assert.True(main.Visible);
+    }
+
     [Fact]
     public void AutoStartBoxWritesAndRemovesTheRunValue()
     {
