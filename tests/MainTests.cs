@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -119,6 +119,19 @@ public class MainTests : IDisposable
             Assert.Equal("reader@example.org", ApiKeys.UserEmail);
             Assert.Equal("0", ApiKeys.Balance);
         }
+    }
+
+    // The title bar's close button closes the window, and the tray icon goes with it while the
+    // display is still there.
+    [Fact]
+    public void TheTitleBarsCloseButtonTakesTheTrayIconWithTheWindow()
+    {
+        MainForm form = Start();
+        bool removed = false;
+        Field<NotifyIcon>(form, "trayIcon").Disposed += (s, e) => removed = true;
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form.CloseButton, new object[] { EventArgs.Empty });
+        Assert.True(form.IsDisposed);
+        Assert.True(removed);
     }
 
     // ProcessCapture's text branch compares the mode with a literal: the test sets it (the

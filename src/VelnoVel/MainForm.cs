@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -1263,6 +1263,9 @@ using VelnoVel;
 			this.BrowserMenu = new ContextMenuStrip(this.components);
 			this.toolTip = new ToolTip(this.components);
 			this.trayIcon = new NotifyIcon(this.components);
+			// Mono's NotifyIcon(IContainer) leaves the container empty; the window's Dispose
+			// removes the icon only through the container.
+			this.components.Add(this.trayIcon);
 			this.idleTimer = new System.Timers.Timer(3000.0);
 			this.SuspendLayout();
 			// Tool bar: the mode button with its menus, the option toggles, the language boxes
