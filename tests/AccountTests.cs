@@ -24,6 +24,8 @@ public class AccountTests : IDisposable
 
     public AccountTests()
     {
+        // As at the program's start: the configuration is loaded or created, with its folder.
+        UserDataStore.LoadOrCreateConfig();
         savedRecord = File.Exists(UserDataStore.SettingsPath) ? File.ReadAllBytes(UserDataStore.SettingsPath) : null;
         SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         watcher.Tick += AnswerMessageBoxes;
