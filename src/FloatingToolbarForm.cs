@@ -342,7 +342,9 @@ public sealed partial class FloatingToolbarForm : Form
     {
         // Mouse capture is released first. While the picture box still holds the capture, the
         // system move loop started below would not get the mouse.
-        ReleaseCapture();
+        try { ReleaseCapture(); }
+        catch (DllNotFoundException) { }
+        catch (EntryPointNotFoundException) { }
         // 274 is WM_SYSCOMMAND and 61458 is SC_MOVE (0xF010) plus HTCAPTION (2). Windows then
         // drags the borderless form as if its caption had been grabbed.
         SendMessage(Handle, 274, 61458, 0);

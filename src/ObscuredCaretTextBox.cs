@@ -50,7 +50,9 @@ public sealed class ObscuredCaretTextBox : TextBox
     {
         if (!GetKeepCaret())
         {
-            HideCaret(Handle);
+            try { HideCaret(Handle); }
+            catch (DllNotFoundException) { }
+            catch (EntryPointNotFoundException) { }
         }
         base.OnMouseDown(e);
     }

@@ -74,6 +74,25 @@ public class MainTests : IDisposable
     }
 
     /// <summary>
+    /// Presses the left button on the control through its window's message path, as the display
+    /// does; a fault there reaches Application.ThreadException, as in the running program.
+    /// </summary>
+    internal static Exception PressMouse(Control control, bool twice)
+    {
+        Exception fault = null;
+        ThreadExceptionEventHandler record = (sender, e) => fault = e.Exception;
+        Assembly forms = typeof(Control).Assembly;
+        Type msg = forms.GetType("System.Windows.Forms.Msg");
+        MethodInfo send = forms.GetType("System.Windows.Forms.XplatUI").GetMethod("SendMessage", BindingFlags.Static | BindingFlags.NonPublic, null, new[] { typeof(IntPtr), msg, typeof(IntPtr), typeof(IntPtr) }, null);
+        Application.ThreadException += record;
+        // 0x201 is WM_LBUTTONDOWN, 0x203 WM_LBUTTONDBLCLK; 1 is MK_LBUTTON; the point is (5, 5).
+        send.Invoke(null, new object[] { control.Handle, Enum.ToObject(msg, twice ? 0x203 : 0x201), (IntPtr)1, (IntPtr)0x50005 });
+        Application.DoEvents();
+        Application.ThreadException -= record;
+        return fault;
+    }
+
+    /// <summary>
     /// Pumps messages until the window's worker thread (a recognition) has ended.
     /// </summary>
     private static void WaitForWorker(MainForm form)
@@ -227,6 +246,31 @@ public class MainTests : IDisposable
             Assert.False(form.FloatingPanel.Visible);
             Call(form, "OnSettingsClick", form, EventArgs.Empty);
             Assert.Null(Field<Form>(form, "popupWindow"));
+        }
+    }
+
+    // Behind the licence check, the tray's floating toolbar opens; a press on its handle starts a
+    // drag, and a double press brings the hidden main window back.
+    [Fact]
+    public void TheFloatingToolbarsHandleDragsItAndBringsTheMainWindowBack()
+    {
+        using (MainForm form = Start())
+        {
+            ApiKeys.IsLicensed = false;
+            try
+            {
+                Call(form, "CenterPopupShow", form, EventArgs.Empty);
+                Assert.True(form.FloatingPanel.Visible);
+                Control handle = Field<Control>(form.FloatingPanel, "dragHandle");
+                Assert.Null(PressMouse(handle, false));
+                form.HideMainWindow();
+                Assert.Null(PressMouse(handle, true));
+                Assert.True(form.Visible);
+            }
+            finally
+            {
+                ApiKeys.IsLicensed = true;
+            }
         }
     }
 

@@ -149,6 +149,21 @@ public class SettingsTests : IDisposable
         CloseWithButton(form);
     }
 
+    // A press on a hotkey box, of the hotkey tab or the quick-action tab, readies it for a chord.
+    [Fact]
+    public void AHotkeyBoxTakesAChordAfterAPress()
+    {
+        SettingsForm form = Open();
+        HotKeyControl hotkey = Get<HotKeyControl>(form, "hotkeyOcrText");
+        Control page = hotkey;
+        while (!(page is TabPage)) page = page.Parent;
+        form.MainTabs.SelectedTab = (TabPage)page;
+        Assert.Null(MainTests.PressMouse(hotkey.keyTextBox, false));
+        Call(hotkey.keyTextBox, "OnKeyUp", new KeyEventArgs(Keys.Control | Keys.D));
+        Assert.Equal("Control + D", hotkey.keyTextBox.Text);
+        CloseWithButton(form);
+    }
+
     [Fact]
     public void ChangedSettingsOfEachKindPersistAfterClosingAndReopening()
     {
