@@ -10,27 +10,8 @@ using Xunit;
 // The main window's editor as Program makes it: the main window built, set as the active profile
 // (the editor's word count reports there) and shown. The saved files are put back afterwards.
 [Collection("WinForms")]
-public class EditorTests : IDisposable
+public class EditorTests : KeepsSavedFiles
 {
-    private readonly string[] paths = { UserDataStore.MainDataPath, UserDataStore.RecordPath, UserDataStore.SettingsPath };
-
-    private readonly byte[][] before;
-
-    public EditorTests()
-    {
-        this.before = this.paths.Select(p => File.Exists(p) ? File.ReadAllBytes(p) : null).ToArray();
-    }
-
-    public void Dispose()
-    {
-        AppSettings3.SetActiveProfile(null);
-        for (int i = 0; i < this.paths.Length; i++)
-        {
-            if (this.before[i] == null) File.Delete(this.paths[i]);
-            else File.WriteAllBytes(this.paths[i], this.before[i]);
-        }
-    }
-
     /// <summary>
     /// Types the search (and replacement) text into the find dialog and presses its button.
     /// </summary>

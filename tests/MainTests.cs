@@ -11,27 +11,8 @@ using Xunit;
 // The main window as Program starts it: made, set as the active profile, shown (Load runs the
 // start-up). The saved files are put back afterwards.
 [Collection("WinForms")]
-public class MainTests : IDisposable
+public class MainTests : KeepsSavedFiles
 {
-    private readonly string[] paths = { UserDataStore.MainDataPath, UserDataStore.RecordPath, UserDataStore.SettingsPath };
-
-    private readonly byte[][] before;
-
-    public MainTests()
-    {
-        this.before = this.paths.Select(p => File.Exists(p) ? File.ReadAllBytes(p) : null).ToArray();
-    }
-
-    public void Dispose()
-    {
-        AppSettings3.SetActiveProfile(null);
-        for (int i = 0; i < this.paths.Length; i++)
-        {
-            if (this.before[i] == null) File.Delete(this.paths[i]);
-            else File.WriteAllBytes(this.paths[i], this.before[i]);
-        }
-    }
-
     internal static MainForm Start()
     {
         MainForm form = new MainForm();
@@ -316,6 +297,29 @@ public class MainTests : IDisposable
             form.ProcessCapture(config, Render("no code here"), false);
             Assert.Contains("识别失败", form.ResultText);
             Assert.False(Field<bool>(form, "isBusy"));
+        }
+    }
+}
+
+// Tests that start the main window keep the saved files as they found them.
+public abstract class KeepsSavedFiles : IDisposable
+{
+    protected readonly string[] paths = { UserDataStore.MainDataPath, UserDataStore.RecordPath, UserDataStore.SettingsPath };
+
+    private readonly byte[][] before;
+
+    protected KeepsSavedFiles()
+    {
+        this.before = this.paths.Select(p => File.Exists(p) ? File.ReadAllBytes(p) : null).ToArray();
+    }
+
+    public void Dispose()
+    {
+        AppSettings3.SetActiveProfile(null);
+        for (int i = 0; i < this.paths.Length; i++)
+        {
+            if (this.before[i] == null) File.Delete(this.paths[i]);
+            else File.WriteAllBytes(this.paths[i], this.before[i]);
         }
     }
 }
