@@ -125,7 +125,7 @@ public sealed class AnimatedImageForm : Form
 	public Image LoadImage(string path)
 	{
 		FileStream fileStream = new FileStream(path, FileMode.Open, FileAccess.Read);
-		Image result = Image.FromStream(fileStream);
+		Image result = Image.FromStream(new MemoryStream(new BinaryReader(fileStream).ReadBytes((int)fileStream.Length)));
 		fileStream.Close();
 		Image result2 = result;
 		return result2;
@@ -172,7 +172,10 @@ public sealed class AnimatedImageForm : Form
 	public void SetIsStopping(bool value)
 	{
 		isStopping = value;
-		frameTimer.Stop();
+		if (frameTimer != null)
+		{
+			frameTimer.Stop();
+		}
 		Close();
 	}
 
@@ -252,15 +255,6 @@ public sealed class AnimatedImageForm : Form
 		{
 			frameTimer.Interval = 1000 / frameRate;
 		}
-		ShowFrame((Bitmap)frames[frameIndex]);
-		frameIndex++;
-		bool flag2 = frameIndex == frames.Count;
-		if (flag2)
-		{
-			// The index wraps to 0 after the last frame, so the animation loops until it is
-			// stopped.
-			frameIndex = 0;
-		}
 		// Elapsed fires on a pool thread. Invoke runs AdvanceFrame on the UI thread, where the
 		// stop check and Close happen.
 		Invoke(new ThreadStart(AdvanceFrame));
@@ -278,6 +272,8 @@ public sealed class AnimatedImageForm : Form
 		bool flag2 = frameIndex == frames.Count;
 		if (flag2)
 		{
+			// The index wraps to 0 after the last frame, so the animation loops until it is
+			// stopped.
 			frameIndex = 0;
 		}
 		bool flag3 = GetIsStopping();
