@@ -495,7 +495,15 @@ public sealed partial class AnnotationForm : Form
         // Bounds are checked against the edited bitmap while the pixel is read from a fresh
         // render, which has the same size. Each call renders the whole capture. Returns
         // Color.Empty outside the image.
-        return GeometryHelper2.IsInRange(point.X, 0, GetEditedBitmap().Width - 1) && GeometryHelper2.IsInRange(point.Y, 0, GetEditedBitmap().Height - 1) ? CaptureScreenshot().GetPixel(point.X, point.Y) : Color.Empty;
+        return GeometryHelper2.IsInRange(point.X, 0, GetEditedBitmap().Width - 1) && GeometryHelper2.IsInRange(point.Y, 0, GetEditedBitmap().Height - 1) ? ReadPixelAndDispose(CaptureScreenshot(), point.X, point.Y) : Color.Empty;
+    }
+
+    private static Color ReadPixelAndDispose(Bitmap bitmap, int x, int y)
+    {
+        using (bitmap)
+        {
+            return bitmap.GetPixel(x, y);
+        }
     }
 
     public void SetPickingEnabled(bool arg)
@@ -565,9 +573,11 @@ public sealed partial class AnnotationForm : Form
 
     public Color GetRenderedPixelColor()
     {
-        Bitmap bitmap = CaptureScreenshot();
-        Point point = GetCursorPosition();
-        return GeometryHelper2.IsInRange(point.X, 0, bitmap.Width - 1) && GeometryHelper2.IsInRange(point.Y, 0, bitmap.Height - 1) ? bitmap.GetPixel(point.X, point.Y) : Color.Empty;
+        using (Bitmap bitmap = CaptureScreenshot())
+        {
+            Point point = GetCursorPosition();
+            return GeometryHelper2.IsInRange(point.X, 0, bitmap.Width - 1) && GeometryHelper2.IsInRange(point.Y, 0, bitmap.Height - 1) ? bitmap.GetPixel(point.X, point.Y) : Color.Empty;
+        }
     }
 
     public void ShowPopupAtCursor()
@@ -687,6 +697,8 @@ public sealed partial class AnnotationForm : Form
                 string drawtext;
                 drawtext = ModeProcessor.GetText("cameraOption966");
                 g.DrawString(drawtext, font, brush2, rectangle3, format);
+                font.Dispose();
+                format.Dispose();
             }
             finally
             {
@@ -701,6 +713,8 @@ public sealed partial class AnnotationForm : Form
             ((IDisposable)brush).Dispose();
             ((IDisposable)pen2).Dispose();
             ((IDisposable)pen).Dispose();
+            image2.Dispose();
+            image.Dispose();
         }
     }
     /// <summary>
@@ -775,8 +789,8 @@ public sealed partial class AnnotationForm : Form
     {
         g.SmoothingMode = SmoothingMode.HighSpeed;
         Color color = Color.Transparent;
-        // Only the upper edges are checked. Outside them the colour stays Transparent.
-        if (GetEditedBitmap() != null && location.X < GetEditedBitmap().Width && location.Y < GetEditedBitmap().Height)
+        // Both lower and upper edges are checked. Outside them the colour stays Transparent.
+        if (GetEditedBitmap() != null && location.X >= 0 && location.Y >= 0 && location.X < GetEditedBitmap().Width && location.Y < GetEditedBitmap().Height)
         {
             color = GetEditedBitmap().GetPixel(location.X, location.Y);
         }
