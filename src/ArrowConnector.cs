@@ -371,13 +371,13 @@ internal sealed class ArrowConnector : ReportBase
 
     public override bool OverlapsRect(Rectangle rect)
     {
-        // Returns false until EnsureOutline has built the region; a zero-length segment never gets
+        // Returns false when EnsureOutline cannot build the region; a zero-length segment never gets
         // one.
+        EnsureOutline();
         if (HitRegion() == null)
         {
             return false;
         }
-        EnsureOutline();
         return HitRegion().IsVisible(rect);
     }
 
@@ -454,6 +454,7 @@ internal sealed class ArrowConnector : ReportBase
                 }
                 break;
         }
+        InvalidateCachedShapes();
     }
 
     public override void MoveBy(int x, int y)
