@@ -53,6 +53,15 @@ public static class AudioPlayer
             }
             try
             {
+                if (player != null)
+                {
+                    player.PlaybackStopped -= OnPlaybackStopped;
+                    player.Dispose();
+                }
+                if (audioReader != null)
+                {
+                    audioReader.Dispose();
+                }
                 // The reader is made first: an output made for a file that cannot be read would be
                 // left to its finalizer, which calls winmm.
                 audioReader = new AudioFileReader(GetFilePath());
@@ -125,7 +134,7 @@ public static class AudioPlayer
         while (true)
         {
             Thread.Sleep(10);
-            if (player.PlaybackState == PlaybackState.Stopped)
+            if (player == null || player.PlaybackState == PlaybackState.Stopped)
             {
                 break;
             }
