@@ -85,7 +85,7 @@ public sealed class BorderedTextBox2 : TextBox
             
             if (this.BorderStyle == BorderStyle.FixedSingle)
             {
-                Graphics g = Graphics.FromHdc(hDC);
+                using (Graphics g = Graphics.FromHdc(hDC))
                 using (Pen p = new Pen(this._defaultColor))
                 {
                     if (this._controlFlag)
