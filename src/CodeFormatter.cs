@@ -128,7 +128,7 @@ public sealed class CodeFormatter
             lineStr.Add(string.Empty);
         }
 
-        for (int p = 0; p < count; p++)
+        for (int p = 0; p <= count; p++)
         {
             string token = lineStr[p].ToString();
             if (token.Length == 0)
@@ -252,6 +252,10 @@ public sealed class CodeFormatter
                 {
                     sb.Append(token);
                 }
+            }
+            else
+            {
+                sb.Append(token);
             }
         }
 
