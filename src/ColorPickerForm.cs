@@ -199,7 +199,7 @@ public sealed class ColorPickerForm : ToolForm
             string changed1;
             changed1 = changedColor.Trim();
             // Every '#' is removed, so "#1,2,3" also goes through the three-part branch.
-            changedColor = changedColor.Replace('，', ',').Replace("#", string.Empty);
+            changedColor = changed1.Replace('，', ',').Replace("#", string.Empty);
             red = Color.FromArgb(0, 0, 0);
             string[] teals;
 
@@ -224,8 +224,8 @@ public sealed class ColorPickerForm : ToolForm
             {
                 try
                 {
-                    // The '#' test uses the trimmed text, but the length counts any surrounding
-                    // spaces, so " #FF8000" is rejected.
+                    // The '#' test and the length both use the trimmed text, so " #FF8000" is
+                    // accepted.
                     if (changedColor.Length == 6 && changed1.Substring(0, 1) == "#")
                     {
                         int cyan, green, blue;
