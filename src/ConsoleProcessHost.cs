@@ -24,7 +24,7 @@ public sealed class ConsoleProcessHost
 
     public string SendCommand(string command)
     {
-        if (HostProcess.HasExited)
+        if (HasHostExited())
         {
             StartProcess();
             return string.Empty;
@@ -37,6 +37,18 @@ public sealed class ConsoleProcessHost
         string result = lastOutput;
         outputReady.Dispose();
         return result;
+    }
+
+    private bool HasHostExited()
+    {
+        try
+        {
+            return HostProcess.HasExited;
+        }
+        catch (InvalidOperationException)
+        {
+            return true;
+        }
     }
 
     public void StartProcess()
@@ -86,6 +98,12 @@ public sealed class ConsoleProcessHost
             }
         }
 
-        outputReady.Set();
+        try
+        {
+            outputReady.Set();
+        }
+        catch (ObjectDisposedException)
+        {
+        }
     }
 }
