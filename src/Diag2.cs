@@ -147,12 +147,22 @@ public sealed class PixelBuffer
 		// This pointer is only meaningful while the bitmap stays locked. Commit writes through it
 		// before unlocking.
 		this.backBuffer = this.bitmap.BackBuffer;
-		Marshal.Copy(this.backBuffer, this.GetPixelData(), 0, this.GetPixelData().Length);
+		int stride = this.bitmap.BackBufferStride;
+		for (int y = 0; y < this.GetHeight(); y++)
+		{
+			Marshal.Copy(IntPtr.Add(this.backBuffer, y * stride), this.GetPixelData(), y * this.GetWidth() * m, this.GetWidth() * m);
+		}
 	}
 
 	public WriteableBitmap Commit()
 	{
-		Marshal.Copy(this.GetPixelData(), 0, this.backBuffer, this.GetPixelData().Length);
+		int m = this.GetBitsPerPixel() / 8;
+		int stride = this.bitmap.BackBufferStride;
+		for (int y = 0; y < this.GetHeight(); y++)
+		{
+			Marshal.Copy(this.GetPixelData(), y * this.GetWidth() * m, IntPtr.Add(this.backBuffer, y * stride), this.GetWidth() * m);
+		}
+		this.bitmap.AddDirtyRect(new System.Windows.Int32Rect(0, 0, this.GetWidth(), this.GetHeight()));
 		this.bitmap.Unlock();
 		GC.Collect(1);
 		return this.bitmap;
@@ -184,7 +194,11 @@ public sealed class PixelBuffer
 		}
 		WriteableBitmap writeableBitmap = new WriteableBitmap(l.Width, l.Height, this.source.DpiX, this.source.DpiY, this.source.Format, this.source.Palette);
 		writeableBitmap.Lock();
-		Marshal.Copy(array, 0, writeableBitmap.BackBuffer, array.Length);
+		for (int i = 0; i < l.Height; i++)
+		{
+			Marshal.Copy(array, i * l.Width * num, IntPtr.Add(writeableBitmap.BackBuffer, i * writeableBitmap.BackBufferStride), l.Width * num);
+		}
+		writeableBitmap.AddDirtyRect(new System.Windows.Int32Rect(0, 0, l.Width, l.Height));
 		writeableBitmap.Unlock();
 		// This also unlocks the loaded bitmap, so taking a region ends the editing session the
 		// same way Release does. Edits are not written back.
