@@ -62,6 +62,11 @@ public sealed class DownloadForm : DraggableForm
 
     private bool downloading = false;
 
+    /// <summary>
+    /// 是否下载失败
+    /// </summary>
+    private bool failed = false;
+
     private IContainer components = null;
 
     public DownloadForm()
@@ -187,6 +192,10 @@ public sealed class DownloadForm : DraggableForm
             using (Stream ss = new FileStream(path, FileMode.Create))
             {
                 double fileSize = webRespons.ContentLength;
+                if (fileSize < 0)
+                {
+                    pb = null;
+                }
                 if (pb != null)
                 {
                     // 进度条最大值
@@ -220,7 +229,7 @@ public sealed class DownloadForm : DraggableForm
         }
         catch
         {
-            // ignored
+            failed = true;
         }
     }
 
@@ -362,6 +371,11 @@ public sealed class DownloadForm : DraggableForm
         {
             // 删除缓存文件
             DeletePath(OverlayState.GetDataFolder() + OverlayState.GetMessage());
+            Close();
+        }
+        else if (failed)
+        {
+            // 失败
             Close();
         }
         else
