@@ -72,13 +72,13 @@ public static class GeometryHelper2
 
             if (original_proportionality > 1)//如果想要的大小宽度大于原图宽度
             {
-                cut_original_width =
-                   int.Parse(Math.Round(original.Width / original_proportionality).ToString());
+                cut_original_height =
+                   int.Parse(Math.Round(original.Height / original_proportionality).ToString());
             }
             else if (original_proportionality < 1)//如果想要的大小高度大于原图高度
             {
-                cut_original_height =
-                   int.Parse(Math.Round(original.Height * original_proportionality).ToString());
+                cut_original_width =
+                   int.Parse(Math.Round(original.Width * original_proportionality).ToString());
             }
 
             //获取总像素的中间值
