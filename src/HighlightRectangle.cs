@@ -18,6 +18,7 @@ internal sealed class HighlightRectangle : RegionReporterFour
     public override void MoveBy(int dx, int dy)
     {
         bounds.X += dx;
+        bounds.Y += dy;
     }
 
     /// <summary>
