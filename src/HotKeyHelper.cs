@@ -17,7 +17,7 @@ using System.Windows.Forms;
 		private static char KeyToChar(Keys key)
 		{
 			int num = HotKeyHelper.MapVirtualKey((uint)key, 2U);
-			char c = Convert.ToChar(num);
+			char c = Convert.ToChar(num & 0x7FFFFFFF);
 			char result = c;
 			return result;
 		}
