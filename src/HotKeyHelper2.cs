@@ -56,7 +56,7 @@ public static class HotKeyHelper2
         {
             keyValue = 0;
         }
-        return Convert.ToChar(keyValue);
+        return Convert.ToChar(keyValue & 0xFFFF);
     }
 
     /// <summary>
