@@ -152,9 +152,9 @@ internal static class AssemblyResolver
     static Assembly ResolveDependLibrary(Dictionary<string, string> embedLibPaths, Dictionary<string, string> symbolLibPaths, AssemblyName assemblyName)
     {
         // 以小写文件名为索引
-        string key = assemblyName.Name.ToLowerInvariant();
-        // Satellite assemblies get the culture name prefixed, e.g. "fr-FR.mylib"; the culture part
-        // keeps its original case.
+        string key = assemblyName.Name.ToLowerInvariant() + ".dll";
+        // Satellite assemblies get the culture name prefixed, e.g. "fr-FR.mylib.dll"; the culture
+        // part keeps its original case.
         if (assemblyName.CultureInfo != null && !string.IsNullOrEmpty(assemblyName.CultureInfo.Name))
         {
             key = assemblyName.CultureInfo.Name + "." + key;
