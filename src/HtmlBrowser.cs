@@ -431,7 +431,7 @@ public sealed class HtmlBrowser : WebBrowser
 
     public void CopyNextSiblingText()
     {
-        if (this.ele != null)
+        if (this.ele != null && this.ele.NextSibling != null)
         {
             // The sibling's text is wrapped in the same string on both sides.
             ShellExtensions.InvokeOnUiAction(StringTable.ays(1503826111) + this.ele.NextSibling.OuterText + StringTable.ays(1503826111));
