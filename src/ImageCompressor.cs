@@ -23,8 +23,13 @@ internal sealed class ImageCompressor
         encoderParams.Param[0] = qualityParam;
         // codec of the original image format
         ImageCodecInfo codec = GetCodecInfo(originalImage.RawFormat);
+        if (codec == null)
+        {
+            codec = GetCodecInfo(ImageFormat.Jpeg);
+        }
 
-        using (MemoryStream stream = new MemoryStream())
+        // The stream stays open for the lifetime of the returned image, as GDI+ requires
+        MemoryStream stream = new MemoryStream();
         {
             bitmap.Save(stream, codec, encoderParams);
             encoderParams.Dispose();
