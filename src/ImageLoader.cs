@@ -13,6 +13,12 @@ public static class ImageLoader
             return null;
         }
 
-        return await Task.Run(() => new Bitmap(Image.FromFile(path)));
+        return await Task.Run(() =>
+        {
+            using (var source = Image.FromFile(path))
+            {
+                return new Bitmap(source);
+            }
+        });
     }
 }
