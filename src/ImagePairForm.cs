@@ -26,6 +26,10 @@ public sealed class ImagePairForm : CaptionForm
         FormClosing += (object obj, FormClosingEventArgs e) =>
         {
             Hide();
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+            }
         };
     }
 
@@ -65,6 +69,10 @@ public sealed class ImagePairForm : CaptionForm
         TitleBar.Size = new System.Drawing.Size(368, 32);
         ContentPanel.Location = new System.Drawing.Point(1, 1);
         ContentPanel.Size = new System.Drawing.Size(368, 277);
+        ContentPanel.Controls.Add(leftPictureBox);
+        ContentPanel.Controls.SetChildIndex(leftPictureBox, 0);
+        ContentPanel.Controls.Add(rightPictureBox);
+        ContentPanel.Controls.SetChildIndex(rightPictureBox, 0);
         leftPictureBox.Dock = System.Windows.Forms.DockStyle.Left;
         leftPictureBox.Image = (System.Drawing.Image)Resources2.GetBitmap22();
         leftPictureBox.Location = new System.Drawing.Point(0, 32);

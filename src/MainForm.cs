@@ -113,6 +113,7 @@ public sealed partial class MainForm : CaptionForm
             }
             else
             {
+                MainForm.PreviewForm.Show();
                 MainForm.PreviewForm.Activate();
                 return;
             }
