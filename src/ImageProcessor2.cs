@@ -578,7 +578,11 @@ public sealed class ImageProcessor2
         Mat result = mats[0];
         for (int i = 1; i < mats.Count; i++)
         {
-            result = MatchAndStitch(result, mats[i]);
+            Mat stitched = MatchAndStitch(result, mats[i]);
+            if (stitched != null && !ReferenceEquals(stitched, result) && PendingCropOffset < mats[i].Height)
+            {
+                result = AppendRemainder(stitched, mats[i]);
+            }
         }
         return result;
     }
@@ -626,10 +630,9 @@ public sealed class ImageProcessor2
         Mat mat4 = new Mat(premat, new Rect(0, maxPoint.Y, premat.Size().Width, premat.Size().Height - maxPoint.Y));
         // The caller gets a copy of nowmat. Appending premat's rows is left to AppendRemainder.
         Mat dstmat = nowmat.Clone();
-        // Reduces to cutheight + maxPoint.Y + nowmat height - premat height, which is the first
-        // premat row below the matched strip. Example: equal heights, cutheight 150 and a match at
-        // row 300 give 450.
-        PendingCropOffset = (nowmat.Height - mtep3.Height + nowmat.Height - mat4.Height);
+        // Reduces to cutheight + maxPoint.Y, which is the first premat row below the matched
+        // strip. Example: cutheight 150 and a match at row 300 give 450.
+        PendingCropOffset = (nowmat.Height - mtep3.Height + premat.Height - mat4.Height);
         return dstmat;
     }
 
