@@ -86,6 +86,7 @@ internal sealed class ImageSlice : RegionReporterFour
             }
             else
             {
+                slice.Dispose();
                 // Alpha 50 of 255 is about 20% black. It shades the region until a blur is
                 // applied.
                 using (Brush shade = new SolidBrush(Color.FromArgb(50, Color.Black)))
