@@ -45,9 +45,11 @@ internal sealed class ImageUploader
         streamWriter.Write(httpRequest.body);
         streamWriter.Flush();
         // GetResponse throws WebException on an error status, and it propagates to the caller.
-        HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse();
-        StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream());
-        string text2 = streamReader.ReadToEnd();
-        return text2;
+        using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
+        using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
+        {
+            string text2 = streamReader.ReadToEnd();
+            return text2;
+        }
     }
 }
