@@ -163,7 +163,7 @@ public sealed class ImageViewForm : DraggableForm
         {
             string 文件扩展名 = System.IO.Path.GetExtension(sfd.FileName);
 
-            // PNG is the fallback. The switch is case-sensitive, so ".JPG" or ".gif" are saved as
+            // PNG is the fallback. The switch is case-sensitive, so ".JPG" or ".GIF" are saved as
             // PNG.
             ImageFormat 保存格式 = ImageFormat.Png;
 
@@ -187,6 +187,12 @@ public sealed class ImageViewForm : DraggableForm
                     #region PNG格式
                     case ".png":
                         保存格式 = ImageFormat.Png;
+                        break;
+                    #endregion
+
+                    #region GIF格式
+                    case ".gif":
+                        保存格式 = ImageFormat.Gif;
                         break;
                     #endregion
 
