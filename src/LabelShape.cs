@@ -380,12 +380,12 @@ sealed class LabelShape : RegionReporterFour
         if (measured.Width > width)
         {
             // 文本大小大于矩形框大小，调整字体大小  
-            while (measured.Width > width)
+            while (measured.Width > width && size > 0.1f)
             {
                 // 字体大小递减  
                 size -= 0.1f;
                 // The shrinking loop stops at the first size whose measured width is no larger
-                // than the rectangle.
+                // than the rectangle, or once the size is down to 0.1 px; it never reaches zero.
                 font = new System.Drawing.Font(fontName, size, System.Drawing.GraphicsUnit.Pixel);
                 measured = g.MeasureString(text, font);
             }
@@ -393,12 +393,13 @@ sealed class LabelShape : RegionReporterFour
         else if (measured.Width < width)
         {
             // 文本大小小于矩形框大小，调整字体大小  
-            while (measured.Width < width)
+            while (measured.Width < width && measured.Width > 0)
             {
                 // 字体大小递增  
                 size += 0.1f;
                 // The growing loop stops at the first size that reaches or passes the width, so
-                // the text can be up to one step wider than the rectangle.
+                // the text can be up to one step wider than the rectangle. Empty text measures
+                // zero wide and is not grown.
                 font = new System.Drawing.Font(fontName, size, System.Drawing.GraphicsUnit.Pixel);
                 measured = g.MeasureString(text, font);
             }
