@@ -139,7 +139,7 @@ public sealed class LoginForm4 : CaptionForm
         this.PasswordBox.ImeMode = System.Windows.Forms.ImeMode.Disable;
         this.PasswordBox.Location = new System.Drawing.Point(103, 198);
         this.PasswordBox.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
-        this.PasswordBox.Multiline = true;
+        this.PasswordBox.Multiline = false;
         this.PasswordBox.Name = StringTable.ays(1503884694);
         this.PasswordBox.Size = new System.Drawing.Size(239, 25);
         this.PasswordBox.TabIndex = 60;
