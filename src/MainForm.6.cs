@@ -47,7 +47,7 @@ public sealed partial class MainForm : CaptionForm
         for (int i = 0; i < all.length; i++)
         {
             string HtmlParagraph = ((mshtml.IHTMLElement)all.item(i, Type.Missing)).innerText;
-            if (HtmlParagraph != null && HtmlParagraph.Trim() != "")
+            if (HtmlParagraph != null && HtmlParagraph.Trim() != "" && !MatchesPattern(HtmlParagraph))
             {
                 text += HtmlParagraph + StringTable.ays(1503817065);
             }
