@@ -149,9 +149,9 @@ public sealed partial class MainForm : CaptionForm
     {
         if (args != null)
         {
-            // The pending flag is used up once. The first no-update result with the flag set
-            // clears it and stops, and every other non-null result goes on to DownloadUpdate.
-            if (!args.IsUpdateAvailable && this.PendingUpdateCheck)
+            // A no-update result clears the pending flag and stops, and every other non-null
+            // result goes on to DownloadUpdate.
+            if (!args.IsUpdateAvailable)
             {
                 this.PendingUpdateCheck = false;
                 return;
@@ -667,7 +667,8 @@ public sealed partial class MainForm : CaptionForm
         // Splits on the separator, reverses the parts and rejoins them, but the first two reversed
         // parts are joined with no separator between them. With the separator shown as /, "a/b/c"
         // becomes "cb/a" and "a/b" becomes "ba". An empty string gives one empty part and returns
-        // empty.
+        // empty. Text that ends with the separator has an empty first part, so "a/b/c/" becomes
+        // "c/b/a".
         string[] array = value.Split(new string[]
         {
             StringTable.Get(1503817065)
