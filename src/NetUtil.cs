@@ -68,7 +68,8 @@ public static class NetUtil
         StringBuilder cookieData = new StringBuilder((int)datalen);
         if (!InternetGetCookieEx(url, null, cookieData, ref datalen, 0x2000, IntPtr.Zero))
         {
-            if (datalen < 0) return null;
+            cookieData = new StringBuilder((int)datalen);
+            InternetGetCookieEx(url, null, cookieData, ref datalen, 0x2000, IntPtr.Zero);
 
         }
         return cookieData.ToString();
