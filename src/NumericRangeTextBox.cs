@@ -28,11 +28,16 @@ public sealed class NumericRangeTextBox : System.Windows.Forms.TextBox
         int num = 100;
         if (base.Text != null && base.Text != string.Empty)
         {
-            if (int.Parse(base.Text) > num)
+            int value;
+            if (!int.TryParse(base.Text, out value))
+            {
+                value = Array.TrueForAll(base.Text.ToCharArray(), char.IsDigit) ? num + 1 : 0;
+            }
+            if (value > num)
             {
                 base.Text = (num - 1).ToString();
             }
-            if (int.Parse(base.Text) < 1)
+            if (value < 1)
             {
                 base.Text = 1.ToString();
             }
@@ -76,6 +81,7 @@ public sealed class NumericRangeTextBox : System.Windows.Forms.TextBox
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
                     pen.Dispose();
+                    graphics.Dispose();
                 }
                 m.Result = IntPtr.Zero;
                 // A DC obtained from GetWindowDC must be released after every use.
