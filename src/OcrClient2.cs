@@ -380,7 +380,7 @@ internal sealed class OcrClient2
 	public static string PostImage(Image image)
 	{
 		byte[] array = NetUtil.ImageToPngCopy(image);
-		string s = "data=" + Convert.ToBase64String(array);
+		string s = Convert.ToBase64String(array);
 		// The Base64 text holds '+', '/' and '=', which form decoding would change, so the value
 		// is URL-encoded before it goes into the form body.
 		string s2 = "data=" + HttpUtility.UrlEncode(s) + "&outputRawResult=true";
