@@ -272,7 +272,6 @@ public static partial class OcrHelper2
     {
         // A null from ToPngBytes makes Convert.ToBase64String throw ArgumentNullException.
         byte[] bt = ToPngBytes(g);
-        ShellExtensions.ShowInfoMessage(Convert.ToBase64String(bt));
 
         string draw = StringTable.Get(1503802307) + HttpUtility.UrlEncode(StringTable.Get(1503801958) + Convert.ToBase64String(bt)) + StringTable.Get(1503826670) + HttpUtility.UrlEncode(StringTable.Get(1503826677)) + StringTable.Get(1503826749);
         byte[] dataBytes = Encoding.UTF8.GetBytes(draw);
@@ -362,6 +361,9 @@ public static partial class OcrHelper2
             for (int i = 0; i < model.result.Count; i++)
             {
                 total += model.result[i].Text.Trim() + StringTable.Get(1503817065);
+                OcrResultItem item = new OcrResultItem();
+                item.SetText(model.result[i].Text.Trim());
+                doc.GetItems().Add(item);
             }
 
             SetPlainResult(total);
