@@ -271,7 +271,6 @@ public static partial class OcrHelper2
         options.SetRequestEncoding(Encoding.UTF8);
         options.SetCachePolicy(ResponseFormat.Text);
         string str = httpHelper.Send(options, false, false).GetHtml();
-        ShellExtensions.ShowInfoMessage(str);
 
         string result = string.Empty;
         try
