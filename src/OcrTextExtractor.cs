@@ -67,7 +67,7 @@ internal sealed class OcrTextExtractor
     {
         FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read);
         Image image = Image.FromStream(stream);
-        RecognizeImageAsync(image);
+        await RecognizeImageAsync(image);
         stream.Close();
     }
 
