@@ -97,6 +97,10 @@ public sealed class PercentProgressBar : ProgressBar
 		{
 			num2 = num;
 		}
+		if (num <= 0)
+		{
+			return 0;
+		}
 		double num3 = (double)num2 / (double)num;
 		// This rounds up, so any progress shows at least 1%. For example, Minimum 0, Maximum 200
 		// and Value 1 gives 0.005, which becomes 1.
