@@ -172,7 +172,7 @@ public static class KeyCombinationHelper
                     if (int.TryParse(item, out int number))
                     {
                         var converter = new KeysConverter();
-                        var key = (Keys)converter.ConvertFromString("D" + item);
+                        var key = (Keys)converter.ConvertFromString("D" + item.Trim());
                         keys |= key;
                     }
                     else
