@@ -341,8 +341,9 @@ public static class ImageExtensions
             var ptwr = bp1Bits.GetBitsPerPixel() / 8;
             var useMuntilThread = width * height > 150000;
             if (useMuntilThread)
-                System.Threading.Tasks.Parallel.For(0, bp1Bits.GetPixelData().Length / ptwr, (rend) =>
+                System.Threading.Tasks.Parallel.For(0, bp1Bits.GetPixelData().Length / ptwr, (pi) =>
                 {
+                    var rend = pi * ptwr;
                     if (bp1Bits.GetPixelData()[rend] != bp2Bits.GetPixelData()[rend]||
                     bp1Bits.GetPixelData()[rend + 1] != bp2Bits.GetPixelData()[rend + 1] ||
                     bp1Bits.GetPixelData()[rend + 2] != bp2Bits.GetPixelData()[rend + 2])
