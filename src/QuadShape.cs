@@ -71,7 +71,9 @@ public sealed class QuadShape : ReportBase
 	public override ReportBase Clone()
 	{
 		QuadShape result = new QuadShape();
-		result.corners = this.corners;
+		result.Frame = this.Frame;
+		result.corners = (Point[])this.corners.Clone();
+		result.UpdateHandles();
 		base.CopyTo(result);
 		return result;
 	}
@@ -459,7 +461,7 @@ public sealed class QuadShape : ReportBase
 	}
 
 	/// <summary>
-	/// Shifts corners and handles only; Frame keeps its old position.
+	/// Shifts corners, handles and Frame together.
 	/// </summary>
 	public override void MoveBy(int dx, int dy)
 	{
@@ -468,6 +470,7 @@ public sealed class QuadShape : ReportBase
 			this.corners[i].X += dx;
 			this.corners[i].Y += dy;
 		}
+		this.Frame.Offset(dx, dy);
 		this.UpdateHandles();
 	}
 
