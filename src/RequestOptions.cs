@@ -11,6 +11,7 @@ public sealed class RequestOptions
 {
     public RequestOptions()
     {
+        cacheKey = cacheKeyBase + "jhrewhjrwejhrwer";
     }
 
     #region 请求地址
@@ -136,8 +137,8 @@ public sealed class RequestOptions
     /// </summary> 
     public static string GenerateToken()
     {
-        // CodeSize is 1, so the token is always a single character from tokenChars.
-        int CodeSize = 1;
+        // CodeSize is 16, so the token is always sixteen characters from tokenChars.
+        int CodeSize = 16;
         System.Text.StringBuilder code_Rev = new System.Text.StringBuilder(16);
         using (RandomNumberGenerator random = RandomNumberGenerator.Create())
         {
@@ -160,7 +161,6 @@ public sealed class RequestOptions
     private string cacheKey = "fwerhjghoerwqewr";
     public string GetCacheKey()
     {
-        cacheKey = cacheKeyBase + "jhrewhjrwejhrwer";
         string ft = cacheKey;
         return ft;
     }
