@@ -585,7 +585,7 @@ public sealed partial class ScreenCatcher
 		// Full-width commas become ASCII commas, and the hex marker is removed from value. The
 		// marker check below uses the trimmed original in text, because value no longer carries
 		// it.
-		value = value.Replace('，', ',').Replace(StringTable.Get(1503818298), string.Empty);
+		value = text.Replace('，', ',').Replace(StringTable.Get(1503818298), string.Empty);
 		color = Color.FromArgb(0, 0, 0);
 		string[] array = value.Split(',');
 		// Three parts are read as decimal channels; for example "12，34，56" gives R=12, G=34, B=56.
@@ -749,26 +749,35 @@ public sealed partial class ScreenCatcher
 		}
 		if (Clipboard.GetDataObject().GetDataPresent(DataFormats.Dib))
 		{
-			// The clipboard DIB starts with the standard 40-byte BITMAPINFOHEADER. Width is at
-			// offset 4, height at 8 and bits per pixel at 14. Only 32-bit data is read directly
-			// here; every other depth falls through to Clipboard.GetImage below.
+			// The clipboard DIB starts with a BITMAPINFOHEADER whose size is at offset 0. Width is
+			// at offset 4, height at 8, bits per pixel at 14 and compression at 16. Only 32-bit data
+			// is read directly here; every other depth falls through to Clipboard.GetImage below.
 			byte[] array = ((MemoryStream)Clipboard.GetData(DataFormats.Dib)).ToArray();
 			int width = BitConverter.ToInt32(array, 4);
 			int height = BitConverter.ToInt32(array, 8);
 			short num = BitConverter.ToInt16(array, 14);
+			int headerSize = BitConverter.ToInt32(array, 0);
+			int compression = BitConverter.ToInt32(array, 16);
+			bool topDown = height < 0;
+			height = Math.Abs(height);
 			if (num == 32)
 			{
 				GCHandle gCHandle = GCHandle.Alloc(array, GCHandleType.Pinned);
 				Bitmap bitmap = null;
 				try
 				{
-					// Pixel data starts right after the 40-byte header. The stride is width * 4
-					// because each 32-bit pixel takes four bytes and needs no row padding.
-					IntPtr intPtr = new IntPtr(gCHandle.AddrOfPinnedObject().ToInt64() + 40);
+					// Pixel data starts after the header, plus any colour masks that follow a 40-byte
+					// header. The stride is width * 4 because each 32-bit pixel takes four bytes and
+					// needs no row padding.
+					int maskBytes = headerSize == 40 ? (compression == 3 ? 12 : (compression == 6 ? 16 : 0)) : 0;
+					IntPtr intPtr = new IntPtr(gCHandle.AddrOfPinnedObject().ToInt64() + headerSize + maskBytes);
 					bitmap = new Bitmap(width, height, width * 4, PixelFormat.Format32bppArgb, intPtr);
-					// DIB rows are stored bottom-up, and a 180° rotation plus a horizontal flip
+					// Bottom-up DIB rows need flipping, and a 180° rotation plus a horizontal flip
 					// amounts to a vertical flip, which puts the first row on top.
-					bitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
+					if (!topDown)
+					{
+						bitmap.RotateFlip(RotateFlipType.Rotate180FlipX);
+					}
 					// The wrapper bitmap reads straight from the pinned array, which the finally
 					// block unpins and which is then released. Drawing into a new bitmap gives the
 					// caller pixels it owns.
