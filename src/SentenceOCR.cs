@@ -328,6 +328,10 @@ internal sealed class ApiHelper
 		{
 			text = ex.Message;
 		}
+		finally
+		{
+			reader.Close();
+		}
 		// Returns the initial text on success, or the WebException message.
 		return text;
 	}
@@ -369,9 +373,10 @@ internal sealed class ApiHelper
 		{
 			global::System.IO.File.Delete(text2);
 		}
+		global::System.IO.FileStream fileStream = null;
 		try
 		{
-			global::System.IO.FileStream fileStream = new global::System.IO.FileStream(text2, global::System.IO.FileMode.Append, global::System.IO.FileAccess.Write, global::System.IO.FileShare.ReadWrite);
+			fileStream = new global::System.IO.FileStream(text2, global::System.IO.FileMode.Append, global::System.IO.FileAccess.Write, global::System.IO.FileShare.ReadWrite);
 			System.Net.HttpWebRequest httpWebRequest = System.Net.WebRequest.Create(baseUrl + key) as System.Net.HttpWebRequest;
 			httpWebRequest.Method = StringTable.ays(1503796063);
 			string text3 = ApiHelper.BuildSignedUrl(StringTable.ays(1503796063), key, string.Empty, string.Empty);
@@ -398,6 +403,13 @@ internal sealed class ApiHelper
 		catch (Exception ex)
 		{
 			text = ex.Message;
+		}
+		finally
+		{
+			if (fileStream != null)
+			{
+				fileStream.Close();
+			}
 		}
 		return text;
 	}
