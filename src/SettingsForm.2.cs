@@ -554,13 +554,13 @@ public sealed partial class SettingsForm : CaptionForm
             }
             else
             {
-                // The path is saved before the folder is read. DirectoryInfo.GetFiles throws
-                // DirectoryNotFoundException if the folder does not exist.
+                // The path is saved before the folder is read. A folder that does not exist is
+                // treated as holding no .gif files.
                 AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                 config.Set.AnimationPath = this.txtAnimationPath.Text;
                 UserDataStore.ApplyOnUiThread(config);
                 DirectoryInfo folder = new DirectoryInfo(this.txtAnimationPath.Text);
-                FileInfo[] gifFiles = folder.GetFiles("*.gif");
+                FileInfo[] gifFiles = folder.Exists ? folder.GetFiles("*.gif") : new FileInfo[0];
                 // A preview starts only if the folder holds at least one .gif; otherwise the same
                 // message as for an empty path is shown.
                 if (gifFiles.Length != 0)
