@@ -359,7 +359,15 @@ public sealed partial class ShadowForm : Form
 		bool flag = Shadow != null;
 		if (flag)
 		{
-			Shadow.UpdateShadow(new Size(GetContentSize().Width + GetShadowDepth() * 2, GetContentSize().Height + GetShadowDepth() * 2));
+			bool flag2 = !GetIsAutoSized();
+			if (flag2)
+			{
+				Shadow.Size = new Size(Size.Width + GetShadowDepth() * 2, Size.Height + GetShadowDepth() * 2);
+			}
+			else
+			{
+				Shadow.UpdateShadow(new Size(GetContentSize().Width + GetShadowDepth() * 2, GetContentSize().Height + GetShadowDepth() * 2));
+			}
 		}
 		SyncShadowLocation();
 	}
