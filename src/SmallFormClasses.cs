@@ -181,7 +181,8 @@ public sealed class PixelBuffer2
         srcBitmapIntPtr = writebmp.BackBuffer;
 
         // Edits go to this managed copy, not the bitmap, until CommitToBitmap copies them back.
-        System.Runtime.InteropServices.Marshal.Copy(srcBitmapIntPtr, GetPixels(), 0, GetPixels().Length);
+        for (int row = 0; row < GetHeight(); row++)
+            System.Runtime.InteropServices.Marshal.Copy(new IntPtr(srcBitmapIntPtr.ToInt64() + (long)row * writebmp.BackBufferStride), GetPixels(), row * GetWidth() * RGB, GetWidth() * RGB);
 
     }
 
@@ -193,7 +194,11 @@ public sealed class PixelBuffer2
 
         // The copy back must happen before Unlock, while the back buffer pointer is still valid
         // for writing.
-        System.Runtime.InteropServices.Marshal.Copy(GetPixels(), 0, srcBitmapIntPtr, GetPixels().Length);
+        int rowBytes = GetWidth() * (GetBitsPerPixel() / 8);
+        for (int row = 0; row < GetHeight(); row++)
+            System.Runtime.InteropServices.Marshal.Copy(GetPixels(), row * rowBytes, new IntPtr(srcBitmapIntPtr.ToInt64() + (long)row * writebmp.BackBufferStride), rowBytes);
+
+        writebmp.AddDirtyRect(new Int32Rect(0, 0, GetWidth(), GetHeight()));
 
         writebmp.Unlock();
 
@@ -281,7 +286,10 @@ public sealed class PixelBuffer2
 
         croppedBitmap.Lock();
 
-        System.Runtime.InteropServices.Marshal.Copy(croppedbuffer, 0, croppedBitmap.BackBuffer, croppedbuffer.Length);
+        for (int row = 0; row < rect.Height; row++)
+            System.Runtime.InteropServices.Marshal.Copy(croppedbuffer, row * rect.Width * RGB, new IntPtr(croppedBitmap.BackBuffer.ToInt64() + (long)row * croppedBitmap.BackBufferStride), rect.Width * RGB);
+
+        croppedBitmap.AddDirtyRect(new Int32Rect(0, 0, rect.Width, rect.Height));
 
         croppedBitmap.Unlock();
 
