@@ -60,8 +60,9 @@ public sealed class SpinnerForm : Form
     {
         _timer = new Timer();
         _timer.Interval = 120;
-        // System.Timers.Timer raises Elapsed on a thread-pool thread, so UpdateChar runs off the
+        // SynchronizingObject marshals Elapsed to the form's thread, so UpdateChar runs on the
         // UI thread.
+        _timer.SynchronizingObject = this;
         _timer.Elapsed += new ElapsedEventHandler(UpdateChar);
         _timer.Start();
     }
