@@ -18,6 +18,9 @@ internal sealed class TableDetector
     {
     }
 
+    [System.Runtime.InteropServices.DllImport("gdi32.dll")]
+    private static extern bool DeleteObject(IntPtr hObject);
+
     /// <summary>
     /// 解析OCR结果并生成表格json
     /// </summary>
@@ -136,7 +139,26 @@ internal sealed class TableDetector
         var croppedGraphics = Graphics.FromImage(cropped);
         croppedGraphics.FillRectangle(Brushes.White, new System.Drawing.Rectangle(0, 0, cropped.Width, cropped.Height));
         croppedGraphics.DrawImage(canvas, 0, 0, new System.Drawing.Rectangle(pTopLeft.X, pTopLeft.Y, width, height), GraphicsUnit.Pixel);
-        System.Drawing.Image.FromHbitmap(cropped.GetHbitmap());
+        IntPtr hBitmap = cropped.GetHbitmap();
+        try
+        {
+            using (System.Drawing.Image.FromHbitmap(hBitmap))
+            {
+            }
+        }
+        finally
+        {
+            try
+            {
+                DeleteObject(hBitmap);
+            }
+            catch (DllNotFoundException)
+            {
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
+        }
         croppedGraphics.Dispose();
 
         // pTopLeft is needed because the block bounds are still in canvas coordinates while the
