@@ -29,6 +29,7 @@ internal static class TextFileIO
         }
         catch (Exception)
         {
+            throw;
         }
     }
 
