@@ -109,7 +109,7 @@ public sealed partial class TranslationService
 			"key=",
 			openlclubKey,
 			"&q=",
-			content,
+			HttpUtility.UrlEncode(content, Encoding.UTF8),
 			"&from=",
 			sourceLan,
 			"&to=",
@@ -355,7 +355,7 @@ public sealed partial class TranslationService
 		try
 		{
 			string machineCode = OcrHelper2.MachineCode;
-			string source = machineCode + "\r\n public class Evaluator\r\n                {\r\n                    public string pcEvaluate(string word)\r\n                    {\r\n                       " + script + "\r\n                    }\r\n                }";
+			string source = machineCode + "\r\n public class Evaluator\r\n                {\r\n                    public string pcEvaluate(string word, string outlang, string targetLan)\r\n                    {\r\n                       " + script + "\r\n                    }\r\n                }";
 			AsmHelper asmHelper = new AsmHelper(CSScript.LoadCode(source, null, false, new string[0]));
 			string text = (string)asmHelper.Invoke("Evaluator.pcEvaluate", new object[]
 			{
@@ -697,8 +697,6 @@ public sealed partial class TranslationService
 			"\r\n"
 		}, StringSplitOptions.None);
 		StringBuilder stringBuilder = new StringBuilder("{\"jsonrpc\":\"2.0\",\"method\":\"LMT_handle_texts\",\"params\":{\"splitting\":\"newlines\",\"texts\":[");
-		stringBuilder.Append(paperTo);
-		stringBuilder.Append("\",\"lang\":{\"target_lang\":\"ZH\",\"source_lang_user_selected\":\"");
 		for (int i = 0; i < array.Length; i++)
 		{
 			string value = array[i].Replace(StringTable.ays(1503809210), "__and__");
@@ -711,8 +709,9 @@ public sealed partial class TranslationService
 				stringBuilder.Append(',');
 			}
 		}
-		stringBuilder.Append(']');
-		stringBuilder.Append('}');
+		stringBuilder.Append("],\"lang\":{\"target_lang\":\"ZH\",\"source_lang_user_selected\":\"");
+		stringBuilder.Append(paperTo);
+		stringBuilder.Append("\"}}}");
 		string s = stringBuilder.ToString();
 		string result2 = TranslationService.PostJson(url, s, authorization);
 		JObject jobject = JObject.Parse(result2);
