@@ -17,6 +17,10 @@ public sealed class UndoHistory
     // 保存当前文本
     public void Push(string value)
     {
+        if (!this.inRedo && value != this.current) // 新的文本使Redo文本堆栈失效
+        {
+            this.redoStack.Clear();
+        }
         this.current = value;
         // After an Undo the next Push is not recorded, so the restored text written back does not
         // become a new entry.
