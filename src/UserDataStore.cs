@@ -317,7 +317,7 @@ public static partial class UserDataStore
                 //补充替换为 carriage return (U+000D)、 line feed (U+000A)、 tab (U+0009) 
                 if (!char.IsWhiteSpace((char)last) || isQuote == true)
                     jsonBuilder.Append((char)last);
-                current = last;
+                current = (current == '\\' && last == '\\') ? -1 : last;
             }
         }
 
