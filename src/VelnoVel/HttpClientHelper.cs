@@ -155,7 +155,14 @@ namespace VelnoVel
                     response = errorResponse;
                     using (errorResponse)
                     {
-                        ReadResponse(options, result);
+                        try
+                        {
+                            ReadResponse(options, result);
+                        }
+                        catch (Exception readEx)
+                        {
+                            result.SetCharset(readEx.Message);
+                        }
                     }
                 }
                 else
