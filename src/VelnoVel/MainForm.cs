@@ -490,6 +490,7 @@ using VelnoVel;
 				// also gets Jpeg.
 				ImageFormat imageFormat = (extension == "png") ? ImageFormat.Png : ((extension == "jpg" || extension == "jpeg") ? ImageFormat.Jpeg : ((extension == "bmp") ? ImageFormat.Bmp : ((extension == "gif") ? ImageFormat.Gif : ImageFormat.Jpeg)));
 				bitmap.Save(memoryStream, imageFormat);
+				bitmap.Dispose();
 				byte[] array = new byte[memoryStream.Length];
 				memoryStream.Position = 0L;
 				memoryStream.Read(array, 0, (int)memoryStream.Length);
@@ -512,7 +513,9 @@ using VelnoVel;
 			// callers receive the exception.
 			byte[] array = Convert.FromBase64String(base64);
 			MemoryStream stream = new MemoryStream(array);
-			Image image = Image.FromStream(stream);
+			Image source = Image.FromStream(stream);
+			Image image = new Bitmap(source);
+			source.Dispose();
 			stream.Close();
 			Image result = image;
 			return result;
