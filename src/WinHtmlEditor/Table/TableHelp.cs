@@ -453,7 +453,7 @@ namespace WinHtmlEditor.Table
                                             // covers is recorded so that no cell is inserted
                                             // there, and the break stops the scan of that row.
                                             var flag = ihtmlTableCell.colSpan > 1 &&
-                                                       ihtmlTableCell.cellIndex + ihtmlTableCell.colSpan > insertIndex;
+                                                       ihtmlTableCell.cellIndex + ihtmlTableCell.colSpan > num3;
                                             if (flag)
                                             {
                                                 for (var k = 0; k < ihtmlTableCell.rowSpan; k++)
@@ -541,7 +541,7 @@ namespace WinHtmlEditor.Table
                         {
                             // An insert below the current cell skips all the rows that cell spans,
                             // so the new row does not cut through it.
-                            row = (IHTMLTableRow)table.insertRow(parentRow.rowIndex + parentCell.rowSpan);
+                            row = (IHTMLTableRow)table.insertRow(parentRow.rowIndex + (parentCell != null ? parentCell.rowSpan : 1));
                         }
                         else
                         {
