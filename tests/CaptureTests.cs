@@ -432,4 +432,18 @@ public class CaptureTests : IDisposable
             Assert.Equal(new Rectangle(150, 120, 100, 80), form.GetShapes()[0].GetBounds());
         }
     }
+
+    // With no animation folder the floating panel loads no frames and starts no timer; the next
+    // capture stops it all the same.
+    [Fact]
+    public void AnAnimationPanelWithoutFramesStopsAndCloses()
+    {
+        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        config.Set.AnimationPath = null;
+        UserDataStore.SaveMainData(config);
+        AnimatedImageForm panel = new AnimatedImageForm();
+        panel.Show();
+        panel.SetIsStopping(true);
+        Assert.True(panel.IsDisposed);
+    }
 }

@@ -176,4 +176,26 @@ public class EditorTests : KeepsSavedFiles
             Assert.Null(package.Workbook.Worksheets[1].Dimension);
         }
     }
+
+    // Text written after an undo starts a new line of history: redo then has nothing to restore.
+    [Fact]
+    public void RedoAfterNewTextKeepsTheNewText()
+    {
+        using (MainForm form = MainTests.Start())
+        {
+            HtmlEditorControl editor = form.AppPaths;
+            editor.LoadHtml("<p>one</p>");
+            Application.DoEvents();
+            editor.LoadHtml("<p>two</p>");
+            Application.DoEvents();
+            editor.Undo();
+            Application.DoEvents();
+            editor.LoadHtml("<p>three</p>");
+            Application.DoEvents();
+
+            editor.Redo();
+            Application.DoEvents();
+            Assert.Equal("<p>three</p>", editor.GetBodyHtml());
+        }
+    }
 }
