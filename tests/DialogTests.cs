@@ -47,4 +47,18 @@ public class DialogTests
             Assert.True(dialog.Visible);
         }
     }
+
+    [Fact]
+    public void ThePreviewWindowShowsItsTwoPicturesSideBySide()
+    {
+        using (ImagePairForm form = new ImagePairForm())
+        {
+            form.Show();
+            Control left = form.ContentPanel.GetChildAtPoint(new System.Drawing.Point(90, 150));
+            Control right = form.ContentPanel.GetChildAtPoint(new System.Drawing.Point(270, 150));
+            Assert.IsType<PictureBox>(left);
+            Assert.IsType<PictureBox>(right);
+            Assert.NotSame(left, right);
+        }
+    }
 }
