@@ -86,4 +86,12 @@ public class ConfigTests
             else File.WriteAllText(log, before);
         }
     }
+
+    // A folder path ending in a backslash closes its string: the later values keep their spaces.
+    [Fact]
+    public void StrippingWhitespaceKeepsTheStringsAfterAPathEndingInABackslash()
+    {
+        string json = "{\"ImgPath\":\"C:\\\\shots\\\\\",\"CatchName\":\"my shot\"}";
+        Assert.Equal(json, UserDataStore.StripJsonWhitespace(json.Replace(",", ",\r\n  ")));
+    }
 }

@@ -334,4 +334,16 @@ public class SettingsTests : IDisposable
         box.SetText("12小时");
         CloseWithButton(form);
     }
+
+    // A start with a folder that does not exist shows the message that an empty path shows.
+    [Fact]
+    public void StartingTheAnimationWithAMissingFolderShowsTheMessage()
+    {
+        SettingsForm form = Open();
+        string folder = Path.Combine(Path.GetTempPath(), "me-missing-" + Guid.NewGuid().ToString("N"));
+        Get<TextBox>(form, "txtAnimationPath").Text = folder;
+        Assert.Equal(1, MainTests.ClosingMessageBoxes(() => Call(form, "OnStartStopAnimation", null, EventArgs.Empty)));
+        Assert.Equal(folder, UserDataStore.LoadOrCreateConfig().Set.AnimationPath);
+        CloseWithButton(form);
+    }
 }
