@@ -281,4 +281,26 @@ public class WebTests
             Assert.False(AudioPlayer.IsPlaying());
         });
     }
+
+    [Fact]
+    public void OpenLcSendsTextWithPlusAndPercentSignsWhole()
+    {
+        using (LocalServer server = new LocalServer("200 OK", "{\"data\":\"ok\"}"))
+        {
+            WithProxy(server.Port, config =>
+            {
+                config.CustomKey.Translate.openlclubKey = "club-key";
+                config.CustomKey.Translate.openlclubName = "club";
+            }, () => Assert.Equal("ok", TranslationService.OpenLcTranslate("C++ = 100%", "en", "zh")));
+            string q = Array.Find(server.Bodies[0].Split('&'), pair => pair.StartsWith("q=")).Substring(2);
+            Assert.Equal("C++ = 100%", Uri.UnescapeDataString(q.Replace('+', ' ')));
+        }
+    }
+
+    [Fact]
+    public void CustomTranslationScriptGetsTheTextAndBothLanguages()
+    {
+        // RunTranslation hands a custom template's script the text, the source and the target code.
+        Assert.Equal("hello|en|zh", TranslationService.InvokeScriptOrEmpty("hello", "return word + \"|\" + outlang + \"|\" + targetLan;", "en", "zh"));
+    }
 }
