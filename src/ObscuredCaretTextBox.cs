@@ -171,6 +171,7 @@ public sealed class ObscuredCaretTextBox : TextBox
                 // Width 100, the right edge is drawn at x = 99.
                 graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
                 pen.Dispose();
+                graphics.Dispose();
             }
             m.Result = IntPtr.Zero;
             ReleaseDC(m.HWnd, hdc);
