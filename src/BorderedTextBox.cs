@@ -149,6 +149,7 @@ public sealed class BorderedTextBox : TextBox
             // and below.
             graphics.DrawRectangle(pen, 0, 0, Width - 1, Height - 1);
             pen.Dispose();
+            graphics.Dispose();
         }
         m.Result = IntPtr.Zero;
         // Every DC taken from GetWindowDC is handed back here.
