@@ -207,4 +207,13 @@ public static class Pipe
         List<TextBlock> blocks;
         Assert.Throws<ArgumentNullException>(() => OcrHelper2.RecognizeLocalLines(Render(), StringTable.Get(1503796127), out blocks));
     }
+
+    // The script editor's format button runs the user's script text through this formatter.
+    [Fact]
+    public void FormattingAScriptKeepsItsWordsAndTheTextAfterTheLastBracket()
+    {
+        // Only the characters of the hidden bracket list (here those of its stand-in token, which
+        // holds '1') are tokens of their own; the words around them must come through unchanged.
+        Assert.Equal("a1b", new CodeFormatter().Format("a1b"));
+    }
 }
