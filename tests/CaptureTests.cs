@@ -446,4 +446,15 @@ public class CaptureTests : IDisposable
         panel.SetIsStopping(true);
         Assert.True(panel.IsDisposed);
     }
+
+    [Fact]
+    public void AHexColourCopiedWithALineBreakIsReadAsAColour()
+    {
+        using (ColorPickerForm picker = new ColorPickerForm())
+        {
+            Color colour;
+            Assert.True(picker.TryParseColor("#FF8000\r\n", out colour));
+            Assert.Equal(Color.FromArgb(255, 128, 0), colour);
+        }
+    }
 }
