@@ -1,6 +1,6 @@
 internal static class ThreadScope
 {
-    internal sealed class ThreadScopedValue : mq<int>, fg, ahb<int>, vy, aav
+    internal sealed class ThreadScopedValue
     {
         private int initialState;
 
