@@ -492,7 +492,7 @@ public static partial class OcrHelper2
         item.SetCachePolicy(ResponseFormat.Text);
 
         string json = http.Send(item, useBuiltIn, false).GetHtml();
-        ek.BaiduOcrResponse root = JsonConvert.DeserializeObject<ek.BaiduOcrResponse>(json);
+        FormulaReply.BaiduOcrResponse root = JsonConvert.DeserializeObject<FormulaReply.BaiduOcrResponse>(json);
 
         if (ShellExtensions.ToInt32(root.errorCode) == 0 && builtInMarker == StringTable.ays(1503833609))
         {

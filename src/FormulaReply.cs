@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The formula reply: errorCode and Result.regions[].lines[][] with each item's type and text.
 /// </summary>
-public sealed class ek
+public sealed class FormulaReply
 {
     public sealed class BaiduOcrResponse
     {
