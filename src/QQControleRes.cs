@@ -290,7 +290,7 @@ public static class ImageExtensions
                 // The unchanged frame's file is overwritten by a single pixel.
                 var bitmap3 = new System.Drawing.Bitmap(1, 1);
                 using (var graphics = System.Drawing.Graphics.FromImage(bitmap3))
-                using (var brush = new System.Drawing.SolidBrush(te.tl.fba))
+                using (var brush = new System.Drawing.SolidBrush(ScrollStitchColors.UnchangedFrameFill))
                     graphics.FillRectangle(brush, 0, 0, bitmap3.Width, bitmap3.Height);
                 GeometryHelper2.SaveImage(bitmap3, Folders[i].GetFileName(), System.Drawing.Imaging.ImageFormat.Png);
                 bitmap3.Dispose();
