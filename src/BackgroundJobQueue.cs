@@ -19,7 +19,7 @@ public static class BackgroundJobQueue
 
     public static void Drain()
     {
-        aoi.jbd<BackgroundJob>(jobs);
+        QueueHelper.Clear<BackgroundJob>(jobs);
     }
 
     private static void ThreadStackRun()
