@@ -59,13 +59,13 @@ public static partial class OcrHelper2
         // without a check.
         if (items.Count <= 1)
         {
-            result = items[0].bxn();
+            result = items[0].GetText();
         }
         else
         {
             for (int i = 0; i < items.Count; i++)
             {
-                int length = items[i].bxn().Length;
+                int length = items[i].GetText().Length;
                 if (length > maxLength)
                 {
                     maxLength = length;
@@ -73,14 +73,14 @@ public static partial class OcrHelper2
 
                 if (i > 0)
                 {
-                    nextLines.Add(items[i].bxn());
+                    nextLines.Add(items[i].GetText());
                 }
             }
 
             string merged = string.Empty;
             for (int index = 0; index < items.Count - 1; index++)
             {
-                string current = items[index].bxn().Trim();
+                string current = items[index].GetText().Trim();
                 // nextLines holds items 1..n-1, so nextLines[index] is always the line that
                 // follows items[index].
                 string next = nextLines[index].Trim();
@@ -168,7 +168,7 @@ public static partial class OcrHelper2
 
             // The loop never handles the final line, so it is appended here trimmed and with no
             // separator after it.
-            string joined = merged + items[items.Count - 1].bxn().Trim();
+            string joined = merged + items[items.Count - 1].GetText().Trim();
             result = joined;
         }
 

@@ -10,7 +10,7 @@ public sealed class OcrResultItem
         text = value;
     }
 
-    public string bxn()
+    public string GetText()
     {
         return text;
     }
