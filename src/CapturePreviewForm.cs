@@ -631,7 +631,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 				int j = 0;
 				while (j < this.textBlocks.Count) {
 					TextBlock block = this.textBlocks[j];
-					Rectangle rectangle = LayoutMath.dpf(block.lik(), block, num);
+					Rectangle rectangle = LayoutMath.Scale(block.lik(), block, num);
 					if (this.IsSelectMode) {
 						if (this.textBlocks.Count > 1) {
 							// By default the text may run to the form's right edge. If the next
@@ -640,10 +640,10 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 							int width = base.Width - rectangle.X;
 							if (j < this.textBlocks.Count - 1 && Math.Abs(this.textBlocks[j + 1].ipw().Y - block.ipw().Y) < 5) {
 								int result;
-								if ((result = LayoutMath.dpf(this.textBlocks[j + 1].ipw().X, block, num) - rectangle.X) > 0) {
+								if ((result = LayoutMath.Scale(this.textBlocks[j + 1].ipw().X, block, num) - rectangle.X) > 0) {
 									width = result;
 								} else {
-									width = Math.Abs(LayoutMath.dpf(this.textBlocks[j + 1].ipw().X, block, num) - LayoutMath.dpf(this.textBlocks[j].ipw().X, block, num));
+									width = Math.Abs(LayoutMath.Scale(this.textBlocks[j + 1].ipw().X, block, num) - LayoutMath.Scale(this.textBlocks[j].ipw().X, block, num));
 								}
 							}
 
@@ -1347,7 +1347,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		/// The block's rectangle, scaled to the shown size, holds the point.
 		/// </summary>
 		public bool Matches(TextBlock block) {
-			return LayoutMath.dpf(block.lik(), block, scaleY).Contains(hitPoint);
+			return LayoutMath.Scale(block.lik(), block, scaleY).Contains(hitPoint);
 		}
 	}
 

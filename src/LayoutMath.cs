@@ -5,12 +5,12 @@ using System.Drawing;
 /// </summary>
 public static class LayoutMath
 {
-    public static Rectangle dpf(Rectangle bounds, TextBlock block, double scale)
+    public static Rectangle Scale(Rectangle bounds, TextBlock block, double scale)
     {
-        return new Rectangle(dpf(bounds.X, block, scale), dpf(bounds.Y, block, scale), dpf(bounds.Width, block, scale), dpf(bounds.Height, block, scale));
+        return new Rectangle(Scale(bounds.X, block, scale), Scale(bounds.Y, block, scale), Scale(bounds.Width, block, scale), Scale(bounds.Height, block, scale));
     }
 
-    public static int dpf(int value, TextBlock block, double scale)
+    public static int Scale(int value, TextBlock block, double scale)
     {
         return (int)(value * scale);
     }
