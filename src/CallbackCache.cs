@@ -5,12 +5,12 @@ internal sealed class CallbackCache
 {
     public static readonly CallbackCache Instance = new CallbackCache();
 
-    public int fdm(OcrModels4.TableCell cell)
+    public int GetLastRow(OcrModels4.TableCell cell)
     {
         return cell.br_row;
     }
 
-    public int fdn(OcrModels4.TableCell cell)
+    public int GetLastColumn(OcrModels4.TableCell cell)
     {
         return cell.br_col;
     }

@@ -309,8 +309,8 @@ public static partial class OcrHelper2
         OcrModels4.ApiResponse response = Newtonsoft.Json.JsonConvert.DeserializeObject<OcrModels4.ApiResponse>(json);
         SpreadsheetModel.SheetGrid grid = new SpreadsheetModel.SheetGrid();
         // Counts are the largest index plus 1, taken through the cached selector delegates.
-        int rowCount = response.tableRes.tables[0].cells.Max(new Func<OcrModels4.TableCell, int>(CallbackCache.Instance.fdm)) + 1;
-        int columnCount = response.tableRes.tables[0].cells.Max(new Func<OcrModels4.TableCell, int>(CallbackCache.Instance.fdn)) + 1;
+        int rowCount = response.tableRes.tables[0].cells.Max(new Func<OcrModels4.TableCell, int>(CallbackCache.Instance.GetLastRow)) + 1;
+        int columnCount = response.tableRes.tables[0].cells.Max(new Func<OcrModels4.TableCell, int>(CallbackCache.Instance.GetLastColumn)) + 1;
         grid.maxcol = columnCount;
         grid.maxrow = rowCount;
         grid.cells = new List<SpreadsheetModel.CellRange>();
