@@ -101,7 +101,7 @@ public sealed class DropDownButton2 : FlatHoverButton
                 if (current.Text == name)
                 {
                     current.ForeColor = AppSettings3.HighlightColor;
-                    Menu.fra = current;
+                    Menu.SelectedMenuItem = current;
                 }
             
         }
@@ -247,7 +247,7 @@ public sealed class DropDownButton2 : FlatHoverButton
             RaiseConfirmed();
             FlatHoverButton button = (FlatHoverButton)sender;
 
-            this.Menu.frc((Control)button, GetIsActive(), GetIsPressed(), GetIsChecked());
+            this.Menu.ShowUnderButton(button, GetIsActive(), GetIsPressed(), GetIsChecked());
         }
     }
 

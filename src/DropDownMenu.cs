@@ -2,16 +2,16 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// The list of a DropDownButton2; fra is the item last marked as selected.
+/// The list of a DropDownButton2; SelectedMenuItem is the item last marked as selected.
 /// </summary>
 public sealed class DropDownMenu : ContextMenuStrip
 {
-    public ToolStripMenuItem fra;
+    public ToolStripMenuItem SelectedMenuItem;
 
     /// <summary>
     /// Opens the list under the button, as wide as the button.
     /// </summary>
-    public void frc(Control button, bool isActive, bool isPressed, bool isChecked)
+    public void ShowUnderButton(Control button, bool isActive, bool isPressed, bool isChecked)
     {
         if (!isActive || !isChecked || Items.Count == 0)
         {
