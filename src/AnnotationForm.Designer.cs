@@ -542,7 +542,7 @@ partial class AnnotationForm
         this.colorPanelButton1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.colorPanelButton1.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.colorPanelButton1.bxw(false);
-        this.colorPanelButton1.bxx(false);
+        this.colorPanelButton1.SetHoverFill(false);
         this.colorPanelButton1.bxv(null);
         this.colorPanelButton1.Location = new System.Drawing.Point(58, 0);
         this.colorPanelButton1.Name = StringTable.ays(1503820243);
@@ -558,7 +558,7 @@ partial class AnnotationForm
         this.colorPanelButton2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.colorPanelButton2.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.colorPanelButton2.bxw(false);
-        this.colorPanelButton2.bxx(false);
+        this.colorPanelButton2.SetHoverFill(false);
         this.colorPanelButton2.bxv(null);
         this.colorPanelButton2.Location = new System.Drawing.Point(108, 0);
         this.colorPanelButton2.Name = StringTable.ays(1503820343);
@@ -942,7 +942,7 @@ partial class AnnotationForm
         this.dropDownButton1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.dropDownButton1.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.dropDownButton1.bxw(false);
-        this.dropDownButton1.bxx(false);
+        this.dropDownButton1.SetHoverFill(false);
         this.dropDownButton1.bxv(null);
         this.dropDownButton1.Location = new System.Drawing.Point(0, 104);
         this.dropDownButton1.Name = StringTable.ays(1503820685);
@@ -958,7 +958,7 @@ partial class AnnotationForm
         this.dropDownButton2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.dropDownButton2.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.dropDownButton2.bxw(false);
-        this.dropDownButton2.bxx(false);
+        this.dropDownButton2.SetHoverFill(false);
         this.dropDownButton2.bxv(null);
         this.dropDownButton2.Location = new System.Drawing.Point(0, 78);
         this.dropDownButton2.Name = StringTable.ays(1503820778);
@@ -974,7 +974,7 @@ partial class AnnotationForm
         this.dropDownButton3.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.dropDownButton3.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.dropDownButton3.bxw(false);
-        this.dropDownButton3.bxx(false);
+        this.dropDownButton3.SetHoverFill(false);
         this.dropDownButton3.bxv(null);
         this.dropDownButton3.Location = new System.Drawing.Point(0, 52);
         this.dropDownButton3.Name = StringTable.ays(1503820791);
@@ -990,7 +990,7 @@ partial class AnnotationForm
         this.dropDownButton4.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.dropDownButton4.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.dropDownButton4.bxw(false);
-        this.dropDownButton4.bxx(false);
+        this.dropDownButton4.SetHoverFill(false);
         this.dropDownButton4.bxv(null);
         this.dropDownButton4.Location = new System.Drawing.Point(0, 26);
         this.dropDownButton4.Name = StringTable.ays(1503820756);
@@ -1006,7 +1006,7 @@ partial class AnnotationForm
         this.dropDownButton5.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.dropDownButton5.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.dropDownButton5.bxw(false);
-        this.dropDownButton5.bxx(false);
+        this.dropDownButton5.SetHoverFill(false);
         this.dropDownButton5.bxv(null);
         this.dropDownButton5.Location = new System.Drawing.Point(0, 0);
         this.dropDownButton5.Name = StringTable.ays(1503820849);
@@ -1209,7 +1209,7 @@ partial class AnnotationForm
         this.trackBarButton1.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.trackBarButton1.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.trackBarButton1.bxw(false);
-        this.trackBarButton1.bxx(true);
+        this.trackBarButton1.SetHoverFill(true);
         this.trackBarButton1.bxv(null);
         this.trackBarButton1.Location = new System.Drawing.Point(167, 0);
         this.trackBarButton1.Name = StringTable.ays(1503821401);
@@ -1258,7 +1258,7 @@ partial class AnnotationForm
         this.trackBarButton2.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.trackBarButton2.Font = new System.Drawing.Font(StringTable.ays(1503818032), 9F);
         this.trackBarButton2.bxw(false);
-        this.trackBarButton2.bxx(true);
+        this.trackBarButton2.SetHoverFill(true);
         this.trackBarButton2.bxv(null);
         this.trackBarButton2.Location = new System.Drawing.Point(0, 0);
         this.trackBarButton2.Name = StringTable.ays(1503821440);

@@ -11,14 +11,6 @@ public sealed class FlatButton2 : FlatHoverButton
         SetBorder(border);
     }
 
-    /// <summary>
-    /// Turns the hover fill on or off (the capture toolbar's buttons).
-    /// </summary>
-    public void bxx(bool hoverFill)
-    {
-        SetHoverFill(hoverFill);
-    }
-
     public void bxv(string[] names)
     {
         itemNames = names;
