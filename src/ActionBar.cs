@@ -75,7 +75,7 @@ public sealed partial class ActionBar : DSkin.DirectUI.DuiBaseControl
 		set
 		{
 			AppSettings3.GetActiveProfile().Invoke(new Action(new TextUpdateContext { Owner = this, NewText = value
-			}.hkf));
+			}.ApplyText));
 		}
 	}
 
@@ -289,7 +289,7 @@ public sealed partial class ActionBar : DSkin.DirectUI.DuiBaseControl
 		/// <summary>
 		/// Runs on the UI thread and puts the new text on the label button.
 		/// </summary>
-		internal void hkf()
+		internal void ApplyText()
 		{
 			this.Owner.duiLabel1.Text = this.NewText;
 		}
