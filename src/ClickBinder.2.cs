@@ -16,7 +16,7 @@ internal sealed partial class ClickBinder
 	private sealed partial class ClickRoot
 	{
 		// A click anywhere on the page takes the focus away from the box being edited.
-		internal void hki(object sender, EventArgs e)
+		internal void FocusRoot(object sender, EventArgs e)
 		{
 			RootControl.Focus();
 		}
@@ -24,12 +24,12 @@ internal sealed partial class ClickBinder
 
 	private sealed partial class ClickContext
 	{
-		internal void hkm(object sender, EventArgs e)
+		internal void OnPanelClick(object sender, EventArgs e)
 		{
 			ClickBinder.RaiseClick(OwnerControl, e);
 		}
 
-		internal void hkn(object sender, EventArgs e)
+		internal void OnLabelClick(object sender, EventArgs e)
 		{
 			ClickBinder.RaiseClick(OwnerControl, e);
 		}

@@ -7,7 +7,7 @@ internal sealed partial class ClickBinder
 	{
 		ClickRoot root = new ClickRoot();
 		root.RootControl = aControl;
-		root.RootControl.Click += new EventHandler(root.hki);
+		root.RootControl.Click += new EventHandler(root.FocusRoot);
 		ClickBinder.BindChildClickHandlers(root.RootControl, root.RootControl);
 	}
 
@@ -27,7 +27,7 @@ internal sealed partial class ClickBinder
 			{
 				if (context.PanelClickHandler == null)
 				{
-					context.PanelClickHandler = new EventHandler(context.hkm);
+					context.PanelClickHandler = new EventHandler(context.OnPanelClick);
 				}
 				control.Click += context.PanelClickHandler;
 				ClickBinder.BindChildClickHandlers(control, context.OwnerControl);
@@ -39,7 +39,7 @@ internal sealed partial class ClickBinder
 				{
 					if (context.LabelClickHandler == null)
 					{
-						context.LabelClickHandler = new EventHandler(context.hkn);
+						context.LabelClickHandler = new EventHandler(context.OnLabelClick);
 					}
 					control.Click += context.LabelClickHandler;
 				}
