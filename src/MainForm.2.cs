@@ -465,7 +465,7 @@ public sealed partial class MainForm : CaptionForm
 					bool matches = this.GetTranslationInterface().Replace("自定义模板-", string.Empty) == customItem.text;
 					if (matches)
 					{
-						this.hrh(out sourceCode, out targetCode);
+						this.ResolveScriptCodes(out sourceCode, out targetCode);
 						result = TranslationService.InvokeScriptOrEmpty(text, customItem.Custom_script, sourceCode, targetCode);
 						break;
 					}
@@ -476,19 +476,19 @@ public sealed partial class MainForm : CaptionForm
 				switch (this.GetTranslationInterface())
 				{
 				case "文本翻译":
-					this.hre(out sourceCode, out targetCode);
+					this.ResolveGoogleCodes(out sourceCode, out targetCode);
 					result = TranslationService.GoogleTranslate(text, sourceCode, targetCode);
 					break;
 				case "表格翻译":
-					this.hrd(out sourceCode, out targetCode);
+					this.ResolveBaiduCodes(out sourceCode, out targetCode);
 					result = TranslationService.BaiduTranslate(text, sourceCode, targetCode);
 					break;
 				case "公式翻译(文本)":
-					this.hrf(out sourceCode, out targetCode);
+					this.ResolveSogouCodes(out sourceCode, out targetCode);
 					result = TranslationService.SogouTranslate(text, sourceCode, targetCode);
 					break;
 				case "公式翻译(表格)":
-					this.hrg(out sourceCode, out targetCode);
+					this.ResolveYoudaoCodes(out sourceCode, out targetCode);
 					result = TranslationService.YoudaoTranslate(text, sourceCode, targetCode);
 					break;
 				case "图像翻译":
@@ -500,7 +500,7 @@ public sealed partial class MainForm : CaptionForm
 					result = TranslationService.DeeplTranslateSafe(text, sourceCode, targetCode);
 					break;
 				case "常规模式(高精度)":
-					this.hrc(out sourceCode, out targetCode);
+					this.ResolveTencentCodes(out sourceCode, out targetCode);
 					result = TranslationService.TencentTranslate(text, sourceCode, targetCode);
 					break;
 				case "文本框":
@@ -508,7 +508,7 @@ public sealed partial class MainForm : CaptionForm
 					result = TranslationService.OpenLcTranslate(text, sourceCode, targetCode);
 					break;
 				case "自动方向":
-					this.hrh(out sourceCode, out targetCode);
+					this.ResolveScriptCodes(out sourceCode, out targetCode);
 					break;
 				}
 			}
@@ -724,32 +724,32 @@ public sealed partial class MainForm : CaptionForm
 		targetCode = codes[Array.IndexOf(labels, this.TransLanguageBox.GetText()) + 1];
 	}
 
-	private void hre(out string sourceCode, out string targetCode)
+	private void ResolveGoogleCodes(out string sourceCode, out string targetCode)
 	{
 		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetD.CodeOne, TranslationService.LanguageCodeSetD.CodeTwo, TranslationService.LanguageCodeSetD.CodeThree, TranslationService.LanguageCodeSetD.CodeFour, TranslationService.LanguageCodeSetD.CodeFive, TranslationService.LanguageCodeSetD.CodeSix, TranslationService.LanguageCodeSetD.CodeSeven, TranslationService.LanguageCodeSetD.CodeEight }, out sourceCode, out targetCode);
 	}
 
-	private void hrd(out string sourceCode, out string targetCode)
+	private void ResolveBaiduCodes(out string sourceCode, out string targetCode)
 	{
 		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetA.CodeOne, TranslationService.LanguageCodeSetA.CodeTwo, TranslationService.LanguageCodeSetA.CodeThree, TranslationService.LanguageCodeSetA.CodeFour, TranslationService.LanguageCodeSetA.CodeFive, TranslationService.LanguageCodeSetA.CodeSix, TranslationService.LanguageCodeSetA.CodeSeven, TranslationService.LanguageCodeSetA.CodeEight }, out sourceCode, out targetCode);
 	}
 
-	private void hrf(out string sourceCode, out string targetCode)
+	private void ResolveSogouCodes(out string sourceCode, out string targetCode)
 	{
 		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetC.CodeOne, TranslationService.LanguageCodeSetC.CodeTwo, TranslationService.LanguageCodeSetC.CodeThree, TranslationService.LanguageCodeSetC.CodeFour, TranslationService.LanguageCodeSetC.CodeFive, TranslationService.LanguageCodeSetC.CodeSix, TranslationService.LanguageCodeSetC.CodeSeven, TranslationService.LanguageCodeSetC.CodeEight }, out sourceCode, out targetCode);
 	}
 
-	private void hrg(out string sourceCode, out string targetCode)
+	private void ResolveYoudaoCodes(out string sourceCode, out string targetCode)
 	{
 		this.ResolveCodes(new string[] { TranslationService.LanguageCodeSetF.CodeOne, TranslationService.LanguageCodeSetF.CodeTwo, TranslationService.LanguageCodeSetF.CodeThree, TranslationService.LanguageCodeSetF.CodeFour, TranslationService.LanguageCodeSetF.CodeFive, TranslationService.LanguageCodeSetF.CodeSix, TranslationService.LanguageCodeSetF.CodeSeven, TranslationService.LanguageCodeSetF.CodeEight }, out sourceCode, out targetCode);
 	}
 
-	private void hrc(out string sourceCode, out string targetCode)
+	private void ResolveTencentCodes(out string sourceCode, out string targetCode)
 	{
 		this.ResolveSecondaryLabels(out sourceCode, out targetCode);
 	}
 
-	private void hrh(out string sourceCode, out string targetCode)
+	private void ResolveScriptCodes(out string sourceCode, out string targetCode)
 	{
 		this.ResolveSecondaryLabels(out sourceCode, out targetCode);
 	}
