@@ -40,7 +40,7 @@ public sealed class ImagePlaylist : PictureBox
     /// <summary>
     /// Adds a picture at the end of the list and shows it.
     /// </summary>
-    public void jae(Image image)
+    public void AddImage(Image image)
     {
         this.images.Add(image);
         this.index = this.images.Count - 1;

@@ -102,7 +102,7 @@ public sealed partial class MainForm : CaptionForm
 			// the playlist its own copy of the bitmap.
 			if (!isReplay)
 			{
-				this.PlaylistManager.jae((Image)image.Clone());
+				this.PlaylistManager.AddImage((Image)image.Clone());
 			}
 			// hra() is called again for each branch. If no mode matches, ResultText stays empty
 			// and lastResultLabel becomes an empty string.
