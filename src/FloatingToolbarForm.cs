@@ -396,9 +396,9 @@ public sealed partial class FloatingToolbarForm : Form
         dragHandle.Image = IconFactory.CreateCrosshairIcon();
         state.hoverColor = Color.FromArgb(167, 167, 167);
         state.normalColor = Color.FromArgb(100, 100, 100);
-        state.pictureBox.MouseHover += new EventHandler(state.jmh);
-        state.pictureBox.MouseUp += new MouseEventHandler(state.jmh);
-        state.pictureBox.MouseLeave += new EventHandler(state.jmi);
+        state.pictureBox.MouseHover += new EventHandler(state.ShowHoverColor);
+        state.pictureBox.MouseUp += new MouseEventHandler(state.ShowHoverColor);
+        state.pictureBox.MouseLeave += new EventHandler(state.ShowNormalColor);
     }
 
     public static void RemoveMenuSuffixes(DSkinContextMenuStrip menu)
@@ -1664,12 +1664,12 @@ public sealed partial class FloatingToolbarForm : Form
         /// <summary>
         /// The button is drawn in the hover colour while the pointer rests on it or after a click.
         /// </summary>
-        internal void jmh(object sender, EventArgs e)
+        internal void ShowHoverColor(object sender, EventArgs e)
         {
             this.pictureBox.BackColor = this.hoverColor;
         }
 
-        internal void jmi(object sender, EventArgs e)
+        internal void ShowNormalColor(object sender, EventArgs e)
         {
             this.pictureBox.BackColor = this.normalColor;
         }
