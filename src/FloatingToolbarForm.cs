@@ -467,8 +467,8 @@ public sealed partial class FloatingToolbarForm : Form
     }
 
     /// <summary>
-    /// Stacks every panel control vertically as 30 by 30 cells scaled by DpiScaler.dri. Height is
-    /// the sum of the visible heights plus 10; toolButton5 starts hidden and adds nothing. If dri
+    /// Stacks every panel control vertically as 30 by 30 cells scaled by DpiHelper.ScaleByDpi. Height is
+    /// the sum of the visible heights plus 10; toolButton5 starts hidden and adds nothing. If ScaleByDpi
     /// returned its input, nine visible controls would give 270 + 10 = 280.
     /// </summary>
     public void LayoutTopStack()

@@ -12,8 +12,8 @@ public static class IconFactory2
     public static System.Drawing.Image CrosshairIcon()
     {
         // Each icon method draws into a new bitmap whose untouched pixels stay transparent. The
-        // caller owns the returned image and must dispose it. Most pens are 1f wide whatever dri
-        // returns; only some icons use dri-scaled widths.
+        // caller owns the returned image and must dispose it. Most pens are 1f wide whatever ScaleByDpi
+        // returns; only some icons use ScaleByDpi-scaled widths.
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -21,7 +21,7 @@ public static class IconFactory2
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-                // The ring radius dri(6) lies inside the tick length dri(8), so every tick crosses
+                // The ring radius ScaleByDpi(6) lies inside the tick length ScaleByDpi(8), so every tick crosses
                 // the ring.
                 DrawCenteredCircle(graphics, pen, point, DpiHelper.ScaleByDpi(6));
                 int num = DpiHelper.ScaleByDpi(8);
@@ -43,7 +43,7 @@ public static class IconFactory2
     public static System.Drawing.Image CloseIcon(System.Drawing.Color color)
     {
         // 28 px, like the other window-button icons. color fills the whole background, while the
-        // mark uses the active border colour at alpha 200 with a dri(2) pen.
+        // mark uses the active border colour at alpha 200 with a ScaleByDpi(2) pen.
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(28), DpiHelper.ScaleByDpi(28));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -163,7 +163,7 @@ public static class IconFactory2
     {
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
-        // Smaller half-size dri(6): box (9,9,12,12) at 30 px. The lines lie at x 15 and y 15 from
+        // Smaller half-size ScaleByDpi(6): box (9,9,12,12) at 30 px. The lines lie at x 15 and y 15 from
         // 9 to 21, and no box is drawn.
         int num = DpiHelper.ScaleByDpi(6);
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num, point.Y - num, num * 2, num * 2);
@@ -206,7 +206,7 @@ public static class IconFactory2
     public static System.Drawing.Image TextBoxIcon(System.Drawing.Color color)
     {
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
-        // The centre is moved down by dri(2), so at 30 px the tile is (7,9,16,16) and its bottom
+        // The centre is moved down by ScaleByDpi(2), so at 30 px the tile is (7,9,16,16) and its bottom
         // edge sits at 25 instead of 23.
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 + DpiHelper.ScaleByDpi(2));
         int num = DpiHelper.ScaleByDpi(8);
@@ -311,7 +311,7 @@ public static class IconFactory2
                 using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
                 {
                     // The disc is filled white, then the text goes in, then the ring on top. The
-                    // centre is moved dri(2) down, giving box (7,9,16,16) at 30 px.
+                    // centre is moved ScaleByDpi(2) down, giving box (7,9,16,16) at 30 px.
                     graphics.FillEllipse(brush, rect);
                 }
                 // isText picks one string at 10 pt; otherwise a different string is drawn at 9 pt.
@@ -348,7 +348,7 @@ public static class IconFactory2
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(30), DpiHelper.ScaleByDpi(30));
         System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
         int num = DpiHelper.ScaleByDpi(8);
-        // The box is shifted right by dri(2), leaving room at the left: (9,7,16,16) at 30 px.
+        // The box is shifted right by ScaleByDpi(2), leaving room at the left: (9,7,16,16) at 30 px.
         System.Drawing.Rectangle rectangle = new System.Drawing.Rectangle(point.X - num + DpiHelper.ScaleByDpi(2), point.Y - num, num * 2, num * 2);
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
@@ -409,7 +409,7 @@ public static class IconFactory2
                 }
                 System.Drawing.Font font = new System.Drawing.Font(StringTable.ays(1503818032), 10f, System.Drawing.FontStyle.Regular);
                 DrawLeadingText(graphics, text, font, System.Drawing.Color.Gray, rect);
-                // The underline lies dri(2) below the white tile, outside it. At 30 px the tile is
+                // The underline lies ScaleByDpi(2) below the white tile, outside it. At 30 px the tile is
                 // (7,7,16,16) and the line is at y 25 from x 7 to 23. Only the tile is filled, so
                 // the rest of the bitmap stays transparent.
                 graphics.DrawLine(pen, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height + num2), new System.Drawing.Point(rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height + num2));
@@ -423,7 +423,7 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image BannerIcon(System.Drawing.Color color, string text, int width, System.Drawing.Color backColor)
     {
-        // width is used as given, with no dri scaling, while the height is dri(30). The text band
+        // width is used as given, with no ScaleByDpi scaling, while the height is ScaleByDpi(30). The text band
         // spans the full width, is two num tall and is centred vertically: with width 100 and a 30
         // px height it is (0,7,100,16).
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(width, DpiHelper.ScaleByDpi(30));
@@ -646,7 +646,7 @@ public static class IconFactory2
                 using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
                 {
                     // Three bullets on the box's left edge at the top, bottom and middle rows,
-                    // dri(2) in from the top and bottom: rows y 9, 21 and 15 for box (9,7,16,16).
+                    // ScaleByDpi(2) in from the top and bottom: rows y 9, 21 and 15 for box (9,7,16,16).
                     IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + num), DpiHelper.ScaleByDpi(1));
                     IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height - num), DpiHelper.ScaleByDpi(1));
                     IconFactory.FillSquare(graphics, brush, new System.Drawing.Point(rectangle.X, rectangle.Y + rectangle.Height / 2), DpiHelper.ScaleByDpi(1));
@@ -755,7 +755,7 @@ public static class IconFactory2
                 int num2 = DpiHelper.ScaleByDpi(4);
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                 // Selected draws the dot as an outline only; not selected fills it. The dot sits
-                // num2 up and left of the centre: (11,11) with radius dri(2) at 30 px.
+                // num2 up and left of the centre: (11,11) with radius ScaleByDpi(2) at 30 px.
                 if (selected)
                 {
                     DrawCenteredCircle(graphics, pen, new System.Drawing.Point(point.X - num2, point.Y - num2), DpiHelper.ScaleByDpi(2));
@@ -826,7 +826,7 @@ public static class IconFactory2
         graphics.DrawPolygon(pen, array);
         // Outer sound wave: the right part of an ellipse from -75° to +75°. GDI+ measures these
         // angles clockwise from the positive x-axis, so the sweep is centred on the right. The
-        // ellipse width is a fixed dri(10) rather than a share of rect, so it does not follow
+        // ellipse width is a fixed ScaleByDpi(10) rather than a share of rect, so it does not follow
         // rect's size.
         graphics.DrawArc(pen, new System.Drawing.Rectangle(rect.X + rect.Width / 2, rect.Y + rect.Width / 10, DpiHelper.ScaleByDpi(10), rect.Width - rect.Width / 10), -75f, 150f);
         // Inner wave: same ellipse height, box moved left to a sixth of rect's width, and a
@@ -897,8 +897,8 @@ public static class IconFactory2
         IconFactory.FillSquare(graphics, brush, array[1], DpiHelper.ScaleByDpi(2));
         IconFactory.FillSquare(graphics, brush, array[2], DpiHelper.ScaleByDpi(2));
         IconFactory.FillSquare(graphics, brush, array[3], DpiHelper.ScaleByDpi(2));
-        // Each handle is outlined as a square of half-side dri(2). DrawRectangle covers width + 1
-        // pixels, so at dri(2) = 2 each handle is 5 px across.
+        // Each handle is outlined as a square of half-side ScaleByDpi(2). DrawRectangle covers width + 1
+        // pixels, so at ScaleByDpi(2) = 2 each handle is 5 px across.
         DrawCenteredRectangle(graphics, pen, array[0], DpiHelper.ScaleByDpi(2));
         DrawCenteredRectangle(graphics, pen, array[1], DpiHelper.ScaleByDpi(2));
         DrawCenteredRectangle(graphics, pen, array[2], DpiHelper.ScaleByDpi(2));
@@ -919,7 +919,7 @@ public static class IconFactory2
             using (System.Drawing.Pen pen = new System.Drawing.Pen(color, 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
-                // A box of half-size dri(7), (8,8,14,14) at 30 px, with a 5 px square at the
+                // A box of half-size ScaleByDpi(7), (8,8,14,14) at 30 px, with a 5 px square at the
                 // centre.
                 graphics.DrawRectangle(pen, rectangle);
                 DrawCenteredRectangle(graphics, pen, point, DpiHelper.ScaleByDpi(2));
@@ -969,7 +969,7 @@ public static class IconFactory2
     /// </summary>
     public static System.Drawing.Image SizedTextIcon(System.Drawing.Color color, System.Drawing.Size size)
     {
-        // The bitmap is made at exactly the size given, with no dri scaling. A zero or negative
+        // The bitmap is made at exactly the size given, with no ScaleByDpi scaling. A zero or negative
         // width or height makes the Bitmap constructor throw ArgumentException.
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(size.Width, size.Height);
         System.Drawing.Rectangle rect = new System.Drawing.Rectangle(0, 0, size.Width, size.Height);
@@ -1180,7 +1180,7 @@ public static class IconFactory2
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                 int num = DpiHelper.ScaleByDpi(8);
-                // The bin centre sits a quarter of num above the bitmap centre, then dri(1) back
+                // The bin centre sits a quarter of num above the bitmap centre, then ScaleByDpi(1) back
                 // down. With 30 px and num = 8 that gives (15, 15 - 2 + 1) = (15,14).
                 System.Drawing.Point location = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2 - num / 4 + DpiHelper.ScaleByDpi(1));
                 // Bin body: left edge four fifths of num left of centre, top half a num above
@@ -1429,7 +1429,7 @@ public static class IconFactory2
         {
             using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
             {
-                // The pen is dri(1) wide, so unlike the 1f pens elsewhere its width follows dri.
+                // The pen is ScaleByDpi(1) wide, so unlike the 1f pens elsewhere its width follows ScaleByDpi.
                 using (System.Drawing.Pen pen = new System.Drawing.Pen(color, (float)DpiHelper.ScaleByDpi(1)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
@@ -1584,7 +1584,7 @@ public static class IconFactory2
                     // With radius 15 it is (5,48,90,30), wider than the circle so the caption can
                     // run past it.
                     System.Drawing.Rectangle rect2 = new System.Drawing.Rectangle(point.X - num * 3, point.Y + num, num * 6, num * 2);
-                    // Pixel-unit font, so the caption is dri(11) pixels tall whatever DPI the
+                    // Pixel-unit font, so the caption is ScaleByDpi(11) pixels tall whatever DPI the
                     // Graphics reports.
                     using (System.Drawing.Font font = new System.Drawing.Font(StringTable.ays(1503818032), (float)DpiHelper.ScaleByDpi(11), System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel))
                     {
@@ -1887,7 +1887,7 @@ public static class IconFactory2
                 int num2 = DpiHelper.ScaleByDpi(2);
                 FillSelectionBackground(graphics, bitmap, selected);
                 // The same three lines as TripleLinesIcon, on a 30 px bitmap: x 8 to 22 at y 10,
-                // 15 and 20, with a dri(2) pen in the given colour.
+                // 15 and 20, with a ScaleByDpi(2) pen in the given colour.
                 graphics.DrawLine(pen, point.X - num - num2, point.Y - num, point.X + num + num2, point.Y - num);
                 graphics.DrawLine(pen, point.X - num - num2, point.Y, point.X + num + num2, point.Y);
                 graphics.DrawLine(pen, point.X - num - num2, point.Y + num, point.X + num + num2, point.Y + num);
@@ -1910,7 +1910,7 @@ public static class IconFactory2
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
                 int num = DpiHelper.ScaleByDpi(5);
                 FillSelectionBackground(graphics, bitmap, selected);
-                // A cross with arms of num = dri(5) and a dri(2) pen, drawn after the background
+                // A cross with arms of num = ScaleByDpi(5) and a ScaleByDpi(2) pen, drawn after the background
                 // so it stays visible.
                 graphics.DrawLine(pen, point.X - num, point.Y - num, point.X + num, point.Y + num);
                 graphics.DrawLine(pen, point.X + num, point.Y - num, point.X - num, point.Y + num);
@@ -1940,12 +1940,12 @@ public static class IconFactory2
     /// <param name="isOk">是否成功</param>
     public static System.Drawing.Image StatusIcon(bool isOk)
     {
-        // 25 px square, smaller than the other icons. With dri(n) = n the centre is (12,12) and
+        // 25 px square, smaller than the other icons. With ScaleByDpi(n) = n the centre is (12,12) and
         // the disc of radius 10 spans 2 to 22, leaving a 2 px margin.
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(25), DpiHelper.ScaleByDpi(25));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
-            // White strokes dri(2) wide, drawn over the filled disc.
+            // White strokes ScaleByDpi(2) wide, drawn over the filled disc.
             using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(255, 255, 255), (float)DpiHelper.ScaleByDpi(2)))
             {
                 using (System.Drawing.SolidBrush greenBrush = new System.Drawing.SolidBrush(System.Drawing.Color.FromArgb(51, 182, 56)))
@@ -1956,8 +1956,8 @@ public static class IconFactory2
                         System.Drawing.Point center = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
                         int bigRadius = DpiHelper.ScaleByDpi(10);
                         int num = DpiHelper.ScaleByDpi(5);
-                        // num2 is a fifth of dri(5) in whole pixels and sets the tick's
-                        // proportions. When dri(5) is below 5 it becomes 0, and the tick turns
+                        // num2 is a fifth of ScaleByDpi(5) in whole pixels and sets the tick's
+                        // proportions. When ScaleByDpi(5) is below 5 it becomes 0, and the tick turns
                         // into a V whose arms both end at the centre.
                         int num2 = DpiHelper.ScaleByDpi(5) / 5;
                         // In both branches the filled disc is drawn before the white strokes; in
@@ -1972,7 +1972,7 @@ public static class IconFactory2
                         {
                             FillCenteredCircle(graphics, greenBrush, center, bigRadius);
                             // Both tick strokes end at the same point (center.X - 2·num2, center.Y
-                            // + 4·num2), which forms the bend. With a 25 px bitmap and dri(5) = 5:
+                            // + 4·num2), which forms the bend. With a 25 px bitmap and ScaleByDpi(5) = 5:
                             // centre (12,12), num2 = 1, short stroke (6,11)→(10,16), long stroke
                             // (18,8)→(10,16).
                             graphics.DrawLine(pen, center.X - num - num2, center.Y - num + num2 * 4, center.X - num2 * 2, center.Y + num2 * 4);
