@@ -45,7 +45,7 @@ public sealed class CaptchaForm : Form
         panel.Controls.Add(label2);
         RoundedPanel qrPanel = new RoundedPanel();
         qrPanel.BackColor = Color.White;
-        qrPanel.SetBorderColor(ControlFactory.iur);
+        qrPanel.SetBorderColor(ControlFactory.BorderColor);
         qrPanel.SetBorderWidth(1);
         qrPanel.SetCornerRadius(DpiHelper.ScaleByDpi(8));
         qrPanel.Size = new Size(DpiHelper.ScaleByDpi(200), DpiHelper.ScaleByDpi(200));

@@ -18,7 +18,7 @@ public static class ControlFactory
     public static Color PanelColor = Color.FromArgb(249, 250, 251);
 
     // 边框色
-    public static Color iur = Color.FromArgb(229, 231, 235);
+    public static Color BorderColor = Color.FromArgb(229, 231, 235);
 
     public static Font 标题粗体 = new Font("微软雅黑", 14F, FontStyle.Bold);
 

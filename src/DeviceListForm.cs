@@ -75,7 +75,7 @@ public sealed class DeviceListForm : Form
 				devicePanel.Size = new Size(DpiHelper.ScaleByDpi(350), DpiHelper.ScaleByDpi(90));
 				devicePanel.Location = new Point(DpiHelper.ScaleByDpi(5), num);
 				devicePanel.SetBorderWidth(1);
-				devicePanel.SetBorderColor(ControlFactory.iur);
+				devicePanel.SetBorderColor(ControlFactory.BorderColor);
 				Label label2 = new Label
 				{
 					Text = entry.Row.Device.Name,
