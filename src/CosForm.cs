@@ -3,23 +3,22 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// Settings dialog for uploading to Tencent COS: secret id (bjr), secret key (bjn), bucket (bjp),
-/// region (bjq) and path (bjo). The opener fills the boxes and reads them back when bjm is
-/// clicked.
+/// Settings dialog for uploading to Tencent COS: secret id, secret key, bucket, region and path.
+/// The opener fills the boxes and reads them back when SaveButton is clicked.
 /// </summary>
 public sealed class CosForm : Form
 {
-    public TextBox bjr;
+    public TextBox SecretIdBox;
 
-    public TextBox bjn;
+    public TextBox SecretKeyBox;
 
-    public TextBox bjp;
+    public TextBox BucketBox;
 
-    public TextBox bjq;
+    public TextBox RegionBox;
 
-    public TextBox bjo;
+    public TextBox PathBox;
 
-    public Button bjm;
+    public Button SaveButton;
 
     public CosForm()
     {
@@ -46,16 +45,16 @@ public sealed class CosForm : Form
     private void InitializeComponent()
     {
         this.SuspendLayout();
-        this.bjr = CreateRow(20, "SecretId");
-        this.bjn = CreateRow(56, "SecretKey");
-        this.bjp = CreateRow(92, "Bucket");
-        this.bjq = CreateRow(128, "Region");
-        this.bjo = CreateRow(164, "Path");
-        this.bjm = new Button();
-        this.bjm.Location = new Point(300, 206);
-        this.bjm.Size = new Size(80, 28);
-        this.bjm.Text = "保存";
-        this.Controls.Add(this.bjm);
+        this.SecretIdBox = CreateRow(20, "SecretId");
+        this.SecretKeyBox = CreateRow(56, "SecretKey");
+        this.BucketBox = CreateRow(92, "Bucket");
+        this.RegionBox = CreateRow(128, "Region");
+        this.PathBox = CreateRow(164, "Path");
+        this.SaveButton = new Button();
+        this.SaveButton.Location = new Point(300, 206);
+        this.SaveButton.Size = new Size(80, 28);
+        this.SaveButton.Text = "保存";
+        this.Controls.Add(this.SaveButton);
         this.BackColor = Color.White;
         this.ClientSize = new Size(400, 250);
         this.FormBorderStyle = FormBorderStyle.FixedDialog;

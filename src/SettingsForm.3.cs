@@ -473,13 +473,13 @@ public sealed partial class SettingsForm : CaptionForm
             {
                 cosHolder = new CosDialogHolder();
                 cosHolder.cosForm = new CosForm();
-                cosHolder.cosForm.bjr.Text = config.Set.Cos_secret_id;
-                cosHolder.cosForm.bjn.Text = config.Set.Cos_secret_key;
-                cosHolder.cosForm.bjp.Text = config.Set.Cos_Bucket;
-                cosHolder.cosForm.bjq.Text = config.Set.Cos_region;
-                cosHolder.cosForm.bjo.Text = config.Set.Cos_path;
+                cosHolder.cosForm.SecretIdBox.Text = config.Set.Cos_secret_id;
+                cosHolder.cosForm.SecretKeyBox.Text = config.Set.Cos_secret_key;
+                cosHolder.cosForm.BucketBox.Text = config.Set.Cos_Bucket;
+                cosHolder.cosForm.RegionBox.Text = config.Set.Cos_region;
+                cosHolder.cosForm.PathBox.Text = config.Set.Cos_path;
                 cosHolder.cosForm.Show();
-                cosHolder.cosForm.bjm.Click += new EventHandler(cosHolder.SaveCosSettings);
+                cosHolder.cosForm.SaveButton.Click += new EventHandler(cosHolder.SaveCosSettings);
             }
             else
             {
@@ -840,11 +840,11 @@ public sealed partial class SettingsForm : CaptionForm
         public void SaveCosSettings(object sender, EventArgs e)
         {
             AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-            config.Set.Cos_secret_id = this.cosForm.bjr.Text;
-            config.Set.Cos_secret_key = this.cosForm.bjn.Text;
-            config.Set.Cos_Bucket = this.cosForm.bjp.Text;
-            config.Set.Cos_region = this.cosForm.bjq.Text;
-            config.Set.Cos_path = this.cosForm.bjo.Text;
+            config.Set.Cos_secret_id = this.cosForm.SecretIdBox.Text;
+            config.Set.Cos_secret_key = this.cosForm.SecretKeyBox.Text;
+            config.Set.Cos_Bucket = this.cosForm.BucketBox.Text;
+            config.Set.Cos_region = this.cosForm.RegionBox.Text;
+            config.Set.Cos_path = this.cosForm.PathBox.Text;
             UserDataStore.ApplyOnUiThread(config);
             this.cosForm.Close();
         }
