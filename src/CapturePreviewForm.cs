@@ -631,36 +631,36 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 				int j = 0;
 				while (j < this.textBlocks.Count) {
 					TextBlock block = this.textBlocks[j];
-					Rectangle rectangle = LayoutMath.Scale(block.lik(), block, num);
+					Rectangle rectangle = LayoutMath.Scale(block.GetBounds(), block, num);
 					if (this.IsSelectMode) {
 						if (this.textBlocks.Count > 1) {
 							// By default the text may run to the form's right edge. If the next
 							// block's Y differs by less than 5, the width is limited to the gap
 							// before that block.
 							int width = base.Width - rectangle.X;
-							if (j < this.textBlocks.Count - 1 && Math.Abs(this.textBlocks[j + 1].ipw().Y - block.ipw().Y) < 5) {
+							if (j < this.textBlocks.Count - 1 && Math.Abs(this.textBlocks[j + 1].GetLeftTop().Y - block.GetLeftTop().Y) < 5) {
 								int result;
-								if ((result = LayoutMath.Scale(this.textBlocks[j + 1].ipw().X, block, num) - rectangle.X) > 0) {
+								if ((result = LayoutMath.Scale(this.textBlocks[j + 1].GetLeftTop().X, block, num) - rectangle.X) > 0) {
 									width = result;
 								} else {
-									width = Math.Abs(LayoutMath.Scale(this.textBlocks[j + 1].ipw().X, block, num) - LayoutMath.Scale(this.textBlocks[j].ipw().X, block, num));
+									width = Math.Abs(LayoutMath.Scale(this.textBlocks[j + 1].GetLeftTop().X, block, num) - LayoutMath.Scale(this.textBlocks[j].GetLeftTop().X, block, num));
 								}
 							}
 
 							try {
-								if (!ShellExtensions.IsNullOrBlank(block.lin())) {
-									// The drawn text bounds are passed to ipx.
+								if (!ShellExtensions.IsNullOrBlank(block.GetText())) {
+									// The drawn text bounds are passed to SetDrawnBounds.
 									// FindBlockUnderLocation later tests clicks in select mode
 									// against them.
-									this.DrawFittedText(canvas, rectangle, block.lin(), width, Color.White, "Microsoft YaHei", out rectangle);
-									this.textBlocks[j].ipx(rectangle);
+									this.DrawFittedText(canvas, rectangle, block.GetText(), width, Color.White, "Microsoft YaHei", out rectangle);
+									this.textBlocks[j].SetDrawnBounds(rectangle);
 								}
 							} catch {
 							}
-						} else if (!ShellExtensions.IsNullOrBlank(block.lin())) {
+						} else if (!ShellExtensions.IsNullOrBlank(block.GetText())) {
 							int width2 = base.Width - rectangle.X;
-							this.DrawFittedText(canvas, rectangle, block.lin(), width2, Color.White, "Microsoft YaHei", out rectangle);
-							this.textBlocks[j].ipx(rectangle);
+							this.DrawFittedText(canvas, rectangle, block.GetText(), width2, Color.White, "Microsoft YaHei", out rectangle);
+							this.textBlocks[j].SetDrawnBounds(rectangle);
 						}
 					} else {
 						canvas.DrawRectangle(pen, rectangle);
@@ -873,8 +873,8 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 	}
 	
 	/// <summary>
-	/// Select mode matches clicks against the drawn text bounds and copies lin(). Outline mode
-	/// matches scaled image positions and copies lil().
+	/// Select mode matches clicks against the drawn text bounds and copies the block's text.
+	/// Outline mode matches scaled image positions and copies it too.
 	/// </summary>
 	private void OnPictureMouseUp(object l, DuiMouseEventArgs m) {
 		if (m.Button == MouseButtons.Left && m.Clicks == 1) {
@@ -885,14 +885,14 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 					// drag rather than a mouse move.
 					if (block != null && IsNearMouseDown(base.Location)) {
 						// 添加文本到系统剪切板
-						ShellExtensions.InvokeOnUiAction(block.lin());
+						ShellExtensions.InvokeOnUiAction(block.GetText());
 						ShellExtensions.RunOnUiThread("copy success");
 					}
 				} else {
 					TextBlock block2 = this.FindBlockUnderPointer(m.Location);
 					if (block2 != null && IsNearMouseDown(base.Location)) {
 						// 添加文本到系统剪切板
-						ShellExtensions.InvokeOnUiAction(block2.lil());
+						ShellExtensions.InvokeOnUiAction(block2.GetText());
 						ShellExtensions.RunOnUiThread("copy success");
 					}
 				}
@@ -1347,7 +1347,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		/// The block's rectangle, scaled to the shown size, holds the point.
 		/// </summary>
 		public bool Matches(TextBlock block) {
-			return LayoutMath.Scale(block.lik(), block, scaleY).Contains(hitPoint);
+			return LayoutMath.Scale(block.GetBounds(), block, scaleY).Contains(hitPoint);
 		}
 	}
 
@@ -1355,7 +1355,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		public Point targetPoint;
 
 		public bool Matches(TextBlock block) {
-			return block.lik().Contains(targetPoint);
+			return block.GetBounds().Contains(targetPoint);
 		}
 	}
 

@@ -90,14 +90,14 @@ public static partial class OcrHelper2
             for (int i = 0; i < root.result.Count; i++)
             {
                 TextBlock block = new TextBlock();
-                block.ipw(root.result[i].content.Trim());
+                block.SetText(root.result[i].content.Trim());
                 List<string> frame = root.result[i].frame;
-                // Corners go to ipw, ipx, ipz and ipy in the order frame[0] to frame[3]. The other
-                // paths below fill them in the same order.
-                block.ipw(ParsePoint(frame[0]));
-                block.ipx(ParsePoint(frame[1]));
-                block.ipz(ParsePoint(frame[2]));
-                block.ipy(ParsePoint(frame[3]));
+                // Corners go to SetLeftTop, SetRightTop, SetRightBottom and SetLeftBottom in the order
+                // frame[0] to frame[3]. The other paths below fill them in the same order.
+                block.SetLeftTop(ParsePoint(frame[0]));
+                block.SetRightTop(ParsePoint(frame[1]));
+                block.SetRightBottom(ParsePoint(frame[2]));
+                block.SetLeftBottom(ParsePoint(frame[3]));
                 blocks.Add(block);
             }
 
@@ -230,11 +230,11 @@ public static partial class OcrHelper2
                 {
                     var line = root.Result.regions[r].lines[l];
                     TextBlock block = new TextBlock();
-                    block.ipw(line.text.Trim());
-                    block.ipw(ParseTopLeft(line.boundingBox));
-                    block.ipx(ParseTopRight(line.boundingBox));
-                    block.ipz(ParseBottomRight(line.boundingBox));
-                    block.ipy(ParseBottomLeft(line.boundingBox));
+                    block.SetText(line.text.Trim());
+                    block.SetLeftTop(ParseTopLeft(line.boundingBox));
+                    block.SetRightTop(ParseTopRight(line.boundingBox));
+                    block.SetRightBottom(ParseBottomRight(line.boundingBox));
+                    block.SetLeftBottom(ParseBottomLeft(line.boundingBox));
                     blocks.Add(block);
                 }
             }
@@ -306,14 +306,14 @@ public static partial class OcrHelper2
             {
                 string text = root.result.regions[i].Text;
                 TextBlock block = new TextBlock();
-                block.ipw(text);
+                block.SetText(text);
                 OcrModels6.BoundingBox rect = root.result.regions[i].Rect;
                 // Subtracting the padding maps corners back onto the unpadded image: a box at left
                 // 45, top 160 becomes (5, 10). Without padding both offsets are zero.
-                block.ipw(new Point(rect.Left - padX, rect.Top - padY));
-                block.ipx(new Point(rect.right - padX, rect.Top - padY));
-                block.ipz(new Point(rect.right - padX, rect.bottom - padY));
-                block.ipy(new Point(rect.Left - padX, rect.bottom - padY));
+                block.SetLeftTop(new Point(rect.Left - padX, rect.Top - padY));
+                block.SetRightTop(new Point(rect.right - padX, rect.Top - padY));
+                block.SetRightBottom(new Point(rect.right - padX, rect.bottom - padY));
+                block.SetLeftBottom(new Point(rect.Left - padX, rect.bottom - padY));
                 blocks.Add(block);
             }
 

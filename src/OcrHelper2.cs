@@ -713,14 +713,14 @@ public static partial class OcrHelper2
             for (i = 0; i < parsed.result.Count; i++)
             {
                 TextBlock line = new TextBlock();
-                line.ipw(parsed.result[i].content.Trim());
+                line.SetText(parsed.result[i].content.Trim());
                 List<string> frame = parsed.result[i].frame;
                 // The corner setters follow the order used in RecognizeTencentText: (x,y),
                 // (x+w,y), (x+w,y+h), then (x,y+h). frame entries are taken in that order.
-                line.ipw(ParsePoint(frame[0]));
-                line.ipx(ParsePoint(frame[1]));
-                line.ipz(ParsePoint(frame[2]));
-                line.ipy(ParsePoint(frame[3]));
+                line.SetLeftTop(ParsePoint(frame[0]));
+                line.SetRightTop(ParsePoint(frame[1]));
+                line.SetRightBottom(ParsePoint(frame[2]));
+                line.SetLeftBottom(ParsePoint(frame[3]));
                 lines.Add(line);
             }
 
@@ -792,14 +792,14 @@ public static partial class OcrHelper2
             for (i = 0; i < parsed.result.words_block_list.Count; i++)
             {
                 TextBlock line = new TextBlock();
-                line.ipw(parsed.result.words_block_list[i].words);
+                line.SetText(parsed.result.words_block_list[i].words);
                 HuaweiBlock wordBlock = parsed.result.words_block_list[i];
                 // Each location entry is an [x, y] pair, given for the four corners in the setter
                 // order used above.
-                line.ipw(new Point(wordBlock.location[0][0], wordBlock.location[0][1]));
-                line.ipx(new Point(wordBlock.location[1][0], wordBlock.location[1][1]));
-                line.ipz(new Point(wordBlock.location[2][0], wordBlock.location[2][1]));
-                line.ipy(new Point(wordBlock.location[3][0], wordBlock.location[3][1]));
+                line.SetLeftTop(new Point(wordBlock.location[0][0], wordBlock.location[0][1]));
+                line.SetRightTop(new Point(wordBlock.location[1][0], wordBlock.location[1][1]));
+                line.SetRightBottom(new Point(wordBlock.location[2][0], wordBlock.location[2][1]));
+                line.SetLeftBottom(new Point(wordBlock.location[3][0], wordBlock.location[3][1]));
                 lines.Add(line);
             }
 
@@ -880,15 +880,15 @@ public static partial class OcrHelper2
             {
                 string text = parsed.data.item_list[i].itemstring.Trim();
                 TextBlock line = new TextBlock();
-                line.ipw(text);
+                line.SetText(text);
                 // Only the first coordinate entry is used. A rectangle is built from it: x=10,
                 // y=20, width=100 and height=30 give the corners (10,20), (110,20), (110,50) and
                 // (10,50).
                 TencentItemCoord coord = parsed.data.item_list[i].itemcoord[0];
-                line.ipw(new Point(coord.x, coord.y));
-                line.ipx(new Point(coord.x + coord.width, coord.y));
-                line.ipz(new Point(coord.x + coord.width, coord.y + coord.height));
-                line.ipy(new Point(coord.x, coord.y + coord.height));
+                line.SetLeftTop(new Point(coord.x, coord.y));
+                line.SetRightTop(new Point(coord.x + coord.width, coord.y));
+                line.SetRightBottom(new Point(coord.x + coord.width, coord.y + coord.height));
+                line.SetLeftBottom(new Point(coord.x, coord.y + coord.height));
                 lines.Add(line);
             }
 

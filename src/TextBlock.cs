@@ -47,28 +47,17 @@ public sealed class TextBlock
     public void AddBottomLeft(Point value) { leftdown = value; }
 
     /// <summary>
-    /// ipw, ipx, ipz and ipy store the corners in the order left-top, right-top, right-bottom,
-    /// left-bottom; ipw(string) stores the text.
+    /// The preview reads the left-top corner back, stores the bounds it drew the text into, and
+    /// reads the text.
     /// </summary>
-    public void ipw(string value) { text = value; }
-    public void ipw(Point value) { lefttop = value; }
-    public void ipx(Point value) { righttop = value; }
-    public void ipz(Point value) { rightdown = value; }
-    public void ipy(Point value) { leftdown = value; }
-
-    /// <summary>
-    /// The preview reads the left-top corner back through ipw(), stores the bounds it drew the
-    /// text into through ipx(Rectangle), and reads the text through lin() and lil().
-    /// </summary>
-    public Point ipw() { return lefttop; }
-    public void ipx(Rectangle value) { drawnBounds = value; }
-    public string lin() { return text; }
-    public string lil() { return text; }
+    public Point GetLeftTop() { return lefttop; }
+    public void SetDrawnBounds(Rectangle value) { drawnBounds = value; }
+    public string GetText() { return text; }
 
     /// <summary>
     /// The rectangle spanned by the left-top and right-bottom corners.
     /// </summary>
-    public Rectangle lik()
+    public Rectangle GetBounds()
     {
         return new Rectangle(lefttop.X, lefttop.Y, rightdown.X - lefttop.X, rightdown.Y - lefttop.Y);
     }
