@@ -10,7 +10,7 @@ internal sealed class DragSelectTool : ShapeTool
     }
     public override void OnMouseDown(AnnotationForm sender, MouseEventArgs e)
     {
-        // Without CursorTwo, a left press hands over to select mode through bcl[3], and other
+        // Without CursorTwo, a left press hands over to select mode through tools[3], and other
         // buttons do nothing.
         if (sender.Cursor != CursorSet.CursorTwo)
         {

@@ -15,7 +15,7 @@ internal sealed class RectangleTool2 : ShapeTool
     public override void OnMouseDown(AnnotationForm sender, MouseEventArgs e)
     {
         // With any cursor other than CursorTwo no rectangle is started. A left press switches to
-        // Select and passes the same event to bcl[3]; other buttons do nothing.
+        // Select and passes the same event to tools[3]; other buttons do nothing.
         if (sender.Cursor != CursorSet.CursorTwo)
         {
             if (e.Button == MouseButtons.Left)

@@ -6,7 +6,7 @@ sealed class RegionSelectTool2 : ShapeTool {
 	public RegionSelectTool2() {}
 
 	public override void OnMouseDown(AnnotationForm form, MouseEventArgs e) {
-		// Unless the cursor is CursorTwo, a left press is handed to the tool at bcl index 3, and
+		// Unless the cursor is CursorTwo, a left press is handed to the tool at tools index 3, and
 		// this tool starts no shape.
 		if (form.Cursor != CursorSet.CursorTwo) {
 			if (e.Button == MouseButtons.Left) {
