@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class RectangleTool2 : ShapeTool
 {
-    private RectangleShape2 den;
+    private RectangleShape2 currentShape;
 
     /// <summary>
     /// 鼠标按下
@@ -29,9 +29,9 @@ internal sealed class RectangleTool2 : ShapeTool
         }
 
         // The shape starts at 1x1 on the press point and grows while dragging.
-        den = new RectangleShape2(e.X, e.Y, 1, 1);
-        den.setImg(sender.GetEditedBitmap());
-        StartDrawing(sender, den);
+        currentShape = new RectangleShape2(e.X, e.Y, 1, 1);
+        currentShape.setImg(sender.GetEditedBitmap());
+        StartDrawing(sender, currentShape);
     }
 
     /// <summary>
@@ -66,18 +66,18 @@ internal sealed class RectangleTool2 : ShapeTool
 
 
         // With no shape started, a left drag switches to Move.
-        if (den == null)
+        if (currentShape == null)
         {
             sender.SetShapeKind(ShapeKind.Move);
             return;
         }
 
-        den.SetPaddingEnabled(true);
+        currentShape.SetPaddingEnabled(true);
 
-        using (var sb = new RegionScope(sender, den.GetPaddedBounds))
+        using (var sb = new RegionScope(sender, currentShape.GetPaddedBounds))
         {
             // Handle 5 is dragged to the pointer, with the KeepRatio result passed through.
-            den.MoveHandle(e.Location, 0x5, sender.IsActionActive(ActionKind.KeepRatio));
+            currentShape.MoveHandle(e.Location, 0x5, sender.IsActionActive(ActionKind.KeepRatio));
         }
     }
 
@@ -88,29 +88,29 @@ internal sealed class RectangleTool2 : ShapeTool
     /// <param name="e">MouseEventArgs</param>
     public override void OnMouseUp(AnnotationForm sender, MouseEventArgs e)
     {
-        if (den == null)
+        if (currentShape == null)
         {
             return;
         }
 
         // Bounds are saved before the size check, so they are kept even when the shape is not
         // sizable.
-        OverlayState.SetSavedBounds(den.GetBounds());
-        den.SetCommitted(true);
-        var isSizable = GeometryHelper2.IsSizable(den.GetBounds());
+        OverlayState.SetSavedBounds(currentShape.GetBounds());
+        currentShape.SetCommitted(true);
+        var isSizable = GeometryHelper2.IsSizable(currentShape.GetBounds());
         if (!isSizable)
         {
             sender.GetShapes().RemoveAt(0);
         }
         else
         {
-            var scope = new RegionScope(sender, den.GetPaddedBounds);
+            var scope = new RegionScope(sender, currentShape.GetPaddedBounds);
 
             // try/finally disposes the scope even if AddCommand throws.
             try
             {
-                den.GetHandleCount();
-                sender.AddCommand(new SourceVisitor(den));
+                currentShape.GetHandleCount();
+                sender.AddCommand(new SourceVisitor(currentShape));
             }
             finally
             {
