@@ -104,7 +104,7 @@ public sealed partial class MainForm : CaptionForm
 			{
 				this.PlaylistManager.AddImage((Image)image.Clone());
 			}
-			// hra() is called again for each branch. If no mode matches, ResultText stays empty
+			// GetCurrentSource() is called again for each branch. If no mode matches, ResultText stays empty
 			// and lastResultLabel becomes an empty string.
 			if (MainForm.GetCurrentSource() == "文本识别")
 			{
