@@ -399,7 +399,7 @@ public sealed partial class MainForm : CaptionForm
 	}
 
 	/// <summary>
-	/// enr completes before FetchAndUpdate is started on a pool thread. The task is not awaited, so its
+	/// ClearCellSelection completes before FetchAndUpdate is started on a pool thread. The task is not awaited, so its
 	/// exceptions are not seen here.
 	/// </summary>
 	private void StartBackgroundWork()

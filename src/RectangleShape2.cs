@@ -75,7 +75,7 @@ internal sealed class RectangleShape2 : RegionReporterFour
 		bool flag = GeometryHelper2.IsSizable(rectangle);
 		if (flag)
 		{
-			// LightGray is replaced through cya with White before the brush is built from GetColor().
+			// LightGray is replaced through SetColor with White before the brush is built from GetColor().
 			bool flag2 = this.GetColor() == ThemeColors.LightGray;
 			if (flag2)
 			{
@@ -111,7 +111,7 @@ internal sealed class RectangleShape2 : RegionReporterFour
 			{
 				Bitmap bitmap = this.CropImage(this.getImg(), rectangle);
 				// The effect is applied only when one of these flags holds. The bitmap and
-				// rectangle are then stored with cya and cyb, and __n504d5b1ba264a9c1541f211b is
+				// rectangle are then stored with SetBitmap and SetRegion, and the modified flag is
 				// cleared so it fires once.
 				bool flag3 = this.IsCommitted() || this.IsModified();
 				if (flag3)
