@@ -103,12 +103,12 @@ public static partial class OcrHelper2
         {
             string text = result.result[num2].Text;
             aOL = new TextBlock();
-            aOL.AddAOL(text);
-            aOL.AddAOL(result.result[num2].TopLeft);
+            aOL.SetText(text);
+            aOL.SetLeftTop(result.result[num2].TopLeft);
             aOL.AddTopRight(result.result[num2].TopRight);
             aOL.AddBottomRight(result.result[num2].BottomRight);
             aOL.AddBottomLeft(result.result[num2].BottomLeft);
-            aOL.AddAOL(result.result[num2].Angle);
+            aOL.SetAngle(result.result[num2].Angle);
             aOLs.Add(aOL);
         }
         str = OcrTextFormatter.FormatTextWithPadding(aOLs, 0);

@@ -39,9 +39,6 @@ public sealed class TextBlock
     public void SetRightBottom(Point value) { rightdown = value; }
     public void SetLeftBottom(Point value) { leftdown = value; }
 
-    public void AddAOL(string value) { text = value; }
-    public void AddAOL(Point value) { lefttop = value; }
-    public void AddAOL(double value) { degree = value; }
     public void AddTopRight(Point value) { righttop = value; }
     public void AddBottomRight(Point value) { rightdown = value; }
     public void AddBottomLeft(Point value) { leftdown = value; }
