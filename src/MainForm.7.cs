@@ -318,7 +318,7 @@ public sealed partial class MainForm : CaptionForm
         /// <summary>
         /// The translated document is shown in the side editor.
         /// </summary>
-        internal void hwj()
+        internal void ShowTranslatedDocument()
         {
             this.mainForm.Notifier.LoadHtmlDocument(this.pendingTask.Body.outerHTML);
         }
