@@ -354,7 +354,7 @@ public sealed class HtmlBrowser : WebBrowser
     public void CopySelection()
     {
         string html;
-        MessageBoxHelper.lif(this.GetSelectedText(out html), html);
+        MessageBoxHelper.CopyTextAndHtml(this.GetSelectedText(out html), html);
     }
 
     /// <summary>
@@ -363,7 +363,7 @@ public sealed class HtmlBrowser : WebBrowser
     public void CopyBody()
     {
         string html;
-        MessageBoxHelper.lif(this.GetBodyText(out html), html);
+        MessageBoxHelper.CopyTextAndHtml(this.GetBodyText(out html), html);
     }
 
     /// <summary>

@@ -13,7 +13,7 @@ public static class MessageBoxHelper
     /// <summary>
     /// Puts the text and its HTML form on the clipboard.
     /// </summary>
-    public static void lif(string text, string html)
+    public static void CopyTextAndHtml(string text, string html)
     {
         DataObject data = new DataObject();
         data.SetData(DataFormats.UnicodeText, text);
