@@ -12,7 +12,7 @@ using System.Xml.Xsl;
 public sealed class HtmlBrowser : WebBrowser
 {
     public XslCompiledTransform Transform;
-    private HtmlElement ele;
+    private HtmlElement markedElement;
     public string CapturedHtml = string.Empty;
     private string bodyH = StringTable.ays(1503882404);
     private string footH = StringTable.ays(1503882989);
@@ -431,28 +431,28 @@ public sealed class HtmlBrowser : WebBrowser
 
     public void CopyNextSiblingText()
     {
-        if (this.ele != null && this.ele.NextSibling != null)
+        if (this.markedElement != null && this.markedElement.NextSibling != null)
         {
             // The sibling's text is wrapped in the same string on both sides.
-            ShellExtensions.InvokeOnUiAction(StringTable.ays(1503826111) + this.ele.NextSibling.OuterText + StringTable.ays(1503826111));
+            ShellExtensions.InvokeOnUiAction(StringTable.ays(1503826111) + this.markedElement.NextSibling.OuterText + StringTable.ays(1503826111));
         }
     }
 
     public void CopyClickedValue()
     {
-        // ele is set only in OnElementClicked, so these copy methods do nothing until a marked
+        // markedElement is set only in OnElementClicked, so these copy methods do nothing until a marked
         // element has been clicked.
-        if (this.ele != null)
+        if (this.markedElement != null)
         {
-            ShellExtensions.InvokeOnUiAction(ele.GetAttribute(StringTable.ays(1503875744)));
+            ShellExtensions.InvokeOnUiAction(markedElement.GetAttribute(StringTable.ays(1503875744)));
         }
     }
 
     public void CopyClickedReference()
     {
-        if (this.ele != null)
+        if (this.markedElement != null)
         {
-            string value = ele.GetAttribute(StringTable.ays(1503875744));
+            string value = markedElement.GetAttribute(StringTable.ays(1503875744));
             string ukText = StringTable.ays(1503875899) + value;
             ShellExtensions.InvokeOnUiAction(ukText);
         }
@@ -508,7 +508,7 @@ public sealed class HtmlBrowser : WebBrowser
         {
             if (htmlElement.GetAttribute(StringTable.ays(1503875862)).ToLower() == StringTable.ays(1503825061).ToLower())
             {
-                this.ele = htmlElement;
+                this.markedElement = htmlElement;
                 HtmlElementCollection elements = Document.GetElementsByTagName(StringTable.ays(1503844677));
                 // The first element of the given tag with the matching attribute is moved over the
                 // clicked element. Format arguments 0 to 3 are top, left, width and height.
