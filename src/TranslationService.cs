@@ -548,7 +548,7 @@ public sealed partial class TranslationService
 	public static string ReplaceByRegexEvaluator(string json)
 	{
 		Regex regex = new Regex("(?<=: )\\d{13}(?=,?)");
-		string result = regex.Replace(json, TranslationService.EvaluatorCache.cachedEvaluator ?? (TranslationService.EvaluatorCache.cachedEvaluator = new MatchEvaluator(TranslationService.EvaluatorCache.Instance.dgj)));
+		string result = regex.Replace(json, TranslationService.EvaluatorCache.cachedEvaluator ?? (TranslationService.EvaluatorCache.cachedEvaluator = new MatchEvaluator(TranslationService.EvaluatorCache.Instance.FormatTimestamp)));
 		return result;
 	}
 
@@ -835,7 +835,7 @@ public sealed partial class TranslationService
 		public static readonly TranslationService.EvaluatorCache Instance = new TranslationService.EvaluatorCache();
 
 		// A 13-digit millisecond stamp becomes its date, quoted so the JSON stays valid.
-		internal string dgj(Match match)
+		internal string FormatTimestamp(Match match)
 		{
 			return "\"" + UnixTimeConverter.ParseUnixMilliseconds(match.Value).ToString("yyyy-MM-dd HH:mm:ss") + "\"";
 		}
