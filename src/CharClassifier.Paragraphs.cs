@@ -25,7 +25,7 @@ public static partial class CharClassifier
                 {
                     builder.Append(Environment.NewLine);
                 }
-                else if (axv(previous) && axw(line))
+                else if (EndsWithAsciiLetterOrDigit(previous) && StartsWithAsciiLetterOrDigit(line))
                 {
                     builder.Append(' ');
                 }

@@ -8,7 +8,7 @@ public static partial class CharClassifier
     /// <summary>
     /// True when the text ends in an ASCII letter or digit.
     /// </summary>
-    public static bool axv(string text)
+    public static bool EndsWithAsciiLetterOrDigit(string text)
     {
         return !string.IsNullOrEmpty(text) && IsAsciiLetterOrDigit(text[text.Length - 1]);
     }
@@ -16,7 +16,7 @@ public static partial class CharClassifier
     /// <summary>
     /// True when the text starts with an ASCII letter or digit.
     /// </summary>
-    public static bool axw(string text)
+    public static bool StartsWithAsciiLetterOrDigit(string text)
     {
         return !string.IsNullOrEmpty(text) && IsAsciiLetterOrDigit(text[0]);
     }

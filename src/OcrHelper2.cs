@@ -327,7 +327,7 @@ public static partial class OcrHelper2
                     previous = ShellExtensions.StripDelimiters(cell.contents[j - 1].itemstring);
                     // A separator is inserted between two fragments only when the classifier
                     // matches this pair. Otherwise the fragments are concatenated directly.
-                    if (CharClassifier.axv(current) && CharClassifier.axw(previous))
+                    if (CharClassifier.EndsWithAsciiLetterOrDigit(current) && CharClassifier.StartsWithAsciiLetterOrDigit(previous))
                     {
                         text += StringTable.ays(1503818329);
                     }

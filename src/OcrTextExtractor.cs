@@ -112,7 +112,7 @@ internal sealed class OcrTextExtractor
                             // neighbouring words and the gap exceeds 4 px. For example, a previous
                             // word ending at 120 and the next starting at 126 leaves a gap of 6,
                             // so a separator is added.
-                            if (CharClassifier.axv(line.Words[k - 1].Text) && CharClassifier.axw(line.Words[k].Text) && line.Words[k].BoundingRect.X - previousRight > 4.0)
+                            if (CharClassifier.EndsWithAsciiLetterOrDigit(line.Words[k - 1].Text) && CharClassifier.StartsWithAsciiLetterOrDigit(line.Words[k].Text) && line.Words[k].BoundingRect.X - previousRight > 4.0)
                             {
                                 lineText += StringTable.ays(1503818329);
                             }
