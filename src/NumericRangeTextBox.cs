@@ -43,8 +43,8 @@ public sealed class NumericRangeTextBox : System.Windows.Forms.TextBox
             }
             if (owner != null)
             {
-                owner.bvp(base.Text);
-                owner.kkn();
+                owner.SetValue(base.Text);
+                owner.Redraw();
             }
         }
     }

@@ -7,12 +7,12 @@ public sealed class SpacerBox : PictureBox
 {
     private string value;
 
-    public void bvp(string text)
+    public void SetValue(string text)
     {
         value = text;
     }
 
-    public void kkn()
+    public void Redraw()
     {
         Invalidate();
     }
