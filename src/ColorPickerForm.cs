@@ -390,8 +390,8 @@ public sealed class ColorPickerForm : ToolForm
         // button2
         // 
         this.button2.FlatStyle = FlatStyle.Flat;
-        this.button2.bxw(true);
-        this.button2.bxv((string[])null);
+        this.button2.SetBorder(true);
+        this.button2.SetItemNames(null);
         this.button2.Location = new Point(40, 25);
         this.button2.Margin = new Padding(5);
         this.button2.Name = StringTable.ays(1503815214);
@@ -404,8 +404,8 @@ public sealed class ColorPickerForm : ToolForm
         // button3
         // 
         this.button3.FlatStyle = FlatStyle.Flat;
-        this.button3.bxw(true);
-        this.button3.bxv((string[])null);
+        this.button3.SetBorder(true);
+        this.button3.SetItemNames(null);
         this.button3.Location = new Point(40, 332);
         this.button3.Margin = new Padding(5);
         this.button3.Name = StringTable.ays(1503815179);
@@ -418,8 +418,8 @@ public sealed class ColorPickerForm : ToolForm
         // button4
         // 
         this.button4.FlatStyle = FlatStyle.Flat;
-        this.button4.bxw(true);
-        this.button4.bxv((string[])null);
+        this.button4.SetBorder(true);
+        this.button4.SetItemNames(null);
         this.button4.Location = new Point(40, 101);
         this.button4.Margin = new Padding(5);
         this.button4.Name = StringTable.ays(1503815188);
@@ -432,8 +432,8 @@ public sealed class ColorPickerForm : ToolForm
         // button5
         // 
         this.button5.FlatStyle = FlatStyle.Flat;
-        this.button5.bxw(true);
-        this.button5.bxv((string[])null);
+        this.button5.SetBorder(true);
+        this.button5.SetItemNames(null);
         this.button5.Location = new Point(40, 176);
         this.button5.Margin = new Padding(5);
         this.button5.Name = StringTable.ays(1503815281);
@@ -446,8 +446,8 @@ public sealed class ColorPickerForm : ToolForm
         // button6
         // 
         this.button6.FlatStyle = FlatStyle.Flat;
-        this.button6.bxw(true);
-        this.button6.bxv((string[])null);
+        this.button6.SetBorder(true);
+        this.button6.SetItemNames(null);
         this.button6.Location = new Point(40, 410);
         this.button6.Margin = new Padding(5);
         this.button6.Name = StringTable.ays(1503815260);
@@ -460,8 +460,8 @@ public sealed class ColorPickerForm : ToolForm
         // button7
         // 
         this.button7.FlatStyle = FlatStyle.Flat;
-        this.button7.bxw(true);
-        this.button7.bxv((string[])null);
+        this.button7.SetBorder(true);
+        this.button7.SetItemNames(null);
         this.button7.Location = new Point(40, 252);
         this.button7.Margin = new Padding(5);
         this.button7.Name = StringTable.ays(1503815355);
@@ -474,8 +474,8 @@ public sealed class ColorPickerForm : ToolForm
         // button8
         // 
         this.button8.FlatStyle = FlatStyle.Flat;
-        this.button8.bxw(true);
-        this.button8.bxv((string[])null);
+        this.button8.SetBorder(true);
+        this.button8.SetItemNames(null);
         this.button8.Location = new Point(40, 488);
         this.button8.Margin = new Padding(5);
         this.button8.Name = StringTable.ays(1503815327);

@@ -1,17 +1,12 @@
 /// <summary>
-/// FlatHoverButton of the tool windows; bxw turns its border on or off and bxv sets the names of
-/// its items.
+/// FlatHoverButton of the tool windows; SetBorder turns its border on or off and SetItemNames sets
+/// the names of its items.
 /// </summary>
 public sealed class FlatButton2 : FlatHoverButton
 {
     private string[] itemNames;
 
-    public void bxw(bool border)
-    {
-        SetBorder(border);
-    }
-
-    public void bxv(string[] names)
+    public void SetItemNames(string[] names)
     {
         itemNames = names;
     }
