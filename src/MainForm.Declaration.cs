@@ -1,5 +1,5 @@
 /// <summary>
-/// The main window; its parts are MainForm.cs to MainForm.7.cs and VelnoVel/MainForm.cs.
+/// The main window; its parts are MainForm.cs and the MainForm.*.cs files.
 /// </summary>
 public sealed partial class MainForm : CaptionForm
 {
