@@ -46,7 +46,7 @@ public sealed partial class HtmlEditorControl : UserControl
     private string documentUrl;
     private bool option;
     private IHTMLTxtRange searchRange;
-    public LoginDialog notifier;
+    public FindReplaceDialog notifier;
     private DocumentWatcher documentWatcher;
     private SaveFileDialog saveFileDialog;
     private string caption;
@@ -140,7 +140,7 @@ public sealed partial class HtmlEditorControl : UserControl
         // The browser accepts only a COM-visible object for scripting; the class-level ComVisible
         // attribute is what allows this assignment.
         browser.ObjectForScripting = this;
-        notifier = new LoginDialog(this);
+        notifier = new FindReplaceDialog(this);
         notifier.Text = string.Concat(GetCaption(), StringTable.Get(1503800748));
         ILabelHolder styleSheet = htmlDocument.CreateStyleSheet(string.Empty, 0);
         styleSheet.Label = defaultTitle;

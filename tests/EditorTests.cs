@@ -15,10 +15,10 @@ public class EditorTests : KeepsSavedFiles
     /// <summary>
     /// Types the search (and replacement) text into the find dialog and presses its button.
     /// </summary>
-    private static void Press(LoginDialog dialog, string button, string find, string replacement)
+    private static void Press(FindReplaceDialog dialog, string button, string find, string replacement)
     {
-        MainTests.Field<TextBox>(dialog, "accountTextBox").Text = find;
-        MainTests.Field<TextBox>(dialog, "passwordTextBox").Text = replacement;
+        MainTests.Field<TextBox>(dialog, "findTextBox").Text = find;
+        MainTests.Field<TextBox>(dialog, "replaceTextBox").Text = replacement;
         MainTests.Field<Button>(dialog, button).PerformClick();
     }
 
@@ -56,22 +56,22 @@ public class EditorTests : KeepsSavedFiles
             HtmlEditorControl editor = form.AppPaths;
             editor.SetBodyText("a cat, a Cat and a cat");
             editor.ShowFindDialog();
-            LoginDialog dialog = editor.notifier;
+            FindReplaceDialog dialog = editor.notifier;
             Assert.True(dialog.Visible);
 
-            Press(dialog, "verifyButton", "cat", "");
+            Press(dialog, "findButton", "cat", "");
             Assert.Equal("cat", editor.GetSelectedText());
-            Press(dialog, "verifyButton", "cat", "");
+            Press(dialog, "findButton", "cat", "");
             Assert.Equal("Cat", editor.GetSelectedText());
 
             // Replace writes over the found match and goes on to the next one.
-            Press(dialog, "loginButton", "cat", "lion");
+            Press(dialog, "replaceButton", "cat", "lion");
             Assert.Equal("a cat, a lion and a cat", editor.GetBodyText());
-            Press(dialog, "loginButton", "cat", "lion");
+            Press(dialog, "replaceButton", "cat", "lion");
             Assert.Equal("a cat, a lion and a lion", editor.GetBodyText());
             Assert.Equal(StringTable.Get(1503865904), MainTests.Field<Label>(dialog, "statusLabel").Text);
 
-            Press(dialog, "verifyButton", "cow", "");
+            Press(dialog, "findButton", "cow", "");
             Assert.Equal(StringTable.Get(1503865749), MainTests.Field<Label>(dialog, "statusLabel").Text);
         }
     }
