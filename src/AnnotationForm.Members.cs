@@ -185,7 +185,7 @@ public sealed partial class AnnotationForm : Form
         // The tools in ShapeKind order. Every kind that only hands over to moving and resizing
         // shares the select tool; the capture region is drawn by SelectionTool5 (confirm on
         // release) until SetEditMode(true) puts the editable region tool in its place.
-        Tool select = new SelectTool2();
+        Tool select = new MoveResizeTool();
         tools = new Tool[Enum.GetValues(typeof(ShapeKind)).Length];
         for (int i = 0; i < tools.Length; i++)
         {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-internal sealed partial class SelectTool2 : Tool
+internal sealed partial class MoveResizeTool : Tool
 {
     private ReportBase target;
     private int handleIndex;
@@ -16,7 +16,7 @@ internal sealed partial class SelectTool2 : Tool
     private Point startPoint = new Point(0, 0);
     private Point lastPoint = new Point(0, 0);
 
-    public SelectTool2()
+    public MoveResizeTool()
     {
 
     }
