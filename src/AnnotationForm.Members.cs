@@ -200,7 +200,7 @@ public sealed partial class AnnotationForm : Form
         tools[(int)ShapeKind.Pen] = new SelectTool();
         tools[(int)ShapeKind.Brush] = new DrawTool();
         tools[(int)ShapeKind.Mosaic] = new DrawTool();
-        tools[(int)ShapeKind.Blur] = new SelectionTool2();
+        tools[(int)ShapeKind.Blur] = new BlurTool();
         tools[(int)ShapeKind.Highlight] = new DrawingTool();
         tools[(int)ShapeKind.Effect] = new RectangleTool2();
         tools[(int)ShapeKind.FilledRectangle] = new RegionSelectTool();

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 /// <summary>
 /// 绘制操作
 /// </summary>
-internal sealed class SelectionTool2 : ShapeTool
+internal sealed class BlurTool : ShapeTool
 {
     /// <summary>
     /// 重写鼠标按下函数
