@@ -103,7 +103,7 @@ internal sealed class ImageShape : RegionReporterFour
 			else
 			{
 				Bitmap bitmap = this.GetBitmap();
-				// Same 6-pixel threshold as RectangleShape2: smaller cached bitmaps are not drawn.
+				// Same 6-pixel threshold as EffectRectangle: smaller cached bitmaps are not drawn.
 				bool flag4 = bitmap.Width > 6 && bitmap.Height > 6;
 				if (flag4)
 				{

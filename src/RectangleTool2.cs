@@ -5,7 +5,7 @@ using System.Windows.Forms;
 /// </summary>
 internal sealed class RectangleTool2 : ShapeTool
 {
-    private RectangleShape2 currentShape;
+    private EffectRectangle currentShape;
 
     /// <summary>
     /// 鼠标按下
@@ -29,7 +29,7 @@ internal sealed class RectangleTool2 : ShapeTool
         }
 
         // The shape starts at 1x1 on the press point and grows while dragging.
-        currentShape = new RectangleShape2(e.X, e.Y, 1, 1);
+        currentShape = new EffectRectangle(e.X, e.Y, 1, 1);
         currentShape.setImg(sender.GetEditedBitmap());
         StartDrawing(sender, currentShape);
     }

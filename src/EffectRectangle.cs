@@ -4,14 +4,14 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-internal sealed class RectangleShape2 : RegionReporterFour
+internal sealed class EffectRectangle : RegionReporterFour
 {
-	public RectangleShape2()
+	public EffectRectangle()
 		: this(0, 0, 1, 1)
 	{
 	}
 
-	public RectangleShape2(int x, int y, int width, int height)
+	public EffectRectangle(int x, int y, int width, int height)
 	{
 		this.SetBounds(new Rectangle(x, y, width, height));
 		this.ApplyDefaults();
@@ -19,7 +19,7 @@ internal sealed class RectangleShape2 : RegionReporterFour
 
 	public override ReportBase Clone()
 	{
-		RectangleShape2 copy = new RectangleShape2();
+		EffectRectangle copy = new EffectRectangle();
 		copy.SetBounds(this.GetBounds());
 		copy.setImg(this.getImg());
 		this.CopyTo(copy);
