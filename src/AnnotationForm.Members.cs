@@ -202,7 +202,7 @@ public sealed partial class AnnotationForm : Form
         tools[(int)ShapeKind.Mosaic] = new DrawTool();
         tools[(int)ShapeKind.Blur] = new BlurTool();
         tools[(int)ShapeKind.Highlight] = new DrawingTool();
-        tools[(int)ShapeKind.Effect] = new RectangleTool2();
+        tools[(int)ShapeKind.Effect] = new EffectTool();
         tools[(int)ShapeKind.FilledRectangle] = new RegionSelectTool();
         tools[(int)ShapeKind.Number] = new DragSelectTool();
         tools[(int)ShapeKind.Region] = tools[(int)ShapeKind.Number];

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 /// <summary>
 /// 矩形绘制
 /// </summary>
-internal sealed class RectangleTool2 : ShapeTool
+internal sealed class EffectTool : ShapeTool
 {
     private EffectRectangle currentShape;
 
