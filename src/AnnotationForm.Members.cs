@@ -194,9 +194,9 @@ public sealed partial class AnnotationForm : Form
         tools[(int)ShapeKind.Rectangle] = new SelectionTool5();
         tools[(int)ShapeKind.Free] = new ShapeDrawTool();
         tools[(int)ShapeKind.Ellipse] = new SelectionTool();
-        tools[(int)ShapeKind.Arrow] = new RegionSelectTool2();
-        tools[(int)ShapeKind.Line] = new RegionSelectTool2();
-        tools[(int)ShapeKind.Polyline] = new RegionSelectTool2();
+        tools[(int)ShapeKind.Arrow] = new ConnectorTool();
+        tools[(int)ShapeKind.Line] = new ConnectorTool();
+        tools[(int)ShapeKind.Polyline] = new ConnectorTool();
         tools[(int)ShapeKind.Pen] = new SelectTool();
         tools[(int)ShapeKind.Brush] = new DrawTool();
         tools[(int)ShapeKind.Mosaic] = new DrawTool();

@@ -1,9 +1,9 @@
 using System.Windows.Forms;
 
-sealed class RegionSelectTool2 : ShapeTool {
+sealed class ConnectorTool : ShapeTool {
 	ArrowConnector shape;
 
-	public RegionSelectTool2() {}
+	public ConnectorTool() {}
 
 	public override void OnMouseDown(AnnotationForm form, MouseEventArgs e) {
 		// Unless the cursor is CursorTwo, a left press is handed to the tool at tools index 3, and
