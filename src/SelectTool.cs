@@ -10,7 +10,7 @@ internal sealed class SelectTool : ShapeTool
     private int lastX;
     private int lastY;
 
-    private CurveShape2 curve;
+    private FreeCurveShape curve;
 
     public SelectTool()
     {
@@ -32,7 +32,7 @@ internal sealed class SelectTool : ShapeTool
         }
         else
         {
-            curve = new CurveShape2(e.X, e.Y, e.X + 1, e.Y + 1);
+            curve = new FreeCurveShape(e.X, e.Y, e.X + 1, e.Y + 1);
             StartShape(imageCanvas, curve);
             lastX = e.X;
             lastY = e.Y;

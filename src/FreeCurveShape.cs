@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-internal sealed class CurveShape2 : ReportBase
+internal sealed class FreeCurveShape : ReportBase
 {
     public List<Point> Points;
-    public CurveShape2()
+    public FreeCurveShape()
     {
         Points = new List<Point>();
         ApplyDefaults();
     }
-    public CurveShape2(int x1, int y1, int x2, int y2)
+    public FreeCurveShape(int x1, int y1, int x2, int y2)
     {
         Points = new List<Point>();
         Points.Add(new Point(x1, y1));
@@ -24,7 +24,7 @@ internal sealed class CurveShape2 : ReportBase
     }
     public override ReportBase Clone()
     {
-        CurveShape2 copy = new CurveShape2();
+        FreeCurveShape copy = new FreeCurveShape();
         foreach (Point point in Points)
         {
             copy.Points.Add(point);
