@@ -183,7 +183,7 @@ public sealed partial class AnnotationForm : Form
         shapes = new ReportCollection(this);
         editHistory = new ActionHistory(shapes);
         // The tools in ShapeKind order. Every kind that only hands over to moving and resizing
-        // shares the select tool; the capture region is drawn by SelectionTool5 (confirm on
+        // shares the select tool; the capture region is drawn by SelectionRegionTool (confirm on
         // release) until SetEditMode(true) puts the editable region tool in its place.
         Tool select = new MoveResizeTool();
         tools = new Tool[Enum.GetValues(typeof(ShapeKind)).Length];
@@ -191,7 +191,7 @@ public sealed partial class AnnotationForm : Form
         {
             tools[i] = select;
         }
-        tools[(int)ShapeKind.Rectangle] = new SelectionTool5();
+        tools[(int)ShapeKind.Rectangle] = new SelectionRegionTool();
         tools[(int)ShapeKind.Free] = new ShapeDrawTool();
         tools[(int)ShapeKind.Ellipse] = new SelectionTool();
         tools[(int)ShapeKind.Arrow] = new ConnectorTool();
@@ -370,7 +370,7 @@ public sealed partial class AnnotationForm : Form
     public void SetEditMode(bool value)
     {
         editMode = value;
-        tools[(int)ShapeKind.Rectangle] = value ? (Tool)new ShapeDrawTool() : new SelectionTool5();
+        tools[(int)ShapeKind.Rectangle] = value ? (Tool)new ShapeDrawTool() : new SelectionRegionTool();
     }
 
     /// <summary>

@@ -1,10 +1,10 @@
 using VelnoVel;
-internal sealed class SelectionTool5 : ShapeTool
+internal sealed class SelectionRegionTool : ShapeTool
 {
     private RegionReporterThree region;
     private System.Drawing.Point startPoint;
 
-    public SelectionTool5()
+    public SelectionRegionTool()
     {
     }
 
