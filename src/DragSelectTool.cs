@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 internal sealed class DragSelectTool : ShapeTool
 {
-    private RegionReporterTwo region;
+    private RegionNumberMarker region;
     public string Caption;
     public DragSelectTool()
     {
@@ -24,7 +24,7 @@ internal sealed class DragSelectTool : ShapeTool
         }
         // The 99 limit keeps nextNumber at most 99, so the index nextNumber - 1 is at most 98.
         if (sender.GetShapes().CountShapes() >= 99 || sender.nextNumber >= 99)return;
-        region = new RegionReporterTwo(e.X, e.Y, sender);
+        region = new RegionNumberMarker(e.X, e.Y, sender);
         this.AddItem(sender, region);
         int amount = 0;
         foreach (ReportBase ht in sender.GetShapes().Shapes)

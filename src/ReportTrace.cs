@@ -38,7 +38,7 @@ internal sealed partial class RegionReporterOne : ReportBase
     }
 }
 
-internal sealed partial class RegionReporterTwo : ReportBase
+internal sealed partial class RegionNumberMarker : ReportBase
 {
     public override void WriteTrace()
     {

@@ -161,7 +161,7 @@ public class CaptureTests : IDisposable
             Click(form, "selectButton");
             Click(form, "redColorButton", "OnColorButtonClick");
             string[] buttons = { "rectangleButton", "ellipseButton", "arrowButton", "diagonalButton", "cornerButton", "splitLinesButton", "numberButton", "fillButton" };
-            Type[] shapes = { typeof(RegionReporterFour), typeof(EllipseShape), typeof(ArrowConnector), typeof(ArrowConnector), typeof(ArrowConnector), typeof(FreeCurveShape), typeof(RegionReporterTwo), typeof(ImageShape) };
+            Type[] shapes = { typeof(RegionReporterFour), typeof(EllipseShape), typeof(ArrowConnector), typeof(ArrowConnector), typeof(ArrowConnector), typeof(FreeCurveShape), typeof(RegionNumberMarker), typeof(ImageShape) };
             for (int i = 0; i < buttons.Length; i++)
             {
                 Click(form, buttons[i]);

@@ -5,11 +5,11 @@ using System.Drawing.Drawing2D;
 /// Numbered region marker of the number tool: a round badge at the press point with its label
 /// ("第1区", "第2区"...) beside it.
 /// </summary>
-internal sealed partial class RegionReporterTwo : ReportBase
+internal sealed partial class RegionNumberMarker : ReportBase
 {
     private Rectangle bounds;
 
-    public RegionReporterTwo(int x, int y, AnnotationForm form)
+    public RegionNumberMarker(int x, int y, AnnotationForm form)
     {
         ApplyDefaults();
         int size = DpiHelper.ScaleByDpi(24);
