@@ -52,7 +52,7 @@ internal sealed partial class RegionNumberMarker : ReportBase
 
 namespace VelnoVel
 {
-internal sealed partial class RegionReporterThree : ReportBase
+internal sealed partial class SelectionRegion : ReportBase
 {
     public override void WriteTrace()
     {

@@ -1,7 +1,7 @@
 using VelnoVel;
 internal sealed class SelectionRegionTool : ShapeTool
 {
-    private RegionReporterThree region;
+    private SelectionRegion region;
     private System.Drawing.Point startPoint;
 
     public SelectionRegionTool()
@@ -11,7 +11,7 @@ internal sealed class SelectionRegionTool : ShapeTool
     public override void OnMouseDown(AnnotationForm l, System.Windows.Forms.MouseEventArgs m)
     {
         this.startPoint = m.Location;
-        this.region = new RegionReporterThree(m.X, m.Y, 1, 1);
+        this.region = new SelectionRegion(m.X, m.Y, 1, 1);
         l.SetActiveElement((ReportBase)this.region);
         this.InsertShape(l, this.region);
         this.region.SetBounds(new System.Drawing.Rectangle(m.X, m.Y, 1, 1));
@@ -93,7 +93,7 @@ internal sealed class SelectionRegionTool : ShapeTool
             bool r = global::System.Math.Abs(m.X - this.startPoint.X) < 10 && global::System.Math.Abs(m.Y - this.startPoint.Y) < 10;
             if (r)
             {
-                this.region = new RegionReporterThree(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
+                this.region = new SelectionRegion(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
                 OverlayState.SetSavedBounds(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
                 l.GetShapes().RemoveAt(0);
                 l.GetShapes().PushFront((ReportBase)this.region);

@@ -9,7 +9,7 @@ namespace VelnoVel
     /// <summary>
     /// 矩形区域
     /// </summary>
-    internal sealed partial class RegionReporterThree : ReportBase
+    internal sealed partial class SelectionRegion : ReportBase
     {
         /// <summary>
         /// Stored as given, so width and height may be negative until Normalize runs.
@@ -20,7 +20,7 @@ namespace VelnoVel
         /// <summary>
         /// 初始化矩形区域
         /// </summary>
-        public RegionReporterThree() : this(0, 0, 1, 1)
+        public SelectionRegion() : this(0, 0, 1, 1)
         {
         }
 
@@ -31,7 +31,7 @@ namespace VelnoVel
         /// <param name="y">Y</param>
         /// <param name="width">宽度</param>
         /// <param name="height">高度</param>
-        public RegionReporterThree(int x, int y, int width, int height)
+        public SelectionRegion(int x, int y, int width, int height)
         {
             bounds.X = x;
             bounds.Y = y;
@@ -44,7 +44,7 @@ namespace VelnoVel
         /// 初始化矩形区域
         /// </summary>
         /// <param name="rect">矩形</param>
-        public RegionReporterThree(Rectangle rect)
+        public SelectionRegion(Rectangle rect)
         {
             bounds = rect;
             ApplyDefaults();
@@ -116,7 +116,7 @@ namespace VelnoVel
         /// <returns></returns>
         public override ReportBase Clone()
         {
-            RegionReporterThree rect = new RegionReporterThree();
+            SelectionRegion rect = new SelectionRegion();
             // Rectangle is a struct, so the new instance gets its own copy of the bounds.
             rect.bounds = bounds;
             this.CopyTo(rect);
