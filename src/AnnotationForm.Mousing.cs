@@ -434,7 +434,7 @@ public sealed partial class AnnotationForm : Form
         int num = GetShapes().CountShapes();
         for (int i = num - 1; i >= 0; i--)
         {
-            if (GetShapes()[i] is RegionReporterFive)
+            if (GetShapes()[i] is EditableSelectionRegion)
             {
                 return GetShapes()[i];
             }

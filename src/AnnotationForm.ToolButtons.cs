@@ -67,7 +67,7 @@ public sealed partial class AnnotationForm : Form
             ReportBase current = FindFirstPending();
             if (current != null)
             {
-                RegionReporterFive region = (RegionReporterFive)current;
+                EditableSelectionRegion region = (EditableSelectionRegion)current;
                 region.SetInflatedHitTest(false);
             }
 

@@ -289,7 +289,7 @@ internal sealed partial class MoveResizeTool : Tool
 
     private sealed class DragContext
     {
-        public RegionReporterFive Target;
+        public EditableSelectionRegion Target;
 
         public DragContext()
         {

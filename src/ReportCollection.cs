@@ -453,7 +453,7 @@ public sealed partial class ReportCollection : ISerializable
         return result;
     }
 
-    public bool RemoveAllOf(RegionReporterFive target)
+    public bool RemoveAllOf(EditableSelectionRegion target)
     {
         int count, i;
         bool result;
@@ -499,7 +499,7 @@ public sealed partial class ReportCollection : ISerializable
         return result;
     }
 
-    public bool MoveAllOfToEnd(RegionReporterFive target)
+    public bool MoveAllOfToEnd(EditableSelectionRegion target)
     {
         int count, i;
         bool result;

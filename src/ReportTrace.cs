@@ -92,7 +92,7 @@ internal partial class RegionReporterFour : ReportBase
     }
 }
 
-public sealed partial class RegionReporterFive : ReportBase
+public sealed partial class EditableSelectionRegion : ReportBase
 {
     public override void WriteTrace()
     {

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 internal sealed class ShapeDrawTool : ShapeTool
 {
     #region 属性
-    RegionReporterFive region;
+    EditableSelectionRegion region;
     
     /// <summary>
     /// 鼠标按下的点
@@ -65,7 +65,7 @@ internal sealed class ShapeDrawTool : ShapeTool
         else
         {
             //新建区域，并把鼠标状态设为“绘图状态”
-            region = new RegionReporterFive(e.X, e.Y, 1, 1);
+            region = new EditableSelectionRegion(e.X, e.Y, 1, 1);
 
             paintArea.SetActiveElement(region);
             this.AddShape(paintArea, region);
@@ -212,7 +212,7 @@ internal sealed class ShapeDrawTool : ShapeTool
                 // overlay, shrunk by 1, is used. A press at (100,100) and a double-click at
                 // (103,98) select everything. This region is appended at the end, unlike drawn
                 // ones.
-                region = new RegionReporterFive(GeometryHelper2.Expand(paintArea.GetOverlayBounds(), -1));
+                region = new EditableSelectionRegion(GeometryHelper2.Expand(paintArea.GetOverlayBounds(), -1));
                 OverlayState.SetSavedBounds(paintArea.GetOverlayBounds());
                 this.region.SetLineWidth(0);// 当前正描绘的图元样式：无线条
                 paintArea.GetShapes().Shapes.Add(region); //在尾部插入

@@ -7,12 +7,12 @@ using System.Drawing.Drawing2D;
 /// <summary>
 /// Selection rectangle with eight resize handles and a size label.
 /// </summary>
-public sealed partial class RegionReporterFive : ReportBase
+public sealed partial class EditableSelectionRegion : ReportBase
 {
     /// <summary>
     /// The default region is 1x1 at the origin.
     /// </summary>
-    public RegionReporterFive()
+    public EditableSelectionRegion()
         : this(0, 0, 1, 1)
     {
 
@@ -22,7 +22,7 @@ public sealed partial class RegionReporterFive : ReportBase
     private bool hasHandles = true;
     public bool showHandles = true;
     private bool inflatedHitTest = false;
-    public RegionReporterFive(int x, int y, int cx, int cy)
+    public EditableSelectionRegion(int x, int y, int cx, int cy)
     {
         bounds.X = x;
         bounds.Y = y;
@@ -30,7 +30,7 @@ public sealed partial class RegionReporterFive : ReportBase
         bounds.Height = cy;
         ApplyDefaults();
     }
-    public RegionReporterFive(Rectangle rect)
+    public EditableSelectionRegion(Rectangle rect)
     {
         bounds = rect;
         ApplyDefaults();
@@ -93,7 +93,7 @@ public sealed partial class RegionReporterFive : ReportBase
     /// </summary>
     public override ReportBase Clone()
     {
-        RegionReporterFive rectangleTrackerV2 = new RegionReporterFive();
+        EditableSelectionRegion rectangleTrackerV2 = new EditableSelectionRegion();
         rectangleTrackerV2.bounds = bounds;
         base.CopyTo(rectangleTrackerV2);
         return rectangleTrackerV2;
