@@ -470,7 +470,7 @@ public sealed partial class EditableSelectionRegion : ReportBase
 
     public override void Normalize()
     {
-        this.bounds = RegionReporterFour.Normalized(this.bounds);
+        this.bounds = OutlineRectangle.Normalized(this.bounds);
     }
 
     /// <summary>

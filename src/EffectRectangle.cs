@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-internal sealed class EffectRectangle : RegionReporterFour
+internal sealed class EffectRectangle : OutlineRectangle
 {
 	public EffectRectangle()
 		: this(0, 0, 1, 1)
@@ -71,7 +71,7 @@ internal sealed class EffectRectangle : RegionReporterFour
 	public void DrawBackground(Graphics graphics)
 	{
 		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-		Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+		Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
 		bool flag = GeometryHelper2.IsSizable(rectangle);
 		if (flag)
 		{
@@ -99,7 +99,7 @@ internal sealed class EffectRectangle : RegionReporterFour
 	public void DrawContent(Graphics graphics)
 	{
 		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-		Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+		Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
 		bool flag = GeometryHelper2.IsSizable(rectangle);
 		if (flag)
 		{

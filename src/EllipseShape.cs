@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 /// <summary>
 /// Ellipse annotation drawn inside its bounding rectangle.
 /// </summary>
-internal sealed class EllipseShape : RegionReporterFour
+internal sealed class EllipseShape : OutlineRectangle
 {
     public EllipseShape()
         : this(0, 0, 1, 1)
@@ -28,7 +28,7 @@ internal sealed class EllipseShape : RegionReporterFour
     public override void Draw(Graphics graphics)
     {
         graphics.SmoothingMode = SmoothingMode.HighQuality;
-        Rectangle bounds = RegionReporterFour.Normalized(GetBounds());
+        Rectangle bounds = OutlineRectangle.Normalized(GetBounds());
         // Nothing is drawn unless IsSizable accepts the normalized bounds.
         if (GeometryHelper2.IsSizable(bounds))
         {
@@ -45,7 +45,7 @@ internal sealed class EllipseShape : RegionReporterFour
                     3f
                 };
             }
-            graphics.DrawEllipse(pen, RegionReporterFour.Normalized(GetBounds()));
+            graphics.DrawEllipse(pen, OutlineRectangle.Normalized(GetBounds()));
             pen.Dispose();
         }
     }

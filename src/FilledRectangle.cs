@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 /// <summary>
 /// 填充矩形图元类
 /// </summary>
-internal sealed class FilledRectangle : RegionReporterFour
+internal sealed class FilledRectangle : OutlineRectangle
 {
     #region 初始化
 
@@ -89,7 +89,7 @@ internal sealed class FilledRectangle : RegionReporterFour
     {
         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
 
-        Rectangle rect = RegionReporterFour.Normalized(this.GetBounds());
+        Rectangle rect = OutlineRectangle.Normalized(this.GetBounds());
 
         // Rectangles that are not sizable are not painted.
         bool isPrint = GeometryHelper2.IsSizable(rect);

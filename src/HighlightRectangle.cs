@@ -3,7 +3,7 @@ using System.Drawing;
 /// <summary>
 /// Display-only box that reports no hit and no handle for any point.
 /// </summary>
-internal sealed class HighlightRectangle : RegionReporterFour
+internal sealed class HighlightRectangle : OutlineRectangle
 {
     public HighlightRectangle() : this(0, 0, 1, 1)
     {
@@ -45,7 +45,7 @@ internal sealed class HighlightRectangle : RegionReporterFour
 
     public override void Draw(Graphics g)
     {
-        Rectangle rect = RegionReporterFour.Normalized(((ReportBase)this).GetBounds());
+        Rectangle rect = OutlineRectangle.Normalized(((ReportBase)this).GetBounds());
         bool visible = GeometryHelper2.IsSizable(((ReportBase)this).GetBounds());
         if (visible)
         {

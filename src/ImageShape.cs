@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-internal sealed class ImageShape : RegionReporterFour
+internal sealed class ImageShape : OutlineRectangle
 {
 	public ImageShape()
 		: this(0, 0, 1, 1)
@@ -66,7 +66,7 @@ internal sealed class ImageShape : RegionReporterFour
 	public override void Draw(Graphics graphics)
 	{
 		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-		Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+		Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
 		bool flag = GeometryHelper2.IsSizable(rectangle);
 		if (flag)
 		{

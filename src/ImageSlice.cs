@@ -5,7 +5,7 @@ using System.Drawing.Drawing2D;
 /// <summary>
 /// Region that shows a blurred copy of the image underneath it.
 /// </summary>
-internal sealed class ImageSlice : RegionReporterFour
+internal sealed class ImageSlice : OutlineRectangle
 {
     /// <summary>
     /// Defaults to a 1×1 region at the origin.
@@ -63,7 +63,7 @@ internal sealed class ImageSlice : RegionReporterFour
     public override void Draw(Graphics graphics)
     {
         graphics.SmoothingMode = SmoothingMode.HighQuality;
-        Rectangle bounds = RegionReporterFour.Normalized(GetBounds());
+        Rectangle bounds = OutlineRectangle.Normalized(GetBounds());
         // Degenerate rectangles draw nothing.
         if (!GeometryHelper2.IsSizable(bounds))
         {

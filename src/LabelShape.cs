@@ -8,7 +8,7 @@ using System.Linq;
 /// <summary>
 /// 自定义图形类
 /// </summary>
-sealed class LabelShape : RegionReporterFour
+sealed class LabelShape : OutlineRectangle
 {
     /// <summary>
     /// 输出文本
@@ -122,7 +122,7 @@ sealed class LabelShape : RegionReporterFour
     public void PaintContent(Graphics g)
     {
         //取得区域
-        Rectangle bounds = RegionReporterFour.Normalized(GetBounds());
+        Rectangle bounds = OutlineRectangle.Normalized(GetBounds());
         System.Drawing.Font displayFont;
         System.Drawing.Pen pen;
         Bitmap cache;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 /// <summary>
 /// 矩形控件
 /// </summary>
-internal sealed class RectangleShape : RegionReporterFour
+internal sealed class RectangleShape : OutlineRectangle
 {
     /// <summary>
     /// 构造函数

@@ -27,7 +27,7 @@ internal class RectangleTool : ShapeTool
 		}
 		else
 		{
-			this.currentShape = new RegionReporterFour(e.X, e.Y, 1, 1);
+			this.currentShape = new OutlineRectangle(e.X, e.Y, 1, 1);
 			base.StartShape(form, this.currentShape);
 		}
 	}
@@ -82,5 +82,5 @@ internal class RectangleTool : ShapeTool
 		}
 	}
 
-	private RegionReporterFour currentShape;
+	private OutlineRectangle currentShape;
 }

@@ -80,7 +80,7 @@ public abstract partial class ReportBase
     }
 }
 
-internal partial class RegionReporterFour : ReportBase
+internal partial class OutlineRectangle : ReportBase
 {
     public override void WriteTrace()
     {

@@ -161,7 +161,7 @@ public class CaptureTests : IDisposable
             Click(form, "selectButton");
             Click(form, "redColorButton", "OnColorButtonClick");
             string[] buttons = { "rectangleButton", "ellipseButton", "arrowButton", "diagonalButton", "cornerButton", "splitLinesButton", "numberButton", "fillButton" };
-            Type[] shapes = { typeof(RegionReporterFour), typeof(EllipseShape), typeof(ArrowConnector), typeof(ArrowConnector), typeof(ArrowConnector), typeof(FreeCurveShape), typeof(RegionNumberMarker), typeof(ImageShape) };
+            Type[] shapes = { typeof(OutlineRectangle), typeof(EllipseShape), typeof(ArrowConnector), typeof(ArrowConnector), typeof(ArrowConnector), typeof(FreeCurveShape), typeof(RegionNumberMarker), typeof(ImageShape) };
             for (int i = 0; i < buttons.Length; i++)
             {
                 Click(form, buttons[i]);
@@ -409,7 +409,7 @@ public class CaptureTests : IDisposable
     [Fact]
     public void RectangleHandlesAndEdgeAreHitOnlyWhereTheyAre()
     {
-        RegionReporterFour shape = new RegionReporterFour(100, 100, 80, 40);
+        OutlineRectangle shape = new OutlineRectangle(100, 100, 80, 40);
         // Unselected: only the 5-pixel band around the edge hits.
         Assert.Equal(-1, shape.GetHandleIndexAt(new Point(140, 120)));
         Assert.Equal(0, shape.GetHandleIndexAt(new Point(103, 120)));

@@ -529,7 +529,7 @@ namespace VelnoVel
         /// </summary>
         public override void Normalize()
         {
-            bounds = RegionReporterFour.Normalized(bounds);
+            bounds = OutlineRectangle.Normalized(bounds);
         }
 
         /// <summary>

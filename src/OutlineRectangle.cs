@@ -3,13 +3,13 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
-internal partial class RegionReporterFour : ReportBase
+internal partial class OutlineRectangle : ReportBase
 {
-    public RegionReporterFour() : this(0, 0, 1, 1)
+    public OutlineRectangle() : this(0, 0, 1, 1)
     {
     }
 
-    public RegionReporterFour(int x, int y, int width, int height)
+    public OutlineRectangle(int x, int y, int width, int height)
     {
         this.bounds.X = x;
         this.bounds.Y = y;
@@ -42,7 +42,7 @@ internal partial class RegionReporterFour : ReportBase
 
     public override ReportBase Clone()
     {
-        RegionReporterFour clone = new RegionReporterFour();
+        OutlineRectangle clone = new OutlineRectangle();
         clone.bounds = this.bounds;
         base.CopyTo(clone);
         return clone;
@@ -51,7 +51,7 @@ internal partial class RegionReporterFour : ReportBase
     public override void Draw(Graphics graphics)
     {
         graphics.SmoothingMode = SmoothingMode.HighSpeed;
-        Rectangle rectangle = RegionReporterFour.Normalized(this.GetBounds());
+        Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
         bool flag = GeometryHelper2.IsSizable(rectangle);
         if (flag)
         {
@@ -336,7 +336,7 @@ internal partial class RegionReporterFour : ReportBase
 
     public override void Normalize()
     {
-        this.bounds = RegionReporterFour.Normalized(this.bounds);
+        this.bounds = OutlineRectangle.Normalized(this.bounds);
     }
 
     public static Rectangle NormalizeRectangle(int left, int top, int right, int bottom)
@@ -360,12 +360,12 @@ internal partial class RegionReporterFour : ReportBase
 
     public static Rectangle RectangleFromPoints(Point start, Point end)
     {
-        return RegionReporterFour.NormalizeRectangle(start.X, start.Y, end.X, end.Y);
+        return OutlineRectangle.NormalizeRectangle(start.X, start.Y, end.X, end.Y);
     }
 
     public static Rectangle Normalized(Rectangle rectangle)
     {
-        return RegionReporterFour.NormalizeRectangle(rectangle.X, rectangle.Y, rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height);
+        return OutlineRectangle.NormalizeRectangle(rectangle.X, rectangle.Y, rectangle.X + rectangle.Width, rectangle.Y + rectangle.Height);
     }
 
     public Rectangle bounds;
