@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 
 /// <summary>
-/// One entry of a DropDownButton2's list.
+/// One entry of a FlatDropDownButton's list.
 /// </summary>
 public sealed class DropDownItem : ToolStripMenuItem
 {

@@ -2,7 +2,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 /// <summary>
-/// The list of a DropDownButton2; SelectedMenuItem is the item last marked as selected.
+/// The list of a FlatDropDownButton; SelectedMenuItem is the item last marked as selected.
 /// </summary>
 public sealed class DropDownMenu : ContextMenuStrip
 {

@@ -391,34 +391,34 @@ public sealed partial class MainForm : CaptionForm
         this.leftPanel.BackColor = Color.FromArgb(255, 255, 255);
         this.Toolbar.BackColor = color;
         this.menuButton.BackColor = color;
-        // Only direct children of type DropDownButton2 are recolored. Buttons nested deeper inside
+        // Only direct children of type FlatDropDownButton are recolored. Buttons nested deeper inside
         // these containers keep their colors.
         foreach (Control control in this.TitleBar.Controls)
         {
-            bool flag = control is DropDownButton2;
+            bool flag = control is FlatDropDownButton;
             if (flag)
             {
-                DropDownButton2 button = (DropDownButton2)control;
+                FlatDropDownButton button = (FlatDropDownButton)control;
                 button.BackColor = color;
                 button.ForeColor = AppSettings3.GetActiveBorderColor();
             }
         }
         foreach (Control control2 in this.leftPanel.Controls)
         {
-            bool flag2 = control2 is DropDownButton2;
+            bool flag2 = control2 is FlatDropDownButton;
             if (flag2)
             {
-                DropDownButton2 button2 = (DropDownButton2)control2;
+                FlatDropDownButton button2 = (FlatDropDownButton)control2;
                 button2.BackColor = color;
                 button2.ForeColor = AppSettings3.GetActiveBorderColor();
             }
         }
         foreach (Control control3 in this.Toolbar.Controls)
         {
-            bool flag3 = control3 is DropDownButton2;
+            bool flag3 = control3 is FlatDropDownButton;
             if (flag3)
             {
-                DropDownButton2 button3 = (DropDownButton2)control3;
+                FlatDropDownButton button3 = (FlatDropDownButton)control3;
                 button3.BackColor = color;
                 button3.ForeColor = AppSettings3.GetActiveBorderColor();
             }

@@ -19,10 +19,10 @@ public sealed class PathSettingsForm : CaptionForm
     public Panel urlPanel;
     public BorderedTextBox2 urlTextBox;
     public FlatButton homePageButton;
-    public DropDownButton2 urlLabel;
-    public DropDownButton2 pathLabel;
+    public FlatDropDownButton urlLabel;
+    public FlatDropDownButton pathLabel;
     public FlatButton browseButton;
-    public DropDownButton2 spacerLabel;
+    public FlatDropDownButton spacerLabel;
     public string homeUrl = StringTable.Get(1503798549);
     private System.ComponentModel.IContainer components = null;
 
@@ -105,12 +105,12 @@ public sealed class PathSettingsForm : CaptionForm
         this.closeButton = new FlatButton();
         this.websiteButton = new FlatButton();
         this.pathPanel = new System.Windows.Forms.Panel();
-        this.spacerLabel = new DropDownButton2();
+        this.spacerLabel = new FlatDropDownButton();
         this.browseButton = new FlatButton();
-        this.pathLabel = new DropDownButton2();
+        this.pathLabel = new FlatDropDownButton();
         this.urlPanel = new System.Windows.Forms.Panel();
         this.urlTextBox = new BorderedTextBox2();
-        this.urlLabel = new DropDownButton2();
+        this.urlLabel = new FlatDropDownButton();
         this.homePageButton = new FlatButton();
         ((System.ComponentModel.ISupportInitialize)(this.MinimizeButton)).BeginInit();
         ((System.ComponentModel.ISupportInitialize)(this.MaximizeButton)).BeginInit();

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 
-public sealed class DropDownButton2 : FlatHoverButton
+public sealed class FlatDropDownButton : FlatHoverButton
 {
     public DropDownMenu Menu = new DropDownMenu();
 
@@ -32,7 +32,7 @@ public sealed class DropDownButton2 : FlatHoverButton
 
     private bool _autoClose = true;
 
-    public DropDownButton2()
+    public FlatDropDownButton()
     {
         base.BackColor = Color.White;
         this.DialogResult = System.Windows.Forms.DialogResult.None;
