@@ -452,7 +452,7 @@ public sealed partial class SettingsForm : CaptionForm
         if (isFtp)
         {
             ftpHolder = new FtpDialogHolder();
-            ftpHolder.ftpForm = new LoginForm4();
+            ftpHolder.ftpForm = new FtpForm();
             ftpHolder.ftpForm.HostBox.Text = config.Set.Ftp_path;
             // The port number is shown in AccountBox, and the account in NicknameBox. The handler
             // that reads these boxes back has to use the same box-to-field mapping.
@@ -813,7 +813,7 @@ public sealed partial class SettingsForm : CaptionForm
     /// </summary>
     private sealed class FtpDialogHolder
     {
-        public LoginForm4 ftpForm;
+        public FtpForm ftpForm;
 
         public void SaveFtpSettings(object sender, EventArgs e)
         {

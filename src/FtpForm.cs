@@ -6,7 +6,7 @@ using System.Windows.Forms;
 /// Form that collects host, account, nickname, password and email. The boxes are public so callers
 /// can read them.
 /// </summary>
-public sealed class LoginForm4 : CaptionForm
+public sealed class FtpForm : CaptionForm
 {
     // Fields
     public FlatButton ConfirmButton;
@@ -23,7 +23,7 @@ public sealed class LoginForm4 : CaptionForm
     private DSkin.Controls.DSkinLabel label6;
 
     // Methods
-    public LoginForm4()
+    public FtpForm()
     {
         InitializeComponent();
         this.AutoScaleMode = AutoScaleMode.Font;
@@ -31,7 +31,7 @@ public sealed class LoginForm4 : CaptionForm
         // With Manual, the form opens at its Location value and is not centred.
         base.StartPosition = FormStartPosition.Manual;
         base.HideButtons();
-        base.Shown += new EventHandler(LoginForm4_Shown);
+        base.Shown += new EventHandler(FtpForm_Shown);
     }
 
     protected override void Dispose(bool disposing)
@@ -46,7 +46,7 @@ public sealed class LoginForm4 : CaptionForm
 
     private void InitializeComponent()
     {
-        ComponentResourceManager resources = new ComponentResourceManager(typeof(LoginForm4));
+        ComponentResourceManager resources = new ComponentResourceManager(typeof(FtpForm));
         this.ConfirmButton = new FlatButton();
         this.AccountBox = new BorderedTextBox();
         this.EmailBox = new BorderedTextBox();
@@ -225,7 +225,7 @@ public sealed class LoginForm4 : CaptionForm
         this.ResumeLayout(false);
     }
 
-    private void LoginForm4_Shown(object sender, EventArgs e)
+    private void FtpForm_Shown(object sender, EventArgs e)
     {
         // When shown, the title becomes the same string as the content panel text.
         this.Text = StringTable.ays(1503884469);
