@@ -919,7 +919,7 @@ namespace VelnoVel
                 }
 
                 //拼接新图片
-                Bitmap merged = ImageProcessor2.StitchBitmaps(bitmaps, Orientation.Vertical, ImageProcessor2.StitchAlignment.Left, 0, false);
+                Bitmap merged = ImageStitcher.StitchBitmaps(bitmaps, Orientation.Vertical, ImageStitcher.StitchAlignment.Left, 0, false);
 
                 //存储路径
                 string savePath = Path.Combine(config.Batch.outPathTxt, DateTime.Now.ToString(StringTable.Get(1503807877)) + StringTable.Get(1503807062));

@@ -13,7 +13,7 @@ using System.IO;
 /// Static helpers. The only shared state is PendingCropOffset, which ties MatchAndStitch to
 /// AppendRemainder.
 /// </summary>
-public sealed class ImageProcessor2
+public sealed class ImageStitcher
 {
     /// <summary>
     /// Set by a successful MatchAndStitch and read by AppendRemainder as the first premat row to
@@ -21,7 +21,7 @@ public sealed class ImageProcessor2
     /// </summary>
     public static int PendingCropOffset;
     public static Mat ScratchMatrix;
-    public ImageProcessor2() { }
+    public ImageStitcher() { }
 
     /// <summary>
     /// 图形相同
@@ -172,7 +172,7 @@ public sealed class ImageProcessor2
                 }
             }
         }
-        return ImageProcessor2.FindLongestRunValue(xnum);
+        return ImageStitcher.FindLongestRunValue(xnum);
     }
     /// <summary>
     /// Moves a candidate prebmp row up until it equals nowfind's last row exactly. It then
@@ -295,7 +295,7 @@ public sealed class ImageProcessor2
     /// </summary>
     // - 输入参数：Orientation：拼接方向；eayType：对齐方式；padding：间距；canRemoveDuplicateTopImage：是否用首张图片右下角的颜色填充背景
     // - 输出参数：Bitmap：拼接后的图片
-    public static Bitmap StitchBitmaps(List<Bitmap> imageList, Orientation orientaion, ImageProcessor2.StitchAlignment eayType, int padding, bool canRemoveDuplicateTopImage)
+    public static Bitmap StitchBitmaps(List<Bitmap> imageList, Orientation orientaion, ImageStitcher.StitchAlignment eayType, int padding, bool canRemoveDuplicateTopImage)
     {
         // Lays the images end to end with padding between them, and an empty list throws from Max.
         // Example: three 100-pixel-tall images stacked vertically with padding 5 give height 310.
@@ -320,7 +320,7 @@ public sealed class ImageProcessor2
         Bitmap result;
         try
         {
-            ImageProcessor2.ApplyHighQualitySettings(g);
+            ImageStitcher.ApplyHighQualitySettings(g);
             int tmpX = 0;
             int tmpY = 0;
             for (int i = 0; i < count; i++)
@@ -338,11 +338,11 @@ public sealed class ImageProcessor2
                 bool flag3 = orientaion == Orientation.Vertical;
                 if (flag3)
                 {
-                    ImageProcessor2.StitchAlignment eayType2 = eayType;
+                    ImageStitcher.StitchAlignment eayType2 = eayType;
                     int x;
-                    if (eayType2 != ImageProcessor2.StitchAlignment.Center)
+                    if (eayType2 != ImageStitcher.StitchAlignment.Center)
                     {
-                        if (eayType2 != ImageProcessor2.StitchAlignment.Right)
+                        if (eayType2 != ImageStitcher.StitchAlignment.Right)
                         {
                             x = 0;
                         }
@@ -361,11 +361,11 @@ public sealed class ImageProcessor2
                 }
                 else
                 {
-                    ImageProcessor2.StitchAlignment eayType2 = eayType;
+                    ImageStitcher.StitchAlignment eayType2 = eayType;
                     int y;
-                    if (eayType2 != ImageProcessor2.StitchAlignment.Center)
+                    if (eayType2 != ImageStitcher.StitchAlignment.Center)
                     {
-                        if (eayType2 != ImageProcessor2.StitchAlignment.Right)
+                        if (eayType2 != ImageStitcher.StitchAlignment.Right)
                         {
                             y = 0;
                         }
