@@ -510,7 +510,7 @@ public sealed partial class AnnotationForm : Form
         AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
         Image image = GetCompositeImage();
         // Auto-cropping happens before the copy, so the clipboard gets the trimmed image.
-        Image image2 = ImageProcessor3.AutoCrop(image);
+        Image image2 = CaptureImageProcessor.AutoCrop(image);
         ImageViewer.CopyImage(image2, config.Set.CopyWithFile);
         // The hook window is notified before this form closes.
         PostWindowMessage(OverlayState.GetHookHandle(), 786, 1002);
@@ -550,7 +550,7 @@ public sealed partial class AnnotationForm : Form
     public void ShowFloatingPreview()
     {
         Image image = GetCompositeImage();
-        Image image2 = ImageProcessor3.AutoCrop(image);
+        Image image2 = CaptureImageProcessor.AutoCrop(image);
         // The selection bounds are in client coordinates and are converted to screen coordinates,
         // because the preview is its own top-level window.
         Point point = this.PointToScreen(OverlayState.Bounds.Location);

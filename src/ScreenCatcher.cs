@@ -392,7 +392,7 @@ public sealed partial class ScreenCatcher
 					if (dialog.HasAction(ActionKind.Enhance))
 					{
 						Image image2 = image;
-						image = ImageProcessor3.Enhance(image2);
+						image = CaptureImageProcessor.Enhance(image2);
 					}
 					// action stays empty unless this result mode was chosen.
 					if (dialog.GetResultMode() == StringTable.Get(1503819540))

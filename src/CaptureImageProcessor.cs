@@ -4,7 +4,7 @@ using System.Drawing.Imaging;
 /// <summary>
 /// Processing applied to a captured image before it is handed on.
 /// </summary>
-public static class ImageProcessor3
+public static class CaptureImageProcessor
 {
     /// <summary>
     /// Cuts away the rows and columns along the edges that hold only the top-left pixel's colour.
