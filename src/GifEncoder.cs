@@ -474,7 +474,7 @@ public sealed class GifEncoder : IDisposable
     {
         int count = 0;
         Bitmap bitmap = new Bitmap(_currentImage);
-        BitmapPixelAccessor2 reader = new BitmapPixelAccessor2(bitmap);
+        BitmapPixelAccessor reader = new BitmapPixelAccessor(bitmap);
         reader.Lock();
         colorList = new List<Color>();
         _currentImageBytes = new byte[3 * _currentImage.Width * _currentImage.Height];

@@ -220,8 +220,8 @@ public static class ImageExtensions
             var diffRows = new bool[bp1.Height];
             //判断整行中是否有差异值，有差异值则保存下标
             var diffColumns = new bool[bp1.Width];
-            var firstPixels = new BitmapPixelAccessor2(bp1);
-            var secondPixels = new BitmapPixelAccessor2(bp2);
+            var firstPixels = new BitmapPixelAccessor(bp1);
+            var secondPixels = new BitmapPixelAccessor(bp2);
             firstPixels.Lock();
             secondPixels.Lock();
             var imageHeight = bp1.Height;

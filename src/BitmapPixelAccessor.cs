@@ -7,9 +7,9 @@ using System.Drawing.Imaging;
 /// Direct pixel access through LockBits. GetPixel and SetPixel are valid only between Lock and
 /// Unlock, with coordinates inside the locked width and height.
 /// </summary>
-public sealed class BitmapPixelAccessor2
+public sealed class BitmapPixelAccessor
 {
-	public BitmapPixelAccessor2(Bitmap l)
+	public BitmapPixelAccessor(Bitmap l)
 	{
 		this.bitmap = l;
 	}
