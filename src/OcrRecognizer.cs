@@ -96,13 +96,13 @@ internal sealed class OcrRecognizer
 	public static string SecretKey = StringTable.ays(1503802136);
 }
 
-public class PaletteQuantizer2 : ColorQuantizer
+public class FixedPaletteQuantizer : ColorQuantizer
 {
 	/// <summary>
 	/// Every list element must be a System.Windows.Media.Color, or ArrayList.CopyTo throws
 	/// InvalidCastException. Later changes to the list do not reach the palette.
 	/// </summary>
-	public PaletteQuantizer2(global::System.Collections.ArrayList colors)
+	public FixedPaletteQuantizer(global::System.Collections.ArrayList colors)
 		: base(true)
 	{
 		this.colorCache = new global::System.Collections.Hashtable();
