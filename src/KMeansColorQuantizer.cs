@@ -2,7 +2,7 @@ using OpenCvSharp;
 using OpenCvSharp.Extensions;
 using System.Drawing;
 
-internal static class ColorQuantizer2
+internal static class KMeansColorQuantizer
 {
     public static void QuantizeAndShow(Bitmap bitmap)
     {
