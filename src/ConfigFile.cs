@@ -16,7 +16,7 @@ public static class ConfigFile
     public static AppSettings2.AppConfiguration LoadConfig()
     {
         var json = File.ReadAllText(MainConfigPath);
-        var jsons = DesCipher2.Decrypt(json, DesKey);
+        var jsons = HexDesCipher.Decrypt(json, DesKey);
         var deserbe = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(jsons);
         var result = ConvertJson(deserbe);
         return result;

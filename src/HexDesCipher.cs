@@ -3,7 +3,7 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 
-public sealed class DesCipher2
+public sealed class HexDesCipher
 {
     public static string Encrypt(string text, string key)
     {
