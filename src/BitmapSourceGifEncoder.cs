@@ -8,7 +8,7 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 
 /// The focus of this class is to provide a means to pragmatically generate a GIF.
-public sealed class GifEncoder2 : IDisposable
+public sealed class BitmapSourceGifEncoder : IDisposable
 {
     [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)]
     private Color? backgroundColor;
@@ -51,7 +51,7 @@ public sealed class GifEncoder2 : IDisposable
     /// <param name="output">The Stream the GIF is written to.</param>
     /// <param name="background">The default Color of an Image that will be made Transparent.</param>
     /// <param name="loops">The loop count written to the animation.</param>
-    public GifEncoder2(Stream output, Color? background, int loops = 0)
+    public BitmapSourceGifEncoder(Stream output, Color? background, int loops = 0)
     {
         SetStream(output);
         SetBackgroundColor(background);
@@ -62,14 +62,14 @@ public sealed class GifEncoder2 : IDisposable
     /// 
     /// <param name="output">The Stream the GIF is written to.</param>
     /// <param name="loops">The loop count written to the animation.</param>
-    public GifEncoder2(Stream output, int loops = 0)
+    public BitmapSourceGifEncoder(Stream output, int loops = 0)
     {
         SetStream(output);
         SetLoopCount(loops);
     }
 
     /// Initializes a new instance of the encoder without an output Stream.
-    public GifEncoder2()
+    public BitmapSourceGifEncoder()
     {
         SetStream(null);
         SetLoopCount(0);
