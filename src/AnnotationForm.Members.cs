@@ -519,7 +519,7 @@ public sealed partial class AnnotationForm : Form
         {
             return;
         }
-        Rectangle bounds = GeometryHelper2.Normalized(region.GetBounds());
+        Rectangle bounds = DrawingExtensions.Normalized(region.GetBounds());
         int x = Math.Max(0, bounds.Right - panelNavigator.Width);
         int y = bounds.Bottom + DpiHelper.ScaleByDpi(6);
         if (y + panelNavigator.Height + toolOptionsPanel.Height > ClientSize.Height)
@@ -564,7 +564,7 @@ public sealed partial class AnnotationForm : Form
         OverlayState.SetTopmost(true);
         Bitmap screenshot = CaptureScreenshot();
         OverlayState.SetTopmost(false);
-        Rectangle region = GeometryHelper2.Normalized(OverlayState.Bounds);
+        Rectangle region = DrawingExtensions.Normalized(OverlayState.Bounds);
         Bitmap result = CropImage(screenshot, region);
         screenshot.Dispose();
         return result;

@@ -158,7 +158,7 @@ public sealed partial class AnnotationForm : Form
                         tools[0].OnMouseDown(this, ecm);
                     }
                 }
-                else if (GeometryHelper2.IsSizable(element.GetBounds()))
+                else if (DrawingExtensions.IsSizable(element.GetBounds()))
                 {
                     if (OverlayState.GetTheme() == ShapeKind.Text)
                     {
@@ -495,7 +495,7 @@ public sealed partial class AnnotationForm : Form
         // Bounds are checked against the edited bitmap while the pixel is read from a fresh
         // render, which has the same size. Each call renders the whole capture. Returns
         // Color.Empty outside the image.
-        return GeometryHelper2.IsInRange(point.X, 0, GetEditedBitmap().Width - 1) && GeometryHelper2.IsInRange(point.Y, 0, GetEditedBitmap().Height - 1) ? ReadPixelAndDispose(CaptureScreenshot(), point.X, point.Y) : Color.Empty;
+        return DrawingExtensions.IsInRange(point.X, 0, GetEditedBitmap().Width - 1) && DrawingExtensions.IsInRange(point.Y, 0, GetEditedBitmap().Height - 1) ? ReadPixelAndDispose(CaptureScreenshot(), point.X, point.Y) : Color.Empty;
     }
 
     private static Color ReadPixelAndDispose(Bitmap bitmap, int x, int y)
@@ -523,9 +523,9 @@ public sealed partial class AnnotationForm : Form
     {
         // OR with 1 forces an odd size so one pixel sits exactly at the centre. DrawInfoPanel
         // passes 18 and 12, which become 19 and 13.
-        cropWidth = GeometryHelper2.Clamp(cropWidth | 1, 1, 101);
-        cropHeight = GeometryHelper2.Clamp(cropHeight | 1, 1, 101);
-        zoom = GeometryHelper2.Clamp(zoom, 1, 1000);
+        cropWidth = DrawingExtensions.Clamp(cropWidth | 1, 1, 101);
+        cropHeight = DrawingExtensions.Clamp(cropHeight | 1, 1, 101);
+        zoom = DrawingExtensions.Clamp(zoom, 1, 1000);
         // If the magnified image would be wider or taller than the desktop, fall back to 15×15 at
         // zoom 10, which is 150×150.
         if (cropWidth * zoom > GetVirtualScreenBounds().Width || cropHeight * zoom > GetVirtualScreenBounds().Height)
@@ -576,7 +576,7 @@ public sealed partial class AnnotationForm : Form
         using (Bitmap bitmap = CaptureScreenshot())
         {
             Point point = GetCursorPosition();
-            return GeometryHelper2.IsInRange(point.X, 0, bitmap.Width - 1) && GeometryHelper2.IsInRange(point.Y, 0, bitmap.Height - 1) ? bitmap.GetPixel(point.X, point.Y) : Color.Empty;
+            return DrawingExtensions.IsInRange(point.X, 0, bitmap.Width - 1) && DrawingExtensions.IsInRange(point.Y, 0, bitmap.Height - 1) ? bitmap.GetPixel(point.X, point.Y) : Color.Empty;
         }
     }
 
@@ -676,11 +676,11 @@ public sealed partial class AnnotationForm : Form
                     }
                 }
                 g.FillRectangle(textureBrush, x, y, width, height);
-                GeometryHelper2.DrawRectangleAt(g, pen, x, y, width, height - 1);
+                DrawingExtensions.DrawRectangleAt(g, pen, x, y, width, height - 1);
                 // A dark strip two thirds of the magnifier's height sits under it as the
                 // background for the text rows.
                 g.FillRectangle(brush3, x - 1, y + (height - 1), width + 2, height / 3 * 2);
-                GeometryHelper2.DrawRectangleAt(g, pen2, x - 1, y - 1, width + 2, height + height / 3 * 2);
+                DrawingExtensions.DrawRectangleAt(g, pen2, x - 1, y - 1, width + 2, height + height / 3 * 2);
                 Font font = new Font("微软雅黑", 10.5f);
                 int arg2 = DpiHelper.ScaleByDpi(10);
                 StringFormat format = new StringFormat();

@@ -358,7 +358,7 @@ public sealed partial class AnnotationForm : Form
         // Rewrites the shared bounds in place. After this call they are in screen coordinates, and
         // a second call would convert them again.
         OverlayState.Bounds.Location = PointToScreen(OverlayState.Bounds.Location);
-        Rectangle region = GeometryHelper2.Resize(OverlayState.Bounds, 0, 0);
+        Rectangle region = DrawingExtensions.Resize(OverlayState.Bounds, 0, 0);
         OverlayState.SetMessage(StringTable.Get(1503819592));
         // The path is built by plain concatenation, so GetDataFolder must end with a directory
         // separator for the file to be found.

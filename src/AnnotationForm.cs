@@ -368,7 +368,7 @@ public sealed partial class AnnotationForm : Form
                 {
                     format = ImageFormat.Png;
                 }
-                GeometryHelper2.SaveImage(image, saveFileDialog.FileName, format);
+                DrawingExtensions.SaveImage(image, saveFileDialog.FileName, format);
             }
             this.Close();
         }
@@ -500,7 +500,7 @@ public sealed partial class AnnotationForm : Form
             // separator + extension. The caption and timestamp parts match those used by the
             // dialog save.
             string path = text + OverlayState.GetCaption() + StringTable.Get(1503817919) + stamp + StringTable.Get(1503817911) + str;
-            GeometryHelper2.SaveImage(image, path, rawFormat);
+            DrawingExtensions.SaveImage(image, path, rawFormat);
         }
         this.Close();
     }

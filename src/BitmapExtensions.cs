@@ -138,7 +138,7 @@ public static class BitmapExtensions
         if (range > 1)
         {
             // halfRange is range / 2 either way, so 4 and 5 both give a five-pixel window.
-            if (GeometryHelper2.IsEven(range))
+            if (DrawingExtensions.IsEven(range))
                 range++;
 
             using (LockedBitmap locked = new LockedBitmap(bitmap, true, ImageLockMode.ReadWrite))

@@ -110,7 +110,7 @@ internal sealed class BlurTool : ShapeTool
         inp.SetCommitted(true);
 
         //判断是否无效
-        if (!(GeometryHelper2.IsSizable(inp.GetBounds())))
+        if (!(DrawingExtensions.IsSizable(inp.GetBounds())))
         {
             //重置选择
             form.GetShapes().RemoveAt(0);

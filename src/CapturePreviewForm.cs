@@ -352,7 +352,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 					imageFormat = ImageFormat.Png;
 				}
 
-				GeometryHelper2.SaveImage(l, saveFileDialog.FileName, imageFormat);
+				DrawingExtensions.SaveImage(l, saveFileDialog.FileName, imageFormat);
 			}
 		}
 	}

@@ -269,7 +269,7 @@ public sealed class ColorPickerForm : ToolForm
             sf.Alignment = StringAlignment.Near;
             Font font = new Font("Microsoft YaHei", size, FontStyle.Regular);
             fill = new Rectangle(0, 0, bmp.Width, bmp.Height);
-            GeometryHelper2.Resize(fill, 2, 2);
+            DrawingExtensions.Resize(fill, 2, 2);
             old = fill;
             old.Offset(-1, -1);
             // br is the white background brush, and white holds the chosen colour.

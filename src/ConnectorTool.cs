@@ -40,7 +40,7 @@ sealed class ConnectorTool : ShapeTool {
 		}
 		// Bounds are saved before the size check, so both branches below see them stored.
 		OverlayState.SetSavedBounds(shape.GetBounds());
-		if (!GeometryHelper2.IsSizable(shape.GetBounds()))
+		if (!DrawingExtensions.IsSizable(shape.GetBounds()))
 			form.GetShapes().RemoveAt(0);
 		else
 			using (new RegionScope(form, shape.GetPaddedBounds)) {

@@ -72,7 +72,7 @@ internal sealed class DragSelectTool : ShapeTool
             sender.numberBox.SetValue(((ReportBase)region).GetHandleCount());
             
             OverlayState.SetSavedBounds(((ReportBase)region).GetBounds());
-            if (GeometryHelper2.IsSizable(((ReportBase)region).GetBounds()))
+            if (DrawingExtensions.IsSizable(((ReportBase)region).GetBounds()))
             {
                 using (RegionScope undo = new RegionScope(sender, ((ReportBase)region).GetPaddedBounds))
                 {

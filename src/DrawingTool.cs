@@ -65,7 +65,7 @@ internal sealed class DrawingTool : ShapeTool
         {
             OverlayState.SetSavedBounds(this.highlight.GetBounds());
             this.highlight.SetCommitted(true);
-            bool flag2 = !GeometryHelper2.IsSizable(this.highlight.GetBounds());
+            bool flag2 = !DrawingExtensions.IsSizable(this.highlight.GetBounds());
             if (flag2)
             {
                 control.GetShapes().RemoveAt(0);

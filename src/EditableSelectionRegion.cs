@@ -41,7 +41,7 @@ public sealed partial class EditableSelectionRegion : ReportBase
     /// </summary>
     public override Rectangle GetPaddedBounds()
     {
-        Rectangle rect = GeometryHelper2.Normalized(GetBounds());
+        Rectangle rect = DrawingExtensions.Normalized(GetBounds());
         if (hasHandles)
         {
             int nWidth = DpiHelper.ScaleByDpi(3);
@@ -51,7 +51,7 @@ public sealed partial class EditableSelectionRegion : ReportBase
     }
     public Rectangle GetInflatedBounds()
     {
-        Rectangle rect = GeometryHelper2.Normalized(GetBounds());
+        Rectangle rect = DrawingExtensions.Normalized(GetBounds());
         rect.Inflate(10, 10);
         return rect;
     }
@@ -108,8 +108,8 @@ public sealed partial class EditableSelectionRegion : ReportBase
         g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
         // Bounds may hold a negative width or height while dragging, so they are normalized before
         // drawing.
-        Rectangle rect = GeometryHelper2.Normalized(GetBounds());
-        if (GeometryHelper2.IsSizable(rect))
+        Rectangle rect = DrawingExtensions.Normalized(GetBounds());
+        if (DrawingExtensions.IsSizable(rect))
         {
             OverlayState.Bounds = rect;
             if (!OverlayState.GetTopmost())
@@ -138,11 +138,11 @@ public sealed partial class EditableSelectionRegion : ReportBase
                 }
                 if (ScreenCatcher.GetActiveTool() == StringTable.ays(1503818210))
                 {
-                    DrawTopLabel(g, GeometryHelper2.Expand(rect, 1));
+                    DrawTopLabel(g, DrawingExtensions.Expand(rect, 1));
                 }
                 else
                 {
-                    DrawBottomLabel(g, GeometryHelper2.Expand(rect, 1));
+                    DrawBottomLabel(g, DrawingExtensions.Expand(rect, 1));
                 }
             }
             else
@@ -211,7 +211,7 @@ public sealed partial class EditableSelectionRegion : ReportBase
         fTextRect.Location = new Point(fTextRect.Location.X + nWidth*2, fTextRect.Location.Y);
 
    
-        GeometryHelper2.DrawTextWithShadow(g, strText, fTextRect.Location, font, Brushes.White, Brushes.Black);
+        DrawingExtensions.DrawTextWithShadow(g, strText, fTextRect.Location, font, Brushes.White, Brushes.Black);
     }
     private void DrawBottomLabel(Graphics g, Rectangle _rect)
     {
@@ -243,7 +243,7 @@ public sealed partial class EditableSelectionRegion : ReportBase
 
         Rectangle fTextRect = new Rectangle(fPoint.X, fPoint.Y, sText.Width, sText.Height);
         fTextRect = FindAutoSizeRect(fTextRect);
-        GeometryHelper2.DrawTextWithShadow(g, strText, fTextRect.Location, font, Brushes.White, Brushes.Black);
+        DrawingExtensions.DrawTextWithShadow(g, strText, fTextRect.Location, font, Brushes.White, Brushes.Black);
     
     }
 
@@ -358,7 +358,7 @@ public sealed partial class EditableSelectionRegion : ReportBase
 
     public override bool HitTest(Point point)
     {
-        Rectangle rect = GeometryHelper2.Normalized(GetBounds());
+        Rectangle rect = DrawingExtensions.Normalized(GetBounds());
            // The hit band runs 5 pixels past each edge and 5 inside it. For a 100x100 rect at 0,0,
            // a point at 50,50 misses unless the inflated test is on. Below 10 pixels the inner
            // rect has a negative size, so the whole outer rect hits.

@@ -30,7 +30,7 @@ internal sealed class EffectRectangle : OutlineRectangle
 	{
 		// Bounds are normalised first because Rectangle.Contains is false for every point when
 		// width or height is negative.
-		Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
+		Rectangle rectangle = DrawingExtensions.Normalized(this.GetBounds());
 		bool flag = rectangle.Contains(point) && this.IsSelected();
 		bool result;
 		if (flag)
@@ -72,7 +72,7 @@ internal sealed class EffectRectangle : OutlineRectangle
 	{
 		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 		Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
-		bool flag = GeometryHelper2.IsSizable(rectangle);
+		bool flag = DrawingExtensions.IsSizable(rectangle);
 		if (flag)
 		{
 			// LightGray is replaced through SetColor with White before the brush is built from GetColor().
@@ -100,7 +100,7 @@ internal sealed class EffectRectangle : OutlineRectangle
 	{
 		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 		Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
-		bool flag = GeometryHelper2.IsSizable(rectangle);
+		bool flag = DrawingExtensions.IsSizable(rectangle);
 		if (flag)
 		{
 			// The crop is redone only when the bounds differ from GetRegion() or the

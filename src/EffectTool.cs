@@ -97,7 +97,7 @@ internal sealed class EffectTool : ShapeTool
         // sizable.
         OverlayState.SetSavedBounds(currentShape.GetBounds());
         currentShape.SetCommitted(true);
-        var isSizable = GeometryHelper2.IsSizable(currentShape.GetBounds());
+        var isSizable = DrawingExtensions.IsSizable(currentShape.GetBounds());
         if (!isSizable)
         {
             sender.GetShapes().RemoveAt(0);

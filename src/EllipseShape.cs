@@ -30,7 +30,7 @@ internal sealed class EllipseShape : OutlineRectangle
         graphics.SmoothingMode = SmoothingMode.HighQuality;
         Rectangle bounds = OutlineRectangle.Normalized(GetBounds());
         // Nothing is drawn unless IsSizable accepts the normalized bounds.
-        if (GeometryHelper2.IsSizable(bounds))
+        if (DrawingExtensions.IsSizable(bounds))
         {
             Pen pen = new Pen(Color.White);
             pen.Color = GetColor();
@@ -64,7 +64,7 @@ internal sealed class EllipseShape : OutlineRectangle
     /// </summary>
     public override bool HitTest(Point point)
     {
-        Rectangle rectangle = GeometryHelper2.Normalized(GetBounds());
+        Rectangle rectangle = DrawingExtensions.Normalized(GetBounds());
         Rectangle rectangle2 = new Rectangle(rectangle.X - 5, rectangle.Y - 5, rectangle.Width + 10, rectangle.Height + 10);
         Rectangle rectangle3 = new Rectangle(rectangle.X + 5, rectangle.Y + 5, rectangle.Width - 10, rectangle.Height - 10);
         if (IsInEllipseRing(rectangle2, point) && !IsInEllipseRing(rectangle3, point))

@@ -61,7 +61,7 @@ internal sealed class FilledRectangle : OutlineRectangle
     {
         // Normalizing lets rectangles drawn up or left, with negative size, still contain points.
         // An unfilled rectangle that is not current ignores clicks.
-        Rectangle rect = GeometryHelper2.Normalized(this.GetBounds());
+        Rectangle rect = DrawingExtensions.Normalized(this.GetBounds());
 
         if (rect.Contains(p) && this.IsSelected())
         {
@@ -92,7 +92,7 @@ internal sealed class FilledRectangle : OutlineRectangle
         Rectangle rect = OutlineRectangle.Normalized(this.GetBounds());
 
         // Rectangles that are not sizable are not painted.
-        bool isPrint = GeometryHelper2.IsSizable(rect);
+        bool isPrint = DrawingExtensions.IsSizable(rect);
 
         if (isPrint)
         {

@@ -46,7 +46,7 @@ internal sealed class HighlightRectangle : OutlineRectangle
     public override void Draw(Graphics g)
     {
         Rectangle rect = OutlineRectangle.Normalized(((ReportBase)this).GetBounds());
-        bool visible = GeometryHelper2.IsSizable(((ReportBase)this).GetBounds());
+        bool visible = DrawingExtensions.IsSizable(((ReportBase)this).GetBounds());
         if (visible)
         {
             using (Pen pen = new Pen(Color.FromArgb(66, 133, 244)))

@@ -292,7 +292,7 @@ public static class ImageExtensions
                 using (var graphics = System.Drawing.Graphics.FromImage(bitmap3))
                 using (var brush = new System.Drawing.SolidBrush(ScrollStitchColors.UnchangedFrameFill))
                     graphics.FillRectangle(brush, 0, 0, bitmap3.Width, bitmap3.Height);
-                GeometryHelper2.SaveImage(bitmap3, Folders[i].GetFileName(), System.Drawing.Imaging.ImageFormat.Png);
+                DrawingExtensions.SaveImage(bitmap3, Folders[i].GetFileName(), System.Drawing.Imaging.ImageFormat.Png);
                 bitmap3.Dispose();
                 // Forces a generation-1 collection so this pair's bitmaps can be reclaimed before
                 // the next pair is loaded.
@@ -425,7 +425,7 @@ public static class ImageExtensions
                 using (var graphics = System.Drawing.Graphics.FromImage(bitmap3))
                 using (var brush = new System.Drawing.SolidBrush(cl.ToDrawingColor()))
                     graphics.FillRectangle(brush, 0, 0, bitmap3.Width, bitmap3.Height);
-                GeometryHelper2.SaveImage(bitmap3, Folders[i].GetFileName(), System.Drawing.Imaging.ImageFormat.Png);
+                DrawingExtensions.SaveImage(bitmap3, Folders[i].GetFileName(), System.Drawing.Imaging.ImageFormat.Png);
                 bitmap3.Dispose();
                 GC.Collect(1);
             }

@@ -28,7 +28,7 @@ internal sealed class ImageShape : OutlineRectangle
 
 	public override bool HitTest(Point point)
 	{
-		Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
+		Rectangle rectangle = DrawingExtensions.Normalized(this.GetBounds());
 		bool flag = rectangle.Contains(point) && this.IsSelected();
 		bool result;
 		if (flag)
@@ -67,7 +67,7 @@ internal sealed class ImageShape : OutlineRectangle
 	{
 		graphics.SmoothingMode = global::System.Drawing.Drawing2D.SmoothingMode.HighQuality;
 		Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
-		bool flag = GeometryHelper2.IsSizable(rectangle);
+		bool flag = DrawingExtensions.IsSizable(rectangle);
 		if (flag)
 		{
 			bool flag2 = this.GetRegion() != rectangle;

@@ -34,7 +34,7 @@ internal sealed class ImageSlice : OutlineRectangle
     /// </summary>
     public override bool HitTest(Point point)
     {
-        Rectangle bounds = GeometryHelper2.Normalized(GetBounds());
+        Rectangle bounds = DrawingExtensions.Normalized(GetBounds());
         if (bounds.Contains(point) && this.IsSelected())
         {
             return true;
@@ -65,7 +65,7 @@ internal sealed class ImageSlice : OutlineRectangle
         graphics.SmoothingMode = SmoothingMode.HighQuality;
         Rectangle bounds = OutlineRectangle.Normalized(GetBounds());
         // Degenerate rectangles draw nothing.
-        if (!GeometryHelper2.IsSizable(bounds))
+        if (!DrawingExtensions.IsSizable(bounds))
         {
             return;
         }

@@ -201,7 +201,7 @@ public sealed class ImageViewForm : DraggableForm
                         break;
                 }
                 // 使用具体的文件扩展名，并利用Save方法保存图像
-                GeometryHelper2.SaveImage(image, sfd.FileName, 保存格式);
+                DrawingExtensions.SaveImage(image, sfd.FileName, 保存格式);
             }
         }
     }

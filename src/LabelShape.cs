@@ -56,7 +56,7 @@ sealed class LabelShape : OutlineRectangle
     public override Rectangle GetPaddedBounds()
     {
         //取得矩形大小
-        Rectangle bounds = GeometryHelper2.Normalized(GetBounds());
+        Rectangle bounds = DrawingExtensions.Normalized(GetBounds());
 
         //判断是否特殊显示
         bool selected = IsSelected();
@@ -101,7 +101,7 @@ sealed class LabelShape : OutlineRectangle
     public override bool HitTest(Point point)
     {
         // Hit testing uses the normalized rectangle and ignores the selection padding.
-        Rectangle bounds = GeometryHelper2.Normalized(GetBounds());
+        Rectangle bounds = DrawingExtensions.Normalized(GetBounds());
         bool contains = bounds.Contains(point);
         bool result;
         if (contains)
@@ -128,7 +128,7 @@ sealed class LabelShape : OutlineRectangle
         Bitmap cache;
         Graphics cacheGraphics;
         //判断区域是否有效
-        bool sizable = GeometryHelper2.IsSizable(bounds);
+        bool sizable = DrawingExtensions.IsSizable(bounds);
 
         // A rectangle that fails IsSizable draws nothing at all, not even the dashed frame.
         if (sizable)

@@ -20,7 +20,7 @@ internal partial class OutlineRectangle : ReportBase
 
     public override Rectangle GetPaddedBounds()
     {
-        Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
+        Rectangle rectangle = DrawingExtensions.Normalized(this.GetBounds());
         bool flag = base.IsPaddingEnabled();
         if (flag)
         {
@@ -52,7 +52,7 @@ internal partial class OutlineRectangle : ReportBase
     {
         graphics.SmoothingMode = SmoothingMode.HighSpeed;
         Rectangle rectangle = OutlineRectangle.Normalized(this.GetBounds());
-        bool flag = GeometryHelper2.IsSizable(rectangle);
+        bool flag = DrawingExtensions.IsSizable(rectangle);
         if (flag)
         {
             Pen pen = new Pen(Color.White);
@@ -165,7 +165,7 @@ internal partial class OutlineRectangle : ReportBase
 
     public override bool HitTest(Point point)
     {
-        Rectangle rectangle = GeometryHelper2.Normalized(this.GetBounds());
+        Rectangle rectangle = DrawingExtensions.Normalized(this.GetBounds());
         Rectangle rectangle2 = new Rectangle(rectangle.X - 5, rectangle.Y - 5, rectangle.Width + 10, rectangle.Height + 10);
         Rectangle rectangle3 = new Rectangle(rectangle.X + 5, rectangle.Y + 5, rectangle.Width - 10, rectangle.Height - 10);
         bool result;

@@ -130,7 +130,7 @@ public sealed class PercentProgressBar : ProgressBar
 					r.Width = Convert.ToInt32((double)r.Width * num);
 					// Shifted one pixel right and down so the fill starts inside the outline.
 					r.Offset(1, 1);
-					r = GeometryHelper2.Resize(r, -1, -1);
+					r = DrawingExtensions.Resize(r, -1, -1);
 					e.Graphics.FillRectangle(brush, r);
 				}
 				finally

@@ -519,7 +519,7 @@ public sealed class PerspectiveCropForm : Form
                 {
                     imageFormat = ImageFormat.Png;//图片格式
                 }
-                GeometryHelper2.SaveImage(image, saveDialog.FileName, imageFormat);//保存到文件
+                DrawingExtensions.SaveImage(image, saveDialog.FileName, imageFormat);//保存到文件
             }
             Close();
         }

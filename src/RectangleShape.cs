@@ -66,7 +66,7 @@ internal sealed class RectangleShape : OutlineRectangle
 
         // Normalized first, so a rectangle dragged up or left, which has a negative size, still
         // gives a valid band.
-        var tempRect = GeometryHelper2.Normalized(GetBounds());
+        var tempRect = DrawingExtensions.Normalized(GetBounds());
 
         // Only a 5-pixel band on each side of the edge counts. Bounds (10,10,100,50) give outer
         // (5,5,110,60) and inner (15,15,90,40), so (12,30) hits and (60,30) does not.

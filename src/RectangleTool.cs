@@ -66,7 +66,7 @@ internal class RectangleTool : ShapeTool
 		if (flag)
 		{
 			OverlayState.SetSavedBounds(this.currentShape.GetBounds());
-			bool flag2 = !GeometryHelper2.IsSizable(this.currentShape.GetBounds());
+			bool flag2 = !DrawingExtensions.IsSizable(this.currentShape.GetBounds());
 			if (flag2)
 			{
 				form.GetShapes().RemoveAt(0);

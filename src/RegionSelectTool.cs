@@ -89,7 +89,7 @@ internal sealed class RegionSelectTool : ShapeTool
         // recorded.
         OverlayState.SetSavedBounds(rectangle.GetBounds());
         rectangle.SetCommitted(true);
-        if (!GeometryHelper2.IsSizable(rectangle.GetBounds()))
+        if (!DrawingExtensions.IsSizable(rectangle.GetBounds()))
         {
             form.GetShapes().RemoveAt(0);
             return;

@@ -215,7 +215,7 @@ public abstract partial class ReportBase
 
 	public virtual Rectangle GetNormalizedBounds()
 	{
-		Rectangle result = GeometryHelper2.Normalized(this.GetBounds());
+		Rectangle result = DrawingExtensions.Normalized(this.GetBounds());
 		return result;
 	}
 

@@ -398,7 +398,7 @@ public sealed partial class ReportCollection : ISerializable
     {
         int i;
         bool removed = false;
-        Rectangle bounds = GeometryHelper2.Resize(OverlayState.Bounds, 0, 0);
+        Rectangle bounds = DrawingExtensions.Resize(OverlayState.Bounds, 0, 0);
         int count = Shapes.Count;
         for (i = count - 1; i >= 0; i--)
         {

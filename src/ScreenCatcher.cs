@@ -172,7 +172,7 @@ public sealed partial class ScreenCatcher
 						// The shared bounds are rewritten in place, from dialog coordinates to
 						// screen coordinates, before the result is taken from them.
 						OverlayState.Bounds.Location = dialog.PointToScreen(OverlayState.Bounds.Location);
-						result = GeometryHelper2.Resize(OverlayState.Bounds, 0, 0);
+						result = DrawingExtensions.Resize(OverlayState.Bounds, 0, 0);
 					}
 					// A cancelled dialog or any other result mode returns an empty Rectangle.
 					return result;
@@ -229,7 +229,7 @@ public sealed partial class ScreenCatcher
 						cropForm.Location = scope.PlainDialog.Location;
 						cropForm.ClientSize = scope.PlainDialog.ClientSize;
 						cropForm.SetSourceImage(scope.PlainDialog.GetEditedBitmap());
-						Rectangle id = GeometryHelper2.Resize(OverlayState.Bounds, 0, 0);
+						Rectangle id = DrawingExtensions.Resize(OverlayState.Bounds, 0, 0);
 						cropForm.UpdateCornersFromRect(id);
 						cropForm.FormClosed += new FormClosedEventHandler(scope.OnCropFormClosed);
 						if (cropForm.ShowDialog() == DialogResult.OK)
@@ -308,7 +308,7 @@ public sealed partial class ScreenCatcher
 						cropForm.Location = scope.ZoomDialog.Location;
 						cropForm.ClientSize = scope.ZoomDialog.ClientSize;
 						cropForm.SetSourceImage(scope.ZoomDialog.GetEditedBitmap());
-						Rectangle id = GeometryHelper2.Resize(OverlayState.Bounds, 0, 0);
+						Rectangle id = DrawingExtensions.Resize(OverlayState.Bounds, 0, 0);
 						cropForm.UpdateCornersFromRect(id);
 						cropForm.FormClosed += new FormClosedEventHandler(scope.OnCropFormClosed);
 						if (cropForm.ShowDialog() == DialogResult.OK)
@@ -437,7 +437,7 @@ public sealed partial class ScreenCatcher
 						cropForm.Location = scope.RegionDialog.Location;
 						cropForm.ClientSize = scope.RegionDialog.ClientSize;
 						cropForm.SetSourceImage(scope.RegionDialog.GetEditedBitmap());
-						Rectangle id = GeometryHelper2.Resize(OverlayState.Bounds, 0, 0);
+						Rectangle id = DrawingExtensions.Resize(OverlayState.Bounds, 0, 0);
 						cropForm.UpdateCornersFromRect(id);
 						cropForm.FormClosed += new FormClosedEventHandler(scope.OnCropFormClosed);
 						if (cropForm.ShowDialog() == DialogResult.OK)
@@ -646,7 +646,7 @@ public sealed partial class ScreenCatcher
 			format.Alignment = StringAlignment.Near;
 			Font font = new Font(StringTable.Get(1503818032), 9f, FontStyle.Regular);
 			Rectangle rectangle = new Rectangle(0, 0, result.Width, result.Height);
-			GeometryHelper2.Resize(rectangle, 2, 2);
+			DrawingExtensions.Resize(rectangle, 2, 2);
 			rectangle.Offset(-1, -1);
 			// The Resize result is not kept and Offset only moves the rectangle, so at 150×60 it
 			// stays 150×60. The white fill starts at -1 and is two pixels larger so it covers

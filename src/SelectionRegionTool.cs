@@ -93,8 +93,8 @@ internal sealed class SelectionRegionTool : ShapeTool
             bool r = global::System.Math.Abs(m.X - this.startPoint.X) < 10 && global::System.Math.Abs(m.Y - this.startPoint.Y) < 10;
             if (r)
             {
-                this.region = new SelectionRegion(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
-                OverlayState.SetSavedBounds(GeometryHelper2.Expand(l.GetOverlayBounds(), -1));
+                this.region = new SelectionRegion(DrawingExtensions.Expand(l.GetOverlayBounds(), -1));
+                OverlayState.SetSavedBounds(DrawingExtensions.Expand(l.GetOverlayBounds(), -1));
                 l.GetShapes().RemoveAt(0);
                 l.GetShapes().PushFront((ReportBase)this.region);
                 OverlayState.Bounds = OverlayState.GetSavedBounds();

@@ -59,7 +59,7 @@ internal sealed class SelectionTool : RectangleTool
         // Bounds are saved before the size check, so a rejected shape's bounds are still stored.
         OverlayState.SetSavedBounds(_newRect.GetBounds());
         // A shape too small to size is reverted and never executed.
-        if (!GeometryHelper2.IsSizable(_newRect.GetBounds()))
+        if (!DrawingExtensions.IsSizable(_newRect.GetBounds()))
         {
             forms.GetShapes().RemoveAt(0);
             return;

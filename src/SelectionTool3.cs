@@ -76,7 +76,7 @@ internal sealed class SelectionTool3 : ShapeTool
 		// The bounds are saved before Normalize runs.
 		OverlayState.SetSavedBounds(selectionShape.GetBounds());
 		selectionShape.Normalize();
-		bool flag2 = !GeometryHelper2.IsSizable(selectionShape.GetBounds());
+		bool flag2 = !DrawingExtensions.IsSizable(selectionShape.GetBounds());
 		if (flag2)
 		{
 			form.GetShapes().RemoveAt(0);

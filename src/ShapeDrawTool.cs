@@ -212,7 +212,7 @@ internal sealed class ShapeDrawTool : ShapeTool
                 // overlay, shrunk by 1, is used. A press at (100,100) and a double-click at
                 // (103,98) select everything. This region is appended at the end, unlike drawn
                 // ones.
-                region = new EditableSelectionRegion(GeometryHelper2.Expand(paintArea.GetOverlayBounds(), -1));
+                region = new EditableSelectionRegion(DrawingExtensions.Expand(paintArea.GetOverlayBounds(), -1));
                 OverlayState.SetSavedBounds(paintArea.GetOverlayBounds());
                 this.region.SetLineWidth(0);// 当前正描绘的图元样式：无线条
                 paintArea.GetShapes().Shapes.Add(region); //在尾部插入

@@ -122,7 +122,7 @@ internal sealed class TableLineDetector
             if (hasNext)
             {
                 int next = i + 1;
-                nextRect = GeometryHelper2.ToDrawingRectangle(Cv2.BoundingRect(contours[next]));
+                nextRect = DrawingExtensions.ToDrawingRectangle(Cv2.BoundingRect(contours[next]));
                 maxy = nextRect.Y + nextRect.Height;
             }
 
@@ -137,9 +137,9 @@ internal sealed class TableLineDetector
             bool hasNext2 = i < contours.Length - 1;
             if (hasNext2)
             {
-                // y becomes GeometryHelper2.Midpoint of this box's top and the bottom of contour
+                // y becomes DrawingExtensions.Midpoint of this box's top and the bottom of contour
                 // i+1.
-                y = GeometryHelper2.Midpoint(y, maxy);
+                y = DrawingExtensions.Midpoint(y, maxy);
             }
 
             // A line is checked only against the last kept line, because lastY changes only on
@@ -188,7 +188,7 @@ internal sealed class TableLineDetector
             if (hasNext)
             {
                 int next = i + 1;
-                nextRect = GeometryHelper2.ToDrawingRectangle(Cv2.BoundingRect(contours[next]));
+                nextRect = DrawingExtensions.ToDrawingRectangle(Cv2.BoundingRect(contours[next]));
                 maxx = nextRect.X + nextRect.Width;
             }
 
@@ -201,9 +201,9 @@ internal sealed class TableLineDetector
             bool hasNext2 = i < contours.Length - 1;
             if (hasNext2)
             {
-                // x becomes GeometryHelper2.Midpoint of this box's left edge and the right edge of
+                // x becomes DrawingExtensions.Midpoint of this box's left edge and the right edge of
                 // contour i+1.
-                x = GeometryHelper2.Midpoint(x, maxx);
+                x = DrawingExtensions.Midpoint(x, maxx);
             }
 
             bool hasLast = lastX != -1;

@@ -56,7 +56,7 @@ namespace VelnoVel
         /// </summary>
         public override Rectangle GetPaddedBounds()
         {
-            Rectangle rectangle = GeometryHelper2.Normalized(((ReportBase)this).GetBounds());
+            Rectangle rectangle = DrawingExtensions.Normalized(((ReportBase)this).GetBounds());
             bool flag = IsPaddingEnabled();
             // Inflates by half of handleSize, scaled for DPI, only when IsPaddingEnabled() is true. Otherwise the
             // normalized bounds are returned as they are.
@@ -74,7 +74,7 @@ namespace VelnoVel
         /// <returns></returns>
         public Rectangle GetHandleBounds()
         {
-            Rectangle rectangle = GeometryHelper2.Normalized(((ReportBase)this).GetBounds());
+            Rectangle rectangle = DrawingExtensions.Normalized(((ReportBase)this).GetBounds());
             // Unlike GetPaddedBounds, this always inflates.
             int num = DpiHelper.ScaleByDpi(handleSize / 2);
             rectangle.Inflate(num, num);
@@ -136,7 +136,7 @@ namespace VelnoVel
         public override void Draw(Graphics graphics)
         {
             graphics.SmoothingMode = SmoothingMode.HighSpeed;
-            Rectangle b = GeometryHelper2.Normalized(((ReportBase)this).GetBounds());
+            Rectangle b = DrawingExtensions.Normalized(((ReportBase)this).GetBounds());
             OverlayState.Bounds = b; //因为四周要绘制选区大小信息所以需要最新的选区坐标
 
             // When the topmost flag is set, this frame draws nothing and the flag is cleared, so
@@ -157,7 +157,7 @@ namespace VelnoVel
                     graphics.DrawRectangle(highLight, b);
                 }
 
-                DrawLabel(graphics, GeometryHelper2.Expand(b, 1));
+                DrawLabel(graphics, DrawingExtensions.Expand(b, 1));
             }
             else
             {
@@ -202,7 +202,7 @@ namespace VelnoVel
             // px wider and taller, and the text below moves 4 px right.
             g.FillRectangle(new SolidBrush(Color.FromArgb(100, 20, 20, 20)), new Rectangle(rect.X, rectangle.Y - num3, rectangle.Width + num3 * 2, rectangle.Height + num3 * 2));
             rectangle.Location = new Point(rectangle.Location.X + num3 * 2, rectangle.Location.Y);
-            GeometryHelper2.DrawTextWithShadow(g, s, rectangle.Location, font, Brushes.White, Brushes.Black);
+            DrawingExtensions.DrawTextWithShadow(g, s, rectangle.Location, font, Brushes.White, Brushes.Black);
         }
 
         void DrawInfo(Graphics g, Rectangle rect)
@@ -237,7 +237,7 @@ namespace VelnoVel
             }
             Rectangle rectangle = new Rectangle(point.X, point.Y, size.Width, size.Height);
             FindAutoSizeRect(rectangle);
-            GeometryHelper2.DrawTextWithShadow(g, s, rectangle.Location, font, Brushes.White, Brushes.Black);
+            DrawingExtensions.DrawTextWithShadow(g, s, rectangle.Location, font, Brushes.White, Brushes.Black);
         }
 
         protected void SetBoundsInternal(int x, int y, int width, int height)
@@ -387,7 +387,7 @@ namespace VelnoVel
         public override bool HitTest(Point p)
         {
             bool result;
-            Rectangle rectangle = GeometryHelper2.Normalized(((ReportBase)this).GetBounds());
+            Rectangle rectangle = DrawingExtensions.Normalized(((ReportBase)this).GetBounds());
             // The border band extends 5 px on both sides of each edge and is not scaled for DPI.
             // For bounds (0,0,100,50), outer is (-5,-5,110,60) and inner is (5,5,90,40), so (3,20)
             // is on the border and (50,25) is not. Below 10 px of width or height, the inner

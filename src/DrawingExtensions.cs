@@ -10,7 +10,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 // 拓展类
-public static class GeometryHelper2
+public static class DrawingExtensions
 {
     // OpenCv Rect 转 Rectangle
     public static Rectangle ToDrawingRectangle(this OpenCvSharp.Rect value)
