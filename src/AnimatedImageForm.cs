@@ -181,7 +181,7 @@ public sealed class AnimatedImageForm : Form
 
 	private void OnFormLoad(object sender, EventArgs e)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		LoadFrames(config.Set.AnimationPath);
 		bool flag = frames != null && frames.Count > 0;
 		if (flag)

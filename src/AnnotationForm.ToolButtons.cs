@@ -334,7 +334,7 @@ public sealed partial class AnnotationForm : Form
 
     public void RunRecorderAction()
     {
-        AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+        ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
         // The first comparison is case-sensitive. The second lowercases the setting first, so it
         // matches only if the table entry is itself lowercase. The same entry is the process name
         // searched for in LaunchAndAlignWindow. Any other non-null value does nothing.

@@ -22,7 +22,7 @@ public sealed partial class AnnotationForm : Form
         tooltip.ShowAlways = true;
         // Settings are read once here, so the visibility flags below apply only when the toolbar
         // is built, not to later setting changes.
-        AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+        ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
         DrawState.Reset();
         pen3 = new Pen(Color.Black);
         // White dashes of 5 px on and 5 px off.
@@ -323,7 +323,7 @@ public sealed partial class AnnotationForm : Form
                 stamp += c.ToString();
             }
         }
-        AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+        ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
         saveFileDialog.Filter = StringTable.Get(1503819396);
         string extName = config.Set.CatchExName;
         if (extName == StringTable.Get(1503817809))
@@ -450,7 +450,7 @@ public sealed partial class AnnotationForm : Form
     {
         string str;
         ImageFormat rawFormat;
-        AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+        ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
         Image image = GetCompositeImage();
         // The clipboard copy happens first and always, even when no folder save follows.
         ImageViewer.CopyImage(image, config.Set.CopyWithFile);
@@ -507,7 +507,7 @@ public sealed partial class AnnotationForm : Form
 
     public void CropAndClose()
     {
-        AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+        ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
         Image image = GetCompositeImage();
         // Auto-cropping happens before the copy, so the clipboard gets the trimmed image.
         Image image2 = CaptureImageProcessor.AutoCrop(image);

@@ -217,7 +217,7 @@ public static class AppSettings3
     /// This returns current only when it names an enabled entry; otherwise it returns fallback.
     /// Null or empty also gives fallback. The fallback itself is not checked.
     /// </summary>
-    public static string ResolveItem(List<InterfaceItemInfo> items, List<AppSettings2.CustomScriptEntry> customItems, string current, string fallback)
+    public static string ResolveItem(List<InterfaceItemInfo> items, List<ConfigModels.CustomScriptEntry> customItems, string current, string fallback)
     {
         if (string.IsNullOrEmpty(current))
         {
@@ -228,7 +228,7 @@ public static class AppSettings3
         if (current.StartsWith(StringTable.ays(1503799166)))
         {
             string key = current.Substring(1);
-            AppSettings2.CustomScriptEntry custom = customItems.FirstOrDefault(entry => entry.text == key);
+            ConfigModels.CustomScriptEntry custom = customItems.FirstOrDefault(entry => entry.text == key);
             if (custom != null && custom.Enable)
             {
                 return current;
@@ -251,7 +251,7 @@ public static class AppSettings3
     /// </summary>
     public static void ApplyOcrSettings()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         MergeItems(config.Interfacelist.Ori_TxtinterfaceItem, DefaultTextItems);
         MergeItems(config.Interfacelist.Ori_TableinterfaceItem, DefaultTableItems);
         MergeItems(config.Interfacelist.Ori_ColumninterfaceItem, DefaultColumnItems);
@@ -285,7 +285,7 @@ public static class AppSettings3
     /// <summary>
     /// Enabled built-in names come first, in list order, followed by enabled custom scripts.
     /// </summary>
-    public static string[] CollectEnabledItems(List<InterfaceItemInfo> items, List<AppSettings2.CustomScriptEntry> customItems)
+    public static string[] CollectEnabledItems(List<InterfaceItemInfo> items, List<ConfigModels.CustomScriptEntry> customItems)
     {
         List<string> result = new List<string>();
         for (int i = 0; i < items.Count; i++)
@@ -312,7 +312,7 @@ public static class AppSettings3
     /// </summary>
     public static void SyncTextItems()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         if (config.Interfacelist.Ori_TxtinterfaceItem.Count == 0)
         {
             MergeItems(config.Interfacelist.Ori_TxtinterfaceItem, DefaultTextItems);
@@ -321,7 +321,7 @@ public static class AppSettings3
     }
     public static void SyncTableItems()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         if (config.Interfacelist.Ori_TableinterfaceItem.Count == 0)
         {
             MergeItems(config.Interfacelist.Ori_TableinterfaceItem, DefaultTableItems);
@@ -330,7 +330,7 @@ public static class AppSettings3
     }
     public static void SyncMathItems()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         if (config.Interfacelist.Ori_MathinterfaceItem.Count == 0)
         {
             MergeItems(config.Interfacelist.Ori_MathinterfaceItem, DefaultMathItems);
@@ -339,7 +339,7 @@ public static class AppSettings3
     }
     public static void SyncTransItems()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         if (config.Interfacelist.Ori_TransinterfaceItem.Count == 0)
         {
             MergeItems(config.Interfacelist.Ori_TransinterfaceItem, DefaultTransItems);
@@ -348,7 +348,7 @@ public static class AppSettings3
     }
     public static void SyncColumnItems()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         if (config.Interfacelist.Ori_ColumninterfaceItem.Count == 0)
         {
             MergeItems(config.Interfacelist.Ori_ColumninterfaceItem, DefaultColumnItems);

@@ -1324,7 +1324,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 	}
 
 	private sealed partial class ScanContext {
-		public AppSettings2.AppConfiguration ocrEngine;
+		public ConfigModels.AppConfiguration ocrEngine;
 		public CapturePreviewForm ownerForm;
 
 		/// <summary>

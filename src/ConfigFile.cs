@@ -13,11 +13,11 @@ public static class ConfigFile
     public static string MainConfigPath = BaseFolder + @"\iTOOL_JSON.json";
     public static string SecondaryConfigPath = BaseFolder + @"\iTOOL_JSON_UPDATE.json";
 
-    public static AppSettings2.AppConfiguration LoadConfig()
+    public static ConfigModels.AppConfiguration LoadConfig()
     {
         var json = File.ReadAllText(MainConfigPath);
         var jsons = HexDesCipher.Decrypt(json, DesKey);
-        var deserbe = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(jsons);
+        var deserbe = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(jsons);
         var result = ConvertJson(deserbe);
         return result;
     }
@@ -25,21 +25,21 @@ public static class ConfigFile
     /// <summary>
     /// 写入快捷配置文件
     /// </summary>
-    public static void SaveConfig(AppSettings2.AppConfiguration profileData)
+    public static void SaveConfig(ConfigModels.AppConfiguration profileData)
     {
         var value = JsonConvert.SerializeObject(profileData);
         TextFileIO.WriteAllText(SecondaryConfigPath,value);
     }
 
 
-    private static AppSettings2.AppConfiguration ConvertJson(AppSettings2.AppConfiguration jsons)
+    private static ConfigModels.AppConfiguration ConvertJson(ConfigModels.AppConfiguration jsons)
     {
         //操作设置
         if (jsons.Set == null)
-            jsons.Set = new AppSettings2.ApplicationSettings();
+            jsons.Set = new ConfigModels.ApplicationSettings();
 
         if (jsons.OCRPlus == null)
-            jsons.OCRPlus=new AppSettings2.ImageAdjustSettings();
+            jsons.OCRPlus=new ConfigModels.ImageAdjustSettings();
 
         return jsons;
     }

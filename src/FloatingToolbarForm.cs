@@ -151,7 +151,7 @@ public sealed partial class FloatingToolbarForm : Form
         // A failing config load is ignored, and toolsMode keeps its field default.
         try
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             bool flag = config.Set.ToolsMode != null;
             if (flag)
             {
@@ -555,7 +555,7 @@ public sealed partial class FloatingToolbarForm : Form
         // This second Shown handler runs after the one added in the constructor, so the settings
         // texts are updated before the padding is applied.
         Shown += new EventHandler(FloatingToolbarForm_ShownPadding);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         // Only the 1503846502 value selects the horizontal row. Any other saved value, null
         // included, gets the vertical stack.
         bool flag2 = config.Set.ToolsMode == StringTable.ays(1503846502);
@@ -579,7 +579,7 @@ public sealed partial class FloatingToolbarForm : Form
             hotkeyMenu.Items.Add(value2);
         }
         Screen screen = Screen.FromHandle(Handle);
-        AppSettings2.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
         // A PanelLocation equal to default(Point), (0, 0), counts as never saved. The bar is then
         // centred horizontally on the working area, 60 scaled pixels from the top. With a
         // 1920-wide working area and a 680-wide bar, X = 960 - 340 = 620.
@@ -687,7 +687,7 @@ public sealed partial class FloatingToolbarForm : Form
     /// </summary>
     private void SettingsItem_Click(object sender, EventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
         string text = toolStripMenuItem.Text;
         if (text == StringTable.ays(1503795708))
@@ -780,7 +780,7 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void UpdateSettingsTexts()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         bool isCover = config.Set.IsCover;
         if (isCover)
         {
@@ -1399,7 +1399,7 @@ public sealed partial class FloatingToolbarForm : Form
             // plain text. The value saved afterwards is the label with the marker stripped again.
             RemoveMenuSuffixes(textOcrMenu);
             UpdateMenuItemText(toolStripMenuItem.Text, textOcrMenu);
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Interface.TxtOCR = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
             UserDataStore.ApplyOnUiThread(config);
         }
@@ -1410,7 +1410,7 @@ public sealed partial class FloatingToolbarForm : Form
             {
                 RemoveMenuSuffixes(tableOcrMenu);
                 UpdateMenuItemText(toolStripMenuItem.Text, tableOcrMenu);
-                AppSettings2.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
                 config2.Interface.TableOCR = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
                 UserDataStore.ApplyOnUiThread(config2);
             }
@@ -1421,7 +1421,7 @@ public sealed partial class FloatingToolbarForm : Form
                 {
                     RemoveMenuSuffixes(mathOcrMenu);
                     UpdateMenuItemText(toolStripMenuItem.Text, mathOcrMenu);
-                    AppSettings2.AppConfiguration config3 = UserDataStore.LoadOrCreateConfig();
+                    ConfigModels.AppConfiguration config3 = UserDataStore.LoadOrCreateConfig();
                     config3.Interface.MathOCR = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
                     UserDataStore.ApplyOnUiThread(config3);
                 }
@@ -1432,7 +1432,7 @@ public sealed partial class FloatingToolbarForm : Form
                     {
                         RemoveMenuSuffixes(columnOcrMenu);
                         UpdateMenuItemText(toolStripMenuItem.Text, columnOcrMenu);
-                        AppSettings2.AppConfiguration config4 = UserDataStore.LoadOrCreateConfig();
+                        ConfigModels.AppConfiguration config4 = UserDataStore.LoadOrCreateConfig();
                         config4.Interface.ColumnOCR = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
                         UserDataStore.ApplyOnUiThread(config4);
                     }
@@ -1443,7 +1443,7 @@ public sealed partial class FloatingToolbarForm : Form
                         {
                             RemoveMenuSuffixes(translateMenu);
                             UpdateMenuItemText(toolStripMenuItem.Text, translateMenu);
-                            AppSettings2.AppConfiguration config5 = UserDataStore.LoadOrCreateConfig();
+                            ConfigModels.AppConfiguration config5 = UserDataStore.LoadOrCreateConfig();
                             MainForm mainForm = AppSettings3.GetActiveProfile();
                             // The new provider goes to the client and the main form before the
                             // config is saved.
@@ -1459,7 +1459,7 @@ public sealed partial class FloatingToolbarForm : Form
                             {
                                 RemoveMenuSuffixes(searchMenu);
                                 UpdateMenuItemText(toolStripMenuItem.Text, searchMenu);
-                                AppSettings2.AppConfiguration config6 = UserDataStore.LoadOrCreateConfig();
+                                ConfigModels.AppConfiguration config6 = UserDataStore.LoadOrCreateConfig();
                                 // Both the marker and the 1503794335 string are removed, so
                                 // SearchApi never holds either.
                                 config6.Set.SearchApi = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty).Replace(StringTable.ays(1503794335), string.Empty);
@@ -1472,7 +1472,7 @@ public sealed partial class FloatingToolbarForm : Form
                                 {
                                     RemoveMenuSuffixes(hotkeyMenu);
                                     UpdateMenuItemText(toolStripMenuItem.Text, hotkeyMenu);
-                                    AppSettings2.AppConfiguration config7 = UserDataStore.LoadOrCreateConfig();
+                                    ConfigModels.AppConfiguration config7 = UserDataStore.LoadOrCreateConfig();
                                     config7.Set.PlusAuto = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
                                     UserDataStore.ApplyOnUiThread(config7);
                                 }
@@ -1492,7 +1492,7 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void SearchMenu_Opening(object sender, CancelEventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         RemoveMenuSuffixes(searchMenu);
         // Search labels carry the 1503794335 string, which ChoiceItem_Click strips before saving
         // SearchApi. It is appended back here so the saved value can find its item.
@@ -1501,7 +1501,7 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void SettingsMenu_Opening(object sender, CancelEventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         // A settings toggle is marked only when its flag is true and the item currently shows the
         // label passed here.
         RemoveMenuSuffixes(settingsMenu);
@@ -1553,7 +1553,7 @@ public sealed partial class FloatingToolbarForm : Form
         bool flag = ShellExtensions.IsActivated();
         if (flag)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             RemoveMenuSuffixes(textOcrMenu);
             UpdateMenuItemText(config.Interface.TxtOCR, textOcrMenu);
         }
@@ -1571,7 +1571,7 @@ public sealed partial class FloatingToolbarForm : Form
         bool flag = ShellExtensions.IsActivated();
         if (flag)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             RemoveMenuSuffixes(columnOcrMenu);
             UpdateMenuItemText(config.Interface.ColumnOCR, columnOcrMenu);
         }
@@ -1588,7 +1588,7 @@ public sealed partial class FloatingToolbarForm : Form
         bool flag = ShellExtensions.IsActivated();
         if (flag)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             RemoveMenuSuffixes(tableOcrMenu);
             UpdateMenuItemText(config.Interface.TableOCR, tableOcrMenu);
         }
@@ -1605,7 +1605,7 @@ public sealed partial class FloatingToolbarForm : Form
         bool flag = ShellExtensions.IsActivated();
         if (flag)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             RemoveMenuSuffixes(mathOcrMenu);
             UpdateMenuItemText(config.Interface.MathOCR, mathOcrMenu);
         }
@@ -1622,7 +1622,7 @@ public sealed partial class FloatingToolbarForm : Form
         bool flag = ShellExtensions.IsActivated();
         if (flag)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             RemoveMenuSuffixes(translateMenu);
             UpdateMenuItemText(config.Interface.Trans, translateMenu);
         }
@@ -1637,7 +1637,7 @@ public sealed partial class FloatingToolbarForm : Form
         bool flag = ShellExtensions.IsActivated();
         if (flag)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             RemoveMenuSuffixes(hotkeyMenu);
             bool flag2 = string.IsNullOrEmpty(config.Set.PlusAuto);
             if (flag2)

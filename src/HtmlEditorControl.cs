@@ -910,7 +910,7 @@ public sealed partial class HtmlEditorControl : UserControl
 
     public void UpdateWordCount()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string text = StringTable.Get(1503794150);
         bool flag = !GeneralUtil.IsNull(browser.Document.Body.InnerText);
         if (flag)
@@ -2433,7 +2433,7 @@ public sealed partial class HtmlEditorControl : UserControl
 
     public void CopyWithFormatting()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         // The rich copy is used when formatted copy is configured or the document contains
         // elements of one tag. Otherwise only the selection's text goes through CopyPlainText.
         bool copyWithFormat = config.Set.CopyWithFormat;
@@ -2476,7 +2476,7 @@ public sealed partial class HtmlEditorControl : UserControl
     public void CopyAll()
     {
         SelectAll();
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         bool copyWithFormat = config.Set.CopyWithFormat;
         if (copyWithFormat)
         {
@@ -2840,7 +2840,7 @@ public sealed partial class HtmlEditorControl : UserControl
 
     private void OnSearchMenuClick(object sender, EventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string text = GetSelectedText();
         bool flag = text != string.Empty;
         if (flag)

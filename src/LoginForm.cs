@@ -303,7 +303,7 @@ public sealed partial class LoginForm : CaptionForm
             {
             }
         }
-        AppSettings2.AppConfiguration settings = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration settings = UserDataStore.LoadOrCreateConfig();
         bool isallface = loginModel.data.isallface;
         if (isallface)
         {
@@ -389,7 +389,7 @@ public sealed partial class LoginForm : CaptionForm
     public static void RefreshSession()
     {
         LoadSavedProfile();
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         AppSettings3.GetActiveProfile().Invoke(ActionCache.ReloadAction ?? (ActionCache.ReloadAction = new Action(ActionCache.Instance.gik)));
         bool flag = config.Set.DoubleTray == StringTable.ays(1503795606);
         if (flag)
@@ -570,7 +570,7 @@ public sealed partial class LoginForm : CaptionForm
     {
         try
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             string text = accountTextBox.Text.Trim();
             string pass = passwordTextBox.Text.Trim();
             config.Information.Account = text;

@@ -83,7 +83,7 @@ public sealed partial class MainForm : CaptionForm
     {
         try
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             string response = LoginForm.RequestLogin(config.Information.Account, config.Information.Password, false);
             // An empty response is taken as no verdict and opens nothing.
             bool isEmpty = response == string.Empty;
@@ -395,7 +395,7 @@ public sealed partial class MainForm : CaptionForm
 
     private sealed class FileOpenContext
     {
-        public AppSettings2.AppConfiguration profile;
+        public ConfigModels.AppConfiguration profile;
 
         public Image image;
 
@@ -534,7 +534,7 @@ public sealed partial class MainForm : CaptionForm
     {
         public MainForm mainForm;
 
-        public AppSettings2.AppConfiguration profile;
+        public ConfigModels.AppConfiguration profile;
 
         public string mode;
 
@@ -714,7 +714,7 @@ public sealed partial class MainForm : CaptionForm
     {
         public MainForm mainForm;
 
-        public AppSettings2.AppConfiguration profile;
+        public ConfigModels.AppConfiguration profile;
 
         public Image image;
 
@@ -737,7 +737,7 @@ public sealed partial class MainForm : CaptionForm
 
     private sealed class SessionSaver
     {
-        public AppSettings2.AppConfiguration profile;
+        public ConfigModels.AppConfiguration profile;
 
         public string sessionPartOne;
 
@@ -837,7 +837,7 @@ public sealed partial class MainForm : CaptionForm
                 {
                     ResultDisplay display = new ResultDisplay();
                     display.parentState = this;
-                    AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                    ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                     bool noAccount = config.Information.Account == null;
                     // With no account, this returns without restarting the timer, so checking
                     // ends.

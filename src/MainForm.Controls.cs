@@ -163,7 +163,7 @@ using VelnoVel;
 			bool isLeftButton = mouseEventArgs.Button == MouseButtons.Left;
 			if (isLeftButton)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				// A missing setting falls back to the open-main-window label. This is set only on
 				// the loaded config object and is not saved here.
 				bool notSet = config.Set.DoubleTray == null;
@@ -239,7 +239,7 @@ using VelnoVel;
 			{
 				FloatingToolbarForm.RemoveMenuSuffixes(this.systemMenu);
 				FloatingToolbarForm.UpdateMenuItemText(toolStripMenuItem.Text, this.systemMenu);
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				// The "✔" mark is removed from the menu text before the text is used as the
 				// interface name.
 				this.SetOcrInterface(toolStripMenuItem.Text.Replace("✔", string.Empty));
@@ -258,7 +258,7 @@ using VelnoVel;
 			this.IsActive = false;
 			this.AppPaths.ClearAll();
 			this.Notifier.ClearAll();
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			this.ApplyTranslationInterface(config.Interface.Trans);
 		}
 
@@ -266,7 +266,7 @@ using VelnoVel;
 		{
 			ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
 			this.Notifier.SetCaption("翻译界面");
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			// The assignment stores the chosen interface in the config and passes the same value
 			// on to the active profile.
 			AppSettings3.GetActiveProfile().ApplyTranslationInterface(config.Interface.Trans = toolStripMenuItem.Text.Replace("✔", string.Empty));
@@ -287,7 +287,7 @@ using VelnoVel;
 
 		private void OnFormatMenuOpening(object sender, CancelEventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			MenuButton.ClearMarks(this.formatMenu);
 			// Trim assumes OCRFormat is not null.
 			MenuButton.ToggleMark(config.Set.OCRFormat.Trim(), this.formatMenu);
@@ -295,7 +295,7 @@ using VelnoVel;
 
 		private void OnOcrFormatSelected(object sender, EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			// The format is replaced only when one is already stored. The config is saved in
 			// either case.
 			bool hasFormat = config.Set.OCRFormat != null;
@@ -313,7 +313,7 @@ using VelnoVel;
 
 		private void OnOcrFormatApplied(object sender, EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			bool hasFormat = config.Set.OCRFormat != null;
 			if (hasFormat)
 			{
@@ -360,8 +360,8 @@ using VelnoVel;
 
 		private void OnOcrPathChanged(object sender, EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-			AppSettings2.OcrTextSettings ocr = config.Form.OCR;
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.OcrTextSettings ocr = config.Form.OCR;
 			// A ";" is appended, so "abc" becomes "abc;". The same string is applied and stored.
 			string ocrInterface = this.mathApiBox.GetText() + ";";
 			this.SetOcrInterface(ocrInterface);

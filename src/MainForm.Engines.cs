@@ -20,7 +20,7 @@ public sealed partial class MainForm : CaptionForm
 		bool isCustom = mode.Contains("自定义模板-");
 		if (isCustom)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			foreach (var customItem in config.CustOCRMath.CustomItem)
 			{
 				bool matches = mode.Replace("自定义模板-", string.Empty) == customItem.text;
@@ -91,7 +91,7 @@ public sealed partial class MainForm : CaptionForm
 	/// <summary>
 	/// isBusy is set on entry. The barcode path and the catch block clear it again.
 	/// </summary>
-	public void ProcessCapture(AppSettings2.AppConfiguration config, Image image, bool isReplay)
+	public void ProcessCapture(ConfigModels.AppConfiguration config, Image image, bool isReplay)
 	{
 		this.isBusy = true;
 		this.ResultText = string.Empty;
@@ -416,7 +416,7 @@ public sealed partial class MainForm : CaptionForm
 	{
 		success = true;
 		// This config is used only to build the failure message.
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string sourceCode = string.Empty;
 		string targetCode = string.Empty;
 		string result = string.Empty;
@@ -459,7 +459,7 @@ public sealed partial class MainForm : CaptionForm
 			// matches, result stays empty.
 			if (this.GetTranslationInterface().Contains("自定义模板-"))
 			{
-				AppSettings2.AppConfiguration customConfig = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration customConfig = UserDataStore.LoadOrCreateConfig();
 				foreach (var customItem in customConfig.CustOCRTrans.CustomItem)
 				{
 					bool matches = this.GetTranslationInterface().Replace("自定义模板-", string.Empty) == customItem.text;

@@ -118,7 +118,7 @@ public sealed partial class MainForm : CaptionForm
             // Re-reads the config and registers only id 503, the paste binding in
             // RegisterAllHotkeys. This uses the non-warning variant, so a failed registration is
             // silent.
-            AppSettings2.AppConfiguration data = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration data = UserDataStore.LoadOrCreateConfig();
             this.RegisterHotkey(data.Hotkey.HotKeyPaste, 503);
         }
         else if (text == StringTable.Get(1503790296))
@@ -458,7 +458,7 @@ public sealed partial class MainForm : CaptionForm
     public void RegisterAllHotkeys()
     {
         this.UnregisterAllHotkeys();
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         this.RegisterHotkeyOrWarn(config.Hotkey.HotKeyOCRTxt, 501);
         this.RegisterHotkeyOrWarn(config.Hotkey.HotKeyCatch, 502);
         this.RegisterHotkeyOrWarn(config.Hotkey.HotKeyPaste, 503);
@@ -481,7 +481,7 @@ public sealed partial class MainForm : CaptionForm
     /// Skips a null binding, null key text, or the table entry used for "no key". The result of
     /// Register is ignored.
     /// </summary>
-    public void RegisterHotkey(AppSettings2.HotkeyBinding hmPlugin, int intFalg)
+    public void RegisterHotkey(ConfigModels.HotkeyBinding hmPlugin, int intFalg)
     {
         bool flag = hmPlugin == null;
         if (!flag)
@@ -501,7 +501,7 @@ public sealed partial class MainForm : CaptionForm
         }
     }
 
-    public void RegisterHotkeyOrWarn(AppSettings2.HotkeyBinding hmPlugin, int intFalg)
+    public void RegisterHotkeyOrWarn(ConfigModels.HotkeyBinding hmPlugin, int intFalg)
     {
         bool flag = hmPlugin == null;
         if (!flag)
@@ -635,7 +635,7 @@ public sealed partial class MainForm : CaptionForm
         // The status is set to the default entry before the config value, then read back to pick
         // the menu icon. Any status not matched below gets the same icon and label as the default.
         SetOcrStatus(StringTable.Get(1503796127));
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         ApplyFontStyle(this.ResolveSettingLabel(config.Form.OCR.OCRFontStyle));
         ApplyFontSize(this.ResolveSettingLabel(config.Form.OCR.OCRFontSize));
         ApplyLineSpacing(this.ResolveSettingLabel(config.Form.OCR.OCRSpace));

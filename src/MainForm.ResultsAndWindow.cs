@@ -257,7 +257,7 @@ public sealed partial class MainForm : CaptionForm
         return result;
     }
 
-    private void RecognizePages(AppSettings2.AppConfiguration config, List<Image> images)
+    private void RecognizePages(ConfigModels.AppConfiguration config, List<Image> images)
     {
         // All four accumulators are cleared first so results from a previous run are not mixed in.
         this.ResultText = string.Empty;
@@ -314,7 +314,7 @@ public sealed partial class MainForm : CaptionForm
         }
     }
 
-    public void PlayLoadingAnimation(AppSettings2.AppConfiguration config)
+    public void PlayLoadingAnimation(ConfigModels.AppConfiguration config)
     {
         // No loading animation is shown when the setting equals this value. Otherwise either the
         // floating notice or the custom panel is started on a new thread.
@@ -606,7 +606,7 @@ public sealed partial class MainForm : CaptionForm
     public void UpdateCrossMode()
     {
         // The saved OCRIsCross flag selects which of the two recognition modes is started.
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         bool flag = config.Set.OCRIsCross;
         if (flag)
         {
@@ -629,8 +629,8 @@ public sealed partial class MainForm : CaptionForm
     /// </summary>
     private void CopyOcrSettings()
     {
-        AppSettings2.AppConfiguration record = UserDataStore.LoadRecordConfig();
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration record = UserDataStore.LoadRecordConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.OCRPlus.Brightness = record.OCRPlus.Brightness;
         config.OCRPlus.Contrast = record.OCRPlus.Contrast;
         config.OCRPlus.LeftorRight = record.OCRPlus.LeftorRight;

@@ -248,7 +248,7 @@ public sealed partial class MainForm : CaptionForm
     /// </summary>
     public void ApplySettings()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Set.AfterTopmost = this.TopmostOption.GetChecked();
         config.Form.OCR.OCRLanguagle = this.OcrLanguageBox.GetText();
         config.Form.OCR.OCRPuncuntion = this.GetOcrPunctuation();
@@ -480,7 +480,7 @@ public sealed partial class MainForm : CaptionForm
             }
             else
             {
-                AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                 for (int i = 0; i < config.CustOCRTxt.CustomItem.Count; i++)
                 {
                     if (mode.Replace(StringTable.Get(1503799166), string.Empty) == config.CustOCRTxt.CustomItem[i].text)
@@ -614,7 +614,7 @@ public sealed partial class MainForm : CaptionForm
             }
             else
             {
-                AppSettings2.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
                 // Without a matching key, the text interface setting is forced to the local
                 // engine. It is saved only when it differs, so repeated calls do not rewrite the
                 // settings.
@@ -645,7 +645,7 @@ public sealed partial class MainForm : CaptionForm
         // separator.
         if (!skipResultStore)
         {
-            AppSettings2.AppConfiguration config3 = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config3 = UserDataStore.LoadOrCreateConfig();
             if (config3.Set.IsCover || this.ForceCover)
             {
                 MainForm.SetOcrResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrHelper2.GetPlainResult());
@@ -733,7 +733,7 @@ public sealed partial class MainForm : CaptionForm
         string result = string.Empty;
         if (mode.Contains(StringTable.Get(1503799166)))
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             for (int i = 0; i < config.CustOCRTable.CustomItem.Count; i++)
             {
                 if (mode.Replace(StringTable.Get(1503799166), string.Empty) == config.CustOCRTable.CustomItem[i].text)
@@ -747,7 +747,7 @@ public sealed partial class MainForm : CaptionForm
         {
             if (!this.IsLanguageMatch())
             {
-                AppSettings2.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
                 if (config2.Interface.TableOCR != StringTable.Get(1503795510))
                 {
                     config2.Interface.TableOCR = StringTable.Get(1503795510);
@@ -862,7 +862,7 @@ public sealed partial class MainForm : CaptionForm
         string text = string.Empty;
         if (mode.Contains(StringTable.Get(1503799166)))
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             for (int i = 0; i < config.CustOCRColumn.CustomItem.Count; i++)
             {
                 if (mode.Replace(StringTable.Get(1503799166), string.Empty) == config.CustOCRColumn.CustomItem[i].text)
@@ -919,7 +919,7 @@ public sealed partial class MainForm : CaptionForm
         }
         // The reversal applies to whatever text was produced, including quota or error messages.
         // All three stored results then hold the same column text.
-        AppSettings2.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config2 = UserDataStore.LoadOrCreateConfig();
         if (config2.Set.ColumnGuid == StringTable.Get(1503797161))
         {
             text = this.ReverseJoinPath(text);

@@ -378,7 +378,7 @@ public class MenuButton : DSkinButton
         // The choice goes to the field matching this button's caption, and other captions save the
         // configuration unchanged. After saving, the button's own action runs, then the
         // subscribers.
-        AppSettings2.AppConfiguration ccStr = UserDataStore.LoadOrCreateConfig();//取出来
+        ConfigModels.AppConfiguration ccStr = UserDataStore.LoadOrCreateConfig();//取出来
         string t = GetTipText();
         switch (t)
         {
@@ -455,7 +455,7 @@ public class MenuButton : DSkinButton
         // ShellExtensions.IsActivated() is true. The saved choice for this caption is then marked.
         if (ShellExtensions.IsActivated())
         {
-            AppSettings2.AppConfiguration ccc = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration ccc = UserDataStore.LoadOrCreateConfig();
             ClearMarks(menu);
             string cmtmp = string.Empty;
             switch (GetTipText())

@@ -199,7 +199,7 @@ internal sealed class OcrHelper
     /// </summary>
     public static string RunRapidOcr(Image image)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string enginePath = config.CustomKey.TxtOCR.rapidocrPath;
         string path = enginePath + StringTable.ays(1503819831);
         // Chooses by operating-system bitness, not by the bitness of this process.
@@ -252,7 +252,7 @@ internal sealed class OcrHelper
     /// </summary>
     public static string RunRapidOcrScaled(Image source)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string enginePath = config.CustomKey.TxtOCR.rapidocrPath;
         string path = enginePath + StringTable.ays(1503819831);
         bool is64Bit = Environment.Is64BitOperatingSystem;
@@ -298,7 +298,7 @@ internal sealed class OcrHelper
     public static string RunChineseLiteOcr(Image source)
     {
         source = OcrHelper2.InvertIfDark(source);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string enginePath = config.CustomKey.TxtOCR.chineselitePath;
         string path = enginePath + StringTable.ays(1503819831);
         bool is64Bit = Environment.Is64BitOperatingSystem;
@@ -340,7 +340,7 @@ internal sealed class OcrHelper
     /// </summary>
     public static string RunChineseLiteOcrScaled(Image source)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string enginePath = config.CustomKey.TxtOCR.chineselitePath;
         string path = enginePath + StringTable.ays(1503819831);
         bool is64Bit = Environment.Is64BitOperatingSystem;

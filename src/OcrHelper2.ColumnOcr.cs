@@ -28,7 +28,7 @@ public static partial class OcrHelper2
     public static string RecognizeTencentText(Image bitmap, string SectionRecognition, string BaiDuType, out List<TextBlock> result)
     {
 
-        AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
         //获取图片Base64位数
         bitmap = ScaleBitmapToMinimum((Bitmap)bitmap, 120, 120);
         // The image is enlarged to at least 120x120 before JPEG encoding. The handwriting and
@@ -127,7 +127,7 @@ public static partial class OcrHelper2
     {
         result = null;
 
-        AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
         string txtAppId = string.Empty;
         string secretId = string.Empty;
         string secretKey = string.Empty;
@@ -253,7 +253,7 @@ public static partial class OcrHelper2
         BaiduModels.BaiduAccurateResponse OcrResult;
         TextBlock charinfo;
 
-        AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
 
         string txtAppId = jsonFileSetting.CustomKey.ColumnOCR.tencent_appid;
         string secretId = jsonFileSetting.CustomKey.ColumnOCR.tencent_secretId;
@@ -350,7 +350,7 @@ public static partial class OcrHelper2
     /// <returns></returns>
     public static string RecognizeTencentColumn(Image bitmap, string SectionRecognition)
     {
-        AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
         bitmap = ScaleBitmapToMinimum((Bitmap)bitmap, 120, 120);
         string base64 = Convert.ToBase64String(ImageToJpegBytes(bitmap));
 
@@ -414,7 +414,7 @@ public static partial class OcrHelper2
         global::OcrModels.OcrResponse TClient;
 
 
-        AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
         var urlStr = URLSetting;
         bool isHandwriting = false;
         // The handwriting selector is swapped for another endpoint name, and the flag goes into
@@ -535,7 +535,7 @@ public static partial class OcrHelper2
     /// <returns></returns>
     public static string RecognizeLocalFileOcr(Image bitmap)
     {
-        AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
         string Interface = string.Empty;
         if (jsonFileSetting.Interface.ColumnOCR == StringTable.GetString(1503796221))
         {
@@ -599,7 +599,7 @@ public static partial class OcrHelper2
     {
         OcrResponseModels.OcrResponse YModel;
 
-        AppSettings2.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration jsonFileSetting = UserDataStore.LoadOrCreateConfig();
         var appid = "";
         var appkey = "";
         var Interface = "";

@@ -38,7 +38,7 @@ public static partial class OcrHelper2
         StreamReader streamReader;
         OcrResponse latexJson;
         List<TextBlock> aOLs;
-        AppSettings2.AppConfiguration accountInformation = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration accountInformation = UserDataStore.LoadOrCreateConfig();
         string ocrkey = accountInformation.CustomKey.MathOCR.simpletex;
         img = ScaleBitmapToMinimum((Bitmap)img, 125, 125);
         byte[] imageBytes = ImageToJpegBytes(img);
@@ -181,7 +181,7 @@ public static partial class OcrHelper2
         string text2 = string.Empty;
         try
         {
-            AppSettings2.AppConfiguration accountInformation = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration accountInformation = UserDataStore.LoadOrCreateConfig();
             int mAPPID2 = -1;
             mAPPID2 = accountInformation.Information.id;
             string text3 = string.Format("{0}accountID={1}&gfile={2}&type={3}", new object[]
@@ -243,7 +243,7 @@ public static partial class OcrHelper2
         mAccessKeySecret = string.Empty;
         string str = string.Empty;
         bool useDefaultKey = false;
-        AppSettings2.AppConfiguration accountInformation = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration accountInformation = UserDataStore.LoadOrCreateConfig();
         if (accountInformation.Interface.TableOCR == Common.LoadIni2(OCR_Breanch_Define.OCR_001))
         {
             useDefaultKey = true;

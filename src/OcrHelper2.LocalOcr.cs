@@ -30,7 +30,7 @@ public static partial class OcrHelper2
         // loc stays null unless the positioned-text branch below runs, so callers must handle a
         // null list.
         loc = null;
-        AppSettings2.AppConfiguration model = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration model = UserDataStore.LoadOrCreateConfig();
         string lang = ocrlang;
         bool auto = false;
         bool detect = ocrlang == StringTable.Get(1503789221);
@@ -300,7 +300,7 @@ public static partial class OcrHelper2
     public static string RecognizeWithCustomScript(Image g, string type, out List<TextBlock> loc)
     {
         loc = null;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         // The cast requires g to be a Bitmap; any other Image subclass throws
         // InvalidCastException.
         Image img = ScaleBitmapToMinimum((Bitmap)g, 120, 120);
@@ -878,7 +878,7 @@ public static partial class OcrHelper2
     {
         string str;
         string signal, image1, ImageItem;
-        AppSettings2.AppConfiguration keys = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration keys = UserDataStore.LoadOrCreateConfig();
         ImageItem = string.Empty;
         bool gl = keys.Interface.TableOCR == StringTable.Get(1503796221);
         if (gl)
@@ -926,7 +926,7 @@ public static partial class OcrHelper2
     /// </summary>
     public static string RecognizeLocalLines(Image img, string ocrlang, out List<TextBlock> loc)
     {
-        AppSettings2.AppConfiguration model = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration model = UserDataStore.LoadOrCreateConfig();
         string result = string.Empty;
         List<TextBlock> list;
         TextBlock item;
@@ -1005,7 +1005,7 @@ public static partial class OcrHelper2
 
     public static string RecognizeLinesWithAka(Image g, string type, out List<TextBlock> loc)
     {
-        AppSettings2.AppConfiguration model = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration model = UserDataStore.LoadOrCreateConfig();
         string str = string.Empty;
         string text;
         try
@@ -1092,7 +1092,7 @@ public static partial class OcrHelper2
     /// </summary>
     public static string RecognizeLinesWithAsc(Image img, string ocrlang, out List<TextBlock> loc)
     {
-        AppSettings2.AppConfiguration keys = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration keys = UserDataStore.LoadOrCreateConfig();
         string ImageItem = string.Empty;
         bool nr = keys.Interface.TxtOCR == StringTable.Get(1503796221);
         if (nr)

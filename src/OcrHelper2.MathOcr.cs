@@ -65,7 +65,7 @@ public static partial class OcrHelper2
 
     public static string RecognizeTableBaidu(Image image)
     {
-        AppSettings2.AppConfiguration config;
+        ConfigModels.AppConfiguration config;
         string token;
         string result = string.Empty;
         string str;
@@ -147,7 +147,7 @@ public static partial class OcrHelper2
     public static string RecognizeMath(Image bitmap)
     {
         string code, temp, backCode;
-        AppSettings2.AppConfiguration all = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration all = UserDataStore.LoadOrCreateConfig();
         int c;
         string mathAppId = string.Empty;
         string mathSecret = string.Empty;
@@ -405,7 +405,7 @@ public static partial class OcrHelper2
     /* 自定义表格OCR脚本识别 */
     public static string RecognizeViaScript(Image bitmap)
     {
-        AppSettings2.AppConfiguration all = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration all = UserDataStore.LoadOrCreateConfig();
         string standbyPath = MachineCode;
         string temp = all.CustOCRTable.Custom_script;
 
@@ -567,7 +567,7 @@ public static partial class OcrHelper2
         ResultTypes.Bounds2 coord;
         OcrModels10.OcrResult2 document;
         int i;
-        AppSettings2.AppConfiguration config;
+        ConfigModels.AppConfiguration config;
         OcrModels10.TextBlock block;
         TextBlock item;
         int j;
@@ -698,7 +698,7 @@ public static partial class OcrHelper2
         OcrModels10.TextBlock block;
         int j, k;
         List<OcrModels9.CharacterItem> chars;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string token = string.Empty;
         string baiduAppid = string.Empty;
         string baiduKey = string.Empty;
@@ -788,7 +788,7 @@ public static partial class OcrHelper2
         OcrModels10.TextBlock block;
         string text;
         global::OcrResult2.EduPaperResult parsed;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string secretId = string.Empty;
         string secretKey = string.Empty;
         secretId = config.CustomKey.MathOCR.TencentCloudAppid;
@@ -878,7 +878,7 @@ public static partial class OcrHelper2
     {
         HttpWebRequest request;
         string boundary;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         byte[] body;
         string token = config.CustomKey.MathOCR.simpletex;
         string apiName = config.CustomKey.MathOCR.simpletexName;

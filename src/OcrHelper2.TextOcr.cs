@@ -21,7 +21,7 @@ public static partial class OcrHelper2
     public static string RecognizeSogouText(Image img, string lang, string resultType, out List<TextBlock> ocrResults)
     {
         ocrResults = null;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 
         byte[] imageBytes = ImageToJpegBytes(img);
         string imageBase64 = Convert.ToBase64String(imageBytes);
@@ -142,7 +142,7 @@ public static partial class OcrHelper2
         string appKey = string.Empty;
         string appSecret = string.Empty;
         string builtInMarker = string.Empty;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 
         if (config.Interface.TxtOCR == StringTable.ays(1503796221))
         {
@@ -293,7 +293,7 @@ public static partial class OcrHelper2
         }
 
         ocrResults = null;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         byte[] imageBytes = NetUtil.ImageToPngCopy(img);
         string payload = StringTable.ays(1503826359) + Convert.ToBase64String(imageBytes) + StringTable.ays(1503832987);
         string json = PostApiRequest(StringTable.ays(1503826429), payload);
@@ -423,7 +423,7 @@ public static partial class OcrHelper2
 
     public static string RecognizeMathText(Image img)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         var parameters = new Dictionary<string, string>();
         string url = StringTable.ays(1503825946);
         byte[] imageBytes = ImageToJpegBytes(img);

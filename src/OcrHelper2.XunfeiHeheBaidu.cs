@@ -16,7 +16,7 @@ public static partial class OcrHelper2
 
     public static string RecognizeLocalJson(Image img, string ComboxPositionSwitch, out List<TextBlock> zfbb)
     {
-        AppSettings2.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
         string res = string.Empty;
         string result;
         try
@@ -177,7 +177,7 @@ public static partial class OcrHelper2
     public static string RecognizeBaiduHandwriting(Image img, string fgWord, string ComboxPositionSwitch, out List<TextBlock> lmresult)
     {
         #region baiduocrv2
-        AppSettings2.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
         string token = string.Empty;
         string APP_ID = string.Empty;
         string API_KEY = string.Empty;
@@ -249,7 +249,7 @@ public static partial class OcrHelper2
     public static string RecognizeBaiduGeneral(Image img, string fgWord, string ComboxPositionSwitch)
     {
         #region baiduocr
-        AppSettings2.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
         string token = string.Empty;
         string APP_ID = string.Empty;
         string API_KEY = string.Empty;
@@ -395,7 +395,7 @@ public static partial class OcrHelper2
         string host = StringTable.Get(1503827201);
         string XunFei_Multilingual_TypeIsChooseForText = string.Empty;
         string xunFei_Multilingual_APIGateWayUrl = string.Empty;
-        AppSettings2.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
         var ocrType = custom.Interface.TxtOCR;
         if (ocrType == StringTable.Get(1503796246))
         {
@@ -544,7 +544,7 @@ public static partial class OcrHelper2
     public static string RecognizeHeheService(Image img, string fgWord, string ComboxPositionSwitch, out List<TextBlock> locate)
     {
         locate = null;
-        AppSettings2.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
         string appKey = custom.CustomKey.TxtOCR.hehe_appid;
         string appSecrt = custom.CustomKey.TxtOCR.hehe_key;
         string url = StringTable.Get(1503827992);
@@ -629,7 +629,7 @@ public static partial class OcrHelper2
         lmresult = null;
         string api_url = StringTable.Get(1503828039);
         var reqData1 = "image=" + HttpUtility.UrlEncode(Convert.ToBase64String(ImageToJpegBytes2(img)));
-        AppSettings2.AppConfiguration currentConfig = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration currentConfig = UserDataStore.LoadOrCreateConfig();
         string AppId = string.Empty;
         string AppKey = string.Empty;
         var type = currentConfig.Interface.TxtOCR;
@@ -730,7 +730,7 @@ public static partial class OcrHelper2
     public static string RecognizeTableV2(Image img)
     {
         var inputStream = ImageToJpegBytes(img);
-        AppSettings2.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
         string token = string.Empty;
         var APP_ID = custom.CustomKey.TableOCR.baiduAppidV2;
         var API_KEY = custom.CustomKey.TableOCR.baiduKeyV2;
@@ -766,7 +766,7 @@ public static partial class OcrHelper2
     public static string RecognizeTable(Image img)
     {
         var imgArray = ImageToJpegBytes(img);
-        AppSettings2.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration custom = UserDataStore.LoadOrCreateConfig();
         string token = string.Empty;
         var appidTable = custom.CustomKey.TableOCR.baiduAppid;
         var keyTable = custom.CustomKey.TableOCR.baiduKey;

@@ -664,7 +664,7 @@ public static partial class OcrHelper2
     public static string RecognizeSougouText(Image image, string format, out List<TextBlock> blocks)
     {
         string result;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         // If neither configuration value matches, the credentials stored by the previous call are
         // reused.
         if (config.Interface.TxtOCR == StringTable.ays(1503796232))
@@ -762,7 +762,7 @@ public static partial class OcrHelper2
 
     public static string RecognizeHuaweiText(Image image, string format, out List<TextBlock> blocks)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string imageBase64 = Convert.ToBase64String(ImageToJpegBytes2(image));
         string body = StringTable.ays(1503832567) + imageBase64 + StringTable.ays(1503832539);
         Signer signer = new Signer();
@@ -844,7 +844,7 @@ public static partial class OcrHelper2
     public static string RecognizeTencentText(Image image, string format)
     {
         string result;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string appId = string.Empty;
         string appKey = string.Empty;
         appId = config.CustomKey.TxtOCR.TencentAppid;

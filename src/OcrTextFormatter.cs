@@ -143,7 +143,7 @@ public static partial class OcrTextFormatter
         string result;
         // The configuration is read on every call. In the "分行" mode each block becomes exactly one
         // line.
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         if (config.Set.OCRFormat == "分行")
         {
             StringBuilder stringBuilder = new StringBuilder();
@@ -613,7 +613,7 @@ public static partial class OcrTextFormatter
             column.Sort((TextBlock x, TextBlock y) => x.LeftTop.Y.CompareTo(y.LeftTop.Y));
             columns.Add(column);
         }
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         StringBuilder stringBuilder = new StringBuilder();
         for (int j = 0; j < columns.Count; j++)
         {

@@ -57,7 +57,7 @@ internal sealed partial class PaddleOcr
         // detection.
         image = OcrHelper2.InvertIfDark(image);
         string msg;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string paddlePath = config.CustomKey.TxtOCR.paddleocrPath;
         // The suffix is appended to the configured folder by plain concatenation, with no path
         // joining.
@@ -156,7 +156,7 @@ internal sealed partial class PaddleOcr
     {
         var holder = new ResultHolder();
         string msg;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string paddlePath = config.CustomKey.TxtOCR.paddleocrPath;
         string exePath = paddlePath + StringTable.ays(1503824246);
         if (!File.Exists(exePath))
@@ -207,7 +207,7 @@ internal sealed partial class PaddleOcr
     {
         var state = new ProcessState();
         string msg;
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string paddlePath = config.CustomKey.TxtOCR.paddleocrPath;
         string exePath = paddlePath + StringTable.ays(1503824268);
         if (!File.Exists(exePath))

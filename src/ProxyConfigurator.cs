@@ -8,7 +8,7 @@ public static class ProxyConfigurator
     public static void ApplyProxySettings(RequestOptions http)
     {
 
-        AppSettings2.AppConfiguration cfgini = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration cfgini = UserDataStore.LoadOrCreateConfig();
 
         if (cfgini.Set == null)
         {

@@ -203,7 +203,7 @@ public sealed partial class ScreenCatcher
 			scope.PlainDialog = new AnnotationForm();
 			try
 			{
-				AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+				ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
 				scope.PlainDialog.SetZoomHidden(!config.Set.OCRIsZoom);
 				scope.PlainDialog.SetShowCrosshair(false);
 				scope.PlainDialog.SetEditMode(false);
@@ -278,7 +278,7 @@ public sealed partial class ScreenCatcher
 			{
 				scope.ZoomDialog.SetShowCrosshair(showCrosshair);
 				scope.ZoomDialog.SetEditMode(false);
-				AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+				ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
 				// With the crosshair shown, the zoom view is always visible. Otherwise the
 				// CatchIsZoom setting decides.
 				if (showCrosshair)
@@ -358,7 +358,7 @@ public sealed partial class ScreenCatcher
 		{
 			using (AnnotationForm dialog = new AnnotationForm())
 			{
-				AppSettings2.AppConfiguration config = ConfigFile.LoadConfig();
+				ConfigModels.AppConfiguration config = ConfigFile.LoadConfig();
 				dialog.SetShowCrosshair(config.Set.CatchIsShowCross);
 				dialog.SetEditMode(true);
 				// A fixed zoom forces the zoom view on, whatever the config says.

@@ -16,7 +16,7 @@ using System.Windows.Forms;
 			SettingsForm.OcrConfigContext ocrContext = new SettingsForm.OcrConfigContext();
 			// The text boxes are filled from this copy as it stands when the dialog opens. Changes
 			// made elsewhere while the dialog is open are not reflected in it.
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			FormHelper.Prepare(this);
 			// Created before the engine is matched, so it exists even when the branch only shows a
 			// message or no branch matches. In those cases it is never shown.
@@ -127,7 +127,7 @@ using System.Windows.Forms;
 		{
 			SettingsForm.SmmsContext keyContext = new SettingsForm.SmmsContext();
 			keyContext.parentControl = owner;
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			FormHelper.Prepare(this);
 			keyContext.keyForm = new PathSettingsForm();
 			// Hooked before Show, so the handler is already in place when the dialog first
@@ -296,7 +296,7 @@ using System.Windows.Forms;
 		{
 			SettingsForm.CustomKeyMathHandlers mathHandlers = new SettingsForm.CustomKeyMathHandlers();
 			mathHandlers.parentControl = owner;
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			FormHelper.Prepare(this);
 			mathHandlers.keyForm = new PathSettingsForm();
 			mathHandlers.keyForm.Shown += mathHandlers.SyncTopMost;
@@ -314,7 +314,7 @@ using System.Windows.Forms;
 				bool flag = config.CustomKey.Translate == null;
 				if (flag)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				// Control.Text never returns null, so both a null and an empty stored name end up
 				// in the check below and get the default name.
@@ -427,7 +427,7 @@ using System.Windows.Forms;
 		{
 			SettingsForm.TranslateDialogContext translateContext = new SettingsForm.TranslateDialogContext();
 			translateContext.parentControl = owner;
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			FormHelper.Prepare(this);
 			translateContext.keyForm = new PathSettingsForm();
 			// Hooked before Show so it is in place when the dialog first appears.
@@ -476,7 +476,7 @@ using System.Windows.Forms;
 				bool flag = config.CustomKey.Translate == null;
 				if (flag)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				translateContext.keyForm.pathTextBox.Text = config.CustomKey.Translate.sougouAppid;
 				translateContext.keyForm.urlTextBox.Text = config.CustomKey.Translate.sougouKey;
@@ -494,7 +494,7 @@ using System.Windows.Forms;
 				bool flag = config.CustomKey.Translate == null;
 				if (flag)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 					bool flag2 = config.CustomKey.Translate.caiyuntoken == null;
 					if (flag2)
 					{
@@ -515,7 +515,7 @@ using System.Windows.Forms;
 				bool flag = config.CustomKey.Translate == null;
 				if (flag)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				translateContext.keyForm.pathTextBox.Text = config.CustomKey.Translate.tencentAppid;
 				translateContext.keyForm.urlTextBox.Text = config.CustomKey.Translate.tencentKey;
@@ -532,7 +532,7 @@ using System.Windows.Forms;
 				bool flag = config.CustomKey.Translate == null;
 				if (flag)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				translateContext.keyForm.pathTextBox.Text = config.CustomKey.Translate.openlclubName;
 				// As with the formula name, a null or empty stored name shows the default instead.
@@ -555,7 +555,7 @@ using System.Windows.Forms;
 				bool flag = config.CustomKey.Translate == null;
 				if (flag)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				translateContext.keyForm.pathTextBox.Text = config.CustomKey.Translate.deeplName;
 				// Same fallback: an unset name is shown as the default from the string table.
@@ -578,7 +578,7 @@ using System.Windows.Forms;
 				bool flag = config.CustomKey.Translate == null;
 				if (flag)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				translateContext.keyForm.pathTextBox.Text = config.CustomKey.Translate.youdaoAppid;
 				translateContext.keyForm.urlTextBox.Text = config.CustomKey.Translate.youdaoKey;
@@ -625,7 +625,7 @@ using System.Windows.Forms;
 
 			public void SaveBaiduAccurateOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.ColumnOCR.baiduaccurateAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.ColumnOCR.baiduaccurateKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -634,7 +634,7 @@ using System.Windows.Forms;
 
 			public void SaveBaiduOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.ColumnOCR.baiduAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.ColumnOCR.baiduKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -643,7 +643,7 @@ using System.Windows.Forms;
 
 			public void SaveYoudaoOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.ColumnOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.ColumnOCR.youdaoKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -652,7 +652,7 @@ using System.Windows.Forms;
 
 			public void SaveTencentCloudOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.ColumnOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.ColumnOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -669,7 +669,7 @@ using System.Windows.Forms;
 
 			public void SaveTencentOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.ColumnOCR.tencent_appid = this.textBoxForm.FirstRowBox.Text;
 				config.CustomKey.ColumnOCR.tencent_secretId = this.textBoxForm.SecondRowBox.Text;
 				config.CustomKey.ColumnOCR.tencent_secretKey = this.textBoxForm.ThirdRowBox.Text;
@@ -696,7 +696,7 @@ using System.Windows.Forms;
 
 			public void SavePaddleOcrPath(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TxtOCR.paddleocrPath = this.keyForm.pathTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
 				this.keyForm.Close();
@@ -704,7 +704,7 @@ using System.Windows.Forms;
 
 			public void SaveHeheTable(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TableOCR.hehe_table_appid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.TableOCR.hehe_table_key = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -713,7 +713,7 @@ using System.Windows.Forms;
 
 			public void SaveBaiduTable(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TableOCR.baiduAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.TableOCR.baiduKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -722,7 +722,7 @@ using System.Windows.Forms;
 
 			public void SaveBaiduTableV2(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TableOCR.baiduAppidV2 = this.keyForm.pathTextBox.Text;
 				config.CustomKey.TableOCR.baiduKeyV2 = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -731,7 +731,7 @@ using System.Windows.Forms;
 
 			public void SaveYoudaoTable(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TableOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.TableOCR.youdaoKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -740,7 +740,7 @@ using System.Windows.Forms;
 
 			public void SaveTencentCloudTable(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TableOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.TableOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -749,7 +749,7 @@ using System.Windows.Forms;
 
 			public void SaveAliTable(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TableOCR.aliKey = this.keyForm.pathTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
 				this.keyForm.Close();
@@ -781,7 +781,7 @@ using System.Windows.Forms;
 
 			public void SaveTencentTable(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.TableOCR.tencent_appid = this.tencentForm.FirstRowBox.Text;
 				config.CustomKey.TableOCR.tencent_secretId = this.tencentForm.SecondRowBox.Text;
 				config.CustomKey.TableOCR.tencent_secretKey = this.tencentForm.ThirdRowBox.Text;
@@ -792,7 +792,7 @@ using System.Windows.Forms;
 
 			public void SaveCustomScript(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustOCRTable.Custom_script = this.scriptForm.CodeEditor.Text;
 				UserDataStore.ApplyOnUiThread(config);
 			}
@@ -815,7 +815,7 @@ using System.Windows.Forms;
 
 			public void SaveMathOcrSimpletex(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.MathOCR.simpletexName = this.keyForm.pathTextBox.Text;
 				config.CustomKey.MathOCR.simpletex = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -824,7 +824,7 @@ using System.Windows.Forms;
 
 			public void SaveBaiduOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.MathOCR.baiduAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.MathOCR.baiduKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -833,7 +833,7 @@ using System.Windows.Forms;
 
 			public void SaveMathpixOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.MathOCR.mathpixAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.MathOCR.mathpixKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -842,7 +842,7 @@ using System.Windows.Forms;
 
 			public void SaveYoudaoOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.MathOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.MathOCR.youdaoKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -851,7 +851,7 @@ using System.Windows.Forms;
 
 			public void SaveTencentCloudOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.MathOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.MathOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -884,7 +884,7 @@ using System.Windows.Forms;
 
 			public void SaveTencentOcr(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustomKey.MathOCR.tencent_appid = this.tencentForm.FirstRowBox.Text;
 				config.CustomKey.MathOCR.tencent_secretId = this.tencentForm.SecondRowBox.Text;
 				config.CustomKey.MathOCR.tencent_secretKey = this.tencentForm.ThirdRowBox.Text;
@@ -895,7 +895,7 @@ using System.Windows.Forms;
 
 			public void SaveCustomScript(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				config.CustOCRMath.Custom_script = this.scriptForm.CodeEditor.Text;
 				UserDataStore.ApplyOnUiThread(config);
 			}
@@ -918,10 +918,10 @@ using System.Windows.Forms;
 
 			public void SaveGoogleKey(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.googlekey = this.keyForm.pathTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -930,10 +930,10 @@ using System.Windows.Forms;
 
 			public void SaveBaiduTranslate(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.baiduAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.Translate.baiduKey = this.keyForm.urlTextBox.Text;
@@ -943,10 +943,10 @@ using System.Windows.Forms;
 
 			public void SaveSogouTranslate(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.sougouAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.Translate.sougouKey = this.keyForm.urlTextBox.Text;
@@ -956,10 +956,10 @@ using System.Windows.Forms;
 
 			public void SaveCaiyunToken(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.caiyuntoken = this.keyForm.pathTextBox.Text;
 				UserDataStore.ApplyOnUiThread(config);
@@ -968,10 +968,10 @@ using System.Windows.Forms;
 
 			public void SaveTencentTranslate(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.tencentAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.Translate.tencentKey = this.keyForm.urlTextBox.Text;
@@ -981,10 +981,10 @@ using System.Windows.Forms;
 
 			public void SaveOpenLClubTranslate(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.openlclubName = this.keyForm.pathTextBox.Text;
 				config.CustomKey.Translate.openlclubKey = this.keyForm.urlTextBox.Text;
@@ -994,10 +994,10 @@ using System.Windows.Forms;
 
 			public void SaveDeeplTranslate(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.deeplName = this.keyForm.pathTextBox.Text;
 				config.CustomKey.Translate.deeplKey = this.keyForm.urlTextBox.Text;
@@ -1007,10 +1007,10 @@ using System.Windows.Forms;
 
 			public void SaveYoudaoTranslate(object sender, EventArgs e)
 			{
-				AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+				ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 				if (config.CustomKey.Translate == null)
 				{
-					config.CustomKey.Translate = new AppSettings2.TranslateKeys();
+					config.CustomKey.Translate = new ConfigModels.TranslateKeys();
 				}
 				config.CustomKey.Translate.youdaoAppid = this.keyForm.pathTextBox.Text;
 				config.CustomKey.Translate.youdaoKey = this.keyForm.urlTextBox.Text;

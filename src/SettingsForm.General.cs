@@ -19,7 +19,7 @@ public sealed partial class SettingsForm : CaptionForm
         {
             // Starts from the stored configuration, so fields this form does not edit, such as the
             // account in Information, are written back unchanged.
-            AppSettings2.AppConfiguration set = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration set = UserDataStore.LoadOrCreateConfig();
             set.Set.BeforeStart = this.chkBeforeStart.Checked;
             set.Set.BeforeShow = this.chkBeforeShow.Checked;
             set.Set.AfterShow = this.chkAfterShow.Checked;
@@ -461,7 +461,7 @@ public sealed partial class SettingsForm : CaptionForm
             // TopMost is dropped so the folder dialog is not covered by this window, and restored
             // after it closes.
             TopMost = false;
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             FormHelper.Prepare(this);
             CommonOpenFileDialog folderDialog = new CommonOpenFileDialog();
             folderDialog.IsFolderPicker = true;
@@ -504,12 +504,12 @@ public sealed partial class SettingsForm : CaptionForm
         {
             // Read before the file is deleted; it is the only source of the account details
             // carried over.
-            AppSettings2.AppConfiguration current = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration current = UserDataStore.LoadOrCreateConfig();
             if (File.Exists(UserDataStore.MainDataPath))
             {
                 File.Delete(UserDataStore.MainDataPath);
             }
-            AppSettings2.AppConfiguration defaults = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(Resources2.GetText02());
+            ConfigModels.AppConfiguration defaults = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(Resources2.GetText02());
             // The sound path is rebuilt from the current application directory rather than taken
             // from the default JSON.
             defaults.Set.SoundPath = AppDomain.CurrentDomain.BaseDirectory + StringTable.ays(1503852004);
@@ -556,7 +556,7 @@ public sealed partial class SettingsForm : CaptionForm
             {
                 // The path is saved before the folder is read. A folder that does not exist is
                 // treated as holding no .gif files.
-                AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                 config.Set.AnimationPath = this.txtAnimationPath.Text;
                 UserDataStore.ApplyOnUiThread(config);
                 DirectoryInfo folder = new DirectoryInfo(this.txtAnimationPath.Text);
@@ -589,7 +589,7 @@ public sealed partial class SettingsForm : CaptionForm
         string text = string.Format("{0},{1},{2},{3}", rect.X, rect.Y, rect.Width, rect.Height);
         txtCatchRect.Text = text;
 
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Set.CatchRect = text;
         UserDataStore.ApplyOnUiThread(config);
     }

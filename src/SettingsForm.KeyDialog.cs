@@ -325,7 +325,7 @@ public sealed partial class SettingsForm : CaptionForm
 		context.parentControl = owner;
 		// Settings are loaded once, when the dialog opens. The boxes show the values saved at that
 		// moment, not changes made later by another open dialog.
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		FormHelper.Prepare(this);
 		context.keyForm = new PathSettingsForm();
 		DialogState state = new DialogState();
@@ -639,7 +639,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnHandTencentCloudSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.HandTencentCloudAppid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.HandTencentCloudKey = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -648,7 +648,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnTencentCloudSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.TencentCloudAppid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.TencentCloudKey = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -657,7 +657,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnSougouSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.sougouAppid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.sougouKey = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -666,7 +666,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnXunfeiGeneralSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.xunfei_general_appid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.xunfei_general_key = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -675,7 +675,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnXunfeiHandwritingSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.xunfei_handwriting_appid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.xunfei_handwriting_key = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -684,7 +684,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnHeheSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.hehe_appid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.hehe_key = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -693,7 +693,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnBaiduSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.baiduAppid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.baiduKey = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -702,7 +702,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnBaiduAccurateSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.baiduaccurateAppid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.baiduaccurateKey = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -711,7 +711,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnBaiduAllSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.baiduAppidAll = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.baiduKeyAll = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -720,7 +720,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnYoudaoSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.youdaoAppid = this.keyForm.pathTextBox.Text;
 			config.CustomKey.TxtOCR.youdaoKey = this.keyForm.urlTextBox.Text;
 			UserDataStore.ApplyOnUiThread(config);
@@ -747,7 +747,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnSecretIdOk(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.tencent_appid = this.secretIdForm.FirstRowBox.Text;
 			config.CustomKey.TxtOCR.tencent_secretId = this.secretIdForm.SecondRowBox.Text;
 			config.CustomKey.TxtOCR.tencent_secretKey = this.secretIdForm.ThirdRowBox.Text;
@@ -758,7 +758,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnSecretKeyOk(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.Handtencent_appid = this.secretKeyForm.FirstRowBox.Text;
 			config.CustomKey.TxtOCR.Handtencent_secretId = this.secretKeyForm.SecondRowBox.Text;
 			config.CustomKey.TxtOCR.Handtencent_secretKey = this.secretKeyForm.ThirdRowBox.Text;
@@ -775,7 +775,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnAppIdOk(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.xunfei_appid = this.appIdForm.FirstRowBox.Text;
 			config.CustomKey.TxtOCR.xunfei_secretkey = this.appIdForm.SecondRowBox.Text;
 			config.CustomKey.TxtOCR.xunfei_key = this.appIdForm.ThirdRowBox.Text;
@@ -791,7 +791,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnUserIdOk(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustomKey.TxtOCR.xunfei_Multilingual_appid = this.userIdForm.FirstRowBox.Text;
 			config.CustomKey.TxtOCR.xunfei_Multilingual_secretkey = this.userIdForm.SecondRowBox.Text;
 			config.CustomKey.TxtOCR.xunfei_Multilingual_key = this.userIdForm.ThirdRowBox.Text;
@@ -801,7 +801,7 @@ public sealed partial class SettingsForm : CaptionForm
 
 		public void OnScriptSave(object sender, global::System.EventArgs e)
 		{
-			AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			config.CustOCRTxt.Custom_script = this.scriptForm.CodeEditor.Text;
 			UserDataStore.ApplyOnUiThread(config);
 		}

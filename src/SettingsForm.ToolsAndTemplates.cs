@@ -164,7 +164,7 @@ public sealed partial class SettingsForm : CaptionForm
     /// </summary>
     private void OnToolButtonClick(object sender, MouseEventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         Control button = (Control)sender;
         string name = button.Name;
         if (name == StringTable.ays(1503819042))
@@ -320,7 +320,7 @@ public sealed partial class SettingsForm : CaptionForm
     /// </summary>
     private void RefreshToolIcons(string name)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         if (name == StringTable.ays(1503819042))
         {
             if (config.Set.DrawRectangle)
@@ -440,7 +440,7 @@ public sealed partial class SettingsForm : CaptionForm
 
     private void OnCloudTargetSelected(object sender, EventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         FormHelper.Prepare(this);
         FtpDialogHolder ftpHolder;
         CosDialogHolder cosHolder;
@@ -571,7 +571,7 @@ public sealed partial class SettingsForm : CaptionForm
         MathOcrDialogHandlers handlers = new MathOcrDialogHandlers();
         handlers.owner = this;
         FormHelper.Prepare(this);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         // CustOCRTemp is set to this mode's group and saved before the modal dialog opens.
         // Anything that reads CustOCRTemp while the dialog is open sees the text-recognition list.
         // The other four editors follow the same rule, each with its own group.
@@ -600,7 +600,7 @@ public sealed partial class SettingsForm : CaptionForm
         handlers.tableDialog = new SkinnedDialog();
         handlers.tableDialog.Shown += new EventHandler(handlers.SyncTableTopMost);
         handlers.tableDialog.Text = StringTable.ays(1503846513);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.CustOCRTemp = config.CustOCRTable;
         UserDataStore.ApplyOnUiThread(config);
         handlers.tableDialog.SetCurrentType(StringTable.ays(1503820838));
@@ -621,7 +621,7 @@ public sealed partial class SettingsForm : CaptionForm
         handlers.ocrDialog = new SkinnedDialog();
         handlers.ocrDialog.Shown += new EventHandler(handlers.SyncMathTopMost);
         handlers.ocrDialog.Text = StringTable.ays(1503846470);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.CustOCRTemp = config.CustOCRMath;
         UserDataStore.ApplyOnUiThread(config);
         handlers.ocrDialog.SetCurrentType(StringTable.ays(1503820796));
@@ -642,7 +642,7 @@ public sealed partial class SettingsForm : CaptionForm
         handlers.transDialog = new SkinnedDialog();
         handlers.transDialog.Shown += new EventHandler(handlers.SyncTransTopMost);
         handlers.transDialog.Text = StringTable.ays(1503846571);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.CustOCRTemp = config.CustOCRTrans;
         UserDataStore.ApplyOnUiThread(config);
         handlers.transDialog.SetCurrentType(StringTable.ays(1503817356));
@@ -663,7 +663,7 @@ public sealed partial class SettingsForm : CaptionForm
         handlers.cos = new SkinnedDialog();
         handlers.cos.Shown += new EventHandler(handlers.SyncColumnTopMost);
         handlers.cos.Text = StringTable.ays(1503846576);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.CustOCRTemp = config.CustOCRColumn;
         UserDataStore.ApplyOnUiThread(config);
         handlers.cos.SetCurrentType(StringTable.ays(1503820761));
@@ -705,7 +705,7 @@ public sealed partial class SettingsForm : CaptionForm
     }
 
     //初始化预设框目录内文件
-    private void WriteTemplateScripts(AppSettings2.CustomScriptGroup group, string folder, string type)
+    private void WriteTemplateScripts(ConfigModels.CustomScriptGroup group, string folder, string type)
     {
         // An empty group writes no files. Two items with the same text produce the same path.
         for (int i = 0; i < group.CustomItem.Count; i++)
@@ -732,7 +732,7 @@ public sealed partial class SettingsForm : CaptionForm
         bool chosen = commonOpenFileDialog.ShowDialog() == Microsoft.WindowsAPICodePack.Dialogs.CommonFileDialogResult.Ok;
         if (chosen)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             string path = commonOpenFileDialog.FileName;
             string param = path + StringTable.ays(1503846546);
             this.EnsureDirectory(param);
@@ -764,7 +764,7 @@ public sealed partial class SettingsForm : CaptionForm
             // TopMost is dropped while the folder picker is open and set back afterwards. If the
             // picker is cancelled, only TopMost changes.
             this.TopMost = false;
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             FormHelper.Prepare(this);
 
             Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog commonOpenFileDialog = new Microsoft.WindowsAPICodePack.Dialogs.CommonOpenFileDialog();
@@ -817,7 +817,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void SaveFtpSettings(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             // Same box-to-field mapping as the dialog was filled with: the port sits in AccountBox and
             // the account in NicknameBox.
             config.Set.Ftp_path = this.ftpForm.HostBox.Text;
@@ -839,7 +839,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void SaveCosSettings(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Set.Cos_secret_id = this.cosForm.SecretIdBox.Text;
             config.Set.Cos_secret_key = this.cosForm.SecretKeyBox.Text;
             config.Set.Cos_Bucket = this.cosForm.BucketBox.Text;
@@ -859,7 +859,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void SaveSmmsToken(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Set.smmstoken = this.smmsForm.inputBox.Text;
             UserDataStore.ApplyOnUiThread(config);
             this.smmsForm.Close();
@@ -883,7 +883,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void ConfirmMathOcrTemplate(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
             // the group it was taken from.
             config.CustOCRTxt = config.CustOCRTemp;
@@ -909,7 +909,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void ConfirmTableOcrTemplate(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
             // the group it was taken from.
             config.CustOCRTable = config.CustOCRTemp;
@@ -935,7 +935,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void ConfirmMathTemplate(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
             // the group it was taken from.
             config.CustOCRMath = config.CustOCRTemp;
@@ -961,7 +961,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void ConfirmTransTemplate(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
             // the group it was taken from.
             config.CustOCRTrans = config.CustOCRTemp;
@@ -987,7 +987,7 @@ public sealed partial class SettingsForm : CaptionForm
 
         public void ConfirmColumnTemplate(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             // The dialog edits the working copy in CustOCRTemp; confirming copies it back into
             // the group it was taken from.
             config.CustOCRColumn = config.CustOCRTemp;

@@ -40,7 +40,7 @@ internal sealed class ShapeDrawTool : ShapeTool
     /// <summary>
     /// The configuration is loaded once, when the tool is constructed.
     /// </summary>
-    private AppSettings2.AppConfiguration mouseButtonSide = ConfigFile.LoadConfig();
+    private ConfigModels.AppConfiguration mouseButtonSide = ConfigFile.LoadConfig();
 
     /// <summary>
     /// 鼠标单击事件

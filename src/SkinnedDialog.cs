@@ -30,9 +30,9 @@ public sealed class SkinnedDialog : Form
 
     private void SkinnedDialog_Load(object sender, EventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         itemList.Items.Clear();
-        foreach (AppSettings2.CustomScriptEntry item in config.CustOCRTemp.CustomItem)
+        foreach (ConfigModels.CustomScriptEntry item in config.CustOCRTemp.CustomItem)
         {
             itemList.Items.Add(item.text, item.Enable);
         }
@@ -41,7 +41,7 @@ public sealed class SkinnedDialog : Form
 
     private void ItemList_ItemCheck(object sender, ItemCheckEventArgs e)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.CustOCRTemp.CustomItem[e.Index].Enable = e.NewValue == CheckState.Checked;
         UserDataStore.ApplyOnUiThread(config);
     }

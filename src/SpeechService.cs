@@ -23,7 +23,7 @@ public static class SpeechService
 
     public static string BuildVoiceUrl(string text)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string voice = StringTable.Get(1503794150);
         string token;
         if (config.Set.actorBaiduBoy)

@@ -238,7 +238,7 @@ public sealed partial class ThumbnailGridForm : Form
     {
         //控制菜单
 
-        AppSettings2.AppConfiguration p = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration p = UserDataStore.LoadOrCreateConfig();
         // Every item is cast to ToolStripMenuItem, so this drop-down must contain only menu items.
         foreach (ToolStripMenuItem t in rowsMenuItem.DropDownItems)
         {
@@ -272,14 +272,14 @@ public sealed partial class ThumbnailGridForm : Form
     public void LoadThumbnails()
     {
         //先去读取，如果设置是有效信息
-        AppSettings2.AppConfiguration p = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration p = UserDataStore.LoadOrCreateConfig();
         // 按照设置创建
 
         if (p.CustomPanel.PanelSet.Count == 12)
         {
             for (int i = 0; i < p.CustomPanel.PanelSet.Count; i++)
             {
-                AppSettings2.PanelCell x = p.CustomPanel.PanelSet[i];
+                ConfigModels.PanelCell x = p.CustomPanel.PanelSet[i];
                 AddThumbnail(x.maintxt, x.listtxt, x.col, x.row);
             }
         }
@@ -321,7 +321,7 @@ public sealed partial class ThumbnailGridForm : Form
     /// </summary>
     public void SaveLayout()
     {
-        AppSettings2.AppConfiguration p = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration p = UserDataStore.LoadOrCreateConfig();
         //获取行数
         int row = 0;
         // Lines is the count of non-collapsed rows (1 to 3). RefreshLayoutMenu restores the layout
@@ -339,13 +339,13 @@ public sealed partial class ThumbnailGridForm : Form
         p.CustomPanel.PanelSet = null;
         UserDataStore.ApplyOnUiThread(p);
 
-        p.CustomPanel.PanelSet = new List<AppSettings2.PanelCell>();
+        p.CustomPanel.PanelSet = new List<ConfigModels.PanelCell>();
         //控件位置信息
         foreach (IndexedPictureBox s in ThumbnailGrid.Controls)
         {
             int col = ThumbnailGrid.GetColumn(s);
             int toprow = ThumbnailGrid.GetRow(s);
-            AppSettings2.PanelCell r = new AppSettings2.PanelCell();
+            ConfigModels.PanelCell r = new ConfigModels.PanelCell();
             r.maintxt = s.Name;
             r.listtxt = s.Text;
             r.col = col;

@@ -43,7 +43,7 @@ public sealed partial class TranslationService
 
 	public static string BaiduTranslate(string content, string sourceLan, string targetLan)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string str = string.Empty;
 		string text = string.Empty;
 		string text2 = string.Empty;
@@ -99,7 +99,7 @@ public sealed partial class TranslationService
 
 	public static string OpenLcTranslate(string content, string sourceLan, string targetLan)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string openlclubKey = config.CustomKey.Translate.openlclubKey;
 		string openlclubName = config.CustomKey.Translate.openlclubName;
 		content = content.Replace(Environment.NewLine, " ").Replace(StringTable.ays(1503809210), string.Empty);
@@ -170,7 +170,7 @@ public sealed partial class TranslationService
 
 	public static string CaiyunTranslate(string str, string sourceLan, string targetLan)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string arg = sourceLan + "2" + targetLan;
 		string address = StringTable.ays(1503880399);
 		WebClient webClient = new WebClient();
@@ -337,7 +337,7 @@ public sealed partial class TranslationService
 
 	public static string RunCustomScript(string obj)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string machineCode = OcrHelper2.MachineCode;
 		string custom_script = config.CustOCRMath.Custom_script;
 		string source = machineCode + "\r\n public class Evaluator\r\n                {\r\n                    public string pcEvaluate(string word)\r\n                    {\r\n                       " + custom_script + "\r\n                    }\r\n                }";
@@ -374,7 +374,7 @@ public sealed partial class TranslationService
 
 	public static string GoogleTranslate(string str, string paperFrom, string paprTo)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string result = string.Empty;
 		try
 		{
@@ -554,7 +554,7 @@ public sealed partial class TranslationService
 
 	public static string YoudaoTranslate(string src, string paperFrom, string paprTo)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		Dictionary<string, string> dictionary = new Dictionary<string, string>();
 		string text = "https://openapi.youdao.com/api";
 		string youdaoAppid = config.CustomKey.Translate.youdaoAppid;
@@ -645,7 +645,7 @@ public sealed partial class TranslationService
 
 	public static string SogouTranslate(string str, string paperFrom, string paprTo)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string appid = string.Empty;
 		string key = string.Empty;
 		appid = config.CustomKey.Translate.sougouAppid;
@@ -689,7 +689,7 @@ public sealed partial class TranslationService
 
 	public static string DeeplTranslate(string content, string paperFrom, string paperTo)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		string url = StringTable.ays(1503851151) + config.CustomKey.Translate.deeplName + StringTable.ays(1503880267);
 		string authorization = StringTable.ays(1503880361) + config.CustomKey.Translate.deeplKey;
 		string[] array = content.Split(new string[]
@@ -779,7 +779,7 @@ public sealed partial class TranslationService
 
 	public static string TencentTranslate(string str, string sourceLan, string targetLan)
 	{
-		AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 		Credential cred = new Credential
 		{
 			SecretId = config.CustomKey.Translate.tencentAppid,

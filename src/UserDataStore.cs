@@ -95,10 +95,10 @@ public static partial class UserDataStore
     ///     本地个性配置
     /// </summary>
     /// <returns></returns>
-    public static AppSettings2.AppConfiguration LoadRecordConfig()
+    public static ConfigModels.AppConfiguration LoadRecordConfig()
     {
         var json = TextFileIO.ReadAllText(RecordPath);
-        var deserbe = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(json);
+        var deserbe = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(json);
         var result = ConvertJson(deserbe);
         return result;
     }
@@ -106,11 +106,11 @@ public static partial class UserDataStore
     /// <summary>
     ///     读取加密的配置文件
     /// </summary>
-    public static AppSettings2.AppConfiguration ReadConfigFile(string path)
+    public static ConfigModels.AppConfiguration ReadConfigFile(string path)
     {
         var content = TextFileIO.ReadAllText(path);
         var decrypted = DesCrypto.DecryptFromHex(content, DesKey);
-        var config = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(decrypted);
+        var config = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(decrypted);
         var result = config;
         return result;
     }
@@ -124,7 +124,7 @@ public static partial class UserDataStore
         {
             var content = TextFileIO.ReadAllText(MainDataPath);
             var account = DesCrypto.DecryptFromHex(content, DesKey);
-            var data = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(account);
+            var data = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(account);
 
             if (account == null)
                 return false;
@@ -139,16 +139,16 @@ public static partial class UserDataStore
     /// <summary>
     ///     读取配置文件,不存在时创建默认配置
     /// </summary>
-    public static AppSettings2.AppConfiguration LoadOrCreateConfig()
+    public static ConfigModels.AppConfiguration LoadOrCreateConfig()
     {
-        AppSettings2.AppConfiguration result = new AppSettings2.AppConfiguration();
+        ConfigModels.AppConfiguration result = new ConfigModels.AppConfiguration();
         try
         {
             if (!Directory.Exists(AppDataFolder)) Directory.CreateDirectory(AppDataFolder);
             //新人
             if (!File.Exists(MainDataPath))
             {
-                var tips = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(Resources2.GetText02());
+                var tips = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(Resources2.GetText02());
                 tips.Set.SoundPath = AppDomain.CurrentDomain.BaseDirectory + "\\Resource\\杂项\\语音\\老师BdMs.mp3";
                 var defaultvalue = JsonConvert.SerializeObject(tips);
                 var encrypvalue = DesCrypto.EncryptToHex(defaultvalue, DesKey);
@@ -167,7 +167,7 @@ public static partial class UserDataStore
                 account = DesCrypto.DecryptFromHex(content, DesKey);
             }
 
-            var jsons = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(account);
+            var jsons = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(account);
             result = ConvertJson(jsons);
         }
         catch (Exception)
@@ -178,108 +178,108 @@ public static partial class UserDataStore
         return result;
     }
 
-    private static AppSettings2.AppConfiguration ConvertJson(AppSettings2.AppConfiguration jsons)
+    private static ConfigModels.AppConfiguration ConvertJson(ConfigModels.AppConfiguration jsons)
     {
         //详细信息
-        if (jsons.Information == null) jsons.Information = new AppSettings2.AccountInfo();
+        if (jsons.Information == null) jsons.Information = new ConfigModels.AccountInfo();
         //自定义面板
-        if (jsons.CustomPanel == null) jsons.CustomPanel = new AppSettings2.PanelLayout();
-        if (jsons.CustomPanel.PanelSet == null) jsons.CustomPanel.PanelSet = new List<AppSettings2.PanelCell>();
+        if (jsons.CustomPanel == null) jsons.CustomPanel = new ConfigModels.PanelLayout();
+        if (jsons.CustomPanel.PanelSet == null) jsons.CustomPanel.PanelSet = new List<ConfigModels.PanelCell>();
         //表单识别
-        if (jsons.Form == null) jsons.Form = new AppSettings2.CaptureState();
+        if (jsons.Form == null) jsons.Form = new ConfigModels.CaptureState();
         //批量文件
-        if (jsons.Batch == null) jsons.Batch = new AppSettings2.BatchSettings();
-        if (jsons.Form.OCR == null) jsons.Form.OCR = new AppSettings2.OcrTextSettings();
-        if (jsons.Form.Trans == null) jsons.Form.Trans = new AppSettings2.TransSettings();
+        if (jsons.Batch == null) jsons.Batch = new ConfigModels.BatchSettings();
+        if (jsons.Form.OCR == null) jsons.Form.OCR = new ConfigModels.OcrTextSettings();
+        if (jsons.Form.Trans == null) jsons.Form.Trans = new ConfigModels.TransSettings();
         //操作设置
-        if (jsons.Set == null) jsons.Set = new AppSettings2.ApplicationSettings();
+        if (jsons.Set == null) jsons.Set = new ConfigModels.ApplicationSettings();
         //滴答主页
-        if (jsons.Interface == null) jsons.Interface = new AppSettings2.ApiUrls();
+        if (jsons.Interface == null) jsons.Interface = new ConfigModels.ApiUrls();
 
         #region 功能设置项
 
         //自定义截图
-        if (jsons.CustomKey == null) jsons.CustomKey = new AppSettings2.OcrSettings();
+        if (jsons.CustomKey == null) jsons.CustomKey = new ConfigModels.OcrSettings();
         //文本识别
-        if (jsons.CustomKey.TxtOCR == null) jsons.CustomKey.TxtOCR = new AppSettings2.OcrEngineKeys();
+        if (jsons.CustomKey.TxtOCR == null) jsons.CustomKey.TxtOCR = new ConfigModels.OcrEngineKeys();
         //竖排识别
-        if (jsons.CustomKey.ColumnOCR == null) jsons.CustomKey.ColumnOCR = new AppSettings2.ColumnOcrKeys();
+        if (jsons.CustomKey.ColumnOCR == null) jsons.CustomKey.ColumnOCR = new ConfigModels.ColumnOcrKeys();
         //表格识别
-        if (jsons.CustomKey.TableOCR == null) jsons.CustomKey.TableOCR = new AppSettings2.TableOcrKeys();
+        if (jsons.CustomKey.TableOCR == null) jsons.CustomKey.TableOCR = new ConfigModels.TableOcrKeys();
         //公式布局
-        if (jsons.CustomKey.MathOCR == null) jsons.CustomKey.MathOCR = new AppSettings2.MathOcrKeys();
+        if (jsons.CustomKey.MathOCR == null) jsons.CustomKey.MathOCR = new ConfigModels.MathOcrKeys();
         //截图翻译
-        if (jsons.CustomKey.Translate == null) jsons.CustomKey.Translate = new AppSettings2.TranslateKeys();
+        if (jsons.CustomKey.Translate == null) jsons.CustomKey.Translate = new ConfigModels.TranslateKeys();
 
         //线上截图翻译
-        if (jsons.Custrans == null) jsons.Custrans = new AppSettings2.CustransSettings();
+        if (jsons.Custrans == null) jsons.Custrans = new ConfigModels.CustransSettings();
 
         //文字识别
-        if (jsons.CustOCRTxt == null) jsons.CustOCRTxt = new AppSettings2.CustomScriptGroup();
-        if (jsons.CustOCRTxt.CustomItem == null) jsons.CustOCRTxt.CustomItem = new List<AppSettings2.CustomScriptEntry>();
+        if (jsons.CustOCRTxt == null) jsons.CustOCRTxt = new ConfigModels.CustomScriptGroup();
+        if (jsons.CustOCRTxt.CustomItem == null) jsons.CustOCRTxt.CustomItem = new List<ConfigModels.CustomScriptEntry>();
 
         //文字竖排识别
-        if (jsons.CustOCRColumn == null) jsons.CustOCRColumn = new AppSettings2.CustomScriptGroup();
-        if (jsons.CustOCRColumn.CustomItem == null) jsons.CustOCRColumn.CustomItem = new List<AppSettings2.CustomScriptEntry>();
+        if (jsons.CustOCRColumn == null) jsons.CustOCRColumn = new ConfigModels.CustomScriptGroup();
+        if (jsons.CustOCRColumn.CustomItem == null) jsons.CustOCRColumn.CustomItem = new List<ConfigModels.CustomScriptEntry>();
 
         //文字临时识别
-        if (jsons.CustOCRTemp == null) jsons.CustOCRTemp = new AppSettings2.CustomScriptGroup();
-        if (jsons.CustOCRTemp.CustomItem == null) jsons.CustOCRTemp.CustomItem = new List<AppSettings2.CustomScriptEntry>();
+        if (jsons.CustOCRTemp == null) jsons.CustOCRTemp = new ConfigModels.CustomScriptGroup();
+        if (jsons.CustOCRTemp.CustomItem == null) jsons.CustOCRTemp.CustomItem = new List<ConfigModels.CustomScriptEntry>();
 
         //表格替代方案
-        if (jsons.CustOCRTable == null) jsons.CustOCRTable = new AppSettings2.CustomScriptGroup();
-        if (jsons.CustOCRTable.CustomItem == null) jsons.CustOCRTable.CustomItem = new List<AppSettings2.CustomScriptEntry>();
+        if (jsons.CustOCRTable == null) jsons.CustOCRTable = new ConfigModels.CustomScriptGroup();
+        if (jsons.CustOCRTable.CustomItem == null) jsons.CustOCRTable.CustomItem = new List<ConfigModels.CustomScriptEntry>();
 
         //公式识别
-        if (jsons.CustOCRMath == null) jsons.CustOCRMath = new AppSettings2.CustomScriptGroup();
-        if (jsons.CustOCRMath.CustomItem == null) jsons.CustOCRMath.CustomItem = new List<AppSettings2.CustomScriptEntry>();
+        if (jsons.CustOCRMath == null) jsons.CustOCRMath = new ConfigModels.CustomScriptGroup();
+        if (jsons.CustOCRMath.CustomItem == null) jsons.CustOCRMath.CustomItem = new List<ConfigModels.CustomScriptEntry>();
 
         //截图翻译
-        if (jsons.CustOCRTrans == null) jsons.CustOCRTrans = new AppSettings2.CustomScriptGroup();
-        if (jsons.CustOCRTrans.CustomItem == null) jsons.CustOCRTrans.CustomItem = new List<AppSettings2.CustomScriptEntry>();
+        if (jsons.CustOCRTrans == null) jsons.CustOCRTrans = new ConfigModels.CustomScriptGroup();
+        if (jsons.CustOCRTrans.CustomItem == null) jsons.CustOCRTrans.CustomItem = new List<ConfigModels.CustomScriptEntry>();
 
         #endregion
 
         #region 快捷设置项
 
         //热键连招
-        if (jsons.Hotkey == null) jsons.Hotkey = new AppSettings2.HotkeySettings();
+        if (jsons.Hotkey == null) jsons.Hotkey = new ConfigModels.HotkeySettings();
         //界面连招
-        if (jsons.Interfacelist == null) jsons.Interfacelist = new AppSettings2.InterfaceItems();
-        if (jsons.Hotkey.HotKeyOCRTxt == null) jsons.Hotkey.HotKeyOCRTxt = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyShow == null) jsons.Hotkey.HotKeyShow = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyMuliti == null) jsons.Hotkey.HotKeyMuliti = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyRecoder == null) jsons.Hotkey.HotKeyRecoder = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyPaste == null) jsons.Hotkey.HotKeyPaste = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyCatch == null) jsons.Hotkey.HotKeyCatch = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyOCRRect == null) jsons.Hotkey.HotKeyOCRRect = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyQuicktrans == null) jsons.Hotkey.HotKeyQuicktrans = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeySearch == null) jsons.Hotkey.HotKeySearch = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.QuickPanel == null) jsons.Hotkey.QuickPanel = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyOCRTable == null) jsons.Hotkey.HotKeyOCRTable = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyOCRMagic == null) jsons.Hotkey.HotKeyOCRMagic = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeySelecttrans == null) jsons.Hotkey.HotKeySelecttrans = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyOCRColumn == null) jsons.Hotkey.HotKeyOCRColumn = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyOCRMath == null) jsons.Hotkey.HotKeyOCRMath = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyOCRPlus == null) jsons.Hotkey.HotKeyOCRPlus = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotKeyOCRTrans == null) jsons.Hotkey.HotKeyOCRTrans = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotkeyFloatPanel == null) jsons.Hotkey.HotkeyFloatPanel = new AppSettings2.HotkeyBinding();
-        if (jsons.Hotkey.HotkeyVoice == null) jsons.Hotkey.HotkeyVoice = new AppSettings2.HotkeyBinding();
-        if (jsons.OCRPlus == null) jsons.OCRPlus = new AppSettings2.ImageAdjustSettings();
+        if (jsons.Interfacelist == null) jsons.Interfacelist = new ConfigModels.InterfaceItems();
+        if (jsons.Hotkey.HotKeyOCRTxt == null) jsons.Hotkey.HotKeyOCRTxt = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyShow == null) jsons.Hotkey.HotKeyShow = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyMuliti == null) jsons.Hotkey.HotKeyMuliti = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyRecoder == null) jsons.Hotkey.HotKeyRecoder = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyPaste == null) jsons.Hotkey.HotKeyPaste = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyCatch == null) jsons.Hotkey.HotKeyCatch = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyOCRRect == null) jsons.Hotkey.HotKeyOCRRect = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyQuicktrans == null) jsons.Hotkey.HotKeyQuicktrans = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeySearch == null) jsons.Hotkey.HotKeySearch = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.QuickPanel == null) jsons.Hotkey.QuickPanel = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyOCRTable == null) jsons.Hotkey.HotKeyOCRTable = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyOCRMagic == null) jsons.Hotkey.HotKeyOCRMagic = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeySelecttrans == null) jsons.Hotkey.HotKeySelecttrans = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyOCRColumn == null) jsons.Hotkey.HotKeyOCRColumn = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyOCRMath == null) jsons.Hotkey.HotKeyOCRMath = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyOCRPlus == null) jsons.Hotkey.HotKeyOCRPlus = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotKeyOCRTrans == null) jsons.Hotkey.HotKeyOCRTrans = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotkeyFloatPanel == null) jsons.Hotkey.HotkeyFloatPanel = new ConfigModels.HotkeyBinding();
+        if (jsons.Hotkey.HotkeyVoice == null) jsons.Hotkey.HotkeyVoice = new ConfigModels.HotkeyBinding();
+        if (jsons.OCRPlus == null) jsons.OCRPlus = new ConfigModels.ImageAdjustSettings();
 
         #endregion
 
         return jsons;
     }
 
-    public static void RunOnUiThread(AppSettings2.AppConfiguration jsons)
+    public static void RunOnUiThread(ConfigModels.AppConfiguration jsons)
     {
         var action = new SetConfigAction();
         action.Config = jsons;
         AppSettings3.GetActiveProfile().Invoke(new ThreadStart(action.Run));
     }
 
-    public static void ApplyOnUiThread(AppSettings2.AppConfiguration jsons)
+    public static void ApplyOnUiThread(ConfigModels.AppConfiguration jsons)
     {
         var action = new ApplyConfigAction();
         action.Config = jsons;
@@ -329,7 +329,7 @@ public static partial class UserDataStore
     ///     重写配置文件
     /// </summary>
     /// <param name="profileData"></param>
-    public static void SaveMainData(AppSettings2.AppConfiguration profileData)
+    public static void SaveMainData(ConfigModels.AppConfiguration profileData)
     {
         var value = JsonConvert.SerializeObject(profileData);
         var activevalue = DesCrypto.EncryptToHex(value, DesKey);
@@ -340,7 +340,7 @@ public static partial class UserDataStore
     ///     写入自定义配置文件
     /// </summary>
     /// <param name="profileData"></param>
-    public static void SaveConfigTo(AppSettings2.AppConfiguration profileData, string path)
+    public static void SaveConfigTo(ConfigModels.AppConfiguration profileData, string path)
     {
         var value = JsonConvert.SerializeObject(profileData);
         TextFileIO.WriteAllText(path,value);
@@ -353,7 +353,7 @@ public static partial class UserDataStore
     public static void MergeImportedConfig(string value)
     {
         value = DesCrypto.DecryptFromHex(value, DesKey);
-        var verifytoken = JsonConvert.DeserializeObject<AppSettings2.AppConfiguration>(value);
+        var verifytoken = JsonConvert.DeserializeObject<ConfigModels.AppConfiguration>(value);
 
         if(verifytoken!=null)
         {
@@ -396,7 +396,7 @@ public static partial class UserDataStore
         ihigh.Send(hstart, false, true).GetHtml();
     }
     
-    public static void WriteConfigFile(AppSettings2.AppConfiguration profileData, string path)
+    public static void WriteConfigFile(ConfigModels.AppConfiguration profileData, string path)
     {
         var value = JsonConvert.SerializeObject(profileData);
         TextFileIO.WriteAllText(path,value);
@@ -404,12 +404,12 @@ public static partial class UserDataStore
 
     private sealed partial class SetConfigAction
     {
-        public AppSettings2.AppConfiguration Config;
+        public ConfigModels.AppConfiguration Config;
     }
 
     private sealed partial class ApplyConfigAction
     {
-        public AppSettings2.AppConfiguration Config;
+        public ConfigModels.AppConfiguration Config;
     }
 }
 

@@ -132,9 +132,9 @@ public class BatchTests : IDisposable
         Call("LoadFilesButton_Click", form, EventArgs.Empty);
     }
 
-    private AppSettings2.AppConfiguration PackedConfig(int outType)
+    private ConfigModels.AppConfiguration PackedConfig(int outType)
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Batch.OutModel = Id(1503806832);
         config.Batch.OutType = outType == 0 ? Id(1503807417) : outType == 1 ? Id(1503807391) : Id(1503807466);
         config.Batch.OutParagraph = Id(1503808132);
@@ -190,7 +190,7 @@ public class BatchTests : IDisposable
     {
         MakeImage("page1", 200, 100);
         Load();
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Batch.InterfaceType = Id(1503806973);
         config.Batch.Batchtime = Id(1503807187);
         DataGridViewRow row = Grid().Rows[0];
@@ -292,7 +292,7 @@ public class BatchTests : IDisposable
     {
         MakeImage("page1", 120, 60);
         MakeImage("page2", 80, 40);
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Batch.inputPathTxt = input;
         config.Batch.outPathTxt = output;
         UserDataStore.SaveMainData(config);

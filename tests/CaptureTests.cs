@@ -217,7 +217,7 @@ public class CaptureTests : IDisposable
         Directory.CreateDirectory(folder);
         try
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Set.IsImgPath = true;
             config.Set.ImgPath = folder + Path.DirectorySeparatorChar;
             config.Set.CopyWithFile = true;
@@ -438,7 +438,7 @@ public class CaptureTests : IDisposable
     [Fact]
     public void AnAnimationPanelWithoutFramesStopsAndCloses()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Set.AnimationPath = null;
         UserDataStore.SaveMainData(config);
         AnimatedImageForm panel = new AnimatedImageForm();

@@ -25,7 +25,7 @@ public class ConfigTests
         }
         try
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             Assert.True(File.Exists(UserDataStore.MainDataPath));
             Assert.DoesNotContain("CheckTime", File.ReadAllText(UserDataStore.MainDataPath));
             Assert.Equal("6", config.Set.CheckTime);

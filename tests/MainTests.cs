@@ -107,7 +107,7 @@ public class MainTests : KeepsSavedFiles
             Assert.True(File.Exists(UserDataStore.MainDataPath));
             Assert.True(Field<NotifyIcon>(first, "trayIcon").Visible);
             Assert.NotEmpty(Field<ContextMenuStrip>(first, "systemMenu").Items);
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Set.AfterTopmost = true;
             UserDataStore.ApplyOnUiThread(config);
             UserDataStore.SaveStateRecord(new Account { Email = "reader@example.org", Nickname = "reader", MaxDevices = "1", Money = "0" });
@@ -141,7 +141,7 @@ public class MainTests : KeepsSavedFiles
     {
         using (MainForm form = Start())
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             MainForm.SetCurrentSource("文本识别");
             ClosingMessageBoxes(() => form.ProcessCapture(config, Render("Hello World"), false));
             Assert.Contains("Hello", form.ResultText);
@@ -262,7 +262,7 @@ public class MainTests : KeepsSavedFiles
     {
         using (MainForm form = Start())
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Set.IsCover = false;
             UserDataStore.ApplyOnUiThread(config);
             MainForm.SetCurrentSource(StringTable.Get(1503819875));
@@ -286,7 +286,7 @@ public class MainTests : KeepsSavedFiles
     {
         using (MainForm form = Start())
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             MainForm.SetCurrentSource("表格识别");
             ClosingMessageBoxes(() => form.ProcessCapture(config, Render("A1 B1"), false));
             Assert.Equal(form.ResultText, OcrHelper2.GetPlainResult());

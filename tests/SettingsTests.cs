@@ -107,7 +107,7 @@ public class SettingsTests : IDisposable
     [Fact]
     public void OpeningShowsEveryTabWithTheSavedValues()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Set.AfterCopy = true;
         config.Set.ProxyCustom = true;
         config.Set.ProxyNo = false;
@@ -184,7 +184,7 @@ public class SettingsTests : IDisposable
         Assert.Equal("capture", UserDataStore.LoadOrCreateConfig().Set.CatchName);
         CloseWithButton(form);
 
-        AppSettings2.AppConfiguration saved = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration saved = UserDataStore.LoadOrCreateConfig();
         Assert.True(saved.Set.AfterCopy);
         Assert.True(saved.Set.actorBoy);
         Assert.Equal("blue", saved.Set.GetColor);
@@ -232,7 +232,7 @@ public class SettingsTests : IDisposable
     [Fact]
     public void ResetToDefaultsLeavesAReadableFileAndKeepsTheAccount()
     {
-        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         config.Set.CatchName = "changed";
         config.Information.Account = "user@test";
         UserDataStore.ApplyOnUiThread(config);
@@ -257,7 +257,7 @@ public class SettingsTests : IDisposable
             form.ExportSettingsFile();
         }
 
-        AppSettings2.AppConfiguration reset = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration reset = UserDataStore.LoadOrCreateConfig();
         Assert.True(UserDataStore.LoadSucceeded);
         Assert.Equal("6", reset.Set.CheckTime);
         Assert.Null(reset.Set.CatchName);
@@ -281,7 +281,7 @@ public class SettingsTests : IDisposable
         context.keyForm.urlTextBox.Text = "secret";
         context.keyForm.closeButton.PerformClick();
 
-        AppSettings2.AppConfiguration saved = UserDataStore.LoadOrCreateConfig();
+        ConfigModels.AppConfiguration saved = UserDataStore.LoadOrCreateConfig();
         Assert.Equal("app-id", saved.CustomKey.TxtOCR.baiduAppid);
         Assert.Equal("secret", saved.CustomKey.TxtOCR.baiduKey);
         Assert.True(context.keyForm.IsDisposed);

@@ -102,13 +102,13 @@ public class WebTests
     // Runs the action with the store's proxy choice set to the system proxy, the process proxy set
     // (through the settings' own setter) to 127.0.0.1:port, and the given translator keys; the
     // store file and the process proxy are put back afterwards.
-    private static void WithProxy(int port, Action<AppSettings2.AppConfiguration> keys, Action action)
+    private static void WithProxy(int port, Action<ConfigModels.AppConfiguration> keys, Action action)
     {
         byte[] saved = File.Exists(UserDataStore.MainDataPath) ? File.ReadAllBytes(UserDataStore.MainDataPath) : null;
         IWebProxy proxy = WebRequest.DefaultWebProxy;
         try
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Set.ProxyNo = false;
             config.Set.ProxyCustom = false;
             config.Set.ProxySystem = true;

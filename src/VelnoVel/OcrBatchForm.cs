@@ -113,7 +113,7 @@ namespace VelnoVel
         {
             // Blank stored values are filled from the designer defaults and saved before the
             // controls are set, so the first run stores a complete config.
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             bool interfaceEmpty = ShellExtensions.IsNullOrBlank(config.Batch.InterfaceType);
             if (interfaceEmpty)
             {
@@ -177,7 +177,7 @@ namespace VelnoVel
         /// </summary>
         private void SaveSettings()
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             config.Batch.InterfaceType = interfaceTypeDropDown.GetText();
             config.Batch.inputPathTxt = inputPathTextBox.Text;
             config.Batch.OutModel = outModelDropDown.GetText();
@@ -277,7 +277,7 @@ namespace VelnoVel
             CommonFileDialogResult result = dialog.ShowDialog();
             if (result == CommonFileDialogResult.Ok)
             {
-                AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                 config.Batch.inputPathTxt = inputPathTextBox.Text = dialog.FileName;
                 UserDataStore.ApplyOnUiThread(config);
             }
@@ -315,7 +315,7 @@ namespace VelnoVel
             CommonFileDialogResult result = dialog.ShowDialog();
             if (result == CommonFileDialogResult.Ok)
             {
-                AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                 config.Batch.outPathTxt = outputPathTextBox.Text = dialog.FileName;
                 UserDataStore.ApplyOnUiThread(config);
             }
@@ -479,7 +479,7 @@ namespace VelnoVel
             {
                 // The config is read fresh here, so the first-line indent follows the paragraph
                 // option saved at export time, not the one captured when the run started.
-                AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                 exportPath = outputPathTextBox.Text + StringTable.Get(1503819831) + fileName + StringTable.Get(1503807135);
                 using (DocX document = DocX.Create(exportPath, Xceed.Document.NET.DocumentTypes.Document))
                 {
@@ -544,7 +544,7 @@ namespace VelnoVel
         /// <summary>
         /// 开始OCR分析处理
         /// </summary>
-        private bool ProcessRow(DataGridViewRow row, AppSettings2.AppConfiguration config)
+        private bool ProcessRow(DataGridViewRow row, ConfigModels.AppConfiguration config)
         {
             // A row that already holds the value written after a successful run (set below) is
             // skipped and still counts as success.
@@ -680,7 +680,7 @@ namespace VelnoVel
         }
 
         //自动保存
-        private void SaveRowResult(DataGridViewRow row, AppSettings2.AppConfiguration config)
+        private void SaveRowResult(DataGridViewRow row, ConfigModels.AppConfiguration config)
         {
             string fileName = row.Cells[StringTable.Get(1503807177)].Value.ToString();
             // Dropping the extension means "a.png" and "a.jpg" map to the same output path.
@@ -730,7 +730,7 @@ namespace VelnoVel
         /// <summary>
         /// 打包保存
         /// </summary>
-        private void SavePackedResult(AppSettings2.AppConfiguration config)
+        private void SavePackedResult(ConfigModels.AppConfiguration config)
         {
             if (config.Batch.OutModel == StringTable.Get(1503806832))//打包保存模式
             {
@@ -793,7 +793,7 @@ namespace VelnoVel
                 if (fileGrid.Rows.Count == 0) return;
 
                 statusLabel.Text = StringTable.Get(1503807521);
-                AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 
                 //验证代码不为空
                 if (interfaceTypeDropDown.GetText() == StringTable.Get(1503806973))
@@ -866,7 +866,7 @@ namespace VelnoVel
                     //返回配置格式化
                     if (savedOcrFormat != string.Empty)
                     {
-                        AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                        ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
                         config.Set.OCRFormat = savedOcrFormat;
                         UserDataStore.ApplyOnUiThread(config);
                     }
@@ -894,7 +894,7 @@ namespace VelnoVel
             //验证路径
             if (outputPathTextBox.Text.Trim() == string.Empty || inputPathTextBox.Text.Trim() == string.Empty) return;
 
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             Task.Factory.StartNew(() =>
             {
                 // The folders come from the saved config, not the text boxes, and this runs on a
@@ -1033,7 +1033,7 @@ namespace VelnoVel
         /// </summary>
         private void RetryMenuItem_Click(object sender, EventArgs e)
         {
-            AppSettings2.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+            ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             if (config.Interface.TxtOCR.Contains(StringTable.Get(1503807540)) || config.Interface.TxtOCR.Contains(StringTable.Get(1503807503)))
             {
                 ShellExtensions.RunUiTask(StringTable.Get(1503807762));

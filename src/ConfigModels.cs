@@ -7,7 +7,7 @@ using System.Drawing;
 /// together. These types only hold values and do no validation, so range, presence and format
 /// checks belong to the code that reads them.
 /// </summary>
-public sealed class AppSettings2
+public sealed class ConfigModels
 {
 	/// <summary>
 	/// Options for batch processing a folder. Every value, including the interval in Batchtime, is
@@ -159,10 +159,10 @@ public sealed class AppSettings2
 	/// </summary>
 	public sealed class PanelLayout
 	{
-		private List<AppSettings2.PanelCell> _panelSet;
+		private List<ConfigModels.PanelCell> _panelSet;
 		//行列
 		private int _lines;
-		public List<AppSettings2.PanelCell> PanelSet
+		public List<ConfigModels.PanelCell> PanelSet
 		{
 			get
 			{
@@ -1195,14 +1195,14 @@ public sealed class AppSettings2
 	public sealed class CaptureState
 	{
 		//截图OCR
-		private AppSettings2.OcrTextSettings _ocr;
+		private ConfigModels.OcrTextSettings _ocr;
 		//截图翻译
-		private AppSettings2.TransSettings _trans;
+		private ConfigModels.TransSettings _trans;
 		//截图框大小
 		private Rectangle _rectangle;
 		private bool _isPreImg;
 		//截图OCR
-		public AppSettings2.OcrTextSettings OCR
+		public ConfigModels.OcrTextSettings OCR
 		{
 			get
 			{
@@ -1215,7 +1215,7 @@ public sealed class AppSettings2
 		}
 
 		//截图翻译
-		public AppSettings2.TransSettings Trans
+		public ConfigModels.TransSettings Trans
 		{
 			get
 			{
@@ -1612,7 +1612,7 @@ public sealed class AppSettings2
 		//自定义脚本
 		private string _customScript;
 		//扩展项目
-		private List<AppSettings2.CustomScriptEntry> _customItem;
+		private List<ConfigModels.CustomScriptEntry> _customItem;
 		//自定义脚本
 		public string Custom_script
 		{
@@ -1627,7 +1627,7 @@ public sealed class AppSettings2
 		}
 
 		//扩展项目
-		public List<AppSettings2.CustomScriptEntry> CustomItem
+		public List<ConfigModels.CustomScriptEntry> CustomItem
 		{
 			get
 			{
@@ -1758,45 +1758,45 @@ public sealed class AppSettings2
 	public sealed class HotkeySettings
 	{
 		//ocr
-		private AppSettings2.HotkeyBinding _hotKeyOCR;
+		private ConfigModels.HotkeyBinding _hotKeyOCR;
 		//ocr_txt
-		private AppSettings2.HotkeyBinding _hotKeyOCRTxt;
+		private ConfigModels.HotkeyBinding _hotKeyOCRTxt;
 		//show
-		private AppSettings2.HotkeyBinding _hotKeyShow;
+		private ConfigModels.HotkeyBinding _hotKeyShow;
 		//muliti
-		private AppSettings2.HotkeyBinding _hotKeyMuliti;
+		private ConfigModels.HotkeyBinding _hotKeyMuliti;
 		//录制
-		private AppSettings2.HotkeyBinding _hotKeyRecoder;
+		private ConfigModels.HotkeyBinding _hotKeyRecoder;
 		//粘贴板
-		private AppSettings2.HotkeyBinding _hotKeyPaste;
-		private AppSettings2.HotkeyBinding _hotKeyCatch;
+		private ConfigModels.HotkeyBinding _hotKeyPaste;
+		private ConfigModels.HotkeyBinding _hotKeyCatch;
 		//ocr截图
-		private AppSettings2.HotkeyBinding _hotKeyOCRRect;
+		private ConfigModels.HotkeyBinding _hotKeyOCRRect;
 		//翻译截图
-		private AppSettings2.HotkeyBinding _hotKeyQuicktrans;
+		private ConfigModels.HotkeyBinding _hotKeyQuicktrans;
 		//搜索
-		private AppSettings2.HotkeyBinding _hotKeySearch;
+		private ConfigModels.HotkeyBinding _hotKeySearch;
 		//快捷板
-		private AppSettings2.HotkeyBinding _quickPanel;
+		private ConfigModels.HotkeyBinding _quickPanel;
 		//列提取
-		private AppSettings2.HotkeyBinding _hotKeyOCRColumn;
-		private AppSettings2.HotkeyBinding _hotKeyOCRMagic;
+		private ConfigModels.HotkeyBinding _hotKeyOCRColumn;
+		private ConfigModels.HotkeyBinding _hotKeyOCRMagic;
 		//表格提取
-		private AppSettings2.HotkeyBinding _hotKeyOCRTable;
+		private ConfigModels.HotkeyBinding _hotKeyOCRTable;
 		//数学公式
-		private AppSettings2.HotkeyBinding _hotKeyOCRMath;
+		private ConfigModels.HotkeyBinding _hotKeyOCRMath;
 		//ocr增强
-		private AppSettings2.HotkeyBinding _hotKeyOCRPlus;
+		private ConfigModels.HotkeyBinding _hotKeyOCRPlus;
 		//ocr翻译
-		private AppSettings2.HotkeyBinding _hotKeyOCRTrans;
+		private ConfigModels.HotkeyBinding _hotKeyOCRTrans;
 		//浮动面板
-		private AppSettings2.HotkeyBinding _hotkeyFloatPanel;
+		private ConfigModels.HotkeyBinding _hotkeyFloatPanel;
 		//语音
-		private AppSettings2.HotkeyBinding _hotkeyVoice;
+		private ConfigModels.HotkeyBinding _hotkeyVoice;
 		//划词翻译
-		private AppSettings2.HotkeyBinding _hotKeySelecttrans;
+		private ConfigModels.HotkeyBinding _hotKeySelecttrans;
 		//ocr
-		public AppSettings2.HotkeyBinding HotKeyOCR
+		public ConfigModels.HotkeyBinding HotKeyOCR
 		{
 			get
 			{
@@ -1809,7 +1809,7 @@ public sealed class AppSettings2
 		}
 
 		//ocr_txt
-		public AppSettings2.HotkeyBinding HotKeyOCRTxt
+		public ConfigModels.HotkeyBinding HotKeyOCRTxt
 		{
 			get
 			{
@@ -1822,7 +1822,7 @@ public sealed class AppSettings2
 		}
 
 		//show
-		public AppSettings2.HotkeyBinding HotKeyShow
+		public ConfigModels.HotkeyBinding HotKeyShow
 		{
 			get
 			{
@@ -1835,7 +1835,7 @@ public sealed class AppSettings2
 		}
 
 		//muliti
-		public AppSettings2.HotkeyBinding HotKeyMuliti
+		public ConfigModels.HotkeyBinding HotKeyMuliti
 		{
 			get
 			{
@@ -1848,7 +1848,7 @@ public sealed class AppSettings2
 		}
 
 		//录制
-		public AppSettings2.HotkeyBinding HotKeyRecoder
+		public ConfigModels.HotkeyBinding HotKeyRecoder
 		{
 			get
 			{
@@ -1861,7 +1861,7 @@ public sealed class AppSettings2
 		}
 
 		//粘贴板
-		public AppSettings2.HotkeyBinding HotKeyPaste
+		public ConfigModels.HotkeyBinding HotKeyPaste
 		{
 			get
 			{
@@ -1873,7 +1873,7 @@ public sealed class AppSettings2
 			}
 		}
 
-		public AppSettings2.HotkeyBinding HotKeyCatch
+		public ConfigModels.HotkeyBinding HotKeyCatch
 		{
 			get
 			{
@@ -1886,7 +1886,7 @@ public sealed class AppSettings2
 		}
 
 		//ocr截图
-		public AppSettings2.HotkeyBinding HotKeyOCRRect
+		public ConfigModels.HotkeyBinding HotKeyOCRRect
 		{
 			get
 			{
@@ -1899,7 +1899,7 @@ public sealed class AppSettings2
 		}
 
 		//翻译截图
-		public AppSettings2.HotkeyBinding HotKeyQuicktrans
+		public ConfigModels.HotkeyBinding HotKeyQuicktrans
 		{
 			get
 			{
@@ -1912,7 +1912,7 @@ public sealed class AppSettings2
 		}
 
 		//搜索
-		public AppSettings2.HotkeyBinding HotKeySearch
+		public ConfigModels.HotkeyBinding HotKeySearch
 		{
 			get
 			{
@@ -1925,7 +1925,7 @@ public sealed class AppSettings2
 		}
 
 		//快捷板
-		public AppSettings2.HotkeyBinding QuickPanel
+		public ConfigModels.HotkeyBinding QuickPanel
 		{
 			get
 			{
@@ -1938,7 +1938,7 @@ public sealed class AppSettings2
 		}
 
 		//列提取
-		public AppSettings2.HotkeyBinding HotKeyOCRColumn
+		public ConfigModels.HotkeyBinding HotKeyOCRColumn
 		{
 			get
 			{
@@ -1950,7 +1950,7 @@ public sealed class AppSettings2
 			}
 		}
 
-		public AppSettings2.HotkeyBinding HotKeyOCRMagic
+		public ConfigModels.HotkeyBinding HotKeyOCRMagic
 		{
 			get
 			{
@@ -1963,7 +1963,7 @@ public sealed class AppSettings2
 		}
 
 		//表格提取
-		public AppSettings2.HotkeyBinding HotKeyOCRTable
+		public ConfigModels.HotkeyBinding HotKeyOCRTable
 		{
 			get
 			{
@@ -1976,7 +1976,7 @@ public sealed class AppSettings2
 		}
 
 		//数学公式
-		public AppSettings2.HotkeyBinding HotKeyOCRMath
+		public ConfigModels.HotkeyBinding HotKeyOCRMath
 		{
 			get
 			{
@@ -1989,7 +1989,7 @@ public sealed class AppSettings2
 		}
 
 		//ocr增强
-		public AppSettings2.HotkeyBinding HotKeyOCRPlus
+		public ConfigModels.HotkeyBinding HotKeyOCRPlus
 		{
 			get
 			{
@@ -2002,7 +2002,7 @@ public sealed class AppSettings2
 		}
 
 		//ocr翻译
-		public AppSettings2.HotkeyBinding HotKeyOCRTrans
+		public ConfigModels.HotkeyBinding HotKeyOCRTrans
 		{
 			get
 			{
@@ -2015,7 +2015,7 @@ public sealed class AppSettings2
 		}
 
 		//浮动面板
-		public AppSettings2.HotkeyBinding HotkeyFloatPanel
+		public ConfigModels.HotkeyBinding HotkeyFloatPanel
 		{
 			get
 			{
@@ -2028,7 +2028,7 @@ public sealed class AppSettings2
 		}
 
 		//语音
-		public AppSettings2.HotkeyBinding HotkeyVoice
+		public ConfigModels.HotkeyBinding HotkeyVoice
 		{
 			get
 			{
@@ -2041,7 +2041,7 @@ public sealed class AppSettings2
 		}
 
 		//划词翻译
-		public AppSettings2.HotkeyBinding HotKeySelecttrans
+		public ConfigModels.HotkeyBinding HotKeySelecttrans
 		{
 			get
 			{
@@ -2902,36 +2902,36 @@ public sealed class AppSettings2
 	/// </summary>
 	public sealed class AppConfiguration
 	{
-		private AppSettings2.ImageAdjustSettings _ocrPlus;
-		private AppSettings2.AccountInfo _information;
-		private AppSettings2.CaptureState _form;
-		private AppSettings2.BatchSettings _batch;
-		private AppSettings2.ApplicationSettings _set;
-		private AppSettings2.HotkeySettings _hotkey;
-		private AppSettings2.ApiUrls _interface;
+		private ConfigModels.ImageAdjustSettings _ocrPlus;
+		private ConfigModels.AccountInfo _information;
+		private ConfigModels.CaptureState _form;
+		private ConfigModels.BatchSettings _batch;
+		private ConfigModels.ApplicationSettings _set;
+		private ConfigModels.HotkeySettings _hotkey;
+		private ConfigModels.ApiUrls _interface;
 		/// <summary>
 		/// CustomKey holds the OcrSettings group of per-feature keys. It is a separate object from
 		/// Interface, which holds the endpoint strings.
 		/// </summary>
-		private AppSettings2.OcrSettings _customKey;
-		private AppSettings2.CustransSettings _custrans;
-		private AppSettings2.CustomScriptGroup _custOCRTxt;
+		private ConfigModels.OcrSettings _customKey;
+		private ConfigModels.CustransSettings _custrans;
+		private ConfigModels.CustomScriptGroup _custOCRTxt;
 		//自定义-表格OCR
-		private AppSettings2.CustomScriptGroup _custOCRTable;
+		private ConfigModels.CustomScriptGroup _custOCRTable;
 		//自定义-数学OCR
-		private AppSettings2.CustomScriptGroup _custOCRMath;
+		private ConfigModels.CustomScriptGroup _custOCRMath;
 		//自定义-翻译
-		private AppSettings2.CustomScriptGroup _custOCRTrans;
+		private ConfigModels.CustomScriptGroup _custOCRTrans;
 		//自定义-列提取
-		private AppSettings2.CustomScriptGroup _custOCRColumn;
+		private ConfigModels.CustomScriptGroup _custOCRColumn;
 		//自定义-浮动板
-		private AppSettings2.PanelLayout _customPanel;
+		private ConfigModels.PanelLayout _customPanel;
 		//自定义-临时翻译
-		private AppSettings2.CustomScriptGroup _custOCRTemp;
+		private ConfigModels.CustomScriptGroup _custOCRTemp;
 		//接口列表
-		private AppSettings2.InterfaceItems _interfacelist;
+		private ConfigModels.InterfaceItems _interfacelist;
 		//OCR增强
-		public AppSettings2.ImageAdjustSettings OCRPlus
+		public ConfigModels.ImageAdjustSettings OCRPlus
 		{
 			get
 			{
@@ -2944,7 +2944,7 @@ public sealed class AppSettings2
 		}
 
 		//账户信息
-		public AppSettings2.AccountInfo Information
+		public ConfigModels.AccountInfo Information
 		{
 			get
 			{
@@ -2957,7 +2957,7 @@ public sealed class AppSettings2
 		}
 
 		//截图
-		public AppSettings2.CaptureState Form
+		public ConfigModels.CaptureState Form
 		{
 			get
 			{
@@ -2970,7 +2970,7 @@ public sealed class AppSettings2
 		}
 
 		//批量处理
-		public AppSettings2.BatchSettings Batch
+		public ConfigModels.BatchSettings Batch
 		{
 			get
 			{
@@ -2983,7 +2983,7 @@ public sealed class AppSettings2
 		}
 
 		//设置
-		public AppSettings2.ApplicationSettings Set
+		public ConfigModels.ApplicationSettings Set
 		{
 			get
 			{
@@ -2996,7 +2996,7 @@ public sealed class AppSettings2
 		}
 
 		//快捷键
-		public AppSettings2.HotkeySettings Hotkey
+		public ConfigModels.HotkeySettings Hotkey
 		{
 			get
 			{
@@ -3009,7 +3009,7 @@ public sealed class AppSettings2
 		}
 
 		//接口设置
-		public AppSettings2.ApiUrls Interface
+		public ConfigModels.ApiUrls Interface
 		{
 			get
 			{
@@ -3022,7 +3022,7 @@ public sealed class AppSettings2
 		}
 
 		//Key设置
-		public AppSettings2.OcrSettings CustomKey
+		public ConfigModels.OcrSettings CustomKey
 		{
 			get
 			{
@@ -3035,7 +3035,7 @@ public sealed class AppSettings2
 		}
 
 		//翻译扩展
-		public AppSettings2.CustransSettings Custrans
+		public ConfigModels.CustransSettings Custrans
 		{
 			get
 			{
@@ -3048,7 +3048,7 @@ public sealed class AppSettings2
 		}
 
 		//自定义-图文OCR
-		public AppSettings2.CustomScriptGroup CustOCRTxt
+		public ConfigModels.CustomScriptGroup CustOCRTxt
 		{
 			get
 			{
@@ -3061,7 +3061,7 @@ public sealed class AppSettings2
 		}
 
 		//自定义-表格OCR
-		public AppSettings2.CustomScriptGroup CustOCRTable
+		public ConfigModels.CustomScriptGroup CustOCRTable
 		{
 			get
 			{
@@ -3074,7 +3074,7 @@ public sealed class AppSettings2
 		}
 
 		//自定义-数学OCR
-		public AppSettings2.CustomScriptGroup CustOCRMath
+		public ConfigModels.CustomScriptGroup CustOCRMath
 		{
 			get
 			{
@@ -3087,7 +3087,7 @@ public sealed class AppSettings2
 		}
 
 		//自定义-翻译
-		public AppSettings2.CustomScriptGroup CustOCRTrans
+		public ConfigModels.CustomScriptGroup CustOCRTrans
 		{
 			get
 			{
@@ -3100,7 +3100,7 @@ public sealed class AppSettings2
 		}
 
 		//自定义-列提取
-		public AppSettings2.CustomScriptGroup CustOCRColumn
+		public ConfigModels.CustomScriptGroup CustOCRColumn
 		{
 			get
 			{
@@ -3113,7 +3113,7 @@ public sealed class AppSettings2
 		}
 
 		//自定义-浮动板
-		public AppSettings2.PanelLayout CustomPanel
+		public ConfigModels.PanelLayout CustomPanel
 		{
 			get
 			{
@@ -3126,7 +3126,7 @@ public sealed class AppSettings2
 		}
 
 		//自定义-临时翻译
-		public AppSettings2.CustomScriptGroup CustOCRTemp
+		public ConfigModels.CustomScriptGroup CustOCRTemp
 		{
 			get
 			{
@@ -3139,7 +3139,7 @@ public sealed class AppSettings2
 		}
 
 		//接口列表
-		public AppSettings2.InterfaceItems Interfacelist
+		public ConfigModels.InterfaceItems Interfacelist
 		{
 			get
 			{
@@ -3160,17 +3160,17 @@ public sealed class AppSettings2
 	public sealed class OcrSettings
 	{
 		//列OCR
-		private AppSettings2.ColumnOcrKeys _columnOCR;
+		private ConfigModels.ColumnOcrKeys _columnOCR;
 		//文档OCR
-		private AppSettings2.OcrEngineKeys _txtOCR;
+		private ConfigModels.OcrEngineKeys _txtOCR;
 		//表格OCR
-		private AppSettings2.TableOcrKeys _tableOCR;
+		private ConfigModels.TableOcrKeys _tableOCR;
 		//数学OCR
-		private AppSettings2.MathOcrKeys _mathOCR;
+		private ConfigModels.MathOcrKeys _mathOCR;
 		//翻译
-		private AppSettings2.TranslateKeys _translate;
+		private ConfigModels.TranslateKeys _translate;
 		//列OCR
-		public AppSettings2.ColumnOcrKeys ColumnOCR
+		public ConfigModels.ColumnOcrKeys ColumnOCR
 		{
 			get
 			{
@@ -3183,7 +3183,7 @@ public sealed class AppSettings2
 		}
 
 		//文档OCR
-		public AppSettings2.OcrEngineKeys TxtOCR
+		public ConfigModels.OcrEngineKeys TxtOCR
 		{
 			get
 			{
@@ -3196,7 +3196,7 @@ public sealed class AppSettings2
 		}
 
 		//表格OCR
-		public AppSettings2.TableOcrKeys TableOCR
+		public ConfigModels.TableOcrKeys TableOCR
 		{
 			get
 			{
@@ -3209,7 +3209,7 @@ public sealed class AppSettings2
 		}
 
 		//数学OCR
-		public AppSettings2.MathOcrKeys MathOCR
+		public ConfigModels.MathOcrKeys MathOCR
 		{
 			get
 			{
@@ -3222,7 +3222,7 @@ public sealed class AppSettings2
 		}
 
 		//翻译
-		public AppSettings2.TranslateKeys Translate
+		public ConfigModels.TranslateKeys Translate
 		{
 			get
 			{
