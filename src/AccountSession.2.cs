@@ -7,7 +7,7 @@ public static partial class AccountSession
     /// </summary>
     private static void RefreshUserView()
     {
-        AppSettings3.GetActiveProfile().RefreshAccountInfo();
+        SharedState.GetActiveProfile().RefreshAccountInfo();
     }
 
     /// <summary>

@@ -79,9 +79,9 @@ public static partial class AccountSession
         _lastNotifyTime = DateTime.Now;
         try
         {
-            if (AppSettings3.GetActiveProfile() != null && !AppSettings3.GetActiveProfile().IsDisposed && AppSettings3.GetActiveProfile().IsHandleCreated)
+            if (SharedState.GetActiveProfile() != null && !SharedState.GetActiveProfile().IsDisposed && SharedState.GetActiveProfile().IsHandleCreated)
             {
-                AppSettings3.GetActiveProfile().BeginInvoke(new Action(RefreshUserView));
+                SharedState.GetActiveProfile().BeginInvoke(new Action(RefreshUserView));
             }
         }
         catch
@@ -192,9 +192,9 @@ public static partial class AccountSession
             if (response.GetMode() == 403)
             {
                 SignOut();
-                if (AppSettings3.GetActiveProfile() != null && !AppSettings3.GetActiveProfile().IsDisposed)
+                if (SharedState.GetActiveProfile() != null && !SharedState.GetActiveProfile().IsDisposed)
                 {
-                    AppSettings3.GetActiveProfile().BeginInvoke(new Action(() => NotifySessionRevoked(response)));
+                    SharedState.GetActiveProfile().BeginInvoke(new Action(() => NotifySessionRevoked(response)));
                 }
                 return;
             }

@@ -74,7 +74,7 @@ public sealed partial class ActionBar : DSkin.DirectUI.DuiBaseControl
 		}
 		set
 		{
-			AppSettings3.GetActiveProfile().Invoke(new Action(new TextUpdateContext { Owner = this, NewText = value
+			SharedState.GetActiveProfile().Invoke(new Action(new TextUpdateContext { Owner = this, NewText = value
 			}.ApplyText));
 		}
 	}

@@ -35,7 +35,7 @@ public sealed class BorderedTextBox : TextBox
     /// <summary>
     /// Read once, when the box is constructed.
     /// </summary>
-    private Color _focusBorderColor = AppSettings3.HighlightColor;
+    private Color _focusBorderColor = SharedState.HighlightColor;
     private bool _mouseOver = false;
 
     public BorderedTextBox()

@@ -92,14 +92,14 @@ public sealed class BorderedTextBox2 : TextBox
                     {
                         if (this.Focused)
                         {
-                            p.Color = AppSettings3.HighlightColor;
+                            p.Color = SharedState.HighlightColor;
                         }
                         else
                         {
                             // With _userXPColor set, the highlight colour stays on when unfocused.
                             if (this._userXPColor)
                             {
-                                p.Color = AppSettings3.HighlightColor; 
+                                p.Color = SharedState.HighlightColor; 
                             }
                             else
                             {

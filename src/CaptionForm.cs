@@ -111,7 +111,7 @@ public partial class CaptionForm : System.Windows.Forms.Form
         // The same grey is used for the idle border setting and the hover color, so both stay in
         // step.
         Color color = System.Drawing.Color.FromArgb(230, 230, 230);
-        AppSettings3.SetIdleBorderColor(color);
+        SharedState.SetIdleBorderColor(color);
         bo.HoverColor = color;
 
         #region 图片按钮

@@ -435,7 +435,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 	}
 	
 	private void EndScan() {
-		AppSettings3.GetActiveProfile().Invoke(new ThreadStart(OnScanFinished));
+		SharedState.GetActiveProfile().Invoke(new ThreadStart(OnScanFinished));
 	}
 
 	private void OnFormLoad(object l, EventArgs m) {
@@ -445,7 +445,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		this.successTimer = new System.Timers.Timer();
 		this.successTimer.Interval = 500.0;
 		this.successTimer.Elapsed += OnSuccessTimerElapsed;
-		this.ForeColor = AppSettings3.AccentColor;
+		this.ForeColor = SharedState.AccentColor;
 		this.saveFileDialog = new SaveFileDialog();
 		this.saveAsMenuItem.Click += this.OnSaveAsClick;
 		this.topMostMenuItem.Click += this.OnTopMostClick;

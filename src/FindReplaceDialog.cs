@@ -263,7 +263,7 @@ public sealed class FindReplaceDialog : CaptionForm
     /// </summary>
     private void CloseButton_MouseDown(object sender, MouseEventArgs e)
     {
-        AppSettings3.GetActiveProfile().ApplySettings2();
+        SharedState.GetActiveProfile().ApplySettings2();
         Hide();
     }
 }

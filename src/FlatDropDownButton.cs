@@ -100,7 +100,7 @@ public sealed class FlatDropDownButton : FlatHoverButton
                 current.ForeColor = Color.Black;
                 if (current.Text == name)
                 {
-                    current.ForeColor = AppSettings3.HighlightColor;
+                    current.ForeColor = SharedState.HighlightColor;
                     Menu.SelectedMenuItem = current;
                 }
             

@@ -55,11 +55,11 @@ public class FlatHoverButton : Button
     protected override void OnPaint(PaintEventArgs e)
     {
         base.OnPaint(e);
-        using (Pen pen = new Pen(AppSettings3.HighlightColor))
+        using (Pen pen = new Pen(SharedState.HighlightColor))
         {
             if (hoverFill && hovered)
             {
-                using (Brush brush = new SolidBrush(Color.FromArgb(40, AppSettings3.HighlightColor)))
+                using (Brush brush = new SolidBrush(Color.FromArgb(40, SharedState.HighlightColor)))
                 {
                     e.Graphics.FillRectangle(brush, ClientRectangle);
                 }

@@ -364,7 +364,7 @@ public sealed partial class FloatingToolbarForm : Form
             bool flag2 = e.Button == MouseButtons.Left;
             if (flag2)
             {
-                AppSettings3.GetActiveProfile().RestoreMainWindow();
+                SharedState.GetActiveProfile().RestoreMainWindow();
             }
         }
     }
@@ -673,10 +673,10 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void RefreshClient()
     {
-        bool flag = AppSettings3.GetActiveProfile().Client != null;
+        bool flag = SharedState.GetActiveProfile().Client != null;
         if (flag)
         {
-            AppSettings3.GetActiveProfile().Client.LoadSettings();
+            SharedState.GetActiveProfile().Client.LoadSettings();
         }
     }
 
@@ -692,7 +692,7 @@ public sealed partial class FloatingToolbarForm : Form
         string text = toolStripMenuItem.Text;
         if (text == StringTable.ays(1503795708))
         {
-            AppSettings3.GetActiveProfile().ClearWorkspace();
+            SharedState.GetActiveProfile().ClearWorkspace();
         }
         else if (text == StringTable.ays(1503885539))
         {
@@ -756,7 +756,7 @@ public sealed partial class FloatingToolbarForm : Form
         }
         else if (text == StringTable.ays(1503885634))
         {
-            AppSettings3.GetActiveProfile().ExitApplication(false);
+            SharedState.GetActiveProfile().ExitApplication(false);
         }
         ToolStripMenuItem guideItem = columnGuideItem;
         // Both guide subitems get their plain labels back after any settings click.
@@ -828,7 +828,7 @@ public sealed partial class FloatingToolbarForm : Form
     private void FloatingToolbarForm_FormClosed(object sender, FormClosedEventArgs e)
     {
         // Clears the profile's reference, so it no longer points at this closed form.
-        AppSettings3.GetActiveProfile().FloatingPanel = null;
+        SharedState.GetActiveProfile().FloatingPanel = null;
     }
 
     protected override void Dispose(bool disposing)
@@ -1444,11 +1444,11 @@ public sealed partial class FloatingToolbarForm : Form
                             RemoveMenuSuffixes(translateMenu);
                             UpdateMenuItemText(toolStripMenuItem.Text, translateMenu);
                             ConfigModels.AppConfiguration config5 = UserDataStore.LoadOrCreateConfig();
-                            MainForm mainForm = AppSettings3.GetActiveProfile();
+                            MainForm mainForm = SharedState.GetActiveProfile();
                             // The new provider goes to the client and the main form before the
                             // config is saved.
                             string text = config5.Interface.Trans = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
-                            AppSettings3.GetActiveProfile().Client.AppIdBox.SetSelection(text);
+                            SharedState.GetActiveProfile().Client.AppIdBox.SetSelection(text);
                             mainForm.ApplyTranslationInterface(text);
                             UserDataStore.ApplyOnUiThread(config5);
                         }
@@ -1548,7 +1548,7 @@ public sealed partial class FloatingToolbarForm : Form
     {
         // menuLabelsStatic is static, so the refreshed list is shared by every instance. The list
         // is refreshed and the menus rebuilt even when the opening is cancelled below.
-        menuLabelsStatic = AppSettings3.GetTextItems();
+        menuLabelsStatic = SharedState.GetTextItems();
         RebuildChoiceMenus();
         bool flag = ShellExtensions.IsActivated();
         if (flag)
@@ -1566,7 +1566,7 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void ColumnOcrMenu_Opening(object sender, CancelEventArgs e)
     {
-        columnItems = AppSettings3.GetColumnItems();
+        columnItems = SharedState.GetColumnItems();
         RebuildChoiceMenus();
         bool flag = ShellExtensions.IsActivated();
         if (flag)
@@ -1583,7 +1583,7 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void TableOcrMenu_Opening(object sender, CancelEventArgs e)
     {
-        tableItems = AppSettings3.GetTableItems();
+        tableItems = SharedState.GetTableItems();
         RebuildChoiceMenus();
         bool flag = ShellExtensions.IsActivated();
         if (flag)
@@ -1600,7 +1600,7 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void MathOcrMenu_Opening(object sender, CancelEventArgs e)
     {
-        mathItems = AppSettings3.GetMathItems();
+        mathItems = SharedState.GetMathItems();
         RebuildChoiceMenus();
         bool flag = ShellExtensions.IsActivated();
         if (flag)
@@ -1617,7 +1617,7 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void TranslateMenu_Opening(object sender, CancelEventArgs e)
     {
-        transItems = AppSettings3.GetTransItems();
+        transItems = SharedState.GetTransItems();
         RebuildChoiceMenus();
         bool flag = ShellExtensions.IsActivated();
         if (flag)

@@ -935,11 +935,11 @@ public sealed partial class HtmlEditorControl : UserControl
         bool flag4 = this.Name == StringTable.Get(1503792521);
         if (flag4)
         {
-            AppSettings3.GetActiveProfile().SetStatusText(text);
+            SharedState.GetActiveProfile().SetStatusText(text);
         }
         else
         {
-            AppSettings3.GetActiveProfile().SetInfoText(text);
+            SharedState.GetActiveProfile().SetInfoText(text);
         }
     }
 
@@ -2919,9 +2919,9 @@ public sealed partial class HtmlEditorControl : UserControl
         {
             // The flag and icons are set before the work item is queued; reading then runs on a
             // thread-pool thread.
-            AppSettings3.GetActiveProfile().IsBusy = true;
-            AppSettings3.GetActiveProfile().HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
-            AppSettings3.GetActiveProfile().SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
+            SharedState.GetActiveProfile().IsBusy = true;
+            SharedState.GetActiveProfile().HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
+            SharedState.GetActiveProfile().SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
             ThreadPool.QueueUserWorkItem(new WaitCallback(context.ReadAloud));
         }
     }
@@ -2938,7 +2938,7 @@ public sealed partial class HtmlEditorControl : UserControl
 
     private void OnStopReadingClick(object sender, EventArgs e)
     {
-        AppSettings3.GetActiveProfile().StopReading();
+        SharedState.GetActiveProfile().StopReading();
     }
 
     /// <summary>
@@ -2946,7 +2946,7 @@ public sealed partial class HtmlEditorControl : UserControl
     /// </summary>
     public void StopAction()
     {
-        AppSettings3.GetActiveProfile().StopReading();
+        SharedState.GetActiveProfile().StopReading();
     }
 
     private void OnCopyCleanTextClick(object sender, EventArgs e)

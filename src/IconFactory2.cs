@@ -49,7 +49,7 @@ public static class IconFactory2
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, SharedState.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
@@ -1760,7 +1760,7 @@ public static class IconFactory2
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, SharedState.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
@@ -1802,7 +1802,7 @@ public static class IconFactory2
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, SharedState.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
@@ -1827,7 +1827,7 @@ public static class IconFactory2
         {
             using (System.Drawing.SolidBrush brush = new System.Drawing.SolidBrush(color))
             {
-                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
+                using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, SharedState.GetActiveBorderColor()), (float)DpiHelper.ScaleByDpi(2)))
                 {
                     graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                     System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);
@@ -1853,7 +1853,7 @@ public static class IconFactory2
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(DpiHelper.ScaleByDpi(28), DpiHelper.ScaleByDpi(28));
         using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(bitmap))
         {
-            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, AppSettings3.GetActiveBorderColor()), 1f))
+            using (System.Drawing.Pen pen = new System.Drawing.Pen(System.Drawing.Color.FromArgb(200, SharedState.GetActiveBorderColor()), 1f))
             {
                 graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighSpeed;
                 System.Drawing.Point point = new System.Drawing.Point(bitmap.Width / 2, bitmap.Height / 2);

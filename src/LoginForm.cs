@@ -40,17 +40,17 @@ public sealed partial class LoginForm : CaptionForm
         var config = UserDataStore.LoadOrCreateConfig();
         accountTextBox.Text = config.Information.Account;
         passwordTextBox.Text = config.Information.Password;
-        loginButton.BackColor = AppSettings3.HighlightColor;
+        loginButton.BackColor = SharedState.HighlightColor;
     }
 
     private void Label3_Click(object sender, EventArgs e)
     {
-        Process.Start(AppSettings3.GetConfigName() + StringTable.ays(1503844877));
+        Process.Start(SharedState.GetConfigName() + StringTable.ays(1503844877));
     }
 
     private void Label4_Click(object sender, EventArgs e)
     {
-        Process.Start(AppSettings3.GetConfigName() + StringTable.ays(1503844968));
+        Process.Start(SharedState.GetConfigName() + StringTable.ays(1503844968));
     }
 
     public static string RequestLogin(string user, string password, bool checkupdate)
@@ -76,7 +76,7 @@ public sealed partial class LoginForm : CaptionForm
                 id
             });
         }
-        string url = AppSettings3.GetConfigName() + StringTable.ays(1503845167);
+        string url = SharedState.GetConfigName() + StringTable.ays(1503845167);
         Msdn5HttpItem msdn5HttpItem = new Msdn5HttpItem();
         msdn5HttpItem.URL = url;
         msdn5HttpItem.MethodItem = System.Net.Http.HttpMethod.Post;
@@ -122,7 +122,7 @@ public sealed partial class LoginForm : CaptionForm
     public void HandleLoginResult(string result)
     {
         ApplySessionData(result);
-        AppSettings3.GetActiveProfile().Invoke(new Action(FinishLogin));
+        SharedState.GetActiveProfile().Invoke(new Action(FinishLogin));
     }
 
     public static void ApplyApiKeys(string l)
@@ -313,7 +313,7 @@ public sealed partial class LoginForm : CaptionForm
             settings.Interface.MathOCR = (StringTable.ays(1503796221));
             UserDataStore.ApplyOnUiThread(settings);
         }
-        AppSettings3.GetActiveProfile().Invoke(ActionCache.RefreshAction ?? (ActionCache.RefreshAction = new Action(ActionCache.Instance.gij)));
+        SharedState.GetActiveProfile().Invoke(ActionCache.RefreshAction ?? (ActionCache.RefreshAction = new Action(ActionCache.Instance.gij)));
         bool flag = settings.Set.DoubleTray == StringTable.ays(1503795606);
         if (flag)
         {
@@ -325,11 +325,11 @@ public sealed partial class LoginForm : CaptionForm
             settings.Set.DoubleTray = (StringTable.ays(1503789997));
         }
         UserDataStore.ApplyOnUiThread(settings);
-        AppSettings3.SyncColumnItems();
-        AppSettings3.SyncTextItems();
-        AppSettings3.SyncTableItems();
-        AppSettings3.SyncMathItems();
-        AppSettings3.SyncTransItems();
+        SharedState.SyncColumnItems();
+        SharedState.SyncTextItems();
+        SharedState.SyncTableItems();
+        SharedState.SyncMathItems();
+        SharedState.SyncTransItems();
     }
 
     public static void LoadSavedProfile()
@@ -382,15 +382,15 @@ public sealed partial class LoginForm : CaptionForm
         ApiKeys.jcu = loginModel.PcNum;
         ApiKeys.UploadDate = loginModel.uploaddate;
         ApiKeys.jei = loginModel.list_baidu;
-        AppSettings3.GetActiveProfile().statusLabel2.Text = ApiKeys.UserName;
-        AppSettings3.GetActiveProfile().floatButton.Visible = true;
+        SharedState.GetActiveProfile().statusLabel2.Text = ApiKeys.UserName;
+        SharedState.GetActiveProfile().floatButton.Visible = true;
     }
 
     public static void RefreshSession()
     {
         LoadSavedProfile();
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-        AppSettings3.GetActiveProfile().Invoke(ActionCache.ReloadAction ?? (ActionCache.ReloadAction = new Action(ActionCache.Instance.gik)));
+        SharedState.GetActiveProfile().Invoke(ActionCache.ReloadAction ?? (ActionCache.ReloadAction = new Action(ActionCache.Instance.gik)));
         bool flag = config.Set.DoubleTray == StringTable.ays(1503795606);
         if (flag)
         {
@@ -402,17 +402,17 @@ public sealed partial class LoginForm : CaptionForm
             config.Set.DoubleTray = (StringTable.ays(1503789997));
         }
         UserDataStore.ApplyOnUiThread(config);
-        AppSettings3.SyncColumnItems();
-        AppSettings3.SyncTextItems();
-        AppSettings3.SyncTableItems();
-        AppSettings3.SyncMathItems();
-        AppSettings3.SyncTransItems();
+        SharedState.SyncColumnItems();
+        SharedState.SyncTextItems();
+        SharedState.SyncTableItems();
+        SharedState.SyncMathItems();
+        SharedState.SyncTransItems();
     }
 
     private void Dialog10_Load(object sender, EventArgs e)
     {
-        accountLink.ForeColor = AppSettings3.HighlightColor;
-        passwordLink.ForeColor = AppSettings3.HighlightColor;
+        accountLink.ForeColor = SharedState.HighlightColor;
+        passwordLink.ForeColor = SharedState.HighlightColor;
     }
 
     protected override void Dispose(bool disposing)
@@ -599,12 +599,12 @@ public sealed partial class LoginForm : CaptionForm
                 }
                 else
                 {
-                    AppSettings3.GetActiveProfile().Invoke(new ThreadStart(context.gip));
+                    SharedState.GetActiveProfile().Invoke(new ThreadStart(context.gip));
                 }
             }
             else
             {
-                AppSettings3.GetActiveProfile().Invoke(new ThreadStart(ResetLoginButton));
+                SharedState.GetActiveProfile().Invoke(new ThreadStart(ResetLoginButton));
             }
         }
         catch (Exception ex)
@@ -622,7 +622,7 @@ public sealed partial class LoginForm : CaptionForm
 
     private void FinishLogin()
     {
-        AppSettings3.GetActiveProfile().RefreshAccountInfo();
+        SharedState.GetActiveProfile().RefreshAccountInfo();
         Close();
     }
 
@@ -646,13 +646,13 @@ public sealed partial class LoginForm : CaptionForm
         // On the main window's thread once a sign-in has been applied.
         internal void gij()
         {
-            AppSettings3.GetActiveProfile().RefreshAccountInfo();
+            SharedState.GetActiveProfile().RefreshAccountInfo();
         }
 
         // On the main window's thread once the saved profile has been applied.
         internal void gik()
         {
-            AppSettings3.GetActiveProfile().RefreshAccountInfo();
+            SharedState.GetActiveProfile().RefreshAccountInfo();
         }
     }
 

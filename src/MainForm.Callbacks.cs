@@ -62,7 +62,7 @@ public sealed partial class MainForm : CaptionForm
     private void ReloadAfterDelay()
     {
         Thread.Sleep(800);
-        AppSettings3.GetActiveProfile().Invoke(new ThreadStart(this.RefreshResult));
+        SharedState.GetActiveProfile().Invoke(new ThreadStart(this.RefreshResult));
     }
 
     private void RefreshResult()
@@ -152,7 +152,7 @@ public sealed partial class MainForm : CaptionForm
         }
         this.noticeForm = new SpinnerForm();
         this.noticeForm.TopMost = true;
-        this.noticeForm.ForeColor = AppSettings3.AccentColor;
+        this.noticeForm.ForeColor = SharedState.AccentColor;
         this.noticeForm.Show();
     }
 
@@ -255,8 +255,8 @@ public sealed partial class MainForm : CaptionForm
         /// </summary>
         internal void ShowBatchProgress()
         {
-            AppSettings3.GetActiveProfile().RestoreMainWindow();
-            AppSettings3.GetActiveProfile().ShowBusyState();
+            SharedState.GetActiveProfile().RestoreMainWindow();
+            SharedState.GetActiveProfile().ShowBusyState();
         }
     }
 
@@ -851,7 +851,7 @@ public sealed partial class MainForm : CaptionForm
                     bool success = Convert.ToBoolean(response.success);
                     if (success)
                     {
-                        AppSettings3.GetActiveProfile().Invoke(new ThreadStart(display.ShowLoginSuccess));
+                        SharedState.GetActiveProfile().Invoke(new ThreadStart(display.ShowLoginSuccess));
                     }
                     else
                     {

@@ -269,11 +269,11 @@ using VelnoVel;
 			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			// The assignment stores the chosen interface in the config and passes the same value
 			// on to the active profile.
-			AppSettings3.GetActiveProfile().ApplyTranslationInterface(config.Interface.Trans = toolStripMenuItem.Text.Replace("✔", string.Empty));
-			bool hasClient = AppSettings3.GetActiveProfile().Client != null;
+			SharedState.GetActiveProfile().ApplyTranslationInterface(config.Interface.Trans = toolStripMenuItem.Text.Replace("✔", string.Empty));
+			bool hasClient = SharedState.GetActiveProfile().Client != null;
 			if (hasClient)
 			{
-				AppSettings3.GetActiveProfile().Client.AppIdBox.SetSelection(AppSettings3.GetActiveProfile().GetTranslationInterface());
+				SharedState.GetActiveProfile().Client.AppIdBox.SetSelection(SharedState.GetActiveProfile().GetTranslationInterface());
 			}
 			UserDataStore.ApplyOnUiThread(config);
 			this.RefreshTranslation();
@@ -340,7 +340,7 @@ using VelnoVel;
 				{
 					this.popupWindow = new OcrBatchForm();
 					this.TrimMemory();
-					this.popupWindow.Show(AppSettings3.GetActiveProfile());
+					this.popupWindow.Show(SharedState.GetActiveProfile());
 					this.popupWindow.Shown += this.BringPopupToFront;
 					this.popupWindow.Closing += this.OnPopupClosing;
 				}
@@ -1207,7 +1207,7 @@ using VelnoVel;
 		{
 			this.Initialize();
 			this.ApplySettings2();
-			AppSettings3.ApplyOcrSettings();
+			SharedState.ApplyOcrSettings();
 		}
 
 		/// <summary>
@@ -1223,7 +1223,7 @@ using VelnoVel;
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			this.accentColor = AppSettings3.AccentColor;
+			this.accentColor = SharedState.AccentColor;
 			this.Player = new ScreenCatcher(this.accentColor, this.Handle, IntPtr.Zero);
 			this.FloatingPanel = new FloatingToolbarForm();
 			this.QuickPopup = new ThumbnailGridForm();

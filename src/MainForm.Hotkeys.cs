@@ -111,7 +111,7 @@ public sealed partial class MainForm : CaptionForm
         }
         else if (text == StringTable.Get(1503790322))
         {
-            AppSettings3.GetActiveProfile().Logger.Info(StringTable.Get(1503790462));
+            SharedState.GetActiveProfile().Logger.Info(StringTable.Get(1503790462));
         }
         else if (text == StringTable.Get(1503790285))
         {
@@ -253,44 +253,44 @@ public sealed partial class MainForm : CaptionForm
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819875));
         // The same entry goes to both the active tool and LastFileName. UpdateCrossMode runs after
         // both are set.
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
-        AppSettings3.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetActiveProfile().UpdateCrossMode();
     }
 
     public void SetModeCatch()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819841));
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819841));
-        AppSettings3.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819841));
+        SharedState.GetActiveProfile().UpdateCrossMode();
 
     }
 
     public void SetModeIdle()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503790403));
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
-        AppSettings3.GetActiveProfile().HideAndStop();
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetActiveProfile().HideAndStop();
 
     }
 
     public void ShowSearchPage()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503818225));
-        AppSettings3.GetActiveProfile().BeginRecognition(StringTable.Get(1503820882));
+        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503820882));
     }
 
     public void SetModePaused()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819890));
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819890));
-        AppSettings3.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819890));
+        SharedState.GetActiveProfile().UpdateCrossMode();
     }
 
     public void SetModeSuspended()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819856));
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819856));
-        AppSettings3.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819856));
+        SharedState.GetActiveProfile().UpdateCrossMode();
         // Only this mode sets isMathInput.
         isMathInput = (true);
     }
@@ -298,31 +298,31 @@ public sealed partial class MainForm : CaptionForm
     public void SetModeVerify()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819951));
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819951));
-        AppSettings3.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819951));
+        SharedState.GetActiveProfile().UpdateCrossMode();
     }
 
 
 
     public void ResumeMode()
     {
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
         ScreenCatcher.SetActiveTool(StringTable.Get(1503790420));
         // The paused flag is set before UpdateCrossMode so that call sees it.
         ScreenCatcher.SetIsPaused(true);
-        AppSettings3.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetActiveProfile().UpdateCrossMode();
     }
     public void ShowSettingsPage()
     {
-        AppSettings3.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
         ScreenCatcher.SetActiveTool(StringTable.Get(1503790499));
-        AppSettings3.GetActiveProfile().BeginRecognition(StringTable.Get(1503794335));
+        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503794335));
     }
     public void ShowMainPage()
     {
 
         ScreenCatcher.SetActiveTarget(StringTable.Get(1503818456));
-        AppSettings3.GetActiveProfile().BeginRecognition(StringTable.Get(1503796105));
+        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503796105));
 
 
 
@@ -330,17 +330,17 @@ public sealed partial class MainForm : CaptionForm
     }
     public void ShowPanelByKey()
     {
-        AppSettings3.GetActiveProfile().ShowOptions();
+        SharedState.GetActiveProfile().ShowOptions();
     }
     public void ShowOcrTablePage()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503818210));
-        AppSettings3.GetActiveProfile().BeginRecognition(StringTable.Get(1503796105));
+        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503796105));
     }
     public void ShowHelpPage()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819875));
-        AppSettings3.GetActiveProfile().BeginRecognition(StringTable.Get(1503794306));
+        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503794306));
     }
     /// <summary>
     /// Clears the tool and the paused flag and resets state before stopping the worker. The null
@@ -521,7 +521,7 @@ public sealed partial class MainForm : CaptionForm
                     bool flag4 = !hasReg;
                     if (flag4)
                     {
-                        AppSettings3.GetActiveProfile().Logger.Warn(hmPlugin.Text + StringTable.Get(1503790566));
+                        SharedState.GetActiveProfile().Logger.Warn(hmPlugin.Text + StringTable.Get(1503790566));
                     }
                 }
             }
@@ -1095,7 +1095,7 @@ public sealed partial class MainForm : CaptionForm
         {
             ApiKeys.Balance = StringTable.Get(1503794150);
         }
-        AppSettings3.GetActiveProfile()?.RefreshAccountInfo();
+        SharedState.GetActiveProfile()?.RefreshAccountInfo();
         bool flag13 = ShellExtensions.IsNullOrBlank(ApiKeys.UserToken) || ApiKeys.UserToken?.Trim() == string.Empty;
         if (flag13)
         {
@@ -1106,19 +1106,19 @@ public sealed partial class MainForm : CaptionForm
         bool flag14 = ShellExtensions.ToInt32(ApiKeys.Balance) > 0;
         if (flag14)
         {
-            List<string> list = new List<string>(AppSettings3.GetTextItems());
+            List<string> list = new List<string>(SharedState.GetTextItems());
             list.Add(StringTable.Get(1503796221));
-            AppSettings3.SetTextItems(list.ToArray());
-            List<string> listTo = new List<string>(AppSettings3.GetTableItems());
+            SharedState.SetTextItems(list.ToArray());
+            List<string> listTo = new List<string>(SharedState.GetTableItems());
             listTo.Add(StringTable.Get(1503796221));
-            AppSettings3.SetTableItems(listTo.ToArray());
-            List<string> listClient = new List<string>(AppSettings3.GetMathItems());
+            SharedState.SetTableItems(listTo.ToArray());
+            List<string> listClient = new List<string>(SharedState.GetMathItems());
             listClient.Add(StringTable.Get(1503796221));
-            AppSettings3.SetMathItems(listClient.ToArray());
-            List<string> listCard = new List<string>(AppSettings3.GetColumnItems());
+            SharedState.SetMathItems(listClient.ToArray());
+            List<string> listCard = new List<string>(SharedState.GetColumnItems());
             listCard.Add(StringTable.Get(1503796221));
-            AppSettings3.SetColumnItems(listCard.ToArray());
-            AppSettings3.GetActiveProfile()?.Client?.ApplySizes();
+            SharedState.SetColumnItems(listCard.ToArray());
+            SharedState.GetActiveProfile()?.Client?.ApplySizes();
             // MathApi is only assigned on this path, so with a zero balance it keeps whatever
             // value it had before.
             ApiKeys.MathApi = (ins.MathApi);

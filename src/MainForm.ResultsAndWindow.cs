@@ -385,9 +385,9 @@ public sealed partial class MainForm : CaptionForm
     {
         // The active border color is set before the loops below, which read it back as the button
         // foreground.
-        AppSettings3.SetActiveBorderColor(Color.FromArgb(100, 100, 100));
+        SharedState.SetActiveBorderColor(Color.FromArgb(100, 100, 100));
         Color color = Color.White;
-        AppSettings3.SetIdleBorderColor(Color.FromArgb(230, 230, 230));
+        SharedState.SetIdleBorderColor(Color.FromArgb(230, 230, 230));
         this.leftPanel.BackColor = Color.FromArgb(255, 255, 255);
         this.Toolbar.BackColor = color;
         this.menuButton.BackColor = color;
@@ -400,7 +400,7 @@ public sealed partial class MainForm : CaptionForm
             {
                 FlatDropDownButton button = (FlatDropDownButton)control;
                 button.BackColor = color;
-                button.ForeColor = AppSettings3.GetActiveBorderColor();
+                button.ForeColor = SharedState.GetActiveBorderColor();
             }
         }
         foreach (Control control2 in this.leftPanel.Controls)
@@ -410,7 +410,7 @@ public sealed partial class MainForm : CaptionForm
             {
                 FlatDropDownButton button2 = (FlatDropDownButton)control2;
                 button2.BackColor = color;
-                button2.ForeColor = AppSettings3.GetActiveBorderColor();
+                button2.ForeColor = SharedState.GetActiveBorderColor();
             }
         }
         foreach (Control control3 in this.Toolbar.Controls)
@@ -420,7 +420,7 @@ public sealed partial class MainForm : CaptionForm
             {
                 FlatDropDownButton button3 = (FlatDropDownButton)control3;
                 button3.BackColor = color;
-                button3.ForeColor = AppSettings3.GetActiveBorderColor();
+                button3.ForeColor = SharedState.GetActiveBorderColor();
             }
         }
     }
@@ -479,7 +479,7 @@ public sealed partial class MainForm : CaptionForm
         // Maximizing is limited to the working area of the screen the form is on, so the maximized
         // form leaves the taskbar uncovered.
         this.MaximizedBounds = screen.WorkingArea;
-        state.color = AppSettings3.GetIdleBorderColor();
+        state.color = SharedState.GetIdleBorderColor();
         this.menuButton.Image = IconFactory2.TripleLinesIcon(this.TitleBar.BackColor);
         this.MaximizeButton.Image = IconFactory2.SquareToggleIcon(this.TitleBar.BackColor, false);
         base.CloseButton.Image = IconFactory2.CloseIcon(this.TitleBar.BackColor);
@@ -523,7 +523,7 @@ public sealed partial class MainForm : CaptionForm
     {
         this.ApplySettings();
         this.trayIcon.Dispose();
-        ImageExtensions.ClearDirectory(AppSettings3.GetTempPath());
+        ImageExtensions.ClearDirectory(SharedState.GetTempPath());
         ImageExtensions.ClearDirectory(ImageViewer.TempFolder);
         System.Diagnostics.Process.GetCurrentProcess().Kill();
     }

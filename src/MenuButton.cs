@@ -197,9 +197,9 @@ public class MenuButton : DSkinButton
 
     private void OnClickbtn()
     {
-        if (AppSettings3.GetActiveProfile().Client != null)
+        if (SharedState.GetActiveProfile().Client != null)
         {
-            AppSettings3.GetActiveProfile().Client.LoadSettings();
+            SharedState.GetActiveProfile().Client.LoadSettings();
         }
     }
 
@@ -305,55 +305,55 @@ public class MenuButton : DSkinButton
             switch (tmptag)
             {
                 case "全文OCR":
-                    AppSettings3.GetActiveProfile().SetModeRecord();
+                    SharedState.GetActiveProfile().SetModeRecord();
                     break;
                 case "速捕图表":
-                    AppSettings3.GetActiveProfile().SetModePaused();
+                    SharedState.GetActiveProfile().SetModePaused();
                     break;
                 case "公式OCR":
-                    AppSettings3.GetActiveProfile().SetModeCatch();
+                    SharedState.GetActiveProfile().SetModeCatch();
                     break;
                 case "竖排":
-                    AppSettings3.GetActiveProfile().SetModeSuspended();
+                    SharedState.GetActiveProfile().SetModeSuspended();
                     break;
                 case "打开本地图片":
-                    AppSettings3.GetActiveProfile().ShowOcrTablePage();
+                    SharedState.GetActiveProfile().ShowOcrTablePage();
                     break;
                 case "识图搜索":
-                    AppSettings3.GetActiveProfile().ShowSearchPage();
+                    SharedState.GetActiveProfile().ShowSearchPage();
                     break;
                 case "主页":
-                    AppSettings3.GetActiveProfile().ShowMainPage();
+                    SharedState.GetActiveProfile().ShowMainPage();
                     break;
                 case "打开图片":
-                    AppSettings3.GetActiveProfile().OpenImageFile();
+                    SharedState.GetActiveProfile().OpenImageFile();
                     break;
                 case "流程图":
-                    AppSettings3.GetActiveProfile().ToggleFirstView();
+                    SharedState.GetActiveProfile().ToggleFirstView();
                     break;
                 case "白板模式":
-                    AppSettings3.GetActiveProfile().ToggleSecondView();
+                    SharedState.GetActiveProfile().ToggleSecondView();
                     break;
                 case "退出流程图":
-                    AppSettings3.GetActiveProfile().EndPrimaryView();
+                    SharedState.GetActiveProfile().EndPrimaryView();
                     break;
                 case "重置":
                     // The mode goes back to its default before the call that follows.
-                    AppSettings3.GetActiveProfile().CurrentMode = default(MainForm.PlaybackMode);
-                    AppSettings3.GetActiveProfile().ResetLayout();
+                    SharedState.GetActiveProfile().CurrentMode = default(MainForm.PlaybackMode);
+                    SharedState.GetActiveProfile().ResetLayout();
                     break;
                 case "登录":
-                    AppSettings3.GetActiveProfile().CurrentMode = default(MainForm.PlaybackMode);
-                    AppSettings3.GetActiveProfile().RequestLogin();
+                    SharedState.GetActiveProfile().CurrentMode = default(MainForm.PlaybackMode);
+                    SharedState.GetActiveProfile().RequestLogin();
                     break;
                 case "截图翻译":
                     SetButtonMenu();
                     break;
                 case "默认":
-                    AppSettings3.GetActiveProfile().SetStateDefault();
+                    SharedState.GetActiveProfile().SetStateDefault();
                     break;
                 case "退出白板":
-                    AppSettings3.GetActiveProfile().EndSecondaryView();
+                    SharedState.GetActiveProfile().EndSecondaryView();
                     break;
             }
         }
@@ -429,20 +429,20 @@ public class MenuButton : DSkinButton
         switch (GetTipText())
         {
             case "全文OCR":
-                menuItems = AppSettings3.GetTextItems();
+                menuItems = SharedState.GetTextItems();
                 break;
             case "速捕图表":
-                menuItems = AppSettings3.GetTableItems();
+                menuItems = SharedState.GetTableItems();
                 break;
             case "公式OCR":
-                menuItems = AppSettings3.GetColumnItems();
+                menuItems = SharedState.GetColumnItems();
                 break;
             case "竖排":
-                menuItems = AppSettings3.GetMathItems();
+                menuItems = SharedState.GetMathItems();
                 break;
 
             case "截图翻译":
-                menuItems = AppSettings3.GetTransItems();
+                menuItems = SharedState.GetTransItems();
                 break;
 
             case "打开本地图片":

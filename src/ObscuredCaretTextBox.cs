@@ -149,16 +149,16 @@ public sealed class ObscuredCaretTextBox : TextBox
             {
                 Pen pen = new Pen(borderColor, 1f);
                 // When the box is focused or alwaysHighlight is set, the border uses
-                // AppSettings3.HighlightColor; otherwise it uses borderColor.
+                // SharedState.HighlightColor; otherwise it uses borderColor.
                 if (highlightOnFocus)
                 {
                     if (Focused)
                     {
-                        pen.Color = AppSettings3.HighlightColor;
+                        pen.Color = SharedState.HighlightColor;
                     }
                     else if (alwaysHighlight)
                     {
-                        pen.Color = AppSettings3.HighlightColor;
+                        pen.Color = SharedState.HighlightColor;
                     }
                     else
                     {

@@ -204,7 +204,7 @@ public static partial class OcrHelper2
             }
             HttpClientHelper postClass = new HttpClientHelper();
             RequestOptions httpObject = new RequestOptions();
-            httpObject.SetUrl(AppSettings3.GetConfigName() + Common.LoadIni2(OCR_Breanch_Define.QueryService_Path));
+            httpObject.SetUrl(SharedState.GetConfigName() + Common.LoadIni2(OCR_Breanch_Define.QueryService_Path));
             httpObject.SetUserAgent("POST");
             httpObject.SetContent(text3);
             httpObject.SetReferer(Common.LoadIni2(OCR_Breanch_Define.QueryService_Referer));

@@ -8,7 +8,7 @@ using System.Drawing;
 /// </summary>
 public static partial class OverlayState
 {
-    private static Color accentColor = AppSettings3.AccentColor;
+    private static Color accentColor = SharedState.AccentColor;
 
     /// <summary>
     /// Ends with a directory separator, as its callers append file names directly.

@@ -604,15 +604,15 @@ using System.Windows.Forms;
 			// Only three texts are recognised. Any other text leaves AccentColor as it was.
 			if (text == StringTable.Get(1503854546))
 			{
-				AppSettings3.AccentColor = AppSettings3.Palette.Blue;
+				SharedState.AccentColor = SharedState.Palette.Blue;
 			}
 			else if (text == StringTable.Get(1503846447))
 			{
-				AppSettings3.AccentColor = AppSettings3.Palette.Green;
+				SharedState.AccentColor = SharedState.Palette.Green;
 			}
 			else if (text == StringTable.Get(1503846460))
 			{
-				AppSettings3.AccentColor = AppSettings3.Palette.Gray;
+				SharedState.AccentColor = SharedState.Palette.Gray;
 			}
 		}
 

@@ -115,7 +115,7 @@ public sealed partial class SettingsForm : CaptionForm
             set.Set.CatchIsShowCross = this.chkCatchCross.Checked;
             // The recorder mode goes to the active profile's player at once, without waiting for
             // the configuration to be reloaded.
-            AppSettings3.GetActiveProfile().Player.SetCaption(set.Set.Recodermode);
+            SharedState.GetActiveProfile().Player.SetCaption(set.Set.Recodermode);
 
             set.Form.OCR.OCRFontSize = this.ClickActionSelector.GetText();
             set.Form.OCR.OCRFontStyle = this.OutputFormatSelector.GetText();
@@ -291,7 +291,7 @@ public sealed partial class SettingsForm : CaptionForm
             if (ctrl is DSkinRadioButton)
             {
                 DSkinRadioButton radioButton = (DSkinRadioButton)ctrl;
-                radioButton.CheckRectColor = radioButton.CheckFlagColor = AppSettings3.HighlightColor;
+                radioButton.CheckRectColor = radioButton.CheckFlagColor = SharedState.HighlightColor;
             }
         }
     }
@@ -307,10 +307,10 @@ public sealed partial class SettingsForm : CaptionForm
         this.ApplyCheckBoxStyles(this.panelFourteenth.Controls);
         this.ApplyCheckBoxStyles(this.panelSixth.Controls);
         this.ApplyCheckBoxStyles(this.panelNinth.Controls);
-        this.lblHintCursorA.ForeColor = AppSettings3.HighlightColor;
-        this.lblHintCursorB.ForeColor = AppSettings3.HighlightColor;
-        this.lblHintCursorC.ForeColor = AppSettings3.HighlightColor;
-        this.lblHintCursorD.ForeColor = AppSettings3.HighlightColor;
+        this.lblHintCursorA.ForeColor = SharedState.HighlightColor;
+        this.lblHintCursorB.ForeColor = SharedState.HighlightColor;
+        this.lblHintCursorC.ForeColor = SharedState.HighlightColor;
+        this.lblHintCursorD.ForeColor = SharedState.HighlightColor;
     }
 
     public static void SetAutoBootup(bool value)
@@ -582,7 +582,7 @@ public sealed partial class SettingsForm : CaptionForm
 
     private void OnCaptureRectClick(object sender, EventArgs e)
     {
-        Rectangle rect = AppSettings3.GetActiveProfile().Player.SelectRegion(true);
+        Rectangle rect = SharedState.GetActiveProfile().Player.SelectRegion(true);
 
         // The rectangle is stored as "X,Y,Width,Height", e.g. 10,20,300,200 becomes
         // "10,20,300,200", and saved immediately.

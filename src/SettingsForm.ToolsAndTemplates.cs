@@ -18,7 +18,7 @@ public sealed partial class SettingsForm : CaptionForm
         // The double negation is just an equality test against the first option.
         if (!(action != StringTable.ays(1503790544)))
         {
-            AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818049));
+            SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818049));
         }
         else
         {
@@ -32,27 +32,27 @@ public sealed partial class SettingsForm : CaptionForm
                         {
                             if (action == StringTable.ays(1503790599))
                             {
-                                AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790728));
+                                SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790728));
                             }
                         }
                         else
                         {
-                            AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790779));
+                            SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790779));
                         }
                     }
                     else
                     {
-                        AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818107));
+                        SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818107));
                     }
                 }
                 else
                 {
-                    AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818102));
+                    SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818102));
                 }
             }
             else
             {
-                AppSettings3.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790752));
+                SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790752));
             }
         }
     }
@@ -68,7 +68,7 @@ public sealed partial class SettingsForm : CaptionForm
         format = selected;
         if (!(format != StringTable.ays(1503817999)))
         {
-            AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503817999));
+            SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503817999));
         }
         else
         {
@@ -80,22 +80,22 @@ public sealed partial class SettingsForm : CaptionForm
                     {
                         if (format == StringTable.ays(1503818032))
                         {
-                            AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818032));
+                            SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818032));
                         }
                     }
                     else
                     {
-                        AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503790682));
+                        SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503790682));
                     }
                 }
                 else
                 {
-                    AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818005));
+                    SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818005));
                 }
             }
             else
             {
-                AppSettings3.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818010));
+                SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818010));
             }
         }
     }
@@ -110,13 +110,13 @@ public sealed partial class SettingsForm : CaptionForm
         language = selected;
         if (!(language != StringTable.ays(1503804003)))
         {
-            AppSettings3.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790722));
+            SharedState.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790722));
         }
         else
         {
             if (language == StringTable.ays(1503820118))
             {
-                AppSettings3.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790748));
+                SharedState.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790748));
             }
         }
     }
@@ -132,7 +132,7 @@ public sealed partial class SettingsForm : CaptionForm
         mode = selected;
         if (!(mode != StringTable.ays(1503790610)))
         {
-            AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790742));
+            SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790742));
         }
         else
         {
@@ -142,17 +142,17 @@ public sealed partial class SettingsForm : CaptionForm
                 {
                     if (mode == StringTable.ays(1503790667))
                     {
-                        AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790794));
+                        SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790794));
                     }
                 }
                 else
                 {
-                    AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790845));
+                    SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790845));
                 }
             }
             else
             {
-                AppSettings3.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790817));
+                SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790817));
             }
         }
     }
@@ -511,7 +511,7 @@ public sealed partial class SettingsForm : CaptionForm
     private void OnOptionToggle(object sender, EventArgs e)
     {
         // This always passes true, whatever state the sender is in.
-        AppSettings3.GetActiveProfile().ShowText(StringTable.ays(1503846431), true);
+        SharedState.GetActiveProfile().ShowText(StringTable.ays(1503846431), true);
     }
 
     private void OnReloadSettings(object sender, EventArgs e)
@@ -544,15 +544,15 @@ public sealed partial class SettingsForm : CaptionForm
     /// </summary>
     private void OnProxyTypeChanged(object sender, EventArgs e)
     {
-        AppSettings3.GetActiveProfile().FloatingPanel.toolsMode = this.ProxyTypeSelector.GetText();
+        SharedState.GetActiveProfile().FloatingPanel.toolsMode = this.ProxyTypeSelector.GetText();
         bool matches = this.ProxyTypeSelector.GetText() == StringTable.ays(1503846502);
         if (matches)
         {
-            AppSettings3.GetActiveProfile().FloatingPanel.LayoutLeftStack();
+            SharedState.GetActiveProfile().FloatingPanel.LayoutLeftStack();
         }
         else
         {
-            AppSettings3.GetActiveProfile().FloatingPanel.LayoutTopStack();
+            SharedState.GetActiveProfile().FloatingPanel.LayoutTopStack();
         }
     }
 

@@ -378,23 +378,23 @@ public sealed partial class SettingsForm : CaptionForm
     public void ApplySizes()
     {
         this.EngineBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
-        this.EngineBox.SetItems(AppSettings3.GetTextItems());
+        this.EngineBox.SetItems(SharedState.GetTextItems());
         this.EngineBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
         this.ServiceBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
-        this.ServiceBox.SetItems(AppSettings3.GetTableItems());
+        this.ServiceBox.SetItems(SharedState.GetTableItems());
         this.ServiceBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
         this.MathBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
-        this.MathBox.SetItems(AppSettings3.GetMathItems());
+        this.MathBox.SetItems(SharedState.GetMathItems());
         this.MathBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
         this.AppIdBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
-        this.AppIdBox.SetItems(AppSettings3.GetTransItems());
+        this.AppIdBox.SetItems(SharedState.GetTransItems());
         this.AppIdBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
         this.ColumnBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(30));
-        this.ColumnBox.SetItems(AppSettings3.GetColumnItems());
+        this.ColumnBox.SetItems(SharedState.GetColumnItems());
         this.ColumnBox.Size = new System.Drawing.Size((int)DpiHelper.ScaleByDpi(136), (int)DpiHelper.ScaleByDpi(25));
 
         // The five side buttons share one scaled 20 by 20 icon size.
@@ -413,7 +413,7 @@ public sealed partial class SettingsForm : CaptionForm
         HttpClientHelper req = new HttpClientHelper();
         RequestOptions apiRequest = new RequestOptions();
         // The URL is built from two table strings around the current config name.
-        apiRequest.SetUrl(StringTable.Get(1503851151) + AppSettings3.GetConfigName() + StringTable.Get(1503851166));
+        apiRequest.SetUrl(StringTable.Get(1503851151) + SharedState.GetConfigName() + StringTable.Get(1503851166));
         apiRequest.SetUserAgent(StringTable.Get(1503799140));
         // The response is limited to 8000 through SetMaxResponseSize.
         apiRequest.SetMaxResponseSize(8000);

@@ -43,7 +43,7 @@ public sealed class ToggleImageButton : DSkinButton
         bool atRuntime = base.DesignMode == false;
         if (atRuntime)
         {
-            AppSettings3.GetActiveProfile().TopMost = value;
+            SharedState.GetActiveProfile().TopMost = value;
         }
     }
 

@@ -276,14 +276,14 @@ public static partial class UserDataStore
     {
         var action = new SetConfigAction();
         action.Config = jsons;
-        AppSettings3.GetActiveProfile().Invoke(new ThreadStart(action.Run));
+        SharedState.GetActiveProfile().Invoke(new ThreadStart(action.Run));
     }
 
     public static void ApplyOnUiThread(ConfigModels.AppConfiguration jsons)
     {
         var action = new ApplyConfigAction();
         action.Config = jsons;
-        AppSettings3.GetActiveProfile().Invoke(new ThreadStart(action.Run));
+        SharedState.GetActiveProfile().Invoke(new ThreadStart(action.Run));
     }
 
     /// <summary>
@@ -385,7 +385,7 @@ public static partial class UserDataStore
 
         var ihigh = new HttpClientHelper();
         var hitem = new RequestOptions();
-        hitem.SetUrl(AppSettings3.GetConfigName() + "/iSpring/iTool_UpdateConfig.ashx");
+        hitem.SetUrl(SharedState.GetConfigName() + "/iSpring/iTool_UpdateConfig.ashx");
         hitem.SetUserAgent("POST");
         hitem.SetContent(postString);
         hitem.SetReferer("application/x-www-form-urlencoded");

@@ -54,11 +54,11 @@ public class ConfigTests
     [Fact]
     public void ProfileListsHoldTheDefaultsOnFirstUse()
     {
-        Assert.Equal(AppSettings3.DefaultTextItems, AppSettings3.GetTextItems());
-        Assert.Equal(AppSettings3.DefaultTableItems, AppSettings3.GetTableItems());
-        Assert.Equal(AppSettings3.DefaultMathItems, AppSettings3.GetMathItems());
-        Assert.Equal(AppSettings3.DefaultTransItems, AppSettings3.GetTransItems());
-        Assert.Equal(AppSettings3.DefaultColumnItems, AppSettings3.GetColumnItems());
+        Assert.Equal(SharedState.DefaultTextItems, SharedState.GetTextItems());
+        Assert.Equal(SharedState.DefaultTableItems, SharedState.GetTableItems());
+        Assert.Equal(SharedState.DefaultMathItems, SharedState.GetMathItems());
+        Assert.Equal(SharedState.DefaultTransItems, SharedState.GetTransItems());
+        Assert.Equal(SharedState.DefaultColumnItems, SharedState.GetColumnItems());
     }
 
     [Fact]

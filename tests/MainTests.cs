@@ -16,7 +16,7 @@ public class MainTests : KeepsSavedFiles
     internal static MainForm Start()
     {
         MainForm form = new MainForm();
-        AppSettings3.SetActiveProfile(form);
+        SharedState.SetActiveProfile(form);
         ClosingMessageBoxes(form.Show);
         return form;
     }
@@ -315,7 +315,7 @@ public abstract class KeepsSavedFiles : IDisposable
 
     public void Dispose()
     {
-        AppSettings3.SetActiveProfile(null);
+        SharedState.SetActiveProfile(null);
         for (int i = 0; i < this.paths.Length; i++)
         {
             if (this.before[i] == null) File.Delete(this.paths[i]);

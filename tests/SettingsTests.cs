@@ -24,12 +24,12 @@ public class SettingsTests : IDisposable
         }
         main = new MainForm();
         IntPtr handle = main.Handle;
-        AppSettings3.SetActiveProfile(main);
+        SharedState.SetActiveProfile(main);
     }
 
     public void Dispose()
     {
-        AppSettings3.SetActiveProfile(null);
+        SharedState.SetActiveProfile(null);
         main.Dispose();
         for (int i = 0; i < paths.Length; i++)
         {

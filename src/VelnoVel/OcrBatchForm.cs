@@ -610,7 +610,7 @@ namespace VelnoVel
                     {
                         // The result lands in the active profile's ResultText. This shared state
                         // is what the filter, formatting and export steps below all read.
-                        AppSettings3.GetActiveProfile().ProcessCapture(config, image, true);
+                        SharedState.GetActiveProfile().ProcessCapture(config, image, true);
                     }
                     catch
                     {
@@ -621,7 +621,7 @@ namespace VelnoVel
                     image.Dispose();
 
                     //过滤消息
-                    if (AppSettings3.GetActiveProfile().ResultText.Contains(StringTable.Get(1503807247)))
+                    if (SharedState.GetActiveProfile().ResultText.Contains(StringTable.Get(1503807247)))
                     {
                         row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
                         row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
@@ -632,28 +632,28 @@ namespace VelnoVel
                         //格式化处理
                         if (config.Batch.FormatType == StringTable.Get(1503807254))
                         {
-                            AppSettings3.GetActiveProfile().ResultText = CharClassifier.MergeParagraphs(OcrHelper2.GetPlainResult());
+                            SharedState.GetActiveProfile().ResultText = CharClassifier.MergeParagraphs(OcrHelper2.GetPlainResult());
                         }
                         else if (config.Batch.FormatType == StringTable.Get(1503807333))
                         {
-                            AppSettings3.GetActiveProfile().ResultText = OcrHelper2.GetJsonResult();
+                            SharedState.GetActiveProfile().ResultText = OcrHelper2.GetJsonResult();
                         }
                         else if (config.Batch.FormatType == StringTable.Get(1503807348))
                         {
-                            AppSettings3.GetActiveProfile().ResultText = OcrHelper2.GetPlainResult();
+                            SharedState.GetActiveProfile().ResultText = OcrHelper2.GetPlainResult();
                         }
 
                         //标点替换
                         if (config.Batch.Punctuation == StringTable.Get(1503807299))
                         {
-                            AppSettings3.GetActiveProfile().ResultText = HtmlEditorControl.ToFullWidthText(AppSettings3.GetActiveProfile().ResultText);
+                            SharedState.GetActiveProfile().ResultText = HtmlEditorControl.ToFullWidthText(SharedState.GetActiveProfile().ResultText);
                         }
                         else if (config.Batch.Punctuation == StringTable.Get(1503807314))
                         {
-                            AppSettings3.GetActiveProfile().ResultText = HtmlEditorControl.ToHalfWidthText(AppSettings3.GetActiveProfile().ResultText);
+                            SharedState.GetActiveProfile().ResultText = HtmlEditorControl.ToHalfWidthText(SharedState.GetActiveProfile().ResultText);
                         }
 
-                        AppSettings3.GetActiveProfile().ResultText = AppSettings3.GetActiveProfile().ResultText.Trim();
+                        SharedState.GetActiveProfile().ResultText = SharedState.GetActiveProfile().ResultText.Trim();
                     }
                 }
 
@@ -667,7 +667,7 @@ namespace VelnoVel
                          StringTable.Get(1503807393);
                 Invoke((ThreadStart)(() =>
                 {
-                    row.Cells[StringTable.Get(1503806897)].Value = AppSettings3.GetActiveProfile().ResultText;
+                    row.Cells[StringTable.Get(1503806897)].Value = SharedState.GetActiveProfile().ResultText;
                     row.Cells[StringTable.Get(1503806807)].Value = elapsedText;
                     row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503806882);
                     row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(130, 130, 130);
@@ -695,7 +695,7 @@ namespace VelnoVel
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(255, 128, 0);
 
                     //导出文件
-                    ExportTxt(fileName, AppSettings3.GetActiveProfile().ResultText);
+                    ExportTxt(fileName, SharedState.GetActiveProfile().ResultText);
 
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(6, 193, 182);
                     row.Cells[StringTable.Get(1503806799)].Value = StringTable.Get(1503807360);
@@ -707,7 +707,7 @@ namespace VelnoVel
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(255, 128, 0);
 
                     //导出文件
-                    ExportDocx(fileName, AppSettings3.GetActiveProfile().ResultText);
+                    ExportDocx(fileName, SharedState.GetActiveProfile().ResultText);
 
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(6, 193, 182);
                     row.Cells[StringTable.Get(1503806799)].Value = StringTable.Get(1503807360);
@@ -719,7 +719,7 @@ namespace VelnoVel
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(255, 128, 0);
 
                     //导出文件
-                    ExportExcel(fileName, AppSettings3.GetActiveProfile().ResultText);
+                    ExportExcel(fileName, SharedState.GetActiveProfile().ResultText);
 
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(6, 193, 182);
                     row.Cells[StringTable.Get(1503806799)].Value = StringTable.Get(1503807360);

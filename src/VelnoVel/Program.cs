@@ -20,7 +20,7 @@ namespace VelnoVel
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             MainForm form = new MainForm();
-            AppSettings3.SetActiveProfile(form);
+            SharedState.SetActiveProfile(form);
             Application.Run(form);
         }
 

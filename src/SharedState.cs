@@ -7,7 +7,7 @@ using System.Linq;
 /// <summary>
 /// All state here is static, so every form in the process shares these lists, colours and paths.
 /// </summary>
-public static class AppSettings3
+public static class SharedState
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private static MainForm activeProfile;
