@@ -1333,7 +1333,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 		/// </summary>
 		public void Run() {
 			List<TextBlock> blocks;
-			OcrHelper2.RecognizeLocalJson(ownerForm.sourceImage, string.Empty, out blocks);
+			OcrEngines.RecognizeLocalJson(ownerForm.sourceImage, string.Empty, out blocks);
 			ownerForm.textBlocks = blocks;
 			ownerForm.EndScan();
 		}

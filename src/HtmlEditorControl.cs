@@ -2218,15 +2218,15 @@ public sealed partial class HtmlEditorControl : UserControl
             {
                 string previous = array[i - 1].ToString();
                 string next = array[i + 1].ToString();
-                if (OcrHelper2.IsCjkToken(previous) && OcrHelper2.IsCjkToken(next))
+                if (OcrEngines.IsCjkToken(previous) && OcrEngines.IsCjkToken(next))
                 {
                     array[i] = symbolReplacements[symbolIndex];
                 }
-                if (OcrHelper2.IsCjkToken(previous) && OcrHelper2.IsInPunctuationSet(next))
+                if (OcrEngines.IsCjkToken(previous) && OcrEngines.IsInPunctuationSet(next))
                 {
                     array[i] = symbolReplacements[symbolIndex];
                 }
-                if (OcrHelper2.IsDigitsOnly(previous) && OcrHelper2.IsDigitsOnly(next))
+                if (OcrEngines.IsDigitsOnly(previous) && OcrEngines.IsDigitsOnly(next))
                 {
                     array[i] = symbolReplacements[symbolIndex];
                 }
@@ -2236,27 +2236,27 @@ public sealed partial class HtmlEditorControl : UserControl
             {
                 string previous = array[i - 1].ToString();
                 string next = array[i + 1].ToString();
-                if (OcrHelper2.IsCjkToken(previous) && OcrHelper2.IsCjkToken(next))
+                if (OcrEngines.IsCjkToken(previous) && OcrEngines.IsCjkToken(next))
                 {
                     array[i] = fullWidthChars[halfIndex];
                 }
-                if (OcrHelper2.IsCjkToken(previous) && next == separator)
+                if (OcrEngines.IsCjkToken(previous) && next == separator)
                 {
                     array[i] = fullWidthChars[halfIndex];
                 }
-                if (OcrHelper2.IsDigitsOnly(previous) && OcrHelper2.IsDigitsOnly(next))
+                if (OcrEngines.IsDigitsOnly(previous) && OcrEngines.IsDigitsOnly(next))
                 {
                     array[i] = fullWidthChars[halfIndex];
                 }
-                if (OcrHelper2.IsCjkToken(previous) && OcrHelper2.IsDigitsOnly(next))
+                if (OcrEngines.IsCjkToken(previous) && OcrEngines.IsDigitsOnly(next))
                 {
                     array[i] = fullWidthChars[halfIndex];
                 }
-                if (OcrHelper2.IsDigitsOnly(previous) && OcrHelper2.IsCjkToken(next))
+                if (OcrEngines.IsDigitsOnly(previous) && OcrEngines.IsCjkToken(next))
                 {
                     array[i] = fullWidthChars[halfIndex];
                 }
-                if (OcrHelper2.IsDigitsOnly(previous) && OcrHelper2.IsLetterToken(next))
+                if (OcrEngines.IsDigitsOnly(previous) && OcrEngines.IsLetterToken(next))
                 {
                     array[i] = fullWidthChars[halfIndex];
                 }
@@ -2266,15 +2266,15 @@ public sealed partial class HtmlEditorControl : UserControl
             {
                 string previous = array[i - 1].ToString();
                 string next = array[i + 1].ToString();
-                if (OcrHelper2.IsCjkToken(previous) && OcrHelper2.IsCjkToken(next))
+                if (OcrEngines.IsCjkToken(previous) && OcrEngines.IsCjkToken(next))
                 {
                     array[i] = plainReplacements[plainIndex];
                 }
-                if (OcrHelper2.IsDigitsOnly(previous) && OcrHelper2.IsDigitsOnly(next))
+                if (OcrEngines.IsDigitsOnly(previous) && OcrEngines.IsDigitsOnly(next))
                 {
                     array[i] = plainReplacements[plainIndex];
                 }
-                if (OcrHelper2.IsCjkToken(previous) && next == separator)
+                if (OcrEngines.IsCjkToken(previous) && next == separator)
                 {
                     array[i] = plainReplacements[plainIndex];
                 }
@@ -2286,14 +2286,14 @@ public sealed partial class HtmlEditorControl : UserControl
             try
             {
                 int fullIndex = fullWidthChars.IndexOf(array[i]);
-                bool flag = fullIndex != -1 && OcrHelper2.IsLetterToken(array[i - 1].ToString()) && i == array.Length - 1;
+                bool flag = fullIndex != -1 && OcrEngines.IsLetterToken(array[i - 1].ToString()) && i == array.Length - 1;
                 if (flag)
                 {
                     array[i] = halfWidthChars[fullIndex];
                 }
                 else
                 {
-                    bool flag2 = fullIndex != -1 && OcrHelper2.IsInPunctuationSet(array[i - 1].ToString());
+                    bool flag2 = fullIndex != -1 && OcrEngines.IsInPunctuationSet(array[i - 1].ToString());
                     if (flag2)
                     {
                         array[i] = halfWidthChars[fullIndex];

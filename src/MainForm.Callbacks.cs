@@ -90,7 +90,7 @@ public sealed partial class MainForm : CaptionForm
             if (!isEmpty)
             {
                 ResultInitializer.ApiResponse result = JsonConvert.DeserializeObject<ResultInitializer.ApiResponse>(response);
-                string error = OcrHelper2.NormalizeEscapedText(result.data.error);
+                string error = OcrEngines.NormalizeEscapedText(result.data.error);
                 // Only this one normalized error value leads to the login form.
                 bool needsLogin = error.Equals(StringTable.GetString(1503851054));
                 if (needsLogin)
@@ -761,9 +761,9 @@ public sealed partial class MainForm : CaptionForm
         {
             this.imageState.mainForm.PrepareRecognition();
             this.imageState.mainForm.ProcessCapture(this.profile, this.imageState.image, false);
-            this.sessionPartOne = string.Concat(this.sessionPartOne, OcrHelper2.GetPlainResult(), StringTable.GetString(1503817065));
-            this.sessionPartTwo = string.Concat(this.sessionPartTwo, OcrHelper2.GetCsvResult(), StringTable.GetString(1503817065));
-            this.sessionPartThree = string.Concat(this.sessionPartThree, OcrHelper2.GetJsonResult(), StringTable.GetString(1503817065));
+            this.sessionPartOne = string.Concat(this.sessionPartOne, OcrEngines.GetPlainResult(), StringTable.GetString(1503817065));
+            this.sessionPartTwo = string.Concat(this.sessionPartTwo, OcrEngines.GetCsvResult(), StringTable.GetString(1503817065));
+            this.sessionPartThree = string.Concat(this.sessionPartThree, OcrEngines.GetJsonResult(), StringTable.GetString(1503817065));
             string suffix = string.Empty;
             // The extra suffix is added only when the current source equals this entry.
             bool matchesSource = MainForm.GetCurrentSource() == StringTable.GetString(1503819890);

@@ -26,7 +26,7 @@ public sealed partial class MainForm : CaptionForm
 				bool matches = mode.Replace("自定义模板-", string.Empty) == customItem.text;
 				if (matches)
 				{
-					text = OcrHelper2.RecognizeTextLayout(image, customItem.Custom_script);
+					text = OcrEngines.RecognizeTextLayout(image, customItem.Custom_script);
 					break;
 				}
 			}
@@ -48,32 +48,32 @@ public sealed partial class MainForm : CaptionForm
 				}
 				else
 				{
-					text = OcrHelper2.RecognizeMath(image);
+					text = OcrEngines.RecognizeMath(image);
 				}
 				break;
 			case "常规模式(精准模式)":
-				text = OcrHelper2.RecognizeMathText(image);
+				text = OcrEngines.RecognizeMathText(image);
 				break;
 			case "数字英文":
-				text = OcrHelper2.RecognizeMath(image);
+				text = OcrEngines.RecognizeMath(image);
 				break;
 			case "数学公式":
-				text = OcrHelper2.RecognizeBaiduWords(image);
+				text = OcrEngines.RecognizeBaiduWords(image);
 				break;
 			case "竖排文字":
-				text = OcrHelper2.RecognizeEduPaper(image);
+				text = OcrEngines.RecognizeEduPaper(image);
 				break;
 			case "数学文字(图像+公式)":
-				text = OcrHelper2.RecognizeTencentText(image);
+				text = OcrEngines.RecognizeTencentText(image);
 				break;
 			case "常规模式":
-				text = OcrHelper2.RecognizeMathText(image);
+				text = OcrEngines.RecognizeMathText(image);
 				break;
 			case "文本框":
-				text = OcrHelper2.RecognizeTencentText(image);
+				text = OcrEngines.RecognizeTencentText(image);
 				break;
 			case "条形码":
-				text = OcrHelper2.RecognizeSimpleTex(image);
+				text = OcrEngines.RecognizeSimpleTex(image);
 				break;
 			}
 		}
@@ -119,18 +119,18 @@ public sealed partial class MainForm : CaptionForm
 				// All three result setters get the same raw string, whether it is HTML or plain
 				// text.
 				string html = this.ResultText;
-				OcrHelper2.SetPlainResult(html);
-				OcrHelper2.SetCsvResult(html);
-				OcrHelper2.SetJsonResult(html);
+				OcrEngines.SetPlainResult(html);
+				OcrEngines.SetCsvResult(html);
+				OcrEngines.SetJsonResult(html);
 			}
 			else if (MainForm.GetCurrentSource() == "列数识别")
 			{
 				methodName = "方法名称:列数识别" + config.Interface.ColumnOCR;
 				this.ResultText = this.RecognizeColumn(config.Interface.ColumnOCR, image);
 				string html2 = this.ResultText;
-				OcrHelper2.SetPlainResult(html2);
-				OcrHelper2.SetCsvResult(html2);
-				OcrHelper2.SetJsonResult(html2);
+				OcrEngines.SetPlainResult(html2);
+				OcrEngines.SetCsvResult(html2);
+				OcrEngines.SetJsonResult(html2);
 			}
 			else if (MainForm.GetCurrentSource() == "数学识别")
 			{
@@ -138,9 +138,9 @@ public sealed partial class MainForm : CaptionForm
 				this.ResultText = this.RecognizeMath(config.Interface.MathOCR, image);
 				this.isMathInput = true;
 				string html3 = this.ResultText;
-				OcrHelper2.SetPlainResult(html3);
-				OcrHelper2.SetCsvResult(html3);
-				OcrHelper2.SetJsonResult(html3);
+				OcrEngines.SetPlainResult(html3);
+				OcrEngines.SetCsvResult(html3);
+				OcrEngines.SetJsonResult(html3);
 			}
 			else if (MainForm.GetCurrentSource() == "条形码识别")
 			{
@@ -156,9 +156,9 @@ public sealed partial class MainForm : CaptionForm
 					throw new ArgumentNullException();
 				}
 				string html4 = this.ResultText;
-				OcrHelper2.SetPlainResult(html4);
-				OcrHelper2.SetCsvResult(html4);
-				OcrHelper2.SetJsonResult(html4);
+				OcrEngines.SetPlainResult(html4);
+				OcrEngines.SetCsvResult(html4);
+				OcrEngines.SetJsonResult(html4);
 			}
 			// This runs only when no exception escaped, so a failed capture keeps the previous
 			// label.

@@ -295,9 +295,9 @@ public sealed partial class MainForm : CaptionForm
                 if (flag)
                 {
                     str = ShellExtensions.StripDelimiters(str);
-                    OcrHelper2.SetPlainResult(ShellExtensions.StripDelimiters(OcrHelper2.GetPlainResult()));
-                    OcrHelper2.SetCsvResult(ShellExtensions.StripDelimiters(OcrHelper2.GetCsvResult()));
-                    OcrHelper2.SetJsonResult(ShellExtensions.StripDelimiters(OcrHelper2.GetJsonResult()));
+                    OcrEngines.SetPlainResult(ShellExtensions.StripDelimiters(OcrEngines.GetPlainResult()));
+                    OcrEngines.SetCsvResult(ShellExtensions.StripDelimiters(OcrEngines.GetCsvResult()));
+                    OcrEngines.SetJsonResult(ShellExtensions.StripDelimiters(OcrEngines.GetJsonResult()));
                 }
             }
             catch
@@ -307,9 +307,9 @@ public sealed partial class MainForm : CaptionForm
             // The separator goes before each page's plain, CSV and JSON results, but after each
             // page's text in ResultText. With two pages, the first three fields start with a
             // separator and ResultText ends with one.
-            MainForm.SetOcrResult(MainForm.GetOcrResult() + StringTable.Get(1503817065) + OcrHelper2.GetPlainResult());
-            MainForm.SetTableResult(MainForm.GetTableResult() + StringTable.Get(1503817065) + OcrHelper2.GetCsvResult());
-            MainForm.SetColumnResult(MainForm.GetColumnResult() + StringTable.Get(1503817065) + OcrHelper2.GetJsonResult());
+            MainForm.SetOcrResult(MainForm.GetOcrResult() + StringTable.Get(1503817065) + OcrEngines.GetPlainResult());
+            MainForm.SetTableResult(MainForm.GetTableResult() + StringTable.Get(1503817065) + OcrEngines.GetCsvResult());
+            MainForm.SetColumnResult(MainForm.GetColumnResult() + StringTable.Get(1503817065) + OcrEngines.GetJsonResult());
             this.ResultText = this.ResultText + str + StringTable.Get(1503817065);
         }
     }

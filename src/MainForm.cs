@@ -443,8 +443,8 @@ public sealed partial class MainForm : CaptionForm
     /// </summary>
     private bool IsLanguageMatch()
     {
-        string text = OcrHelper2.ComputeMd5Hex(ApiKeys.UserLevel);
-        string text2 = OcrHelper2.ComputeMd5Hex(StringTable.Get(1503793421));
+        string text = OcrEngines.ComputeMd5Hex(ApiKeys.UserLevel);
+        string text2 = OcrEngines.ComputeMd5Hex(StringTable.Get(1503793421));
         bool result;
         if (text == text2)
         {
@@ -476,7 +476,7 @@ public sealed partial class MainForm : CaptionForm
             // recognizer without looking at the configured items.
             if (mode.Contains(StringTable.Get(1503796206)))
             {
-                text = OcrHelper2.RecognizeLinesWithAka(image, this.GetOcrStatus(), out blocks);
+                text = OcrEngines.RecognizeLinesWithAka(image, this.GetOcrStatus(), out blocks);
             }
             else
             {
@@ -485,7 +485,7 @@ public sealed partial class MainForm : CaptionForm
                 {
                     if (mode.Replace(StringTable.Get(1503799166), string.Empty) == config.CustOCRTxt.CustomItem[i].text)
                     {
-                        text = OcrHelper2.RecognizeWithScript(image, this.GetOcrStatus(), config.CustOCRTxt.CustomItem[i].Custom_script, this.OcrLanguageBox.GetText(), out blocks);
+                        text = OcrEngines.RecognizeWithScript(image, this.GetOcrStatus(), config.CustOCRTxt.CustomItem[i].Custom_script, this.OcrLanguageBox.GetText(), out blocks);
                         break;
                     }
                 }
@@ -505,111 +505,111 @@ public sealed partial class MainForm : CaptionForm
                     }
                     else
                     {
-                        text = OcrHelper2.RecognizeLinesWithAsc(image, this.GetOcrStatus(), out blocks);
+                        text = OcrEngines.RecognizeLinesWithAsc(image, this.GetOcrStatus(), out blocks);
                     }
                 }
                 else if (mode == StringTable.Get(1503796172))
                 {
-                    text = OcrHelper2.RecognizeLinesWithAsc(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeLinesWithAsc(image, this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796185))
                 {
-                    text = OcrHelper2.RecognizeLinesWithAka(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeLinesWithAka(image, this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796265))
                 {
-                    text = OcrHelper2.RecognizeLocalLines(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeLocalLines(image, this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796281))
                 {
-                    text = OcrHelper2.RecognizeHuaweiText(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeHuaweiText(image, this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796232))
                 {
-                    text = OcrHelper2.RecognizeSougouText(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeSougouText(image, this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796231))
                 {
-                    text = OcrHelper2.RecognizeSogouText(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeSogouText(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796246))
                 {
-                    text = OcrHelper2.RecognizeXunfei(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeXunfei(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796325))
                 {
-                    text = OcrHelper2.RecognizeXunfeiGeneral(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeXunfeiGeneral(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796340))
                 {
-                    text = OcrHelper2.RecognizeHeheService(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeHeheService(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796291))
                 {
-                    text = OcrHelper2.RecognizeXunfeiGeneral(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeXunfeiGeneral(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796306))
                 {
-                    text = OcrHelper2.RecognizeXunfei(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeXunfei(image, this.GetTranslationEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796387))
                 {
-                    text = OcrHelper2.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796402))
                 {
-                    text = OcrHelper2.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796367))
                 {
-                    text = OcrHelper2.RecognizeHandwritingTencent(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeHandwritingTencent(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796382))
                 {
-                    text = OcrHelper2.RecognizeYoudaoText(image, this.GetColumnEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeYoudaoText(image, this.GetColumnEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796461))
                 {
-                    text = OcrHelper2.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeTencentText(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796474))
                 {
-                    text = OcrHelper2.RecognizeHandwritingTencent(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeHandwritingTencent(image, this.GetTableEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503795510))
                 {
-                    text = OcrHelper2.RecognizeLocalLines(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeLocalLines(image, this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796429))
                 {
-                    text = OcrHelper2.RecognizeBaiduText(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeBaiduText(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796446))
                 {
                     // The blocks from this call are replaced by those parsed from its JSON on the
                     // next line.
-                    string s = OcrHelper2.RecognizeAsyncJson(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
-                    text = OcrHelper2.ParseJsonResult(s, this.GetOcrStatus(), out blocks);
+                    string s = OcrEngines.RecognizeAsyncJson(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.ParseJsonResult(s, this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796519))
                 {
-                    text = OcrHelper2.RecognizeWithBaidu(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeWithBaidu(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796534))
                 {
-                    text = OcrHelper2.RecognizeWithBaidu(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeWithBaidu(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796487))
                 {
-                    text = OcrHelper2.RecognizeWithBaidu(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeWithBaidu(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796590))
                 {
-                    text = OcrHelper2.RecognizeBaiduHandwriting(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeBaiduHandwriting(image, this.GetOcrEngineName(), this.GetOcrStatus(), out blocks);
                 }
                 else if (mode == StringTable.Get(1503796607))
                 {
-                    text = OcrHelper2.RecognizeWithCustomScript(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeWithCustomScript(image, this.GetOcrStatus(), out blocks);
                 }
             }
             else
@@ -633,7 +633,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else
                 {
-                    text = OcrHelper2.RecognizeLocalLines(image, this.GetOcrStatus(), out blocks);
+                    text = OcrEngines.RecognizeLocalLines(image, this.GetOcrStatus(), out blocks);
                     this.OcrQuota.RecordUse();
                     string obj = string.Format(StringTable.Get(1503796787), this.OcrQuota.GetUsageCount(), this.OcrQuota.GetLimit());
                     ShellExtensions.RunOnUiThread(obj);
@@ -648,15 +648,15 @@ public sealed partial class MainForm : CaptionForm
             ConfigModels.AppConfiguration config3 = UserDataStore.LoadOrCreateConfig();
             if (config3.Set.IsCover || this.ForceCover)
             {
-                MainForm.SetOcrResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrHelper2.GetPlainResult());
-                MainForm.SetTableResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrHelper2.GetCsvResult());
-                MainForm.SetColumnResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrHelper2.GetJsonResult());
+                MainForm.SetOcrResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetPlainResult());
+                MainForm.SetTableResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetCsvResult());
+                MainForm.SetColumnResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetJsonResult());
             }
             else
             {
-                MainForm.SetOcrResult(OcrHelper2.GetPlainResult());
-                MainForm.SetTableResult(OcrHelper2.GetCsvResult());
-                MainForm.SetColumnResult(OcrHelper2.GetJsonResult());
+                MainForm.SetOcrResult(OcrEngines.GetPlainResult());
+                MainForm.SetTableResult(OcrEngines.GetCsvResult());
+                MainForm.SetColumnResult(OcrEngines.GetJsonResult());
             }
         }
         return text;
@@ -738,7 +738,7 @@ public sealed partial class MainForm : CaptionForm
             {
                 if (mode.Replace(StringTable.Get(1503799166), string.Empty) == config.CustOCRTable.CustomItem[i].text)
                 {
-                    result = OcrHelper2.RecognizeWithScript(image, config.CustOCRTable.CustomItem[i].Custom_script);
+                    result = OcrEngines.RecognizeWithScript(image, config.CustOCRTable.CustomItem[i].Custom_script);
                     break;
                 }
             }
@@ -760,8 +760,8 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else
                 {
-                    string blocksJson = OcrHelper2.RecognizeToJsonBlocks(image);
-                    result = OcrHelper2.RunExternalOcrProcess(image, blocksJson);
+                    string blocksJson = OcrEngines.RecognizeToJsonBlocks(image);
+                    result = OcrEngines.RunExternalOcrProcess(image, blocksJson);
                     this.TableQuota.RecordUse();
                     string obj = string.Format(StringTable.Get(1503796904), this.TableQuota.GetUsageCount(), this.TableQuota.GetLimit());
                     ShellExtensions.RunOnUiThread(obj);
@@ -773,8 +773,8 @@ public sealed partial class MainForm : CaptionForm
                 // RunExternalOcrProcess to build the final result.
                 if (mode == StringTable.Get(1503795510))
                 {
-                    string json = OcrHelper2.RecognizeToJsonBlocks(image);
-                    result = OcrHelper2.RunExternalOcrProcess(image, json);
+                    string json = OcrEngines.RecognizeToJsonBlocks(image);
+                    result = OcrEngines.RunExternalOcrProcess(image, json);
                 }
                 else if (mode == StringTable.Get(1503796221))
                 {
@@ -784,34 +784,34 @@ public sealed partial class MainForm : CaptionForm
                     }
                     else
                     {
-                        string json = OcrHelper2.RecognizeToTableJson(image);
-                        result = OcrHelper2.RunExternalOcrProcess(image, json);
+                        string json = OcrEngines.RecognizeToTableJson(image);
+                        result = OcrEngines.RunExternalOcrProcess(image, json);
                     }
                 }
                 else if (mode == StringTable.Get(1503796172))
                 {
-                    string json = OcrHelper2.RecognizeToTableJson(image);
-                    result = OcrHelper2.RunExternalOcrProcess(image, json);
+                    string json = OcrEngines.RecognizeToTableJson(image);
+                    result = OcrEngines.RunExternalOcrProcess(image, json);
                 }
                 else if (mode == StringTable.Get(1503796185))
                 {
-                    string json = OcrHelper2.RecognizeToBlocksJson(image);
-                    result = OcrHelper2.RunExternalOcrProcess(image, json);
+                    string json = OcrEngines.RecognizeToBlocksJson(image);
+                    result = OcrEngines.RunExternalOcrProcess(image, json);
                 }
                 else if (mode == StringTable.Get(1503796265))
                 {
-                    string json = OcrHelper2.RecognizeToJsonBlocks(image);
-                    result = OcrHelper2.RunExternalOcrProcess(image, json);
+                    string json = OcrEngines.RecognizeToJsonBlocks(image);
+                    result = OcrEngines.RunExternalOcrProcess(image, json);
                 }
                 else if (mode == StringTable.Get(1503796883))
                 {
-                    string json = OcrHelper2.ToPolygonJson(image);
-                    result = OcrHelper2.RunExternalOcrProcess(image, json);
+                    string json = OcrEngines.ToPolygonJson(image);
+                    result = OcrEngines.RunExternalOcrProcess(image, json);
                 }
                 else if (mode == StringTable.Get(1503796461))
                 {
-                    string regions = OcrHelper2.BuildTextRegions(image);
-                    result = OcrHelper2.ConvertTableJson2(regions);
+                    string regions = OcrEngines.BuildTextRegions(image);
+                    result = OcrEngines.ConvertTableJson2(regions);
                 }
                 else if (mode == StringTable.Get(1503796387))
                 {
@@ -823,19 +823,19 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796979))
                 {
-                    result = OcrHelper2.RecognizeTable(image);
+                    result = OcrEngines.RecognizeTable(image);
                 }
                 else if (mode == StringTable.Get(1503796930))
                 {
-                    result = OcrHelper2.RecognizeTableV2(image);
+                    result = OcrEngines.RecognizeTableV2(image);
                 }
                 else if (mode == StringTable.Get(1503796949))
                 {
-                    result = OcrHelper2.RecognizeTable2(image);
+                    result = OcrEngines.RecognizeTable2(image);
                 }
                 else if (mode == StringTable.Get(1503797028))
                 {
-                    result = OcrHelper2.RecognizeTableBaidu(image);
+                    result = OcrEngines.RecognizeTableBaidu(image);
                 }
                 else if (mode == StringTable.Get(1503797043))
                 {
@@ -843,11 +843,11 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503796994))
                 {
-                    result = OcrHelper2.RecognizeMultipartUpload(image);
+                    result = OcrEngines.RecognizeMultipartUpload(image);
                 }
                 else if (mode == StringTable.Get(1503797009))
                 {
-                    result = OcrHelper2.RecognizeViaScript(image);
+                    result = OcrEngines.RecognizeViaScript(image);
                 }
             }
         }
@@ -867,7 +867,7 @@ public sealed partial class MainForm : CaptionForm
             {
                 if (mode.Replace(StringTable.Get(1503799166), string.Empty) == config.CustOCRColumn.CustomItem[i].text)
                 {
-                    text = OcrHelper2.RecognizeWithParameters(image, config.CustOCRColumn.CustomItem[i].Custom_script, this.OcrLanguageBox.GetText());
+                    text = OcrEngines.RecognizeWithParameters(image, config.CustOCRColumn.CustomItem[i].Custom_script, this.OcrLanguageBox.GetText());
                     break;
                 }
             }
@@ -882,7 +882,7 @@ public sealed partial class MainForm : CaptionForm
             {
                 if (mode == StringTable.Get(1503796172))
                 {
-                    text = OcrHelper2.RecognizeLocalFileOcr(image);
+                    text = OcrEngines.RecognizeLocalFileOcr(image);
                 }
                 else if (mode == StringTable.Get(1503796221))
                 {
@@ -892,28 +892,28 @@ public sealed partial class MainForm : CaptionForm
                     }
                     else
                     {
-                        text = OcrHelper2.RecognizeLocalFileOcr(image);
+                        text = OcrEngines.RecognizeLocalFileOcr(image);
                     }
                 }
                 else if (mode == StringTable.Get(1503796382))
                 {
-                    text = OcrHelper2.RecognizeYoudaoOcr(image, this.GetOcrStatus(), this.GetColumnEngineName());
+                    text = OcrEngines.RecognizeYoudaoOcr(image, this.GetOcrStatus(), this.GetColumnEngineName());
                 }
                 else if (mode == StringTable.Get(1503796461))
                 {
-                    text = OcrHelper2.RecognizeColumnAccurate(image, this.GetTableEngineName());
+                    text = OcrEngines.RecognizeColumnAccurate(image, this.GetTableEngineName());
                 }
                 else if (mode == StringTable.Get(1503796402))
                 {
-                    text = OcrHelper2.RecognizeTencentColumn(image, this.GetTableEngineName());
+                    text = OcrEngines.RecognizeTencentColumn(image, this.GetTableEngineName());
                 }
                 else if (mode == StringTable.Get(1503796519))
                 {
-                    text = OcrHelper2.RecognizeBaiduOcr(image, this.GetOcrEngineName());
+                    text = OcrEngines.RecognizeBaiduOcr(image, this.GetOcrEngineName());
                 }
                 else if (mode == StringTable.Get(1503796534))
                 {
-                    text = OcrHelper2.RecognizeBaiduOcr(image, this.GetOcrEngineName());
+                    text = OcrEngines.RecognizeBaiduOcr(image, this.GetOcrEngineName());
                 }
             }
         }

@@ -292,12 +292,12 @@ internal sealed class OcrHelper
     }
 
     /// <summary>
-    /// The image passes through OcrHelper2.InvertIfDark before enlarging; the layout is built
+    /// The image passes through OcrEngines.InvertIfDark before enlarging; the layout is built
     /// against the enlarged copy.
     /// </summary>
     public static string RunChineseLiteOcr(Image source)
     {
-        source = OcrHelper2.InvertIfDark(source);
+        source = OcrEngines.InvertIfDark(source);
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string enginePath = config.CustomKey.TxtOCR.chineselitePath;
         string path = enginePath + StringTable.ays(1503819831);

@@ -55,7 +55,7 @@ internal sealed partial class PaddleOcr
         var holder = new OutputHolder();
         // Dark images are inverted first, and the same adjusted image is later passed to layout
         // detection.
-        image = OcrHelper2.InvertIfDark(image);
+        image = OcrEngines.InvertIfDark(image);
         string msg;
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string paddlePath = config.CustomKey.TxtOCR.paddleocrPath;

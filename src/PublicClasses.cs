@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     public sealed partial class RecognitionEntry
     {

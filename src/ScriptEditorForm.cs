@@ -132,7 +132,7 @@ public sealed partial class ScriptEditorForm : CaptionForm
         {
             AsmHelper asmHelper;
             System.Drawing.Image image = Resources2.GetBitmap20();
-            string machineCode = OcrHelper2.MachineCode;
+            string machineCode = OcrEngines.MachineCode;
             string text = CodeEditor.Text;
             // The editor text becomes the body of a static class Pipe. It must therefore hold
             // members only, such as a static Run or Execute method, not a full file with its own

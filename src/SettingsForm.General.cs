@@ -162,8 +162,8 @@ public sealed partial class SettingsForm : CaptionForm
     {
         // Two MD5 hex digests are compared; they are equal only when both inputs are equal. The
         // capture and license tabs depend on the result.
-        string text = OcrHelper2.ComputeMd5Hex(ApiKeys.UserLevel);
-        string text2 = OcrHelper2.ComputeMd5Hex(StringTable.ays(1503793421));
+        string text = OcrEngines.ComputeMd5Hex(ApiKeys.UserLevel);
+        string text2 = OcrEngines.ComputeMd5Hex(StringTable.ays(1503793421));
         if (text.Equals(text2))
         {
             this.tabPageCapture.Enabled = true;

@@ -295,8 +295,8 @@ public sealed partial class SettingsForm : CaptionForm
         this.FormClosing += new FormClosingEventHandler(OnFormClosing);
         // Both strings go through the same MD5 hex function, so the hashes match exactly when the
         // two inputs are equal.
-        string bnf = OcrHelper2.ComputeMd5Hex(ApiKeys.UserLevel);
-        string hhb = OcrHelper2.ComputeMd5Hex(StringTable.Get(1503793421));
+        string bnf = OcrEngines.ComputeMd5Hex(ApiKeys.UserLevel);
+        string hhb = OcrEngines.ComputeMd5Hex(StringTable.Get(1503793421));
         if (bnf.Equals(hhb))
         {
             tabPageLicense.Enabled = true;

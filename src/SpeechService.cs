@@ -55,10 +55,10 @@ public static class SpeechService
         string speed = config.Set.VoiceSpeed.ToString();
         string tone = config.Set.VoiceTone.ToString();
         string client = StringTable.Get(1503789370);
-        token = OcrHelper2.LastRawResponse;
+        token = OcrEngines.LastRawResponse;
         if (ShellExtensions.IsNullOrBlank(token))
         {
-            token = OcrHelper2.RequestAccessToken(StringTable.Get(1503793878), StringTable.Get(1503793973));
+            token = OcrEngines.RequestAccessToken(StringTable.Get(1503793878), StringTable.Get(1503793973));
         }
 
         string url = StringTable.Get(1503876142) + client + StringTable.Get(1503876121) + token + StringTable.Get(1503876216) + HttpUtility.UrlEncode(text) + StringTable.Get(1503876212) + voice + StringTable.Get(1503876166) + speed + StringTable.Get(1503876178) + tone;

@@ -338,7 +338,7 @@ public sealed partial class TranslationService
 	public static string RunCustomScript(string obj)
 	{
 		ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-		string machineCode = OcrHelper2.MachineCode;
+		string machineCode = OcrEngines.MachineCode;
 		string custom_script = config.CustOCRMath.Custom_script;
 		string source = machineCode + "\r\n public class Evaluator\r\n                {\r\n                    public string pcEvaluate(string word)\r\n                    {\r\n                       " + custom_script + "\r\n                    }\r\n                }";
 		AsmHelper asmHelper = new AsmHelper(CSScript.LoadCode(source, null, false, new string[0]));
@@ -354,7 +354,7 @@ public sealed partial class TranslationService
 		string result;
 		try
 		{
-			string machineCode = OcrHelper2.MachineCode;
+			string machineCode = OcrEngines.MachineCode;
 			string source = machineCode + "\r\n public class Evaluator\r\n                {\r\n                    public string pcEvaluate(string word, string outlang, string targetLan)\r\n                    {\r\n                       " + script + "\r\n                    }\r\n                }";
 			AsmHelper asmHelper = new AsmHelper(CSScript.LoadCode(source, null, false, new string[0]));
 			string text = (string)asmHelper.Invoke("Evaluator.pcEvaluate", new object[]
@@ -414,7 +414,7 @@ public sealed partial class TranslationService
 			{
 				double num = (double)str.Length / 1000000.0 * 150.0;
 				int value = ShellExtensions.ToInt32(num * 100.0);
-				OcrHelper2.StartWorker("搜狗翻译", value);
+				OcrEngines.StartWorker("搜狗翻译", value);
 			}
 			result = ((JObject)JsonConvert.DeserializeObject(html))[StringTable.ays(1503823040)][StringTable.ays(1503880416)][0][StringTable.ays(1503880804)].ToString();
 		}

@@ -289,9 +289,9 @@ public class MainTests : KeepsSavedFiles
             ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
             MainForm.SetCurrentSource("表格识别");
             ClosingMessageBoxes(() => form.ProcessCapture(config, Render("A1 B1"), false));
-            Assert.Equal(form.ResultText, OcrHelper2.GetPlainResult());
-            Assert.Equal(form.ResultText, OcrHelper2.GetCsvResult());
-            Assert.Equal(form.ResultText, OcrHelper2.GetJsonResult());
+            Assert.Equal(form.ResultText, OcrEngines.GetPlainResult());
+            Assert.Equal(form.ResultText, OcrEngines.GetCsvResult());
+            Assert.Equal(form.ResultText, OcrEngines.GetJsonResult());
 
             MainForm.SetCurrentSource("条形码识别");
             form.ProcessCapture(config, Render("no code here"), false);

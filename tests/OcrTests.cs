@@ -156,13 +156,13 @@ public class OcrTests
     public void TextOcrWithoutAKeyGivesTheLinesInReadingOrder()
     {
         List<TextBlock> blocks;
-        string text = OcrHelper2.RecognizeLocalLines(Render("Hello OCR world", "你好世界今天天气很好", "Second English line"), StringTable.Get(1503796127), out blocks);
+        string text = OcrEngines.RecognizeLocalLines(Render("Hello OCR world", "你好世界今天天气很好", "Second English line"), StringTable.Get(1503796127), out blocks);
         Assert.Equal(3, blocks.Count);
         int hello = text.IndexOf("Hello");
         int chinese = text.IndexOf("你好世界");
         int second = text.IndexOf("Second");
         Assert.True(hello >= 0 && chinese > hello && second > chinese, text);
-        Assert.Contains("English line", OcrHelper2.GetPlainResult());
+        Assert.Contains("English line", OcrEngines.GetPlainResult());
     }
 
     [Fact]
@@ -171,9 +171,9 @@ public class OcrTests
         string result = null;
         List<string> shown = ClosingMessageBoxes(() =>
         {
-            string blocksJson = OcrHelper2.RecognizeToJsonBlocks(Render("Name    Age", "Alice    30"));
+            string blocksJson = OcrEngines.RecognizeToJsonBlocks(Render("Name    Age", "Alice    30"));
             Assert.Contains("Alice", blocksJson);
-            result = OcrHelper2.RunExternalOcrProcess(new Bitmap(10, 10), blocksJson);
+            result = OcrEngines.RunExternalOcrProcess(new Bitmap(10, 10), blocksJson);
         });
         Assert.Single(shown);
         Assert.Contains(StringTable.Get(1503826960), shown[0]);
@@ -185,7 +185,7 @@ public class OcrTests
     {
         // The wrapper the program puts around the user's script is a hidden string, so the test
         // wraps it itself and goes on with the script's reply as the program does.
-        string source = OcrHelper2.MachineCode + @"
+        string source = OcrEngines.MachineCode + @"
 public static class Pipe
 {
     public static string Run(Image image)
@@ -195,7 +195,7 @@ public static class Pipe
 }";
         string reply = (string)new AsmHelper(CSScript.LoadCode(source, null, false, new string[0])).Invoke("Pipe.Run", new Bitmap(64, 32));
         List<TextBlock> blocks;
-        string text = OcrHelper2.ParseJsonResult(reply, StringTable.Get(1503796127), out blocks);
+        string text = OcrEngines.ParseJsonResult(reply, StringTable.Get(1503796127), out blocks);
         Assert.Equal("width 64", blocks.Single().Text);
         Assert.Equal(new Point(100, 20), blocks[0].RightDown);
         Assert.Contains("width 64", text);
@@ -205,7 +205,7 @@ public static class Pipe
     public void TextOcrOfABlankImageEndsInTheEnginesFailure()
     {
         List<TextBlock> blocks;
-        Assert.Throws<ArgumentNullException>(() => OcrHelper2.RecognizeLocalLines(Render(), StringTable.Get(1503796127), out blocks));
+        Assert.Throws<ArgumentNullException>(() => OcrEngines.RecognizeLocalLines(Render(), StringTable.Get(1503796127), out blocks));
     }
 
     // The script editor's format button runs the user's script text through this formatter.

@@ -262,9 +262,9 @@ public class WebTests
             }, () =>
             {
                 List<TextBlock> blocks;
-                Assert.Throws<WebException>(() => OcrHelper2.RecognizeTencentText(image, "\"LanguageType\":\"auto\"", "json", out blocks));
+                Assert.Throws<WebException>(() => OcrEngines.RecognizeTencentText(image, "\"LanguageType\":\"auto\"", "json", out blocks));
                 // Huawei's gateway host is a hidden string: the signer cannot form its address.
-                Assert.Throws<UriFormatException>(() => OcrHelper2.RecognizeHuaweiText(image, "json", out blocks));
+                Assert.Throws<UriFormatException>(() => OcrEngines.RecognizeHuaweiText(image, "json", out blocks));
             });
             Assert.Equal("CONNECT ocr.tencentcloudapi.com:443", server.RequestLines[0].Substring(0, server.RequestLines[0].LastIndexOf(' ')));
         }

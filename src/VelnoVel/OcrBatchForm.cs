@@ -632,15 +632,15 @@ namespace VelnoVel
                         //格式化处理
                         if (config.Batch.FormatType == StringTable.Get(1503807254))
                         {
-                            SharedState.GetActiveProfile().ResultText = CharClassifier.MergeParagraphs(OcrHelper2.GetPlainResult());
+                            SharedState.GetActiveProfile().ResultText = CharClassifier.MergeParagraphs(OcrEngines.GetPlainResult());
                         }
                         else if (config.Batch.FormatType == StringTable.Get(1503807333))
                         {
-                            SharedState.GetActiveProfile().ResultText = OcrHelper2.GetJsonResult();
+                            SharedState.GetActiveProfile().ResultText = OcrEngines.GetJsonResult();
                         }
                         else if (config.Batch.FormatType == StringTable.Get(1503807348))
                         {
-                            SharedState.GetActiveProfile().ResultText = OcrHelper2.GetPlainResult();
+                            SharedState.GetActiveProfile().ResultText = OcrEngines.GetPlainResult();
                         }
 
                         //标点替换

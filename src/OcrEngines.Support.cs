@@ -4,7 +4,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     /// <summary>
     /// The formula service's reply: data.recognition.ocrLinesList[].data[] with each piece's value

@@ -15,7 +15,7 @@ using Newtonsoft.Json.Linq;
 using CSScriptLibrary;
 using VelnoVel;
 
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     /// <summary>
     /// 百度OCR的识别方法

@@ -12,7 +12,7 @@ using System.Threading;
 using System.Web;
 using VelnoVel;
 
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     public static SpreadsheetModel.SheetGrid ParseTable(string json)
     {

@@ -10,7 +10,7 @@ using System.Web;
 using Newtonsoft.Json;
 using VelnoVel;
 
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     #region 文字OCR
 

@@ -10,7 +10,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using VelnoVel;
 
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     #region 数学公式OCR（免费）
 

@@ -12,7 +12,7 @@ using System.Threading;
 using APIGATEWAY_SDK;
 using VelnoVel;
 
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     public static string LastRawResponse;
 

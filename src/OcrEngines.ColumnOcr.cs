@@ -16,7 +16,7 @@ using TencentCloud.Ocr.V20181119.Models;
 using VelnoVel;
 
 #region 表格OCR检测区域
-public static partial class OcrHelper2
+public static partial class OcrEngines
 {
     /// <summary>
     /// 调用腾讯云通用文字识别接口
