@@ -38,7 +38,7 @@ public sealed partial class MainForm : CaptionForm
         SearchState state = new SearchState();
         state.mainForm = this;
         bool translated;
-        state.queryText = this.RunTranslation(this.AppPaths.GetBodyText(), out translated);
+        state.queryText = this.RunTranslation(this.OcrEditor.GetBodyText(), out translated);
         base.Invoke(new Action(state.ShowQuery));
     }
 
@@ -194,7 +194,7 @@ public sealed partial class MainForm : CaptionForm
     {
         ResultSaver saver = new ResultSaver();
         saver.mainForm = this;
-        saver.resultJson = this.logStore.Transliterate(this.AppPaths.GetBodyText());
+        saver.resultJson = this.logStore.Transliterate(this.OcrEditor.GetBodyText());
         // Invoke blocks until the result is saved and the view refreshed.
         this.Invoke(new ThreadStart(saver.SaveAndRefresh));
     }
@@ -508,7 +508,7 @@ public sealed partial class MainForm : CaptionForm
 
         internal void OnSelectionChanged(object sender, EventArgs e)
         {
-            this.mainForm.lastText = this.mainForm.AppPaths.GetBodyText();
+            this.mainForm.lastText = this.mainForm.OcrEditor.GetBodyText();
         }
     }
 

@@ -43,7 +43,7 @@ public sealed partial class MainForm : CaptionForm
 		bool hasItem = PlaylistManager.SelectedItem != null;
 		if (hasItem)
 		{
-			AppPaths.Unselect();
+			OcrEditor.Unselect();
 			this.HandleSelection(PlaylistManager.SelectedItem);
 		}
 	}
@@ -88,7 +88,7 @@ public sealed partial class MainForm : CaptionForm
 		bool flag = GetOcrResult() != null;
 		if (flag)
 		{
-			AppPaths.SetBodyText(GetOcrResult().Trim());
+			OcrEditor.SetBodyText(GetOcrResult().Trim());
 			this.RestoreMainWindow();
 		}
 	}
@@ -101,7 +101,7 @@ public sealed partial class MainForm : CaptionForm
 		bool flag = GetTableResult() != null;
 		if (flag)
 		{
-			AppPaths.SetBodyText(GetTableResult().Trim());
+			OcrEditor.SetBodyText(GetTableResult().Trim());
 			this.RestoreMainWindow();
 		}
 	}
@@ -114,7 +114,7 @@ public sealed partial class MainForm : CaptionForm
 		bool flag = GetColumnResult() != null;
 		if (flag)
 		{
-			AppPaths.SetBodyText(GetColumnResult().Trim());
+			OcrEditor.SetBodyText(GetColumnResult().Trim());
 			this.RestoreMainWindow();
 		}
 	}
@@ -144,19 +144,19 @@ public sealed partial class MainForm : CaptionForm
 		bool isActive = OcrPunctuationOption.IsActive;
 		if (isActive)
 		{
-			AppPaths.ConvertWidth(StringTable.Get(1503797373));
+			OcrEditor.ConvertWidth(StringTable.Get(1503797373));
 			this.ApplyOcrPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
-			AppPaths.ConvertWidth(StringTable.Get(1503795461));
+			OcrEditor.ConvertWidth(StringTable.Get(1503795461));
 			this.ApplyOcrPunctuation(StringTable.Get(1503795461));
 		}
 	}
 
 	private void StopClick(object sender, MouseEventArgs e)
 	{
-		AppPaths.StopAction();
+		OcrEditor.StopAction();
 	}
 
 	private void HoverPanelEnter(object sender, MouseEventArgs e)
@@ -191,7 +191,7 @@ public sealed partial class MainForm : CaptionForm
 		bool hasItem = PlaylistManager.SelectedItem != null;
 		if (hasItem)
 		{
-			AppPaths.Unselect();
+			OcrEditor.Unselect();
 			this.HandleSelection(PlaylistManager.SelectedItem);
 		}
 	}

@@ -256,7 +256,7 @@ using VelnoVel;
 		private void OnOcrEngineReset(object sender, EventArgs e)
 		{
 			this.IsActive = false;
-			this.AppPaths.ClearAll();
+			this.OcrEditor.ClearAll();
 			this.Notifier.ClearAll();
 			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			this.ApplyTranslationInterface(config.Interface.Trans);
@@ -400,7 +400,7 @@ using VelnoVel;
 			if (hasImage)
 			{
 				// The current content is cleared before the same image is recognized again.
-				this.AppPaths.ClearAll();
+				this.OcrEditor.ClearAll();
 				this.RecognizeImage(this.PlaylistManager.CurrentImage);
 			}
 		}
@@ -432,7 +432,7 @@ using VelnoVel;
 
 		private void OnStatusPanelRefresh(object sender, EventArgs e)
 		{
-			this.AppPaths.UpdateWordCount();
+			this.OcrEditor.UpdateWordCount();
 		}
 
 		private void OnFormPaint(object sender, PaintEventArgs e)
@@ -633,7 +633,7 @@ using VelnoVel;
 		{
 			// HttpUtility.UrlEncode leaves '*' as is and encodes space as '+', so "a*b c" is sent
 			// as "a%2Ab+c".
-			this.browser.InvokeScriptAndCapture("翻译输出", HttpUtility.UrlEncode(this.AppPaths.GetAllText()).Replace("*", "%2A"));
+			this.browser.InvokeScriptAndCapture("翻译输出", HttpUtility.UrlEncode(this.OcrEditor.GetAllText()).Replace("*", "%2A"));
 		}
 
 		[DllImport("user32.dll")]
@@ -942,7 +942,7 @@ using VelnoVel;
 
 		public void ClearWorkspace()
 		{
-			this.AppPaths.ClearAll();
+			this.OcrEditor.ClearAll();
 			this.Notifier.ClearAll();
 		}
 
@@ -953,7 +953,7 @@ using VelnoVel;
 
 		private void Rewind()
 		{
-			this.AppPaths.Unselect();
+			this.OcrEditor.Unselect();
 			this.Notifier.Unselect();
 		}
 
@@ -996,7 +996,7 @@ using VelnoVel;
 
 		private static string currentSource;
 
-		public HtmlEditorControl AppPaths;
+		public HtmlEditorControl OcrEditor;
 
 		public HtmlEditorControl Notifier;
 
@@ -1227,7 +1227,7 @@ using VelnoVel;
 			this.Player = new ScreenCatcher(this.accentColor, this.Handle, IntPtr.Zero);
 			this.FloatingPanel = new FloatingToolbarForm();
 			this.QuickPopup = new ThumbnailGridForm();
-			this.AppPaths = new HtmlEditorControl();
+			this.OcrEditor = new HtmlEditorControl();
 			this.Notifier = new HtmlEditorControl();
 			this.browser = new HtmlBrowser();
 			this.PlaylistManager = new ImagePlaylist();
@@ -1325,8 +1325,8 @@ using VelnoVel;
 			this.OcrPunctuationOption.MouseUp += this.SecondToggleClick;
 			this.HoverPanel.MouseMove += this.HoverPanelEnter;
 			this.HoverPanel.MouseUp += this.StopClick;
-			this.AppPaths.Name = StringTable.Get(1503792521);
-			this.AppPaths.Dock = DockStyle.Fill;
+			this.OcrEditor.Name = StringTable.Get(1503792521);
+			this.OcrEditor.Dock = DockStyle.Fill;
 			this.Notifier.Dock = DockStyle.Fill;
 			this.PlaylistManager.Dock = DockStyle.Fill;
 			this.PlaylistManager.MouseDown += this.OnImageBoxMouseDown;
@@ -1364,7 +1364,7 @@ using VelnoVel;
 			this.DetectionOption.MouseUp += this.PinToggleClick;
 			this.HelpButton.Click += this.OnHelpClick;
 			this.contentPanel.Controls.Add(this.leftPanel, 0, 0);
-			this.contentPanel.Controls.Add(this.AppPaths, 0, 1);
+			this.contentPanel.Controls.Add(this.OcrEditor, 0, 1);
 			this.contentPanel.Controls.Add(this.PlaylistManager, 1, 1);
 			this.contentPanel.Controls.Add(this.Notifier, 2, 1);
 			this.contentPanel.Controls.Add(this.leftPanel2, 0, 2);

@@ -350,7 +350,7 @@ public sealed partial class MainForm : CaptionForm
 		IHtmlDocument document = (IHtmlDocument)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("25336920-03F9-11CF-8FD0-00AA00686F13")));
 		document.Write(new object[]
 		{
-			this.AppPaths.GetBodyHtml()
+			this.OcrEditor.GetBodyHtml()
 		});
 		IHTMLElementCollection elements = (IHTMLElementCollection)document.All.tags("audio");
 		bool result;
@@ -404,7 +404,7 @@ public sealed partial class MainForm : CaptionForm
 	/// </summary>
 	private void StartBackgroundWork()
 	{
-		this.AppPaths.ClearCellSelection();
+		this.OcrEditor.ClearCellSelection();
 		Task.Factory.StartNew(new Action(this.FetchAndUpdate));
 	}
 

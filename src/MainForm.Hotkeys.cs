@@ -367,7 +367,7 @@ public sealed partial class MainForm : CaptionForm
             floatingPanel.SetIsStopping(true);
         }
         isEnabled = (true);
-        AppPaths.SetBodyText(StringTable.Get(1503790514));
+        OcrEditor.SetBodyText(StringTable.Get(1503790514));
     }
 
     /// <summary>
@@ -807,7 +807,7 @@ public sealed partial class MainForm : CaptionForm
     public void EndPrimaryView()
     {
 
-        AppPaths.StopAction();
+        OcrEditor.StopAction();
     }
     public void EndSecondaryView()
     {
@@ -900,7 +900,7 @@ public sealed partial class MainForm : CaptionForm
         bool flag = IsBusy;
         if (flag)
         {
-            AppPaths.Unselect();
+            OcrEditor.Unselect();
             Notifier.Unselect();
             ShowMainWindow();
             IsBusy = (false);
@@ -909,21 +909,21 @@ public sealed partial class MainForm : CaptionForm
         }
         else
         {
-            bool flag2 = AppPaths.browser.Document == null;
+            bool flag2 = OcrEditor.browser.Document == null;
             if (!flag2)
             {
                 IsBusy = (true);
                 HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
                 SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
-                AppPaths.FocusEditor();
-                AppPaths.Unselect();
+                OcrEditor.FocusEditor();
+                OcrEditor.Unselect();
                 bool flag3 = SpeechService.SpeechThread != null;
                 if (flag3)
                 {
                     SpeechService.SpeechThread.Abort();
                 }
                 SpeechService.SetMuted(false);
-                SpeechService.StartSpeakingThread(StripPunctuation(AppPaths.GetPlainText()), AppPaths, false);
+                SpeechService.StartSpeakingThread(StripPunctuation(OcrEditor.GetPlainText()), OcrEditor, false);
             }
         }
     }
@@ -936,7 +936,7 @@ public sealed partial class MainForm : CaptionForm
         bool flag = IsBusy;
         if (flag)
         {
-            AppPaths.Unselect();
+            OcrEditor.Unselect();
             Notifier.Unselect();
             ShowMainWindow();
             IsBusy = (false);
@@ -946,7 +946,7 @@ public sealed partial class MainForm : CaptionForm
         else
         {
 
-            bool flag2 = AppPaths.browser.Document == null;
+            bool flag2 = OcrEditor.browser.Document == null;
             if (!flag2)
             {
                 IsBusy = (true);

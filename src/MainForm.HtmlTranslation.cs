@@ -11,7 +11,7 @@ public sealed partial class MainForm : CaptionForm
         ProgressContext context = new ProgressContext();
         context.mainForm = this;
         context.pendingTask = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
-        context.pendingTask.Write(new object[] { AppPaths.GetBodyHtml() });
+        context.pendingTask.Write(new object[] { OcrEditor.GetBodyHtml() });
 
         string text = "";
         mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503794059));

@@ -24,22 +24,22 @@ public sealed partial class MainForm : CaptionForm
             this.ForceCover = false;
             // A null or whitespace-only editor is reset to empty before the new result replaces
             // it.
-            bool flag2 = this.AppPaths.GetBodyText() == null || this.AppPaths.GetBodyText().Trim() == string.Empty;
+            bool flag2 = this.OcrEditor.GetBodyText() == null || this.OcrEditor.GetBodyText().Trim() == string.Empty;
             if (flag2)
             {
-                this.AppPaths.SetBodyText(string.Empty);
+                this.OcrEditor.SetBodyText(string.Empty);
             }
             bool flag3 = MainForm.GetCurrentSource() == StringTable.Get(1503819875);
             if (flag3)
             {
-                this.AppPaths.ReplaceWithText(text);
+                this.OcrEditor.ReplaceWithText(text);
             }
             else
             {
                 bool flag4 = MainForm.GetCurrentSource() == StringTable.Get(1503819890);
                 if (flag4)
                 {
-                    this.AppPaths.LoadHtml(text);
+                    this.OcrEditor.LoadHtml(text);
                     // The cells are widened only after the HTML has been loaded into the editor's
                     // document, because the widths are read from the rendered layout.
                     this.HighlightTableCells();
@@ -49,7 +49,7 @@ public sealed partial class MainForm : CaptionForm
                     bool flag5 = MainForm.GetCurrentSource() == StringTable.Get(1503819856);
                     if (flag5)
                     {
-                        this.AppPaths.ReplaceWithText(text);
+                        this.OcrEditor.ReplaceWithText(text);
                         return;
                     }
                     else
@@ -57,7 +57,7 @@ public sealed partial class MainForm : CaptionForm
                         bool flag6 = MainForm.GetCurrentSource() == StringTable.Get(1503819841);
                         if (flag6)
                         {
-                            this.AppPaths.ReplaceWithText(text);
+                            this.OcrEditor.ReplaceWithText(text);
                             return;
                         }
                         else
@@ -65,7 +65,7 @@ public sealed partial class MainForm : CaptionForm
                             bool flag7 = MainForm.GetCurrentSource() == StringTable.Get(1503819951);
                             if (flag7)
                             {
-                                this.AppPaths.ReplaceWithText(text);
+                                this.OcrEditor.ReplaceWithText(text);
                                 return;
                             }
                         }
@@ -78,14 +78,14 @@ public sealed partial class MainForm : CaptionForm
             bool flag8 = MainForm.GetCurrentSource() == StringTable.Get(1503819875);
             if (flag8)
             {
-                this.AppPaths.AppendText(text);
+                this.OcrEditor.AppendText(text);
             }
             else
             {
                 bool flag9 = MainForm.GetCurrentSource() == StringTable.Get(1503819890);
                 if (flag9)
                 {
-                    this.AppPaths.AppendHtml(text);
+                    this.OcrEditor.AppendHtml(text);
                     this.HighlightTableCells();
                 }
                 else
@@ -93,7 +93,7 @@ public sealed partial class MainForm : CaptionForm
                     bool flag10 = MainForm.GetCurrentSource() == StringTable.Get(1503819856);
                     if (flag10)
                     {
-                        this.AppPaths.AppendText(text);
+                        this.OcrEditor.AppendText(text);
                         return;
                     }
                     else
@@ -101,7 +101,7 @@ public sealed partial class MainForm : CaptionForm
                         bool flag11 = MainForm.GetCurrentSource() == StringTable.Get(1503819841);
                         if (flag11)
                         {
-                            this.AppPaths.AppendText(text);
+                            this.OcrEditor.AppendText(text);
                             return;
                         }
                         else
@@ -109,7 +109,7 @@ public sealed partial class MainForm : CaptionForm
                             bool flag12 = MainForm.GetCurrentSource() == StringTable.Get(1503819951);
                             if (flag12)
                             {
-                                this.AppPaths.AppendText(text);
+                                this.OcrEditor.AppendText(text);
                                 return;
                             }
                         }
@@ -122,14 +122,14 @@ public sealed partial class MainForm : CaptionForm
         bool flag13 = this.GetOcrPunctuation() == StringTable.Get(1503797373);
         if (flag13)
         {
-            this.AppPaths.ConvertWidth(StringTable.Get(1503797373));
+            this.OcrEditor.ConvertWidth(StringTable.Get(1503797373));
         }
         else
         {
             bool flag14 = this.GetOcrPunctuation() == StringTable.Get(1503795461);
             if (flag14)
             {
-                this.AppPaths.ConvertWidth(StringTable.Get(1503795461));
+                this.OcrEditor.ConvertWidth(StringTable.Get(1503795461));
             }
         }
     }
@@ -140,7 +140,7 @@ public sealed partial class MainForm : CaptionForm
     /// </summary>
     public void HighlightTableCells()
     {
-        IHtmlDocument document = this.AppPaths.browser.Document.DomDocument as IHtmlDocument;
+        IHtmlDocument document = this.OcrEditor.browser.Document.DomDocument as IHtmlDocument;
         CSharpArgumentInfo[] singleArgument = new CSharpArgumentInfo[]
         {
             CSharpArgumentInfo.Create(CSharpArgumentInfoFlags.None, null)
@@ -511,7 +511,7 @@ public sealed partial class MainForm : CaptionForm
         this.browser.DocumentCompleted += this.OnNavigateBrowser;
         this.browser.NavigateHome();
         this.browser.ContextMenuStrip = this.BrowserMenu;
-        this.AppPaths.SelectionChanged += new HtmlEditorControl.SelectionChangedHandler(state.OnSelectionChanged);
+        this.OcrEditor.SelectionChanged += new HtmlEditorControl.SelectionChangedHandler(state.OnSelectionChanged);
         ((ToolStripDropDown)this.systemMenu).Opening += state.OnWindowEvent;
     }
 
@@ -534,11 +534,11 @@ public sealed partial class MainForm : CaptionForm
         // otherwise.
         if (this.HasRenderedHtml())
         {
-            this.AppPaths.ShowSource();
+            this.OcrEditor.ShowSource();
         }
         else
         {
-            this.AppPaths.ShowPreview();
+            this.OcrEditor.ShowPreview();
         }
     }
 

@@ -641,16 +641,16 @@ public sealed partial class MainForm : CaptionForm
             }
         }
         // The stored results come from the helper's latest plain, CSV and JSON output, not from
-        // the returned text. With cover on, each is prefixed with the AppPaths text and the
+        // the returned text. With cover on, each is prefixed with the OcrEditor text and the
         // separator.
         if (!skipResultStore)
         {
             ConfigModels.AppConfiguration config3 = UserDataStore.LoadOrCreateConfig();
             if (config3.Set.IsCover || this.ForceCover)
             {
-                MainForm.SetOcrResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetPlainResult());
-                MainForm.SetTableResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetCsvResult());
-                MainForm.SetColumnResult(this.AppPaths.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetJsonResult());
+                MainForm.SetOcrResult(this.OcrEditor.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetPlainResult());
+                MainForm.SetTableResult(this.OcrEditor.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetCsvResult());
+                MainForm.SetColumnResult(this.OcrEditor.GetBodyText() + StringTable.Get(1503817065) + OcrEngines.GetJsonResult());
             }
             else
             {

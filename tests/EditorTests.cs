@@ -27,7 +27,7 @@ public class EditorTests : KeepsSavedFiles
     {
         using (MainForm form = MainTests.Start())
         {
-            HtmlEditorControl editor = form.AppPaths;
+            HtmlEditorControl editor = form.OcrEditor;
             editor.SetBodyText("a < b\r\nnext");
             Assert.Equal("a < b\r\nnext", editor.GetBodyText());
             Assert.Equal("a &lt; b<br>next", editor.GetBodyHtml());
@@ -53,7 +53,7 @@ public class EditorTests : KeepsSavedFiles
     {
         using (MainForm form = MainTests.Start())
         {
-            HtmlEditorControl editor = form.AppPaths;
+            HtmlEditorControl editor = form.OcrEditor;
             editor.SetBodyText("a cat, a Cat and a cat");
             editor.ShowFindDialog();
             FindReplaceDialog dialog = editor.notifier;
@@ -83,7 +83,7 @@ public class EditorTests : KeepsSavedFiles
     {
         using (MainForm form = MainTests.Start())
         {
-            HtmlEditorControl editor = form.AppPaths;
+            HtmlEditorControl editor = form.OcrEditor;
             editor.LoadHtml("<p>one</p>");
             Application.DoEvents();
             editor.LoadHtml("<p>two</p>");
@@ -108,7 +108,7 @@ public class EditorTests : KeepsSavedFiles
     {
         using (MainForm form = MainTests.Start())
         {
-            HtmlEditorControl editor = form.AppPaths;
+            HtmlEditorControl editor = form.OcrEditor;
             editor.LoadHtml("<p>title</p><table><tr><td>A1</td><td>B1</td></tr><tr><td>A2</td><td>B2</td></tr></table>");
             string path = TempFile(".xlsx");
             editor.ExportTableToExcel(path);
@@ -183,7 +183,7 @@ public class EditorTests : KeepsSavedFiles
     {
         using (MainForm form = MainTests.Start())
         {
-            HtmlEditorControl editor = form.AppPaths;
+            HtmlEditorControl editor = form.OcrEditor;
             editor.LoadHtml("<p>one</p>");
             Application.DoEvents();
             editor.LoadHtml("<p>two</p>");

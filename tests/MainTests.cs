@@ -147,7 +147,7 @@ public class MainTests : KeepsSavedFiles
             Assert.Contains("Hello", form.ResultText);
             MainForm.SetCurrentSource(StringTable.Get(1503819875));
             form.DispatchResult(form.ResultText);
-            Assert.Contains("Hello", form.AppPaths.GetBodyText());
+            Assert.Contains("Hello", form.OcrEditor.GetBodyText());
         }
     }
 
@@ -268,15 +268,15 @@ public class MainTests : KeepsSavedFiles
             MainForm.SetCurrentSource(StringTable.Get(1503819875));
             form.DispatchResult("first");
             form.DispatchResult("second");
-            Assert.Contains("first", form.AppPaths.GetBodyText());
-            Assert.Contains("second", form.AppPaths.GetBodyText());
+            Assert.Contains("first", form.OcrEditor.GetBodyText());
+            Assert.Contains("second", form.OcrEditor.GetBodyText());
 
             config.Set.IsCover = true;
             UserDataStore.ApplyOnUiThread(config);
             MainForm.SetCurrentSource(StringTable.Get(1503819890));
             form.DispatchResult("<table><tr><td>cell</td></tr></table>");
-            Assert.DoesNotContain("first", form.AppPaths.GetBodyText());
-            Assert.Contains("cell", form.AppPaths.GetBodyText());
+            Assert.DoesNotContain("first", form.OcrEditor.GetBodyText());
+            Assert.Contains("cell", form.OcrEditor.GetBodyText());
         }
     }
 
