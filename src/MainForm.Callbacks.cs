@@ -320,7 +320,7 @@ public sealed partial class MainForm : CaptionForm
         /// </summary>
         internal void ShowTranslatedDocument()
         {
-            this.mainForm.Notifier.LoadHtmlDocument(this.pendingTask.Body.outerHTML);
+            this.mainForm.TranslationEditor.LoadHtmlDocument(this.pendingTask.Body.outerHTML);
         }
     }
 
@@ -389,7 +389,7 @@ public sealed partial class MainForm : CaptionForm
         /// </summary>
         internal void ShowQuery()
         {
-            this.mainForm.Notifier.SetBodyText(this.queryText);
+            this.mainForm.TranslationEditor.SetBodyText(this.queryText);
         }
     }
 
@@ -675,7 +675,7 @@ public sealed partial class MainForm : CaptionForm
     {
         internal void SaveAndRefresh()
         {
-            this.mainForm.Notifier.SetBodyText(this.resultJson);
+            this.mainForm.TranslationEditor.SetBodyText(this.resultJson);
             this.mainForm.RefreshView();
         }
 

@@ -21,12 +21,12 @@ public sealed partial class MainForm : CaptionForm
 		// The notifier and ApplyFirstOption receive the same string for the new state.
 		if (isActive)
 		{
-			Notifier.ConvertWidth(StringTable.Get(1503797373));
+			TranslationEditor.ConvertWidth(StringTable.Get(1503797373));
 			this.ApplyTransPunctuation(StringTable.Get(1503797373));
 		}
 		else
 		{
-			Notifier.ConvertWidth(StringTable.Get(1503795461));
+			TranslationEditor.ConvertWidth(StringTable.Get(1503795461));
 			this.ApplyTransPunctuation(StringTable.Get(1503795461));
 		}
 	}

@@ -257,7 +257,7 @@ using VelnoVel;
 		{
 			this.IsActive = false;
 			this.OcrEditor.ClearAll();
-			this.Notifier.ClearAll();
+			this.TranslationEditor.ClearAll();
 			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			this.ApplyTranslationInterface(config.Interface.Trans);
 		}
@@ -265,7 +265,7 @@ using VelnoVel;
 		private void OnInterfaceMenuItemClick(object sender, EventArgs e)
 		{
 			ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
-			this.Notifier.SetCaption("翻译界面");
+			this.TranslationEditor.SetCaption("翻译界面");
 			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			// The assignment stores the chosen interface in the config and passes the same value
 			// on to the active profile.
@@ -461,7 +461,7 @@ using VelnoVel;
 
 		private void OnRefreshRequested(object sender, EventArgs e)
 		{
-			this.Notifier.SetCaption("翻译界面");
+			this.TranslationEditor.SetCaption("翻译界面");
 			this.isLocked = true;
 			this.RefreshTranslation();
 		}
@@ -837,7 +837,7 @@ using VelnoVel;
 		private void ResetResultView()
 		{
 			this.contentPanel.Controls.Remove(this.browser);
-			this.contentPanel.Controls.Add(this.Notifier, 2, 1);
+			this.contentPanel.Controls.Add(this.TranslationEditor, 2, 1);
 			for (int i = 0; i < this.leftPanel2.Controls.Count; i++)
 			{
 				this.leftPanel2.Controls[i].Visible = true;
@@ -943,7 +943,7 @@ using VelnoVel;
 		public void ClearWorkspace()
 		{
 			this.OcrEditor.ClearAll();
-			this.Notifier.ClearAll();
+			this.TranslationEditor.ClearAll();
 		}
 
 		private void OpenLog()
@@ -954,12 +954,12 @@ using VelnoVel;
 		private void Rewind()
 		{
 			this.OcrEditor.Unselect();
-			this.Notifier.Unselect();
+			this.TranslationEditor.Unselect();
 		}
 
 		private void RefreshView()
 		{
-			this.Notifier.UpdateWordCount();
+			this.TranslationEditor.UpdateWordCount();
 		}
 
 		/// <summary>
@@ -998,7 +998,7 @@ using VelnoVel;
 
 		public HtmlEditorControl OcrEditor;
 
-		public HtmlEditorControl Notifier;
+		public HtmlEditorControl TranslationEditor;
 
 		public HtmlBrowser browser;
 
@@ -1228,7 +1228,7 @@ using VelnoVel;
 			this.FloatingPanel = new FloatingToolbarForm();
 			this.QuickPopup = new ThumbnailGridForm();
 			this.OcrEditor = new HtmlEditorControl();
-			this.Notifier = new HtmlEditorControl();
+			this.TranslationEditor = new HtmlEditorControl();
 			this.browser = new HtmlBrowser();
 			this.PlaylistManager = new ImagePlaylist();
 			this.MenuButton = new MenuButton();
@@ -1327,7 +1327,7 @@ using VelnoVel;
 			this.HoverPanel.MouseUp += this.StopClick;
 			this.OcrEditor.Name = StringTable.Get(1503792521);
 			this.OcrEditor.Dock = DockStyle.Fill;
-			this.Notifier.Dock = DockStyle.Fill;
+			this.TranslationEditor.Dock = DockStyle.Fill;
 			this.PlaylistManager.Dock = DockStyle.Fill;
 			this.PlaylistManager.MouseDown += this.OnImageBoxMouseDown;
 			this.PlaylistManager.DoubleClick += this.OnImageSaveClick;
@@ -1366,7 +1366,7 @@ using VelnoVel;
 			this.contentPanel.Controls.Add(this.leftPanel, 0, 0);
 			this.contentPanel.Controls.Add(this.OcrEditor, 0, 1);
 			this.contentPanel.Controls.Add(this.PlaylistManager, 1, 1);
-			this.contentPanel.Controls.Add(this.Notifier, 2, 1);
+			this.contentPanel.Controls.Add(this.TranslationEditor, 2, 1);
 			this.contentPanel.Controls.Add(this.leftPanel2, 0, 2);
 			this.contentPanel.Controls.Add(this.rightPanel, 2, 2);
 			// Docking runs from the last control to the first: the title bar (already held), then

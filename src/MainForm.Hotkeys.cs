@@ -763,8 +763,8 @@ public sealed partial class MainForm : CaptionForm
     public void ResetLayout()
     {
 
-        contentPanel.Controls.Remove(Notifier);
-        // Puts the browser in the cell at column 2, row 1, where Notifier was removed.
+        contentPanel.Controls.Remove(TranslationEditor);
+        // Puts the browser in the cell at column 2, row 1, where TranslationEditor was removed.
         contentPanel.Controls.Add(browser, 2, 1);
         for (int i = 0; i < leftPanel2.Controls.Count; i++)
         {
@@ -794,7 +794,7 @@ public sealed partial class MainForm : CaptionForm
         {
             // closePending is set before the notice and the login form run.
             closePending = (true);
-            Notifier.SetBodyText(StringTable.Get(1503789734));
+            TranslationEditor.SetBodyText(StringTable.Get(1503789734));
             ShowLoginForm();
         }
 
@@ -812,7 +812,7 @@ public sealed partial class MainForm : CaptionForm
     public void EndSecondaryView()
     {
 
-        Notifier.StopAction();
+        TranslationEditor.StopAction();
     }
     /// <summary>
     /// Reads the whole file into memory and decodes from a MemoryStream so the file is closed
@@ -901,7 +901,7 @@ public sealed partial class MainForm : CaptionForm
         if (flag)
         {
             OcrEditor.Unselect();
-            Notifier.Unselect();
+            TranslationEditor.Unselect();
             ShowMainWindow();
             IsBusy = (false);
             HoverPanel.Image = IconFactory2.SpeakerIcon(Color.Gray);
@@ -928,7 +928,7 @@ public sealed partial class MainForm : CaptionForm
         }
     }
     /// <summary>
-    /// Same toggle as ToggleFirstView, but it reads Notifier's text and passes Notifier as the view
+    /// Same toggle as ToggleFirstView, but it reads TranslationEditor's text and passes TranslationEditor as the view
     /// being read.
     /// </summary>
     public void ToggleSecondView()
@@ -937,7 +937,7 @@ public sealed partial class MainForm : CaptionForm
         if (flag)
         {
             OcrEditor.Unselect();
-            Notifier.Unselect();
+            TranslationEditor.Unselect();
             ShowMainWindow();
             IsBusy = (false);
             HoverPanel.Image = IconFactory2.SpeakerIcon(Color.Gray);
@@ -952,15 +952,15 @@ public sealed partial class MainForm : CaptionForm
                 IsBusy = (true);
                 HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
                 SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
-                Notifier.FocusEditor();
-                Notifier.Unselect();
+                TranslationEditor.FocusEditor();
+                TranslationEditor.Unselect();
                 bool flag3 = SpeechService.SpeechThread != null;
                 if (flag3)
                 {
                     SpeechService.SpeechThread.Abort();
                 }
                 SpeechService.SetMuted(false);
-                SpeechService.StartSpeakingThread(StripPunctuation(Notifier.GetPlainText()), Notifier, false);
+                SpeechService.StartSpeakingThread(StripPunctuation(TranslationEditor.GetPlainText()), TranslationEditor, false);
             }
         }
     }

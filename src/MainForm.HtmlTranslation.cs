@@ -63,7 +63,7 @@ public sealed partial class MainForm : CaptionForm
 
         if (!flag)
         {
-            Notifier.ReplaceWithText(text);
+            TranslationEditor.ReplaceWithText(text);
         }
         else
         {
@@ -76,11 +76,11 @@ public sealed partial class MainForm : CaptionForm
                 if (isPaused)
                 {
                     isPaused = false;
-                    Notifier.ReplaceWithText(StringTable.ays(1503850955));
+                    TranslationEditor.ReplaceWithText(StringTable.ays(1503850955));
                 }
                 else
                 {
-                    Notifier.ReplaceWithText(text);
+                    TranslationEditor.ReplaceWithText(text);
                 }
             }
             else
