@@ -194,7 +194,7 @@ public sealed partial class MainForm : CaptionForm
     {
         ResultSaver saver = new ResultSaver();
         saver.mainForm = this;
-        saver.resultJson = this.logStore.Transliterate(this.OcrEditor.GetBodyText());
+        saver.resultJson = this.Transliterator.Transliterate(this.OcrEditor.GetBodyText());
         // Invoke blocks until the result is saved and the view refreshed.
         this.Invoke(new ThreadStart(saver.SaveAndRefresh));
     }

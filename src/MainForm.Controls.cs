@@ -1117,7 +1117,7 @@ using VelnoVel;
 		/// <summary>
 		/// Made on first use: its table is read from the resources when a result is saved.
 		/// </summary>
-		private TextTransliterator logStore
+		private TextTransliterator Transliterator
 		{
 			get { return this.transliterator ?? (this.transliterator = new TextTransliterator()); }
 		}
