@@ -673,10 +673,10 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void RefreshClient()
     {
-        bool flag = SharedState.GetActiveProfile().Client != null;
+        bool flag = SharedState.GetActiveProfile().SettingsWindow != null;
         if (flag)
         {
-            SharedState.GetActiveProfile().Client.LoadSettings();
+            SharedState.GetActiveProfile().SettingsWindow.LoadSettings();
         }
     }
 
@@ -1448,7 +1448,7 @@ public sealed partial class FloatingToolbarForm : Form
                             // The new provider goes to the client and the main form before the
                             // config is saved.
                             string text = config5.Interface.Trans = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
-                            SharedState.GetActiveProfile().Client.AppIdBox.SetSelection(text);
+                            SharedState.GetActiveProfile().SettingsWindow.AppIdBox.SetSelection(text);
                             mainForm.ApplyTranslationInterface(text);
                             UserDataStore.ApplyOnUiThread(config5);
                         }

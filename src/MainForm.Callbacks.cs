@@ -297,10 +297,10 @@ public sealed partial class MainForm : CaptionForm
             this.parentState.mainForm.floatButton.Visible = true;
             // This moves the float button to index 1 in the title bar's control order.
             this.parentState.mainForm.TitleBar.Controls.SetChildIndex(this.parentState.mainForm.floatButton, 1);
-            bool hasClient = this.parentState.mainForm.Client != null;
+            bool hasClient = this.parentState.mainForm.SettingsWindow != null;
             if (hasClient)
             {
-                this.parentState.mainForm.Client.UpdateControlStates();
+                this.parentState.mainForm.SettingsWindow.UpdateControlStates();
             }
         }
     }

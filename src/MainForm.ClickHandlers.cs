@@ -311,7 +311,7 @@ public sealed partial class MainForm : CaptionForm
 
 	private void SyncTopMost(object sender, EventArgs e)
 	{
-		// Keeps Client's TopMost equal to this form's.
-		Client.TopMost = TopMost;
+		// Keeps SettingsWindow's TopMost equal to this form's.
+		SettingsWindow.TopMost = TopMost;
 	}
 }

@@ -270,10 +270,10 @@ using VelnoVel;
 			// The assignment stores the chosen interface in the config and passes the same value
 			// on to the active profile.
 			SharedState.GetActiveProfile().ApplyTranslationInterface(config.Interface.Trans = toolStripMenuItem.Text.Replace("✔", string.Empty));
-			bool hasClient = SharedState.GetActiveProfile().Client != null;
+			bool hasClient = SharedState.GetActiveProfile().SettingsWindow != null;
 			if (hasClient)
 			{
-				SharedState.GetActiveProfile().Client.AppIdBox.SetSelection(SharedState.GetActiveProfile().GetTranslationInterface());
+				SharedState.GetActiveProfile().SettingsWindow.AppIdBox.SetSelection(SharedState.GetActiveProfile().GetTranslationInterface());
 			}
 			UserDataStore.ApplyOnUiThread(config);
 			this.RefreshTranslation();
@@ -302,10 +302,10 @@ using VelnoVel;
 			if (hasFormat)
 			{
 				config.Set.OCRFormat = ((ToolStripMenuItem)sender).Text.Replace("✔", string.Empty);
-				bool hasClient = this.Client != null;
+				bool hasClient = this.SettingsWindow != null;
 				if (hasClient)
 				{
-					this.Client.OCRFormat.SetSelection(config.Set.OCRFormat);
+					this.SettingsWindow.OCRFormat.SetSelection(config.Set.OCRFormat);
 				}
 			}
 			UserDataStore.ApplyOnUiThread(config);
@@ -318,10 +318,10 @@ using VelnoVel;
 			if (hasFormat)
 			{
 				config.Set.OCRFormat = ((ToolStripMenuItem)sender).Text.Replace("✔", string.Empty);
-				bool hasClient = this.Client != null;
+				bool hasClient = this.SettingsWindow != null;
 				if (hasClient)
 				{
-					this.Client.OCRFormat.SetSelection(config.Set.OCRFormat);
+					this.SettingsWindow.OCRFormat.SetSelection(config.Set.OCRFormat);
 				}
 			}
 			UserDataStore.ApplyOnUiThread(config);
@@ -921,14 +921,14 @@ using VelnoVel;
 		/// </summary>
 		private void ShowSettings(object sender, EventArgs e)
 		{
-			if (this.Client == null || this.Client.IsDisposed)
+			if (this.SettingsWindow == null || this.SettingsWindow.IsDisposed)
 			{
-				this.Client = new SettingsForm();
-				ThumbnailGridForm.SharedSettings = this.Client;
-				this.Client.Shown += this.SyncTopMost;
+				this.SettingsWindow = new SettingsForm();
+				ThumbnailGridForm.SharedSettings = this.SettingsWindow;
+				this.SettingsWindow.Shown += this.SyncTopMost;
 			}
-			this.Client.Show();
-			this.Client.Activate();
+			this.SettingsWindow.Show();
+			this.SettingsWindow.Activate();
 		}
 
 		/// <summary>
@@ -1004,7 +1004,7 @@ using VelnoVel;
 
 		public ScreenCatcher Player;
 
-		public SettingsForm Client;
+		public SettingsForm SettingsWindow;
 
 		public FloatingToolbarForm FloatingPanel;
 

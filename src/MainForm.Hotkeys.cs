@@ -1118,7 +1118,7 @@ public sealed partial class MainForm : CaptionForm
             List<string> listCard = new List<string>(SharedState.GetColumnItems());
             listCard.Add(StringTable.Get(1503796221));
             SharedState.SetColumnItems(listCard.ToArray());
-            SharedState.GetActiveProfile()?.Client?.ApplySizes();
+            SharedState.GetActiveProfile()?.SettingsWindow?.ApplySizes();
             // MathApi is only assigned on this path, so with a zero balance it keeps whatever
             // value it had before.
             ApiKeys.MathApi = (ins.MathApi);

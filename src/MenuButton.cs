@@ -197,9 +197,9 @@ public class MenuButton : DSkinButton
 
     private void OnClickbtn()
     {
-        if (SharedState.GetActiveProfile().Client != null)
+        if (SharedState.GetActiveProfile().SettingsWindow != null)
         {
-            SharedState.GetActiveProfile().Client.LoadSettings();
+            SharedState.GetActiveProfile().SettingsWindow.LoadSettings();
         }
     }
 

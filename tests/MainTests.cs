@@ -208,7 +208,7 @@ public class MainTests : KeepsSavedFiles
         using (MainForm form = Start())
         {
             Field<MenuButton>(form, "SettingsButton").PerformClick();
-            Assert.True(form.Client.Visible);
+            Assert.True(form.SettingsWindow.Visible);
 
             Call(form, "OpenAccountForm", form, EventArgs.Empty);
             Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is LoginForm3 || f is AccountForm);
