@@ -165,14 +165,14 @@ public sealed partial class MainForm : CaptionForm
     {
         // This is the same replace-the-previous rule as the floating notice, using SetIsStopping
         // instead.
-        bool hasPanel = this.floatingPanel != null;
+        bool hasPanel = this.animationForm != null;
         if (hasPanel)
         {
-            this.floatingPanel.SetIsStopping(true);
+            this.animationForm.SetIsStopping(true);
         }
-        this.floatingPanel = new AnimatedImageForm();
-        this.floatingPanel.TopMost = true;
-        this.floatingPanel.Show();
+        this.animationForm = new AnimatedImageForm();
+        this.animationForm.TopMost = true;
+        this.animationForm.Show();
     }
 
     private void ShowLoadingState()

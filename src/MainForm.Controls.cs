@@ -796,9 +796,9 @@ using VelnoVel;
 			{
 				this.noticeForm.StopAnimation(true);
 			}
-			if (this.floatingPanel != null)
+			if (this.animationForm != null)
 			{
-				this.floatingPanel.SetIsStopping(true);
+				this.animationForm.SetIsStopping(true);
 			}
 			this.isBusy = false;
 			if (showResult)
@@ -1010,7 +1010,7 @@ using VelnoVel;
 
 		public ThumbnailGridForm QuickPopup;
 
-		private AnimatedImageForm floatingPanel;
+		private AnimatedImageForm animationForm;
 
 		private SpinnerForm noticeForm;
 

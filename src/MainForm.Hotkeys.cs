@@ -361,10 +361,10 @@ public sealed partial class MainForm : CaptionForm
         {
             noticeForm.StopAnimation(true);
         }
-        bool flag3 = floatingPanel != null;
+        bool flag3 = animationForm != null;
         if (flag3)
         {
-            floatingPanel.SetIsStopping(true);
+            animationForm.SetIsStopping(true);
         }
         isEnabled = (true);
         OcrEditor.SetBodyText(StringTable.Get(1503790514));
