@@ -55,7 +55,7 @@ public sealed partial class MainForm : CaptionForm
 
         // Original lines are split before translation, and the result is trimmed and split the
         // same way, so the two counts can be compared line for line.
-        string[] strShuZu = text.Trim().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+        string[] sourceLines = text.Trim().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 
         text = RunTranslation(text.Trim(), out bool flag);
 
@@ -69,7 +69,7 @@ public sealed partial class MainForm : CaptionForm
         {
             // A count mismatch means translated lines cannot be paired with their cells and
             // paragraphs, so the translated text is only shown and the document is left unchanged.
-            if (strShuZu.Length != zzzzzzzz.Length)
+            if (sourceLines.Length != zzzzzzzz.Length)
             {
                 // A set pause flag is cleared here and a fixed message is shown instead of the
                 // translation.
