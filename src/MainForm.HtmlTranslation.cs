@@ -59,7 +59,7 @@ public sealed partial class MainForm : CaptionForm
 
         text = RunTranslation(text.Trim(), out bool flag);
 
-        string[] zzzzzzzz = text.Trim().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
+        string[] translatedLines = text.Trim().Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 
         if (!flag)
         {
@@ -69,7 +69,7 @@ public sealed partial class MainForm : CaptionForm
         {
             // A count mismatch means translated lines cannot be paired with their cells and
             // paragraphs, so the translated text is only shown and the document is left unchanged.
-            if (sourceLines.Length != zzzzzzzz.Length)
+            if (sourceLines.Length != translatedLines.Length)
             {
                 // A set pause flag is cleared here and a fixed message is shown instead of the
                 // translation.
@@ -87,9 +87,9 @@ public sealed partial class MainForm : CaptionForm
             {
 
                 Queue<string> str = new Queue<string>();
-                for (int i = 0; i < zzzzzzzz.Length; i++)
+                for (int i = 0; i < translatedLines.Length; i++)
                 {
-                    str.Enqueue(zzzzzzzz[i]);
+                    str.Enqueue(translatedLines[i]);
                 }
 
                 // This pass must visit cells in the same order and with the same filter as the
