@@ -30,14 +30,14 @@ public sealed partial class MainForm : CaptionForm
                     if (YCell != null)
                     {
                         ///获取文本
-                        string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
+                        string cellText = ((mshtml.IHTMLElement)YCell).innerText;
                         // Cells skipped here must also be skipped in the write-back pass, since
                         // every kept cell consumes exactly one translated line.
-                        if (MatchesPattern(YSTR) || YSTR == null || YSTR == "" || YSTR.Trim() == "")
+                        if (MatchesPattern(cellText) || cellText == null || cellText == "" || cellText.Trim() == "")
                         {
                             continue;
                         }
-                        text += YSTR + StringTable.ays(1503817065);
+                        text += cellText + StringTable.ays(1503817065);
                     }
                 }
             }
@@ -107,8 +107,8 @@ public sealed partial class MainForm : CaptionForm
                             if (YCell != null)
                             {
                                 ///获取文本
-                                string YSTR = ((mshtml.IHTMLElement)YCell).innerText;
-                                if (!MatchesPattern(YSTR) && YSTR != null && YSTR.Trim() != "")
+                                string cellText = ((mshtml.IHTMLElement)YCell).innerText;
+                                if (!MatchesPattern(cellText) && cellText != null && cellText.Trim() != "")
                                 {
                                     ((mshtml.IHTMLElement)YCell).innerText = str.Dequeue();
                                 }
