@@ -46,10 +46,10 @@ public sealed partial class MainForm : CaptionForm
         mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503850995));
         for (int i = 0; i < all.length; i++)
         {
-            string HtmlParagraph = ((mshtml.IHTMLElement)all.item(i, Type.Missing)).innerText;
-            if (HtmlParagraph != null && HtmlParagraph.Trim() != "" && !MatchesPattern(HtmlParagraph))
+            string paragraphText = ((mshtml.IHTMLElement)all.item(i, Type.Missing)).innerText;
+            if (paragraphText != null && paragraphText.Trim() != "" && !MatchesPattern(paragraphText))
             {
-                text += HtmlParagraph + StringTable.ays(1503817065);
+                text += paragraphText + StringTable.ays(1503817065);
             }
         }
 
@@ -121,8 +121,8 @@ public sealed partial class MainForm : CaptionForm
 
                 for (int i = 0; i < all2.length; i++)
                 {
-                    string HtmlParagraph = ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText;
-                    if (!MatchesPattern(HtmlParagraph) && HtmlParagraph != null && HtmlParagraph.Trim() != "")
+                    string paragraphText = ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText;
+                    if (!MatchesPattern(paragraphText) && paragraphText != null && paragraphText.Trim() != "")
                     {
                         ((mshtml.IHTMLElement)all2.item(i, Type.Missing)).innerText = str.Dequeue();
                     }
