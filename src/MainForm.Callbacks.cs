@@ -307,7 +307,7 @@ public sealed partial class MainForm : CaptionForm
 
     private sealed class ProgressContext
     {
-        public IHtmlDocument pendingTask;
+        public IHtmlDocument document;
 
         public MainForm mainForm;
 
@@ -320,7 +320,7 @@ public sealed partial class MainForm : CaptionForm
         /// </summary>
         internal void ShowTranslatedDocument()
         {
-            this.mainForm.TranslationEditor.LoadHtmlDocument(this.pendingTask.Body.outerHTML);
+            this.mainForm.TranslationEditor.LoadHtmlDocument(this.document.Body.outerHTML);
         }
     }
 

@@ -10,11 +10,11 @@ public sealed partial class MainForm : CaptionForm
     {
         ProgressContext context = new ProgressContext();
         context.mainForm = this;
-        context.pendingTask = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
-        context.pendingTask.Write(new object[] { OcrEditor.GetBodyHtml() });
+        context.document = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
+        context.document.Write(new object[] { OcrEditor.GetBodyHtml() });
 
         string text = "";
-        mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503794059));
+        mshtml.IHTMLElementCollection allTables = (mshtml.IHTMLElementCollection)context.document.All.tags(StringTable.ays(1503794059));
         for (int t = 0; t < allTables.length; t++)
         {
             object table = allTables.item(t, Type.Missing);
@@ -43,7 +43,7 @@ public sealed partial class MainForm : CaptionForm
             }
         }
 
-        mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503850995));
+        mshtml.IHTMLElementCollection all = (mshtml.IHTMLElementCollection)context.document.All.tags(StringTable.ays(1503850995));
         for (int i = 0; i < all.length; i++)
         {
             string paragraphText = ((mshtml.IHTMLElement)all.item(i, Type.Missing)).innerText;
@@ -117,7 +117,7 @@ public sealed partial class MainForm : CaptionForm
                     }
                 }
 
-                mshtml.IHTMLElementCollection all2 = (mshtml.IHTMLElementCollection)context.pendingTask.All.tags(StringTable.ays(1503850995));
+                mshtml.IHTMLElementCollection all2 = (mshtml.IHTMLElementCollection)context.document.All.tags(StringTable.ays(1503850995));
 
                 for (int i = 0; i < all2.length; i++)
                 {
