@@ -305,13 +305,13 @@ public sealed partial class MainForm : CaptionForm
         }
     }
 
-    private sealed class ProgressContext
+    private sealed class HtmlTranslationContext
     {
         public IHtmlDocument document;
 
         public MainForm mainForm;
 
-        public ProgressContext()
+        public HtmlTranslationContext()
         {
         }
 

@@ -8,7 +8,7 @@ public sealed partial class MainForm : CaptionForm
 {
     void TranslateHtmlContent()
     {
-        ProgressContext context = new ProgressContext();
+        HtmlTranslationContext context = new HtmlTranslationContext();
         context.mainForm = this;
         context.document = (IHtmlDocument)(DocumentHandle)Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(StringTable.ays(1503794000))));
         context.document.Write(new object[] { OcrEditor.GetBodyHtml() });
