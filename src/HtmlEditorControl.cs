@@ -46,7 +46,7 @@ public sealed partial class HtmlEditorControl : UserControl
     private string documentUrl;
     private bool option;
     private IHTMLTxtRange searchRange;
-    public FindReplaceDialog notifier;
+    public FindReplaceDialog findReplaceDialog;
     private DocumentWatcher documentWatcher;
     private SaveFileDialog saveFileDialog;
     private string caption;
@@ -140,8 +140,8 @@ public sealed partial class HtmlEditorControl : UserControl
         // The browser accepts only a COM-visible object for scripting; the class-level ComVisible
         // attribute is what allows this assignment.
         browser.ObjectForScripting = this;
-        notifier = new FindReplaceDialog(this);
-        notifier.Text = string.Concat(GetCaption(), StringTable.Get(1503800748));
+        findReplaceDialog = new FindReplaceDialog(this);
+        findReplaceDialog.Text = string.Concat(GetCaption(), StringTable.Get(1503800748));
         ILabelHolder styleSheet = htmlDocument.CreateStyleSheet(string.Empty, 0);
         styleSheet.Label = defaultTitle;
     }
@@ -757,7 +757,7 @@ public sealed partial class HtmlEditorControl : UserControl
         bool flag = text == string.Empty;
         if (flag)
         {
-            notifier.SetStatus(StringTable.Get(1503865786));
+            findReplaceDialog.SetStatus(StringTable.Get(1503865786));
         }
         else
         {
@@ -783,7 +783,7 @@ public sealed partial class HtmlEditorControl : UserControl
             }
             else
             {
-                notifier.SetStatus(StringTable.Get(1503865749));
+                findReplaceDialog.SetStatus(StringTable.Get(1503865749));
             }
         }
     }
@@ -797,7 +797,7 @@ public sealed partial class HtmlEditorControl : UserControl
         bool flag = strFind == string.Empty;
         if (flag)
         {
-            notifier.SetStatus(StringTable.Get(1503865786));
+            findReplaceDialog.SetStatus(StringTable.Get(1503865786));
         }
         else
         {
@@ -819,7 +819,7 @@ public sealed partial class HtmlEditorControl : UserControl
                 // and the loop ends. A paste that fails is skipped and not counted.
                 range.collapse(false);
             }
-            notifier.SetStatus(StringTable.Get(1503865818) + count.ToString() + StringTable.Get(1503865895));
+            findReplaceDialog.SetStatus(StringTable.Get(1503865818) + count.ToString() + StringTable.Get(1503865895));
         }
     }
 
@@ -844,7 +844,7 @@ public sealed partial class HtmlEditorControl : UserControl
         bool flag2 = strFind == string.Empty;
         if (flag2)
         {
-            notifier.SetStatus(StringTable.Get(1503865786));
+            findReplaceDialog.SetStatus(StringTable.Get(1503865786));
         }
         else
         {
@@ -867,7 +867,7 @@ public sealed partial class HtmlEditorControl : UserControl
             }
             else
             {
-                notifier.SetStatus(StringTable.Get(1503865904));
+                findReplaceDialog.SetStatus(StringTable.Get(1503865904));
             }
         }
     }
@@ -1207,12 +1207,12 @@ public sealed partial class HtmlEditorControl : UserControl
 
     public void ShowFindDialog()
     {
-        bool flag = !notifier.Visible;
+        bool flag = !findReplaceDialog.Visible;
         if (flag)
         {
-            notifier.Text = GetCaption() + StringTable.Get(1503866405);
-            notifier.Location = this.PointToScreen(new Point((this.Width - notifier.Width) / 2, (this.Height - notifier.Height) / 2));
-            notifier.Show(this);
+            findReplaceDialog.Text = GetCaption() + StringTable.Get(1503866405);
+            findReplaceDialog.Location = this.PointToScreen(new Point((this.Width - findReplaceDialog.Width) / 2, (this.Height - findReplaceDialog.Height) / 2));
+            findReplaceDialog.Show(this);
         }
     }
 

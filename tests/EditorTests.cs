@@ -56,7 +56,7 @@ public class EditorTests : KeepsSavedFiles
             HtmlEditorControl editor = form.OcrEditor;
             editor.SetBodyText("a cat, a Cat and a cat");
             editor.ShowFindDialog();
-            FindReplaceDialog dialog = editor.notifier;
+            FindReplaceDialog dialog = editor.findReplaceDialog;
             Assert.True(dialog.Visible);
 
             Press(dialog, "findButton", "cat", "");
