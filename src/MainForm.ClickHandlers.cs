@@ -18,7 +18,7 @@ public sealed partial class MainForm : CaptionForm
 		FirstToggle.IsActive = !FirstToggle.IsActive;
 		FirstToggle.Image = IconFactory2.LabelSymbolIcon(accentColor, FirstToggle.IsActive);
 		bool isActive = FirstToggle.IsActive;
-		// The notifier and ApplyFirstOption receive the same string for the new state.
+		// The translation editor and ApplyTransPunctuation receive the same string for the new state.
 		if (isActive)
 		{
 			TranslationEditor.ConvertWidth(StringTable.Get(1503797373));
