@@ -7,7 +7,7 @@ public static partial class AccountSession
     /// </summary>
     private static void RefreshUserView()
     {
-        SharedState.GetActiveProfile().RefreshAccountInfo();
+        SharedState.GetMainForm().RefreshAccountInfo();
     }
 
     /// <summary>

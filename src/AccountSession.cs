@@ -79,9 +79,9 @@ public static partial class AccountSession
         _lastNotifyTime = DateTime.Now;
         try
         {
-            if (SharedState.GetActiveProfile() != null && !SharedState.GetActiveProfile().IsDisposed && SharedState.GetActiveProfile().IsHandleCreated)
+            if (SharedState.GetMainForm() != null && !SharedState.GetMainForm().IsDisposed && SharedState.GetMainForm().IsHandleCreated)
             {
-                SharedState.GetActiveProfile().BeginInvoke(new Action(RefreshUserView));
+                SharedState.GetMainForm().BeginInvoke(new Action(RefreshUserView));
             }
         }
         catch
@@ -192,9 +192,9 @@ public static partial class AccountSession
             if (response.GetMode() == 403)
             {
                 SignOut();
-                if (SharedState.GetActiveProfile() != null && !SharedState.GetActiveProfile().IsDisposed)
+                if (SharedState.GetMainForm() != null && !SharedState.GetMainForm().IsDisposed)
                 {
-                    SharedState.GetActiveProfile().BeginInvoke(new Action(() => NotifySessionRevoked(response)));
+                    SharedState.GetMainForm().BeginInvoke(new Action(() => NotifySessionRevoked(response)));
                 }
                 return;
             }

@@ -74,7 +74,7 @@ public sealed partial class ActionBar : DSkin.DirectUI.DuiBaseControl
 		}
 		set
 		{
-			SharedState.GetActiveProfile().Invoke(new Action(new TextUpdateContext { Owner = this, NewText = value
+			SharedState.GetMainForm().Invoke(new Action(new TextUpdateContext { Owner = this, NewText = value
 			}.ApplyText));
 		}
 	}

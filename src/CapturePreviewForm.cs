@@ -435,7 +435,7 @@ public sealed partial class CapturePreviewForm : DSkinForm {
 	}
 	
 	private void EndScan() {
-		SharedState.GetActiveProfile().Invoke(new ThreadStart(OnScanFinished));
+		SharedState.GetMainForm().Invoke(new ThreadStart(OnScanFinished));
 	}
 
 	private void OnFormLoad(object l, EventArgs m) {

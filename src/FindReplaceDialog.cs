@@ -263,7 +263,7 @@ public sealed class FindReplaceDialog : CaptionForm
     /// </summary>
     private void CloseButton_MouseDown(object sender, MouseEventArgs e)
     {
-        SharedState.GetActiveProfile().ApplySettings2();
+        SharedState.GetMainForm().ApplySettings2();
         Hide();
     }
 }

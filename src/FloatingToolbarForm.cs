@@ -364,7 +364,7 @@ public sealed partial class FloatingToolbarForm : Form
             bool flag2 = e.Button == MouseButtons.Left;
             if (flag2)
             {
-                SharedState.GetActiveProfile().RestoreMainWindow();
+                SharedState.GetMainForm().RestoreMainWindow();
             }
         }
     }
@@ -673,10 +673,10 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void RefreshClient()
     {
-        bool flag = SharedState.GetActiveProfile().SettingsWindow != null;
+        bool flag = SharedState.GetMainForm().SettingsWindow != null;
         if (flag)
         {
-            SharedState.GetActiveProfile().SettingsWindow.LoadSettings();
+            SharedState.GetMainForm().SettingsWindow.LoadSettings();
         }
     }
 
@@ -692,7 +692,7 @@ public sealed partial class FloatingToolbarForm : Form
         string text = toolStripMenuItem.Text;
         if (text == StringTable.ays(1503795708))
         {
-            SharedState.GetActiveProfile().ClearWorkspace();
+            SharedState.GetMainForm().ClearWorkspace();
         }
         else if (text == StringTable.ays(1503885539))
         {
@@ -756,7 +756,7 @@ public sealed partial class FloatingToolbarForm : Form
         }
         else if (text == StringTable.ays(1503885634))
         {
-            SharedState.GetActiveProfile().ExitApplication(false);
+            SharedState.GetMainForm().ExitApplication(false);
         }
         ToolStripMenuItem guideItem = columnGuideItem;
         // Both guide subitems get their plain labels back after any settings click.
@@ -827,8 +827,8 @@ public sealed partial class FloatingToolbarForm : Form
 
     private void FloatingToolbarForm_FormClosed(object sender, FormClosedEventArgs e)
     {
-        // Clears the profile's reference, so it no longer points at this closed form.
-        SharedState.GetActiveProfile().FloatingPanel = null;
+        // Clears the main window's reference, so it no longer points at this closed form.
+        SharedState.GetMainForm().FloatingPanel = null;
     }
 
     protected override void Dispose(bool disposing)
@@ -1444,11 +1444,11 @@ public sealed partial class FloatingToolbarForm : Form
                             RemoveMenuSuffixes(translateMenu);
                             UpdateMenuItemText(toolStripMenuItem.Text, translateMenu);
                             ConfigModels.AppConfiguration config5 = UserDataStore.LoadOrCreateConfig();
-                            MainForm mainForm = SharedState.GetActiveProfile();
+                            MainForm mainForm = SharedState.GetMainForm();
                             // The new provider goes to the client and the main form before the
                             // config is saved.
                             string text = config5.Interface.Trans = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
-                            SharedState.GetActiveProfile().SettingsWindow.AppIdBox.SetSelection(text);
+                            SharedState.GetMainForm().SettingsWindow.AppIdBox.SetSelection(text);
                             mainForm.ApplyTranslationInterface(text);
                             UserDataStore.ApplyOnUiThread(config5);
                         }

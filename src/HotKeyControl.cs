@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 /// <summary>
 /// Shortcut entry box. It shows the typed combination, registers it as a global hotkey under
-/// keyCode on the active profile's window, and shows whether that worked through the status icon.
+/// keyCode on the main window, and shows whether that worked through the status icon.
 /// </summary>
 public sealed class HotKeyControl : UserControl
 {
@@ -56,7 +56,7 @@ public sealed class HotKeyControl : UserControl
                 // combination replaces it instead of both staying active.
                 try
                 {
-                    HotKeyHelper2.UnregisterHotKey(SharedState.GetActiveProfile().Handle, keyCode);
+                    HotKeyHelper2.UnregisterHotKey(SharedState.GetMainForm().Handle, keyCode);
                 }
                 catch (DllNotFoundException)
                 {
@@ -67,7 +67,7 @@ public sealed class HotKeyControl : UserControl
                 MessageFlags modifiers;
                 Keys keys;
                 HotKeyHelper2.ParseHotKey(keyTextBox.GetLastKeyText(), out modifiers, out keys);
-                if (!NativeHotkeys.Register(SharedState.GetActiveProfile().Handle, keyCode, modifiers, keys))
+                if (!NativeHotkeys.Register(SharedState.GetMainForm().Handle, keyCode, modifiers, keys))
                 {
                     statusPictureBox.Image = IconFactory2.StatusIcon(false);
                 }
@@ -88,7 +88,7 @@ public sealed class HotKeyControl : UserControl
             keyTextBox.SetLastKeyText(keyTextBox.Text = StringTable.ays(1503790483));
             try
             {
-                HotKeyHelper2.UnregisterHotKey(SharedState.GetActiveProfile().Handle, keyCode);
+                HotKeyHelper2.UnregisterHotKey(SharedState.GetMainForm().Handle, keyCode);
             }
             catch (DllNotFoundException)
             {

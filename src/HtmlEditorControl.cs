@@ -935,11 +935,11 @@ public sealed partial class HtmlEditorControl : UserControl
         bool flag4 = this.Name == StringTable.Get(1503792521);
         if (flag4)
         {
-            SharedState.GetActiveProfile().SetStatusText(text);
+            SharedState.GetMainForm().SetStatusText(text);
         }
         else
         {
-            SharedState.GetActiveProfile().SetInfoText(text);
+            SharedState.GetMainForm().SetInfoText(text);
         }
     }
 
@@ -2919,9 +2919,9 @@ public sealed partial class HtmlEditorControl : UserControl
         {
             // The flag and icons are set before the work item is queued; reading then runs on a
             // thread-pool thread.
-            SharedState.GetActiveProfile().IsBusy = true;
-            SharedState.GetActiveProfile().HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
-            SharedState.GetActiveProfile().SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
+            SharedState.GetMainForm().IsBusy = true;
+            SharedState.GetMainForm().HoverPanel.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
+            SharedState.GetMainForm().SecondaryIndicator.Image = IconFactory2.SpeakerIcon(Color.DodgerBlue);
             ThreadPool.QueueUserWorkItem(new WaitCallback(context.ReadAloud));
         }
     }
@@ -2938,7 +2938,7 @@ public sealed partial class HtmlEditorControl : UserControl
 
     private void OnStopReadingClick(object sender, EventArgs e)
     {
-        SharedState.GetActiveProfile().StopReading();
+        SharedState.GetMainForm().StopReading();
     }
 
     /// <summary>
@@ -2946,7 +2946,7 @@ public sealed partial class HtmlEditorControl : UserControl
     /// </summary>
     public void StopAction()
     {
-        SharedState.GetActiveProfile().StopReading();
+        SharedState.GetMainForm().StopReading();
     }
 
     private void OnCopyCleanTextClick(object sender, EventArgs e)

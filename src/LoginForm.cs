@@ -122,7 +122,7 @@ public sealed partial class LoginForm : CaptionForm
     public void HandleLoginResult(string result)
     {
         ApplySessionData(result);
-        SharedState.GetActiveProfile().Invoke(new Action(FinishLogin));
+        SharedState.GetMainForm().Invoke(new Action(FinishLogin));
     }
 
     public static void ApplyApiKeys(string l)
@@ -313,7 +313,7 @@ public sealed partial class LoginForm : CaptionForm
             settings.Interface.MathOCR = (StringTable.ays(1503796221));
             UserDataStore.ApplyOnUiThread(settings);
         }
-        SharedState.GetActiveProfile().Invoke(ActionCache.RefreshAction ?? (ActionCache.RefreshAction = new Action(ActionCache.Instance.gij)));
+        SharedState.GetMainForm().Invoke(ActionCache.RefreshAction ?? (ActionCache.RefreshAction = new Action(ActionCache.Instance.gij)));
         bool flag = settings.Set.DoubleTray == StringTable.ays(1503795606);
         if (flag)
         {
@@ -382,15 +382,15 @@ public sealed partial class LoginForm : CaptionForm
         ApiKeys.jcu = loginModel.PcNum;
         ApiKeys.UploadDate = loginModel.uploaddate;
         ApiKeys.jei = loginModel.list_baidu;
-        SharedState.GetActiveProfile().statusLabel2.Text = ApiKeys.UserName;
-        SharedState.GetActiveProfile().floatButton.Visible = true;
+        SharedState.GetMainForm().statusLabel2.Text = ApiKeys.UserName;
+        SharedState.GetMainForm().floatButton.Visible = true;
     }
 
     public static void RefreshSession()
     {
         LoadSavedProfile();
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
-        SharedState.GetActiveProfile().Invoke(ActionCache.ReloadAction ?? (ActionCache.ReloadAction = new Action(ActionCache.Instance.gik)));
+        SharedState.GetMainForm().Invoke(ActionCache.ReloadAction ?? (ActionCache.ReloadAction = new Action(ActionCache.Instance.gik)));
         bool flag = config.Set.DoubleTray == StringTable.ays(1503795606);
         if (flag)
         {
@@ -599,12 +599,12 @@ public sealed partial class LoginForm : CaptionForm
                 }
                 else
                 {
-                    SharedState.GetActiveProfile().Invoke(new ThreadStart(context.gip));
+                    SharedState.GetMainForm().Invoke(new ThreadStart(context.gip));
                 }
             }
             else
             {
-                SharedState.GetActiveProfile().Invoke(new ThreadStart(ResetLoginButton));
+                SharedState.GetMainForm().Invoke(new ThreadStart(ResetLoginButton));
             }
         }
         catch (Exception ex)
@@ -622,7 +622,7 @@ public sealed partial class LoginForm : CaptionForm
 
     private void FinishLogin()
     {
-        SharedState.GetActiveProfile().RefreshAccountInfo();
+        SharedState.GetMainForm().RefreshAccountInfo();
         Close();
     }
 
@@ -646,13 +646,13 @@ public sealed partial class LoginForm : CaptionForm
         // On the main window's thread once a sign-in has been applied.
         internal void gij()
         {
-            SharedState.GetActiveProfile().RefreshAccountInfo();
+            SharedState.GetMainForm().RefreshAccountInfo();
         }
 
         // On the main window's thread once the saved profile has been applied.
         internal void gik()
         {
-            SharedState.GetActiveProfile().RefreshAccountInfo();
+            SharedState.GetMainForm().RefreshAccountInfo();
         }
     }
 

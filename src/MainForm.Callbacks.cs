@@ -62,7 +62,7 @@ public sealed partial class MainForm : CaptionForm
     private void ReloadAfterDelay()
     {
         Thread.Sleep(800);
-        SharedState.GetActiveProfile().Invoke(new ThreadStart(this.RefreshResult));
+        SharedState.GetMainForm().Invoke(new ThreadStart(this.RefreshResult));
     }
 
     private void RefreshResult()
@@ -255,8 +255,8 @@ public sealed partial class MainForm : CaptionForm
         /// </summary>
         internal void ShowBatchProgress()
         {
-            SharedState.GetActiveProfile().RestoreMainWindow();
-            SharedState.GetActiveProfile().ShowBusyState();
+            SharedState.GetMainForm().RestoreMainWindow();
+            SharedState.GetMainForm().ShowBusyState();
         }
     }
 
@@ -851,7 +851,7 @@ public sealed partial class MainForm : CaptionForm
                     bool success = Convert.ToBoolean(response.success);
                     if (success)
                     {
-                        SharedState.GetActiveProfile().Invoke(new ThreadStart(display.ShowLoginSuccess));
+                        SharedState.GetMainForm().Invoke(new ThreadStart(display.ShowLoginSuccess));
                     }
                     else
                     {

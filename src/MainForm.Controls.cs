@@ -268,12 +268,12 @@ using VelnoVel;
 			this.TranslationEditor.SetCaption("翻译界面");
 			ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
 			// The assignment stores the chosen interface in the config and passes the same value
-			// on to the active profile.
-			SharedState.GetActiveProfile().ApplyTranslationInterface(config.Interface.Trans = toolStripMenuItem.Text.Replace("✔", string.Empty));
-			bool hasClient = SharedState.GetActiveProfile().SettingsWindow != null;
+			// on to the main window.
+			SharedState.GetMainForm().ApplyTranslationInterface(config.Interface.Trans = toolStripMenuItem.Text.Replace("✔", string.Empty));
+			bool hasClient = SharedState.GetMainForm().SettingsWindow != null;
 			if (hasClient)
 			{
-				SharedState.GetActiveProfile().SettingsWindow.AppIdBox.SetSelection(SharedState.GetActiveProfile().GetTranslationInterface());
+				SharedState.GetMainForm().SettingsWindow.AppIdBox.SetSelection(SharedState.GetMainForm().GetTranslationInterface());
 			}
 			UserDataStore.ApplyOnUiThread(config);
 			this.RefreshTranslation();
@@ -340,7 +340,7 @@ using VelnoVel;
 				{
 					this.popupWindow = new OcrBatchForm();
 					this.TrimMemory();
-					this.popupWindow.Show(SharedState.GetActiveProfile());
+					this.popupWindow.Show(SharedState.GetMainForm());
 					this.popupWindow.Shown += this.BringPopupToFront;
 					this.popupWindow.Closing += this.OnPopupClosing;
 				}

@@ -111,7 +111,7 @@ public sealed partial class MainForm : CaptionForm
         }
         else if (text == StringTable.Get(1503790322))
         {
-            SharedState.GetActiveProfile().Logger.Info(StringTable.Get(1503790462));
+            SharedState.GetMainForm().Logger.Info(StringTable.Get(1503790462));
         }
         else if (text == StringTable.Get(1503790285))
         {
@@ -253,44 +253,44 @@ public sealed partial class MainForm : CaptionForm
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819875));
         // The same entry goes to both the active tool and LastFileName. UpdateCrossMode runs after
         // both are set.
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
-        SharedState.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetMainForm().UpdateCrossMode();
     }
 
     public void SetModeCatch()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819841));
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819841));
-        SharedState.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819841));
+        SharedState.GetMainForm().UpdateCrossMode();
 
     }
 
     public void SetModeIdle()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503790403));
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
-        SharedState.GetActiveProfile().HideAndStop();
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetMainForm().HideAndStop();
 
     }
 
     public void ShowSearchPage()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503818225));
-        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503820882));
+        SharedState.GetMainForm().BeginRecognition(StringTable.Get(1503820882));
     }
 
     public void SetModePaused()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819890));
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819890));
-        SharedState.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819890));
+        SharedState.GetMainForm().UpdateCrossMode();
     }
 
     public void SetModeSuspended()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819856));
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819856));
-        SharedState.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819856));
+        SharedState.GetMainForm().UpdateCrossMode();
         // Only this mode sets isMathInput.
         isMathInput = (true);
     }
@@ -298,31 +298,31 @@ public sealed partial class MainForm : CaptionForm
     public void SetModeVerify()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819951));
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819951));
-        SharedState.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819951));
+        SharedState.GetMainForm().UpdateCrossMode();
     }
 
 
 
     public void ResumeMode()
     {
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819875));
         ScreenCatcher.SetActiveTool(StringTable.Get(1503790420));
         // The paused flag is set before UpdateCrossMode so that call sees it.
         ScreenCatcher.SetIsPaused(true);
-        SharedState.GetActiveProfile().UpdateCrossMode();
+        SharedState.GetMainForm().UpdateCrossMode();
     }
     public void ShowSettingsPage()
     {
-        SharedState.GetActiveProfile().Player.LastFileName = (StringTable.Get(1503819875));
+        SharedState.GetMainForm().Player.LastFileName = (StringTable.Get(1503819875));
         ScreenCatcher.SetActiveTool(StringTable.Get(1503790499));
-        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503794335));
+        SharedState.GetMainForm().BeginRecognition(StringTable.Get(1503794335));
     }
     public void ShowMainPage()
     {
 
         ScreenCatcher.SetActiveTarget(StringTable.Get(1503818456));
-        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503796105));
+        SharedState.GetMainForm().BeginRecognition(StringTable.Get(1503796105));
 
 
 
@@ -330,17 +330,17 @@ public sealed partial class MainForm : CaptionForm
     }
     public void ShowPanelByKey()
     {
-        SharedState.GetActiveProfile().ShowOptions();
+        SharedState.GetMainForm().ShowOptions();
     }
     public void ShowOcrTablePage()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503818210));
-        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503796105));
+        SharedState.GetMainForm().BeginRecognition(StringTable.Get(1503796105));
     }
     public void ShowHelpPage()
     {
         ScreenCatcher.SetActiveTool(StringTable.Get(1503819875));
-        SharedState.GetActiveProfile().BeginRecognition(StringTable.Get(1503794306));
+        SharedState.GetMainForm().BeginRecognition(StringTable.Get(1503794306));
     }
     /// <summary>
     /// Clears the tool and the paused flag and resets state before stopping the worker. The null
@@ -521,7 +521,7 @@ public sealed partial class MainForm : CaptionForm
                     bool flag4 = !hasReg;
                     if (flag4)
                     {
-                        SharedState.GetActiveProfile().Logger.Warn(hmPlugin.Text + StringTable.Get(1503790566));
+                        SharedState.GetMainForm().Logger.Warn(hmPlugin.Text + StringTable.Get(1503790566));
                     }
                 }
             }
@@ -1095,7 +1095,7 @@ public sealed partial class MainForm : CaptionForm
         {
             ApiKeys.Balance = StringTable.Get(1503794150);
         }
-        SharedState.GetActiveProfile()?.RefreshAccountInfo();
+        SharedState.GetMainForm()?.RefreshAccountInfo();
         bool flag13 = ShellExtensions.IsNullOrBlank(ApiKeys.UserToken) || ApiKeys.UserToken?.Trim() == string.Empty;
         if (flag13)
         {
@@ -1118,7 +1118,7 @@ public sealed partial class MainForm : CaptionForm
             List<string> listCard = new List<string>(SharedState.GetColumnItems());
             listCard.Add(StringTable.Get(1503796221));
             SharedState.SetColumnItems(listCard.ToArray());
-            SharedState.GetActiveProfile()?.SettingsWindow?.ApplySizes();
+            SharedState.GetMainForm()?.SettingsWindow?.ApplySizes();
             // MathApi is only assigned on this path, so with a zero balance it keeps whatever
             // value it had before.
             ApiKeys.MathApi = (ins.MathApi);

@@ -129,7 +129,7 @@ public sealed partial class MainForm : CaptionForm
                 }
 
                 // This runs only after every matched element has been rewritten.
-                SharedState.GetActiveProfile().Invoke(new ThreadStart(context.ShowTranslatedDocument));
+                SharedState.GetMainForm().Invoke(new ThreadStart(context.ShowTranslatedDocument));
 
             }
         }

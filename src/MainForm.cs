@@ -141,7 +141,7 @@ public sealed partial class MainForm : CaptionForm
         // so the message depends on what AutoUpdater holds at that moment.
         if (!AutoUpdater.IsUpdateAvailable & showWhenLatest)
         {
-            SharedState.GetActiveProfile().Logger.ShowMessage(StringTable.Get(1503796006));
+            SharedState.GetMainForm().Logger.ShowMessage(StringTable.Get(1503796006));
         }
     }
 

@@ -197,9 +197,9 @@ public class MenuButton : DSkinButton
 
     private void OnClickbtn()
     {
-        if (SharedState.GetActiveProfile().SettingsWindow != null)
+        if (SharedState.GetMainForm().SettingsWindow != null)
         {
-            SharedState.GetActiveProfile().SettingsWindow.LoadSettings();
+            SharedState.GetMainForm().SettingsWindow.LoadSettings();
         }
     }
 
@@ -305,55 +305,55 @@ public class MenuButton : DSkinButton
             switch (tmptag)
             {
                 case "全文OCR":
-                    SharedState.GetActiveProfile().SetModeRecord();
+                    SharedState.GetMainForm().SetModeRecord();
                     break;
                 case "速捕图表":
-                    SharedState.GetActiveProfile().SetModePaused();
+                    SharedState.GetMainForm().SetModePaused();
                     break;
                 case "公式OCR":
-                    SharedState.GetActiveProfile().SetModeCatch();
+                    SharedState.GetMainForm().SetModeCatch();
                     break;
                 case "竖排":
-                    SharedState.GetActiveProfile().SetModeSuspended();
+                    SharedState.GetMainForm().SetModeSuspended();
                     break;
                 case "打开本地图片":
-                    SharedState.GetActiveProfile().ShowOcrTablePage();
+                    SharedState.GetMainForm().ShowOcrTablePage();
                     break;
                 case "识图搜索":
-                    SharedState.GetActiveProfile().ShowSearchPage();
+                    SharedState.GetMainForm().ShowSearchPage();
                     break;
                 case "主页":
-                    SharedState.GetActiveProfile().ShowMainPage();
+                    SharedState.GetMainForm().ShowMainPage();
                     break;
                 case "打开图片":
-                    SharedState.GetActiveProfile().OpenImageFile();
+                    SharedState.GetMainForm().OpenImageFile();
                     break;
                 case "流程图":
-                    SharedState.GetActiveProfile().ToggleFirstView();
+                    SharedState.GetMainForm().ToggleFirstView();
                     break;
                 case "白板模式":
-                    SharedState.GetActiveProfile().ToggleSecondView();
+                    SharedState.GetMainForm().ToggleSecondView();
                     break;
                 case "退出流程图":
-                    SharedState.GetActiveProfile().EndPrimaryView();
+                    SharedState.GetMainForm().EndPrimaryView();
                     break;
                 case "重置":
                     // The mode goes back to its default before the call that follows.
-                    SharedState.GetActiveProfile().CurrentMode = default(MainForm.PlaybackMode);
-                    SharedState.GetActiveProfile().ResetLayout();
+                    SharedState.GetMainForm().CurrentMode = default(MainForm.PlaybackMode);
+                    SharedState.GetMainForm().ResetLayout();
                     break;
                 case "登录":
-                    SharedState.GetActiveProfile().CurrentMode = default(MainForm.PlaybackMode);
-                    SharedState.GetActiveProfile().RequestLogin();
+                    SharedState.GetMainForm().CurrentMode = default(MainForm.PlaybackMode);
+                    SharedState.GetMainForm().RequestLogin();
                     break;
                 case "截图翻译":
                     SetButtonMenu();
                     break;
                 case "默认":
-                    SharedState.GetActiveProfile().SetStateDefault();
+                    SharedState.GetMainForm().SetStateDefault();
                     break;
                 case "退出白板":
-                    SharedState.GetActiveProfile().EndSecondaryView();
+                    SharedState.GetMainForm().EndSecondaryView();
                     break;
             }
         }

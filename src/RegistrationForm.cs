@@ -76,7 +76,7 @@ public sealed class RegistrationForm : CaptionForm
 
     private void App_Delivery()
     {
-        SharedState.GetActiveProfile().ApplySettings();//保存本地
+        SharedState.GetMainForm().ApplySettings();//保存本地
         ShellExtensions.ShowInfoMessage(StringTable.ays(1503845728));
         DialogResult = DialogResult.OK;
     }

@@ -51,7 +51,7 @@ public sealed partial class ScriptEditorForm : CaptionForm
     private void ScriptEditorForm_VisibleChanged(object sender, EventArgs e)
     {
         // Runs on every show and every hide of the window.
-        SharedState.GetActiveProfile().ApplySettings();
+        SharedState.GetMainForm().ApplySettings();
     }
 
     #endregion

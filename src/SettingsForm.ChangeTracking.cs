@@ -12,7 +12,7 @@ public sealed partial class SettingsForm : CaptionForm
 
     private void CloseAndSave(object sender, MouseEventArgs e)
     {
-        SharedState.GetActiveProfile().ApplySettings2();
+        SharedState.GetMainForm().ApplySettings2();
         this.ApplySettings();
         // Hide rather than Close keeps this instance for reuse.
         this.Hide();

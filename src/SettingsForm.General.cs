@@ -113,9 +113,9 @@ public sealed partial class SettingsForm : CaptionForm
             set.Set.IsClosing = this.boxIsClosing.GetText();
             set.Set.DoubleTray = this.boxDoubleTray.GetText();
             set.Set.CatchIsShowCross = this.chkCatchCross.Checked;
-            // The recorder mode goes to the active profile's player at once, without waiting for
+            // The recorder mode goes to the main window's player at once, without waiting for
             // the configuration to be reloaded.
-            SharedState.GetActiveProfile().Player.SetCaption(set.Set.Recodermode);
+            SharedState.GetMainForm().Player.SetCaption(set.Set.Recodermode);
 
             set.Form.OCR.OCRFontSize = this.ClickActionSelector.GetText();
             set.Form.OCR.OCRFontStyle = this.OutputFormatSelector.GetText();
@@ -582,7 +582,7 @@ public sealed partial class SettingsForm : CaptionForm
 
     private void OnCaptureRectClick(object sender, EventArgs e)
     {
-        Rectangle rect = SharedState.GetActiveProfile().Player.SelectRegion(true);
+        Rectangle rect = SharedState.GetMainForm().Player.SelectRegion(true);
 
         // The rectangle is stored as "X,Y,Width,Height", e.g. 10,20,300,200 becomes
         // "10,20,300,200", and saved immediately.

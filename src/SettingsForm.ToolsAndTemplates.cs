@@ -8,9 +8,9 @@ public sealed partial class SettingsForm : CaptionForm
 {
     private void OnClickActionChanged(object sender, EventArgs e)
     {
-        // Maps the displayed click-action text to the value stored in the active profile. The
+        // Maps the displayed click-action text to the value stored in the main window. The
         // stored value is looked up under a different key from the one compared, so the shown text
-        // and the saved value can differ. Text that matches no branch leaves the profile
+        // and the saved value can differ. Text that matches no branch leaves the main window
         // unchanged.
         string action;
         string selected = this.ClickActionSelector.GetText();
@@ -18,7 +18,7 @@ public sealed partial class SettingsForm : CaptionForm
         // The double negation is just an equality test against the first option.
         if (!(action != StringTable.ays(1503790544)))
         {
-            SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818049));
+            SharedState.GetMainForm().ApplyFontSize(StringTable.ays(1503818049));
         }
         else
         {
@@ -32,27 +32,27 @@ public sealed partial class SettingsForm : CaptionForm
                         {
                             if (action == StringTable.ays(1503790599))
                             {
-                                SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790728));
+                                SharedState.GetMainForm().ApplyFontSize(StringTable.ays(1503790728));
                             }
                         }
                         else
                         {
-                            SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790779));
+                            SharedState.GetMainForm().ApplyFontSize(StringTable.ays(1503790779));
                         }
                     }
                     else
                     {
-                        SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818107));
+                        SharedState.GetMainForm().ApplyFontSize(StringTable.ays(1503818107));
                     }
                 }
                 else
                 {
-                    SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503818102));
+                    SharedState.GetMainForm().ApplyFontSize(StringTable.ays(1503818102));
                 }
             }
             else
             {
-                SharedState.GetActiveProfile().ApplyFontSize(StringTable.ays(1503790752));
+                SharedState.GetMainForm().ApplyFontSize(StringTable.ays(1503790752));
             }
         }
     }
@@ -68,7 +68,7 @@ public sealed partial class SettingsForm : CaptionForm
         format = selected;
         if (!(format != StringTable.ays(1503817999)))
         {
-            SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503817999));
+            SharedState.GetMainForm().ApplyFontStyle(StringTable.ays(1503817999));
         }
         else
         {
@@ -80,22 +80,22 @@ public sealed partial class SettingsForm : CaptionForm
                     {
                         if (format == StringTable.ays(1503818032))
                         {
-                            SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818032));
+                            SharedState.GetMainForm().ApplyFontStyle(StringTable.ays(1503818032));
                         }
                     }
                     else
                     {
-                        SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503790682));
+                        SharedState.GetMainForm().ApplyFontStyle(StringTable.ays(1503790682));
                     }
                 }
                 else
                 {
-                    SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818005));
+                    SharedState.GetMainForm().ApplyFontStyle(StringTable.ays(1503818005));
                 }
             }
             else
             {
-                SharedState.GetActiveProfile().ApplyFontStyle(StringTable.ays(1503818010));
+                SharedState.GetMainForm().ApplyFontStyle(StringTable.ays(1503818010));
             }
         }
     }
@@ -110,13 +110,13 @@ public sealed partial class SettingsForm : CaptionForm
         language = selected;
         if (!(language != StringTable.ays(1503804003)))
         {
-            SharedState.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790722));
+            SharedState.GetMainForm().ApplyLineSpacing(StringTable.ays(1503790722));
         }
         else
         {
             if (language == StringTable.ays(1503820118))
             {
-                SharedState.GetActiveProfile().ApplyLineSpacing(StringTable.ays(1503790748));
+                SharedState.GetMainForm().ApplyLineSpacing(StringTable.ays(1503790748));
             }
         }
     }
@@ -132,7 +132,7 @@ public sealed partial class SettingsForm : CaptionForm
         mode = selected;
         if (!(mode != StringTable.ays(1503790610)))
         {
-            SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790742));
+            SharedState.GetMainForm().ApplyAlignment(StringTable.ays(1503790742));
         }
         else
         {
@@ -142,17 +142,17 @@ public sealed partial class SettingsForm : CaptionForm
                 {
                     if (mode == StringTable.ays(1503790667))
                     {
-                        SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790794));
+                        SharedState.GetMainForm().ApplyAlignment(StringTable.ays(1503790794));
                     }
                 }
                 else
                 {
-                    SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790845));
+                    SharedState.GetMainForm().ApplyAlignment(StringTable.ays(1503790845));
                 }
             }
             else
             {
-                SharedState.GetActiveProfile().ApplyAlignment(StringTable.ays(1503790817));
+                SharedState.GetMainForm().ApplyAlignment(StringTable.ays(1503790817));
             }
         }
     }
@@ -511,7 +511,7 @@ public sealed partial class SettingsForm : CaptionForm
     private void OnOptionToggle(object sender, EventArgs e)
     {
         // This always passes true, whatever state the sender is in.
-        SharedState.GetActiveProfile().ShowText(StringTable.ays(1503846431), true);
+        SharedState.GetMainForm().ShowText(StringTable.ays(1503846431), true);
     }
 
     private void OnReloadSettings(object sender, EventArgs e)
@@ -544,15 +544,15 @@ public sealed partial class SettingsForm : CaptionForm
     /// </summary>
     private void OnProxyTypeChanged(object sender, EventArgs e)
     {
-        SharedState.GetActiveProfile().FloatingPanel.toolsMode = this.ProxyTypeSelector.GetText();
+        SharedState.GetMainForm().FloatingPanel.toolsMode = this.ProxyTypeSelector.GetText();
         bool matches = this.ProxyTypeSelector.GetText() == StringTable.ays(1503846502);
         if (matches)
         {
-            SharedState.GetActiveProfile().FloatingPanel.LayoutLeftStack();
+            SharedState.GetMainForm().FloatingPanel.LayoutLeftStack();
         }
         else
         {
-            SharedState.GetActiveProfile().FloatingPanel.LayoutTopStack();
+            SharedState.GetMainForm().FloatingPanel.LayoutTopStack();
         }
     }
 

@@ -10,7 +10,7 @@ using System.Linq;
 public static class SharedState
 {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static MainForm activeProfile;
+    private static MainForm mainForm;
 
     /// <summary>
     /// The second column entry is the same string ApplyOcrSettings passes as the fallback for text,
@@ -140,13 +140,13 @@ public static class SharedState
     {
         return tempPath;
     }
-    public static void SetActiveProfile(MainForm form)
+    public static void SetMainForm(MainForm form)
     {
-        activeProfile = form;
+        mainForm = form;
     }
-    public static MainForm GetActiveProfile()
+    public static MainForm GetMainForm()
     {
-        return activeProfile;
+        return mainForm;
     }
     public static void SetIdleBorderColor(Color color)
     {

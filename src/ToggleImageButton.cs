@@ -43,7 +43,7 @@ public sealed class ToggleImageButton : DSkinButton
         bool atRuntime = base.DesignMode == false;
         if (atRuntime)
         {
-            SharedState.GetActiveProfile().TopMost = value;
+            SharedState.GetMainForm().TopMost = value;
         }
     }
 

@@ -27,7 +27,7 @@ public static partial class UserDataStore
             var content = String.Empty;
             var data = LoadOrCreateConfig();
             //记录保存位置
-            data.Set.PanelLocation = SharedState.GetActiveProfile().FloatingPanel.Location;
+            data.Set.PanelLocation = SharedState.GetMainForm().FloatingPanel.Location;
             //上传不記錄臨時
             data.CustOCRTemp = null;
 

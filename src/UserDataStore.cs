@@ -276,14 +276,14 @@ public static partial class UserDataStore
     {
         var action = new SetConfigAction();
         action.Config = jsons;
-        SharedState.GetActiveProfile().Invoke(new ThreadStart(action.Run));
+        SharedState.GetMainForm().Invoke(new ThreadStart(action.Run));
     }
 
     public static void ApplyOnUiThread(ConfigModels.AppConfiguration jsons)
     {
         var action = new ApplyConfigAction();
         action.Config = jsons;
-        SharedState.GetActiveProfile().Invoke(new ThreadStart(action.Run));
+        SharedState.GetMainForm().Invoke(new ThreadStart(action.Run));
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ using OfficeOpenXml;
 using WinHtmlEditor.Excel;
 using Xunit;
 
-// The main window's editor as Program makes it: the main window built, set as the active profile
+// The main window's editor as Program makes it: the main window built, set as the shared main window
 // (the editor's word count reports there) and shown. The saved files are put back afterwards.
 [Collection("WinForms")]
 public class EditorTests : KeepsSavedFiles

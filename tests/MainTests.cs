@@ -8,7 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
-// The main window as Program starts it: made, set as the active profile, shown (Load runs the
+// The main window as Program starts it: made, set as the shared main window, shown (Load runs the
 // start-up). The saved files are put back afterwards.
 [Collection("WinForms")]
 public class MainTests : KeepsSavedFiles
@@ -16,7 +16,7 @@ public class MainTests : KeepsSavedFiles
     internal static MainForm Start()
     {
         MainForm form = new MainForm();
-        SharedState.SetActiveProfile(form);
+        SharedState.SetMainForm(form);
         ClosingMessageBoxes(form.Show);
         return form;
     }
@@ -315,7 +315,7 @@ public abstract class KeepsSavedFiles : IDisposable
 
     public void Dispose()
     {
-        SharedState.SetActiveProfile(null);
+        SharedState.SetMainForm(null);
         for (int i = 0; i < this.paths.Length; i++)
         {
             if (this.before[i] == null) File.Delete(this.paths[i]);

@@ -24,12 +24,12 @@ public class SettingsTests : IDisposable
         }
         main = new MainForm();
         IntPtr handle = main.Handle;
-        SharedState.SetActiveProfile(main);
+        SharedState.SetMainForm(main);
     }
 
     public void Dispose()
     {
-        SharedState.SetActiveProfile(null);
+        SharedState.SetMainForm(null);
         main.Dispose();
         for (int i = 0; i < paths.Length; i++)
         {

@@ -608,9 +608,9 @@ namespace VelnoVel
 
                     try
                     {
-                        // The result lands in the active profile's ResultText. This shared state
+                        // The result lands in the main window's ResultText. This shared state
                         // is what the filter, formatting and export steps below all read.
-                        SharedState.GetActiveProfile().ProcessCapture(config, image, true);
+                        SharedState.GetMainForm().ProcessCapture(config, image, true);
                     }
                     catch
                     {
@@ -621,7 +621,7 @@ namespace VelnoVel
                     image.Dispose();
 
                     //过滤消息
-                    if (SharedState.GetActiveProfile().ResultText.Contains(StringTable.Get(1503807247)))
+                    if (SharedState.GetMainForm().ResultText.Contains(StringTable.Get(1503807247)))
                     {
                         row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
                         row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
@@ -632,28 +632,28 @@ namespace VelnoVel
                         //格式化处理
                         if (config.Batch.FormatType == StringTable.Get(1503807254))
                         {
-                            SharedState.GetActiveProfile().ResultText = CharClassifier.MergeParagraphs(OcrEngines.GetPlainResult());
+                            SharedState.GetMainForm().ResultText = CharClassifier.MergeParagraphs(OcrEngines.GetPlainResult());
                         }
                         else if (config.Batch.FormatType == StringTable.Get(1503807333))
                         {
-                            SharedState.GetActiveProfile().ResultText = OcrEngines.GetJsonResult();
+                            SharedState.GetMainForm().ResultText = OcrEngines.GetJsonResult();
                         }
                         else if (config.Batch.FormatType == StringTable.Get(1503807348))
                         {
-                            SharedState.GetActiveProfile().ResultText = OcrEngines.GetPlainResult();
+                            SharedState.GetMainForm().ResultText = OcrEngines.GetPlainResult();
                         }
 
                         //标点替换
                         if (config.Batch.Punctuation == StringTable.Get(1503807299))
                         {
-                            SharedState.GetActiveProfile().ResultText = HtmlEditorControl.ToFullWidthText(SharedState.GetActiveProfile().ResultText);
+                            SharedState.GetMainForm().ResultText = HtmlEditorControl.ToFullWidthText(SharedState.GetMainForm().ResultText);
                         }
                         else if (config.Batch.Punctuation == StringTable.Get(1503807314))
                         {
-                            SharedState.GetActiveProfile().ResultText = HtmlEditorControl.ToHalfWidthText(SharedState.GetActiveProfile().ResultText);
+                            SharedState.GetMainForm().ResultText = HtmlEditorControl.ToHalfWidthText(SharedState.GetMainForm().ResultText);
                         }
 
-                        SharedState.GetActiveProfile().ResultText = SharedState.GetActiveProfile().ResultText.Trim();
+                        SharedState.GetMainForm().ResultText = SharedState.GetMainForm().ResultText.Trim();
                     }
                 }
 
@@ -667,7 +667,7 @@ namespace VelnoVel
                          StringTable.Get(1503807393);
                 Invoke((ThreadStart)(() =>
                 {
-                    row.Cells[StringTable.Get(1503806897)].Value = SharedState.GetActiveProfile().ResultText;
+                    row.Cells[StringTable.Get(1503806897)].Value = SharedState.GetMainForm().ResultText;
                     row.Cells[StringTable.Get(1503806807)].Value = elapsedText;
                     row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503806882);
                     row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(130, 130, 130);
@@ -695,7 +695,7 @@ namespace VelnoVel
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(255, 128, 0);
 
                     //导出文件
-                    ExportTxt(fileName, SharedState.GetActiveProfile().ResultText);
+                    ExportTxt(fileName, SharedState.GetMainForm().ResultText);
 
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(6, 193, 182);
                     row.Cells[StringTable.Get(1503806799)].Value = StringTable.Get(1503807360);
@@ -707,7 +707,7 @@ namespace VelnoVel
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(255, 128, 0);
 
                     //导出文件
-                    ExportDocx(fileName, SharedState.GetActiveProfile().ResultText);
+                    ExportDocx(fileName, SharedState.GetMainForm().ResultText);
 
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(6, 193, 182);
                     row.Cells[StringTable.Get(1503806799)].Value = StringTable.Get(1503807360);
@@ -719,7 +719,7 @@ namespace VelnoVel
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(255, 128, 0);
 
                     //导出文件
-                    ExportExcel(fileName, SharedState.GetActiveProfile().ResultText);
+                    ExportExcel(fileName, SharedState.GetMainForm().ResultText);
 
                     row.Cells[StringTable.Get(1503806799)].Style.ForeColor = Color.FromArgb(6, 193, 182);
                     row.Cells[StringTable.Get(1503806799)].Value = StringTable.Get(1503807360);

@@ -20,7 +20,7 @@ namespace VelnoVel
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             MainForm form = new MainForm();
-            SharedState.SetActiveProfile(form);
+            SharedState.SetMainForm(form);
             Application.Run(form);
         }
 
