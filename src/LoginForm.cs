@@ -45,12 +45,12 @@ public sealed partial class LoginForm : CaptionForm
 
     private void Label3_Click(object sender, EventArgs e)
     {
-        Process.Start(SharedState.GetConfigName() + StringTable.ays(1503844877));
+        Process.Start(SharedState.GetServerAddress() + StringTable.ays(1503844877));
     }
 
     private void Label4_Click(object sender, EventArgs e)
     {
-        Process.Start(SharedState.GetConfigName() + StringTable.ays(1503844968));
+        Process.Start(SharedState.GetServerAddress() + StringTable.ays(1503844968));
     }
 
     public static string RequestLogin(string user, string password, bool checkupdate)
@@ -76,7 +76,7 @@ public sealed partial class LoginForm : CaptionForm
                 id
             });
         }
-        string url = SharedState.GetConfigName() + StringTable.ays(1503845167);
+        string url = SharedState.GetServerAddress() + StringTable.ays(1503845167);
         Msdn5HttpItem msdn5HttpItem = new Msdn5HttpItem();
         msdn5HttpItem.URL = url;
         msdn5HttpItem.MethodItem = System.Net.Http.HttpMethod.Post;

@@ -97,7 +97,7 @@ public sealed partial class MainForm : CaptionForm
         }
         if (command == StringTable.Get(1503795794))
         {
-            Process.Start(SharedState.GetConfigName() + StringTable.Get(1503795873));
+            Process.Start(SharedState.GetServerAddress() + StringTable.Get(1503795873));
             return;
         }
         if (command == StringTable.Get(1503795851))
@@ -232,7 +232,7 @@ public sealed partial class MainForm : CaptionForm
         text = MainForm.EncodeUrlParam(text);
         HttpClientHelper helper = new HttpClientHelper();
         RequestOptions options = new RequestOptions();
-        options.SetUrl(SharedState.GetConfigName() + StringTable.Get(1503796094) + text);
+        options.SetUrl(SharedState.GetServerAddress() + StringTable.Get(1503796094) + text);
         options.SetUserAgent(StringTable.Get(1503796063));
         options.SetReferer(StringTable.Get(1503801726));
         options.SetKeepAlive(true);

@@ -204,7 +204,7 @@ public static partial class OcrEngines
             }
             HttpClientHelper postClass = new HttpClientHelper();
             RequestOptions httpObject = new RequestOptions();
-            httpObject.SetUrl(SharedState.GetConfigName() + Common.LoadIni2(OCR_Breanch_Define.QueryService_Path));
+            httpObject.SetUrl(SharedState.GetServerAddress() + Common.LoadIni2(OCR_Breanch_Define.QueryService_Path));
             httpObject.SetUserAgent("POST");
             httpObject.SetContent(text3);
             httpObject.SetReferer(Common.LoadIni2(OCR_Breanch_Define.QueryService_Referer));

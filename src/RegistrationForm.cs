@@ -44,7 +44,7 @@ public sealed class RegistrationForm : CaptionForm
             string postData = string.Format(StringTable.ays(1503845445), new object[] { first, DesCrypto.EncryptToHex(second, StringTable.ays(1503809580)), third, DesCrypto.EncryptToHex(urlTextBox.Text.Trim(), StringTable.ays(1503809580)) });
             var client = new HttpClientHelper();
             var options = new RequestOptions();
-            options.SetUrl(SharedState.GetConfigName() + StringTable.ays(1503845602));
+            options.SetUrl(SharedState.GetServerAddress() + StringTable.ays(1503845602));
             options.SetUserAgent(StringTable.ays(1503789932));
             options.SetContent(postData);
             options.SetReferer(StringTable.ays(1503801726));

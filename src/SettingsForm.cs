@@ -412,8 +412,8 @@ public sealed partial class SettingsForm : CaptionForm
     {
         HttpClientHelper req = new HttpClientHelper();
         RequestOptions apiRequest = new RequestOptions();
-        // The URL is built from two table strings around the current config name.
-        apiRequest.SetUrl(StringTable.Get(1503851151) + SharedState.GetConfigName() + StringTable.Get(1503851166));
+        // The URL is built from two table strings around the server address.
+        apiRequest.SetUrl(StringTable.Get(1503851151) + SharedState.GetServerAddress() + StringTable.Get(1503851166));
         apiRequest.SetUserAgent(StringTable.Get(1503799140));
         // The response is limited to 8000 through SetMaxResponseSize.
         apiRequest.SetMaxResponseSize(8000);

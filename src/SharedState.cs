@@ -90,7 +90,7 @@ public static class SharedState
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     private static Color activeBorderColor = HighlightColor;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    private static string configName = StringTable.ays(1503886152);
+    private static string serverAddress = StringTable.ays(1503886152);
 
     public static void SetTextItems(string[] items)
     {
@@ -164,13 +164,13 @@ public static class SharedState
     {
         return activeBorderColor;
     }
-    public static void SetConfigName(string name)
+    public static void SetServerAddress(string name)
     {
-        configName = name;
+        serverAddress = name;
     }
-    public static string GetConfigName()
+    public static string GetServerAddress()
     {
-        return configName;
+        return serverAddress;
     }
 
     /// <summary>

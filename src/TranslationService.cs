@@ -506,7 +506,7 @@ public sealed partial class TranslationService
 		});
 		HttpClientHelper httpClientHelper = new HttpClientHelper();
 		RequestOptions requestOptions = new RequestOptions();
-		requestOptions.SetUrl(SharedState.GetConfigName() + "/transtypes");
+		requestOptions.SetUrl(SharedState.GetServerAddress() + "/transtypes");
 		requestOptions.SetUserAgent("post");
 		requestOptions.SetContent(postData);
 		requestOptions.SetReferer(StringTable.ays(1503801726));

@@ -385,7 +385,7 @@ public static partial class UserDataStore
 
         var ihigh = new HttpClientHelper();
         var hitem = new RequestOptions();
-        hitem.SetUrl(SharedState.GetConfigName() + "/iSpring/iTool_UpdateConfig.ashx");
+        hitem.SetUrl(SharedState.GetServerAddress() + "/iSpring/iTool_UpdateConfig.ashx");
         hitem.SetUserAgent("POST");
         hitem.SetContent(postString);
         hitem.SetReferer("application/x-www-form-urlencoded");
