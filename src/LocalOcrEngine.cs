@@ -10,7 +10,7 @@ public static class LocalOcrEngine
 {
     public static string Run(string imagePath)
     {
-        OcrModels8.ApiResponse reply = JsonConvert.DeserializeObject<OcrModels8.ApiResponse>(OcrRunner2.RunOcrProcess(imagePath));
+        OcrModels8.ApiResponse reply = JsonConvert.DeserializeObject<OcrModels8.ApiResponse>(OneNoteOcrRunner.RunOcrProcess(imagePath));
         RawOcrModel.LineResult result = new RawOcrModel.LineResult();
         result.lines = new List<RawOcrModel.LineItem>();
         foreach (OcrModels8.TextBlock block in reply.Blocks)

@@ -650,7 +650,7 @@ public static partial class OcrEngines
             // time.
             string path = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
             img.Save(path, ImageFormat.Jpeg);
-            str = OcrRunner2.RunOcrProcess(path);
+            str = OneNoteOcrRunner.RunOcrProcess(path);
             File.Delete(path);
         }
         catch
@@ -780,7 +780,7 @@ public static partial class OcrEngines
 
 
 
-        string str = OcrRunner2.RunOcrProcess(path);
+        string str = OneNoteOcrRunner.RunOcrProcess(path);
         File.Delete(path);
 
         OcrModels8.ApiResponse data = JsonConvert.DeserializeObject<OcrModels8.ApiResponse>(str);
@@ -938,7 +938,7 @@ public static partial class OcrEngines
             {
                 string path = Path.Combine(UserDataStore.AppDataFolder, StringTable.Get(1503833738));
                 img.Save(path, ImageFormat.Jpeg);
-                json = OcrRunner2.RunOcrProcess(path);
+                json = OneNoteOcrRunner.RunOcrProcess(path);
                 File.Delete(path);
             }
             catch

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 /// <summary>
 /// OneNote相关的方法
 /// </summary>
-public static class OcrRunner2
+public static class OneNoteOcrRunner
 {
     /// <summary>
     /// 模拟OneNote剪裁栏截图得到的文字
