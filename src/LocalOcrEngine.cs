@@ -10,10 +10,10 @@ public static class LocalOcrEngine
 {
     public static string Run(string imagePath)
     {
-        OcrModels8.ApiResponse reply = JsonConvert.DeserializeObject<OcrModels8.ApiResponse>(OneNoteOcrRunner.RunOcrProcess(imagePath));
+        OneNoteOcrReply.ApiResponse reply = JsonConvert.DeserializeObject<OneNoteOcrReply.ApiResponse>(OneNoteOcrRunner.RunOcrProcess(imagePath));
         RawOcrModel.LineResult result = new RawOcrModel.LineResult();
         result.lines = new List<RawOcrModel.LineItem>();
-        foreach (OcrModels8.TextBlock block in reply.Blocks)
+        foreach (OneNoteOcrReply.TextBlock block in reply.Blocks)
         {
             List<int> bbox = new List<int>();
             for (int i = 0; i < 4; i++)

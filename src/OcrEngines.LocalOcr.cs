@@ -657,7 +657,7 @@ public static partial class OcrEngines
         {
         }
 
-        OcrModels8.ApiResponse data = JsonConvert.DeserializeObject<OcrModels8.ApiResponse>(str);
+        OneNoteOcrReply.ApiResponse data = JsonConvert.DeserializeObject<OneNoteOcrReply.ApiResponse>(str);
         OcrModels10.OcrResult2 re = new OcrModels10.OcrResult2();
         re.result = new List<OcrModels10.TextBlock>();
         re.isHasLocation = true;
@@ -727,7 +727,7 @@ public static partial class OcrEngines
     /// <summary>
     /// Copies every box point as an [x, y] pair. Unlike ToTextBlocks, any number of points is kept.
     /// </summary>
-    public static TableModels.OcrResult2 ToTextBlocksFromData(OcrModels8.ApiResponse data)
+    public static TableModels.OcrResult2 ToTextBlocksFromData(OneNoteOcrReply.ApiResponse data)
     {
         TableModels.OcrResult2 re = new TableModels.OcrResult2();
         TableModels.OcrItem item;
@@ -741,7 +741,7 @@ public static partial class OcrEngines
         else
         {
             bool isNullOrEmpty;
-            foreach (OcrModels8.TextBlock tb in data.Blocks)
+            foreach (OneNoteOcrReply.TextBlock tb in data.Blocks)
             {
                 item = new TableModels.OcrItem();
                 item.BlockText = tb.Text;
@@ -783,7 +783,7 @@ public static partial class OcrEngines
         string str = OneNoteOcrRunner.RunOcrProcess(path);
         File.Delete(path);
 
-        OcrModels8.ApiResponse data = JsonConvert.DeserializeObject<OcrModels8.ApiResponse>(str);
+        OneNoteOcrReply.ApiResponse data = JsonConvert.DeserializeObject<OneNoteOcrReply.ApiResponse>(str);
         TableModels.OcrResult2 re = ToTextBlocksFromData(data);
         string result = JsonConvert.SerializeObject(re);
         return result;
@@ -948,7 +948,7 @@ public static partial class OcrEngines
                 result = json;
             }
 
-            OcrModels8.ApiResponse rs = JsonConvert.DeserializeObject<OcrModels8.ApiResponse>(json);
+            OneNoteOcrReply.ApiResponse rs = JsonConvert.DeserializeObject<OneNoteOcrReply.ApiResponse>(json);
             list = new List<TextBlock>();
             for (int i = 0; i < rs.Blocks.Count; i++)
             {

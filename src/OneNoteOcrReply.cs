@@ -5,9 +5,9 @@ using Newtonsoft.Json;
 /// <summary>
 /// Containers for the recognition service's JSON reply. Only the nested types carry data.
 /// </summary>
-public sealed class OcrModels8
+public sealed class OneNoteOcrReply
 {
-	public OcrModels8()
+	public OneNoteOcrReply()
 	{
 	}
 
