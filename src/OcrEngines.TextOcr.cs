@@ -73,7 +73,7 @@ public static partial class OcrEngines
         item.SetRequestEncoding(Encoding.UTF8);
 
         string json = http.Send(item, useBuiltIn, false).GetHtml();
-        OcrModels5.OcrResponse root = JsonConvert.DeserializeObject<OcrModels5.OcrResponse>(json);
+        SougouApiReply.OcrResponse root = JsonConvert.DeserializeObject<SougouApiReply.OcrResponse>(json);
 
         // builtInMarker holds this value only on the built-in key path, so the worker starts only
         // there and only on success. It starts before the result is parsed, so a later parse

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 /// </summary>
 public sealed class SougouOcrResponse
 {
-    public List<OcrModels5.FrameLine> result { get; set; }
+    public List<SougouApiReply.FrameLine> result { get; set; }
 }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// The Sogou-style reply: success flag and lines with their text and four "x,y" corner strings.
 /// </summary>
-public sealed class OcrModels5
+public sealed class SougouApiReply
 {
     public sealed class OcrResponse
     {
