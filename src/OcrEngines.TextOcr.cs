@@ -300,14 +300,14 @@ public static partial class OcrEngines
 
         try
         {
-            OcrModels6.OcrResponse root = JsonConvert.DeserializeObject<OcrModels6.OcrResponse>(json);
+            BaiduRegionReply.OcrResponse root = JsonConvert.DeserializeObject<BaiduRegionReply.OcrResponse>(json);
             List<TextBlock> blocks = new List<TextBlock>();
             for (int i = 0; i < root.result.regions.Count; i++)
             {
                 string text = root.result.regions[i].Text;
                 TextBlock block = new TextBlock();
                 block.SetText(text);
-                OcrModels6.BoundingBox rect = root.result.regions[i].Rect;
+                BaiduRegionReply.BoundingBox rect = root.result.regions[i].Rect;
                 // Subtracting the padding maps corners back onto the unpadded image: a box at left
                 // 45, top 160 becomes (5, 10). Without padding both offsets are zero.
                 block.SetLeftTop(new Point(rect.Left - padX, rect.Top - padY));
@@ -352,7 +352,7 @@ public static partial class OcrEngines
         byte[] imageBytes = NetUtil.ImageToPngCopy(img);
         string payload = StringTable.ays(1503826359) + Convert.ToBase64String(imageBytes) + StringTable.ays(1503832987);
         string json = PostApiRequest(StringTable.ays(1503826390), payload);
-        OcrModels6.OcrResponse root = JsonConvert.DeserializeObject<OcrModels6.OcrResponse>(json);
+        BaiduRegionReply.OcrResponse root = JsonConvert.DeserializeObject<BaiduRegionReply.OcrResponse>(json);
 
         OcrModels10.OcrResult2 result = new OcrModels10.OcrResult2();
         result.result = new List<OcrModels10.TextBlock>();
@@ -363,7 +363,7 @@ public static partial class OcrEngines
             string text = root.result.regions[i].Text.Trim();
             OcrModels10.TextBlock block = new OcrModels10.TextBlock();
             block.Text = text;
-            OcrModels6.BoundingBox rect = root.result.regions[i].Rect;
+            BaiduRegionReply.BoundingBox rect = root.result.regions[i].Rect;
             block.TopLeft = new Point(rect.Left, rect.Top);
             block.TopRight = new Point(rect.right, rect.Top);
             block.BottomRight = new Point(rect.right, rect.bottom);
@@ -700,13 +700,13 @@ public static partial class OcrEngines
     public static string ToPolygonJson(Image img)
     {
         string json = ToDataUrl(img);
-        OcrModels6.OcrResponse root = JsonConvert.DeserializeObject<OcrModels6.OcrResponse>(json);
+        BaiduRegionReply.OcrResponse root = JsonConvert.DeserializeObject<BaiduRegionReply.OcrResponse>(json);
         TableModels.OcrResult2 result = new TableModels.OcrResult2();
 
         // A null response, or one without regions, returns the result with nothing added.
         if (root?.result?.regions != null)
         {
-            foreach (OcrModels6.OcrRegion region in root.result.regions)
+            foreach (BaiduRegionReply.OcrRegion region in root.result.regions)
             {
                 TableModels.OcrItem item = new TableModels.OcrItem();
                 // Missing text becomes an empty string. A region without Rect is still added, with

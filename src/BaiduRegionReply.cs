@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using System.Collections.Generic;
 
-internal sealed class OcrModels6
+internal sealed class BaiduRegionReply
 {
 	public sealed class TimingDetail
 	{
@@ -26,7 +26,7 @@ internal sealed class OcrModels6
 			set;
 		}
 
-		public OcrModels6.TimingDetail elapse_part
+		public BaiduRegionReply.TimingDetail elapse_part
 		{
 			get;
 			set;
@@ -70,7 +70,7 @@ internal sealed class OcrModels6
 			set;
 		}
 
-		public List<OcrModels6.OcrRegion> regions
+		public List<BaiduRegionReply.OcrRegion> regions
 		{
 			get;
 			set;
@@ -93,7 +93,7 @@ internal sealed class OcrModels6
 		}
 
 		[JsonProperty("rect")]
-		public OcrModels6.BoundingBox Rect
+		public BaiduRegionReply.BoundingBox Rect
 		{
 			get;
 			set;
@@ -102,14 +102,14 @@ internal sealed class OcrModels6
 
 	public sealed class OcrResponse
 	{
-		public OcrModels6.OcrPage result
+		public BaiduRegionReply.OcrPage result
 		{
 			get;
 			set;
 		}
 
 		[JsonProperty("info")]
-		public OcrModels6.TimingInfo Timing
+		public BaiduRegionReply.TimingInfo Timing
 		{
 			get;
 			set;
