@@ -140,7 +140,7 @@ public static partial class OcrEngines
 
         SignatureHelper.SetAppInfo(txtAppId, secretId, secretKey, userId);
 
-        OcrModels2.ItemCoord words_result;
+        TencentHandwritingReply.ItemCoord words_result;
         TextBlock charinfo;
 
         // 2592000 seconds is 30 days of signature validity.
@@ -179,7 +179,7 @@ public static partial class OcrEngines
 
         try
         {
-            OcrModels2.RecognitionResult hoMes = JsonConvert.DeserializeObject<OcrModels2.RecognitionResult>(ret);
+            TencentHandwritingReply.RecognitionResult hoMes = JsonConvert.DeserializeObject<TencentHandwritingReply.RecognitionResult>(ret);
 
             var content = string.Empty;
             // When errormsg carries "[ErrCode=1000]", the raw reply is returned as the text and

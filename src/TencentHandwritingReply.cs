@@ -6,9 +6,9 @@ using System.Runtime.CompilerServices;
 /// Plain holders for recognition results. Nothing here validates or fills values, so every
 /// reference field stays null until a caller assigns it.
 /// </summary>
-public sealed class OcrModels2
+public sealed class TencentHandwritingReply
 {
-	public OcrModels2()
+	public TencentHandwritingReply()
 	{
 	}
 
