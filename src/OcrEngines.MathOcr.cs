@@ -690,14 +690,14 @@ public static partial class OcrEngines
 
     public static string RecognizeBaiduWords(Image image)
     {
-        OcrModels9.BoundingBox location;
+        BaiduFormulaReply.BoundingBox location;
         OcrModels10.OcrResult2 document;
         int i;
         TextBlock item;
         string text;
         OcrModels10.TextBlock block;
         int j, k;
-        List<OcrModels9.CharacterItem> chars;
+        List<BaiduFormulaReply.CharacterItem> chars;
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string token = string.Empty;
         string baiduAppid = string.Empty;
@@ -706,7 +706,7 @@ public static partial class OcrEngines
         baiduAppid = config.CustomKey.MathOCR.baiduAppid;
         baiduKey = config.CustomKey.MathOCR.baiduKey;
         token = RequestAccessToken(baiduAppid, baiduKey);
-        OcrModels9.OcrResult2 parsed;
+        BaiduFormulaReply.OcrResult2 parsed;
         List<TextBlock> docs;
         byte[] bytee = ImageToJpegBytes(image);
         string body = StringTable.Get(1503802307) + HttpUtility.UrlEncode(Convert.ToBase64String(bytee)) + StringTable.Get(1503822256);
@@ -723,7 +723,7 @@ public static partial class OcrEngines
         string str = myHTTP.Send(options, false, false).GetHtml();
         // Nothing here is inside try, so a malformed reply, or a null chars list, throws without
         // being logged.
-        parsed = JsonConvert.DeserializeObject<OcrModels9.OcrResult2>(str);
+        parsed = JsonConvert.DeserializeObject<BaiduFormulaReply.OcrResult2>(str);
         document = new OcrModels10.OcrResult2();
         document.result = new List<OcrModels10.TextBlock>();
         document.isHasLocation = true;

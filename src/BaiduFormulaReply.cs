@@ -5,9 +5,9 @@ using System.Diagnostics;
 /// Plain holders for recognition results; every property starts null or zero and no setter
 /// validates.
 /// </summary>
-internal sealed class OcrModels9
+internal sealed class BaiduFormulaReply
 {
-    public OcrModels9()
+    public BaiduFormulaReply()
     {
     }
 
@@ -171,7 +171,7 @@ internal sealed class OcrModels9
     public sealed class WordResult
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<OcrModels9.CharacterItem> wordChars;
+        private List<BaiduFormulaReply.CharacterItem> wordChars;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private BoundingBox wordLocation;
@@ -187,7 +187,7 @@ internal sealed class OcrModels9
         /// The list reference is stored as given, so later changes through either reference are
         /// shared.
         /// </summary>
-        public List<OcrModels9.CharacterItem> chars
+        public List<BaiduFormulaReply.CharacterItem> chars
         {
             get
             {
@@ -230,16 +230,16 @@ internal sealed class OcrModels9
     public sealed class OcrResult2
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<OcrModels9.LocatedPhrase> formulaResult;
+        private List<BaiduFormulaReply.LocatedPhrase> formulaResult;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<OcrModels9.WordResult> wordsResult;
+        private List<BaiduFormulaReply.WordResult> wordsResult;
 
         public OcrResult2()
         {
         }
 
-        public List<OcrModels9.LocatedPhrase> formula_result
+        public List<BaiduFormulaReply.LocatedPhrase> formula_result
         {
             get
             {
@@ -251,7 +251,7 @@ internal sealed class OcrModels9
             }
         }
 
-        public List<OcrModels9.WordResult> words_result
+        public List<BaiduFormulaReply.WordResult> words_result
         {
             get
             {
