@@ -16,7 +16,7 @@ public static partial class OcrEngines
 {
     public static SpreadsheetModel.SheetGrid ParseTable(string json)
     {
-        OcrResults2.OcrPage parsed = JsonConvert.DeserializeObject<OcrResults2.OcrPage>(json);
+        BaiduFormReply.OcrPage parsed = JsonConvert.DeserializeObject<BaiduFormReply.OcrPage>(json);
 
         SpreadsheetModel.SheetGrid result = new SpreadsheetModel.SheetGrid();
         SpreadsheetModel.CellRange cell;
@@ -37,7 +37,7 @@ public static partial class OcrEngines
         sr = 0;
         while (sr < parsed.forms[0].body.Count)
         {
-            OcrResults2.OcrWord2 col = parsed.forms[0].body[sr];
+            BaiduFormReply.OcrWord2 col = parsed.forms[0].body[sr];
             cell = new SpreadsheetModel.CellRange();
             int columnCount = parsed.forms[0].body[sr].column.Count;
             int rowCount = parsed.forms[0].body[sr].Rows.Count;

@@ -837,7 +837,7 @@ public static partial class OcrEngines
     //解析表单结果
     public static SpreadsheetModel.SheetGrid ParseFormTable(string formResult)
     {
-        OcrResults2.OcrPage page = JsonConvert.DeserializeObject<OcrResults2.OcrPage>(formResult);
+        BaiduFormReply.OcrPage page = JsonConvert.DeserializeObject<BaiduFormReply.OcrPage>(formResult);
         SpreadsheetModel.SheetGrid zzb = new SpreadsheetModel.SheetGrid();
         int bodyCount = page.forms[0].body.Count;
         int colCount = page.forms[0].body[bodyCount - 1].column.Count;
@@ -847,7 +847,7 @@ public static partial class OcrEngines
         zzb.cells = new List<SpreadsheetModel.CellRange>();
         for (int i = 0; i < page.forms[0].body.Count; i++)
         {
-            OcrResults2.OcrWord2 item = page.forms[0].body[i];
+            BaiduFormReply.OcrWord2 item = page.forms[0].body[i];
             SpreadsheetModel.CellRange c = new SpreadsheetModel.CellRange();
             int cols = page.forms[0].body[i].column.Count;
             int rows = page.forms[0].body[i].Rows.Count;

@@ -5,7 +5,7 @@ using System.Web.Script.Serialization;
 /// Data holders for table results: a page holds tables, a table holds cells, and a cell holds its
 /// text and grid position. Every list starts null, and nothing here creates one.
 /// </summary>
-internal sealed class OcrResults2
+internal sealed class BaiduFormReply
 {
     /// <summary>
     /// 坐标
