@@ -780,14 +780,14 @@ public static partial class OcrEngines
 
     public static string RecognizeEduPaper(Image image)
     {
-        global::OcrResult2.ItemCoord coord;
+        global::TencentEduPaperReply.ItemCoord coord;
         OcrModels10.OcrResult2 document;
         int i;
         TextBlock item;
         int j;
         OcrModels10.TextBlock block;
         string text;
-        global::OcrResult2.EduPaperResult parsed;
+        global::TencentEduPaperReply.EduPaperResult parsed;
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
         string secretId = string.Empty;
         string secretKey = string.Empty;
@@ -817,7 +817,7 @@ public static partial class OcrEngines
         string result;
         try
         {
-            parsed = JsonConvert.DeserializeObject<global::OcrResult2.EduPaperResult>(response);
+            parsed = JsonConvert.DeserializeObject<global::TencentEduPaperReply.EduPaperResult>(response);
             document = new OcrModels10.OcrResult2();
             document.result = new List<OcrModels10.TextBlock>();
             document.isHasLocation = true;

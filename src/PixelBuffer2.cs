@@ -629,7 +629,7 @@ public sealed class PixelBuffer2
 
 
 
-internal sealed class OcrResult2
+internal sealed class TencentEduPaperReply
 
 {
 
