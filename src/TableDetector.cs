@@ -33,7 +33,7 @@ internal sealed class TableDetector
         // from block outlines drawn on this blank canvas.
         var canvas = new Bitmap(picture.Width, picture.Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
         var statistics = new List<Statistics>();
-        var textBlocks = new List<TextBlock2>();
+        var textBlocks = new List<TableDetectorBlock>();
 
         foreach (OcrModels10.TextBlock block in data)
         {
@@ -43,7 +43,7 @@ internal sealed class TableDetector
             int offsetY = 1;
             var topLeft = new System.Drawing.Point(block.TopLeft.X + offsetX, block.TopLeft.Y + offsetY);
             var bottomRight = new System.Drawing.Point(block.BottomRight.X - offsetX, block.BottomRight.Y - offsetY);
-            var textBlock = new TextBlock2();
+            var textBlock = new TableDetectorBlock();
             textBlock.Text = block.Text;
             textBlock.Bounds = new System.Drawing.Rectangle(topLeft.X, topLeft.Y, bottomRight.X - topLeft.X, bottomRight.Y - topLeft.Y);
             textBlocks.Add(textBlock);
@@ -51,7 +51,7 @@ internal sealed class TableDetector
 
         // BuildTableCells runs on this fresh instance, and its ResultJson is what gets returned.
         var detector = new TableDetector();
-        foreach (TextBlock2 textBlock in textBlocks)
+        foreach (TableDetectorBlock textBlock in textBlocks)
         {
             var topLeft = new System.Drawing.Point(textBlock.Bounds.X, textBlock.Bounds.Y);
             var bottomRight = new System.Drawing.Point(textBlock.Bounds.X + textBlock.Bounds.Width, textBlock.Bounds.Y + textBlock.Bounds.Height);
@@ -101,7 +101,7 @@ internal sealed class TableDetector
         using (var graphics = Graphics.FromImage(canvas))
         {
             graphics.FillRectangle(Brushes.White, new System.Drawing.Rectangle(0, 0, canvas.Width, canvas.Height));
-            foreach (TextBlock2 textBlock in textBlocks)
+            foreach (TableDetectorBlock textBlock in textBlocks)
             {
                 // Only outlines are drawn. The later thresholding sees a 1 px black frame per
                 // block on white.
@@ -544,9 +544,9 @@ internal sealed class TableDetector
         lines.Add(rightLine);
     }
 
-    private bool RefineTableBlocks(Mat image, List<TextBlock2> blocks, out List<TextBlock2> cells)
+    private bool RefineTableBlocks(Mat image, List<TableDetectorBlock> blocks, out List<TableDetectorBlock> cells)
     {
-        cells = new List<TextBlock2>();
+        cells = new List<TableDetectorBlock>();
 
         var gray = new Mat();
         Cv2.CvtColor(image, gray, ColorConversionCodes.RGB2GRAY);
@@ -667,13 +667,13 @@ internal sealed class TableDetector
             var inset = 5;
             var inner = new Rect(boxes[i].Location.X + inset, boxes[i].Location.Y + inset,
                 boxes[i].Size.Width - inset * 2, boxes[i].Size.Height - inset * 2);
-            var cell = new TextBlock2();
+            var cell = new TableDetectorBlock();
             cell.Bounds = new System.Drawing.Rectangle(inner.X, inner.Y, inner.Width, inner.Height);
             cells.Add(cell);
         }
 
-        var merged = new List<TextBlock2>();
-        var remaining = new List<TextBlock2>();
+        var merged = new List<TableDetectorBlock>();
+        var remaining = new List<TableDetectorBlock>();
 
         for (var i = 0; i < blocks.Count; i++)
         {
@@ -703,7 +703,7 @@ internal sealed class TableDetector
                 }
             }
 
-            var refined = new TextBlock2();
+            var refined = new TableDetectorBlock();
             var insetX = 10;
             var insetY = 1;
             // The merged cell is inset 10 px on the left and right and 1 px on the top and bottom.
@@ -728,10 +728,10 @@ internal sealed class TableDetector
         return result;
     }
 
-    public bool TryRefineBitmapBlocks(Bitmap bitmap, List<TextBlock2> blocks, out List<TextBlock2> cells)
+    public bool TryRefineBitmapBlocks(Bitmap bitmap, List<TableDetectorBlock> blocks, out List<TableDetectorBlock> cells)
     {
         Mat image = BitmapConverter.ToMat(bitmap);
-        cells = new List<TextBlock2>();
+        cells = new List<TableDetectorBlock>();
         try
         {
             return RefineTableBlocks(image, blocks, out cells);
@@ -746,15 +746,15 @@ internal sealed class TableDetector
     /// <summary>
     /// 获得识别的表格单元格
     /// </summary>
-    public void BuildTableCells(Bitmap picture, List<TextBlock2> data, System.Drawing.Point pTopLeft)
+    public void BuildTableCells(Bitmap picture, List<TableDetectorBlock> data, System.Drawing.Point pTopLeft)
     {
-        foreach (TextBlock2 block in data)
+        foreach (TableDetectorBlock block in data)
         {
             block.OriginalBounds = block.Bounds;
         }
 
         // A new list holding the same block objects, not copies.
-        List<TextBlock2> sourceBlocks = data.Select(block => block).ToList();
+        List<TableDetectorBlock> sourceBlocks = data.Select(block => block).ToList();
 
         Mat source = BitmapConverter.ToMat(picture);
         var gray = new Mat();
@@ -1034,7 +1034,7 @@ internal sealed class TableDetector
 
             string tempTxt = string.Empty;
             bool isFirst = false;
-            foreach (TextBlock2 block in sourceBlocks)
+            foreach (TableDetectorBlock block in sourceBlocks)
             {
                 var bounds = block.Bounds;
                 // Contains is tested against the current cell rect, so a merged cell collects the
