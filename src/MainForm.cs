@@ -839,7 +839,7 @@ public sealed partial class MainForm : CaptionForm
                 }
                 else if (mode == StringTable.Get(1503797043))
                 {
-                    result = OcrClient2.PostImage(image);
+                    result = SparkTableClient.PostImage(image);
                 }
                 else if (mode == StringTable.Get(1503796994))
                 {

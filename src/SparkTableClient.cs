@@ -12,7 +12,7 @@ using System.Web;
 /// Uploads a table image to the recognition service and reshapes the service's JSON into a smaller
 /// cell list.
 /// </summary>
-internal sealed class OcrClient2
+internal sealed class SparkTableClient
 {
 	
 	/// <summary>
@@ -108,7 +108,7 @@ internal sealed class OcrClient2
 			private int maxRowIndex;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private List<OcrClient2.SheetOutput.SheetCell> cellList;
+			private List<SparkTableClient.SheetOutput.SheetCell> cellList;
 
 			public int maxcol
 			{
@@ -134,7 +134,7 @@ internal sealed class OcrClient2
 				}
 			}
 
-			public List<OcrClient2.SheetOutput.SheetCell> cells
+			public List<SparkTableClient.SheetOutput.SheetCell> cells
 			{
 				get
 				{
@@ -169,7 +169,7 @@ internal sealed class OcrClient2
 			private string dirText;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private List<OcrClient2.OcrResponse.ResultLine> resultLineList;
+			private List<SparkTableClient.OcrResponse.ResultLine> resultLineList;
 
 			public string boundingBox
 			{
@@ -219,7 +219,7 @@ internal sealed class OcrClient2
 				}
 			}
 
-			public List<OcrClient2.OcrResponse.ResultLine> resultLines
+			public List<SparkTableClient.OcrResponse.ResultLine> resultLines
 			{
 				get
 				{
@@ -277,7 +277,7 @@ internal sealed class OcrClient2
 			private string colNumText;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private List<OcrClient2.OcrResponse.ResultCell> resultCellList;
+			private List<SparkTableClient.OcrResponse.ResultCell> resultCellList;
 
 			public string boundingBox
 			{
@@ -315,7 +315,7 @@ internal sealed class OcrClient2
 				}
 			}
 
-			public List<OcrClient2.OcrResponse.ResultCell> resultCells
+			public List<SparkTableClient.OcrResponse.ResultCell> resultCells
 			{
 				get
 				{
@@ -337,7 +337,7 @@ internal sealed class OcrClient2
 			private string errorCodeText;
 
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-			private List<OcrClient2.OcrResponse.ResultTable> resultTableList;
+			private List<SparkTableClient.OcrResponse.ResultTable> resultTableList;
 
 			public string orientation
 			{
@@ -363,7 +363,7 @@ internal sealed class OcrClient2
 				}
 			}
 
-			public List<OcrClient2.OcrResponse.ResultTable> resultTables
+			public List<SparkTableClient.OcrResponse.ResultTable> resultTables
 			{
 				get
 				{
@@ -418,16 +418,16 @@ internal sealed class OcrClient2
 	/// </summary>
 	public static string ToCellJson(string text)
 	{
-		OcrClient2.OcrResponse.OcrResult2 response = JsonConvert.DeserializeObject<OcrClient2.OcrResponse.OcrResult2>(text);
-		OcrClient2.SheetOutput.SheetTable table = new OcrClient2.SheetOutput.SheetTable();
+		SparkTableClient.OcrResponse.OcrResult2 response = JsonConvert.DeserializeObject<SparkTableClient.OcrResponse.OcrResult2>(text);
+		SparkTableClient.SheetOutput.SheetTable table = new SparkTableClient.SheetOutput.SheetTable();
 		// A null count becomes 0, but non-numeric text throws a FormatException.
 		table.maxcol = Convert.ToInt32(response.resultTables[0].colNum);
 		table.maxrow = Convert.ToInt32(response.resultTables[0].rowNum);
-		table.cells = new List<OcrClient2.SheetOutput.SheetCell>();
+		table.cells = new List<SparkTableClient.SheetOutput.SheetCell>();
 		for (int i = 0; i < response.resultTables[0].resultCells.Count; i++)
 		{
-			OcrClient2.OcrResponse.ResultCell resultCell = response.resultTables[0].resultCells[i];
-			OcrClient2.SheetOutput.SheetCell sheetCell = new OcrClient2.SheetOutput.SheetCell();
+			SparkTableClient.OcrResponse.ResultCell resultCell = response.resultTables[0].resultCells[i];
+			SparkTableClient.SheetOutput.SheetCell sheetCell = new SparkTableClient.SheetOutput.SheetCell();
 			// Ranges are "start,end" pairs: rowRange "1,2" gives start_row 1 and end_row 2. Fewer
 			// than two parts throws, and any extra parts are ignored.
 			string[] array = resultCell.rowRange.Split(new char[]
