@@ -328,7 +328,7 @@ internal sealed class SparkTableClient
 			}
 		}
 
-		public sealed class OcrResult2
+		public sealed class ResultPage
 		{
 			[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 			private string orientationText;
@@ -418,7 +418,7 @@ internal sealed class SparkTableClient
 	/// </summary>
 	public static string ToCellJson(string text)
 	{
-		SparkTableClient.OcrResponse.OcrResult2 response = JsonConvert.DeserializeObject<SparkTableClient.OcrResponse.OcrResult2>(text);
+		SparkTableClient.OcrResponse.ResultPage response = JsonConvert.DeserializeObject<SparkTableClient.OcrResponse.ResultPage>(text);
 		SparkTableClient.SheetOutput.SheetTable table = new SparkTableClient.SheetOutput.SheetTable();
 		// A null count becomes 0, but non-numeric text throws a FormatException.
 		table.maxcol = Convert.ToInt32(response.resultTables[0].colNum);
