@@ -22,7 +22,7 @@ public static partial class OcrEngines
     public static string RecognizeMathFormula(Image img)
     {
         HttpWebRequest httpWebRequest;
-        OcrModels10.OcrResult2 result;
+        BlockListModels.OcrResult2 result;
         int num;
         string str;
         TextBlock aOL;
@@ -64,8 +64,8 @@ public static partial class OcrEngines
         streamReader.Close();
         responseStream.Close();
         latexJson = JsonConvert.DeserializeObject<OcrResponse>(str3);
-        result = new OcrModels10.OcrResult2();
-        result.result = new List<OcrModels10.TextBlock>();
+        result = new BlockListModels.OcrResult2();
+        result.result = new List<BlockListModels.TextBlock>();
         result.isHasLocation = true;
         for (num = 0; num < latexJson.data.recognition.ocrLinesList.Count; num++)
         {
@@ -85,7 +85,7 @@ public static partial class OcrEngines
                     src = src.Trim();
                 }
                 string str4 = src;
-                OcrModels10.TextBlock rR = new OcrModels10.TextBlock()
+                BlockListModels.TextBlock rR = new BlockListModels.TextBlock()
                 {
                     Text = str4
                 };

@@ -328,7 +328,7 @@ public static partial class OcrEngines
         object ret = helper.Invoke(StringTable.Get(1503797285), img);
 
         string parse = (string)ret;
-        OcrModels10.OcrResult2 model = JsonConvert.DeserializeObject<OcrModels10.OcrResult2>(parse);
+        BlockListModels.OcrResult2 model = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(parse);
 
         // isHasLocation decides between positioned blocks and plain concatenated lines.
         if (model.isHasLocation)
@@ -410,7 +410,7 @@ public static partial class OcrEngines
     public static string ParseJsonResult(string result, string type, out List<TextBlock> loc)
     {
         loc = null;
-        OcrModels10.OcrResult2 oCRRegex = JsonConvert.DeserializeObject<OcrModels10.OcrResult2>(result);
+        BlockListModels.OcrResult2 oCRRegex = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(result);
 
         bool nr = oCRRegex.isHasLocation;
         if (nr)
@@ -658,12 +658,12 @@ public static partial class OcrEngines
         }
 
         OneNoteOcrReply.ApiResponse data = JsonConvert.DeserializeObject<OneNoteOcrReply.ApiResponse>(str);
-        OcrModels10.OcrResult2 re = new OcrModels10.OcrResult2();
-        re.result = new List<OcrModels10.TextBlock>();
+        BlockListModels.OcrResult2 re = new BlockListModels.OcrResult2();
+        re.result = new List<BlockListModels.TextBlock>();
         re.isHasLocation = true;
         for (int i = 0; i < data.Blocks.Count; i++)
         {
-            OcrModels10.TextBlock item = new OcrModels10.TextBlock();
+            BlockListModels.TextBlock item = new BlockListModels.TextBlock();
             item.Text = data.Blocks[i].Text;
             // Each block's Boxes is read as four [x, y] points in the order top-left, top-right,
             // bottom-right, bottom-left.

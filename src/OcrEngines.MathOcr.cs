@@ -479,7 +479,7 @@ public static partial class OcrEngines
 
     public static string RecognizeTextLayout(Image image, string scriptName)
     {
-        OcrModels10.OcrResult2 document;
+        BlockListModels.OcrResult2 document;
         int i;
         TextBlock doc;
         string recognitionResult;
@@ -491,7 +491,7 @@ public static partial class OcrEngines
         Assembly asm = CSScriptLibrary.CSScript.LoadCode(path, null, false, new string[0]);
         CSScriptLibrary.AsmHelper scriptAgent = new CSScriptLibrary.AsmHelper(asm);
         recognitionResult = (string)scriptAgent.Invoke(StringTable.Get(1503797285), image);
-        document = JsonConvert.DeserializeObject<OcrModels10.OcrResult2>(recognitionResult);
+        document = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(recognitionResult);
         // With locations, the blocks go through layout formatting. Without them, texts are joined
         // with a separator after each entry, including the last.
         if (document.isHasLocation)
@@ -531,7 +531,7 @@ public static partial class OcrEngines
     public static string RecognizeWithParameters(Image image, string scriptName, string parameter)
     {
         int i;
-        OcrModels10.OcrResult2 document;
+        BlockListModels.OcrResult2 document;
         TextBlock item;
         string recognitionResult;
         List<TextBlock> docs;
@@ -542,7 +542,7 @@ public static partial class OcrEngines
         // parameter is passed as a second argument to the script's entry method. The result is
         // always treated as located text.
         recognitionResult = (string)scriptAgent.Invoke(StringTable.Get(1503797285), image, parameter);
-        document = JsonConvert.DeserializeObject<OcrModels10.OcrResult2>(recognitionResult);
+        document = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(recognitionResult);
         docs = new List<TextBlock>();
         i = 0;
 
@@ -565,10 +565,10 @@ public static partial class OcrEngines
     public static string RecognizeTencentText(Image image)
     {
         ResultTypes.Bounds2 coord;
-        OcrModels10.OcrResult2 document;
+        BlockListModels.OcrResult2 document;
         int i;
         ConfigModels.AppConfiguration config;
-        OcrModels10.TextBlock block;
+        BlockListModels.TextBlock block;
         TextBlock item;
         int j;
         StringBuilder builder;
@@ -631,8 +631,8 @@ public static partial class OcrEngines
         try
         {
             parsed = JsonConvert.DeserializeObject<ResultTypes.RecognitionResult>(result);
-            document = new OcrModels10.OcrResult2();
-            document.result = new List<OcrModels10.TextBlock>();
+            document = new BlockListModels.OcrResult2();
+            document.result = new List<BlockListModels.TextBlock>();
             document.isHasLocation = true;
             j = 0;
 
@@ -646,7 +646,7 @@ public static partial class OcrEngines
                     text = RemoveMarkers(text);
                     text = StringTable.Get(1503826111) + text + StringTable.Get(1503826111);
                 }
-                block = new OcrModels10.TextBlock();
+                block = new BlockListModels.TextBlock();
                 block.Text = text;
                 coord = parsed.items[j].itemcoord;
                 // The box's top edge is placed at the item's vertical midpoint, so each block
@@ -691,11 +691,11 @@ public static partial class OcrEngines
     public static string RecognizeBaiduWords(Image image)
     {
         BaiduFormulaReply.BoundingBox location;
-        OcrModels10.OcrResult2 document;
+        BlockListModels.OcrResult2 document;
         int i;
         TextBlock item;
         string text;
-        OcrModels10.TextBlock block;
+        BlockListModels.TextBlock block;
         int j, k;
         List<BaiduFormulaReply.CharacterItem> chars;
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
@@ -724,8 +724,8 @@ public static partial class OcrEngines
         // Nothing here is inside try, so a malformed reply, or a null chars list, throws without
         // being logged.
         parsed = JsonConvert.DeserializeObject<BaiduFormulaReply.OcrResult2>(str);
-        document = new OcrModels10.OcrResult2();
-        document.result = new List<OcrModels10.TextBlock>();
+        document = new BlockListModels.OcrResult2();
+        document.result = new List<BlockListModels.TextBlock>();
         document.isHasLocation = true;
         k = 0;
 
@@ -744,7 +744,7 @@ public static partial class OcrEngines
                     text = RemoveMarkers(text);
                     text = StringTable.Get(1503826111) + text + StringTable.Get(1503826111);
                 }
-                block = new OcrModels10.TextBlock();
+                block = new BlockListModels.TextBlock();
                 block.Text = text;
                 location = chars[j].location;
                 block.TopLeft = new Point(location.Left, location.Top + location.height / 2);
@@ -781,11 +781,11 @@ public static partial class OcrEngines
     public static string RecognizeEduPaper(Image image)
     {
         global::TencentEduPaperReply.ItemCoord coord;
-        OcrModels10.OcrResult2 document;
+        BlockListModels.OcrResult2 document;
         int i;
         TextBlock item;
         int j;
-        OcrModels10.TextBlock block;
+        BlockListModels.TextBlock block;
         string text;
         global::TencentEduPaperReply.EduPaperResult parsed;
         ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
@@ -818,8 +818,8 @@ public static partial class OcrEngines
         try
         {
             parsed = JsonConvert.DeserializeObject<global::TencentEduPaperReply.EduPaperResult>(response);
-            document = new OcrModels10.OcrResult2();
-            document.result = new List<OcrModels10.TextBlock>();
+            document = new BlockListModels.OcrResult2();
+            document.result = new List<BlockListModels.TextBlock>();
             document.isHasLocation = true;
             j = 0;
 
@@ -832,7 +832,7 @@ public static partial class OcrEngines
                     // Formula text has one delimiter swapped for another instead of being wrapped.
                     text = text.Replace(StringTable.Get(1503828832), StringTable.Get(1503826111));
                 }
-                block = new OcrModels10.TextBlock();
+                block = new BlockListModels.TextBlock();
                 block.Text = text;
                 coord = parsed.EduPaperInfos[j].Itemcoord;
                 block.TopLeft = new Point(coord.X, coord.Y + coord.Height / 2);

@@ -354,14 +354,14 @@ public static partial class OcrEngines
         string json = PostApiRequest(StringTable.ays(1503826390), payload);
         BaiduRegionReply.OcrResponse root = JsonConvert.DeserializeObject<BaiduRegionReply.OcrResponse>(json);
 
-        OcrModels10.OcrResult2 result = new OcrModels10.OcrResult2();
-        result.result = new List<OcrModels10.TextBlock>();
+        BlockListModels.OcrResult2 result = new BlockListModels.OcrResult2();
+        result.result = new List<BlockListModels.TextBlock>();
         result.isHasLocation = true;
 
         for (int i = 0; i < root.result.regions.Count; i++)
         {
             string text = root.result.regions[i].Text.Trim();
-            OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+            BlockListModels.TextBlock block = new BlockListModels.TextBlock();
             block.Text = text;
             BaiduRegionReply.BoundingBox rect = root.result.regions[i].Rect;
             block.TopLeft = new Point(rect.Left, rect.Top);
@@ -397,14 +397,14 @@ public static partial class OcrEngines
         // here wrapped in an AggregateException.
         string json = task.Result;
 
-        OcrModels10.OcrResult2 result = new OcrModels10.OcrResult2();
-        result.result = new List<OcrModels10.TextBlock>();
+        BlockListModels.OcrResult2 result = new BlockListModels.OcrResult2();
+        result.result = new List<BlockListModels.TextBlock>();
         result.isHasLocation = true;
 
         OcrResult2 root = JsonConvert.DeserializeObject<OcrResult2>(json);
         for (int i = 0; i < root.Result.Count; i++)
         {
-            OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+            BlockListModels.TextBlock block = new BlockListModels.TextBlock();
             ShiftQuad(root.Result[i].text_box_position, -padX, -padY);
             block.Text = root.Result[i].text;
             block.TopLeft = root.Result[i].text_box_position.TopLeft;
@@ -747,14 +747,14 @@ public static partial class OcrEngines
     {
         string json = RecognizeTableText(img);
         RawOcrModel.LineResult root = JsonConvert.DeserializeObject<RawOcrModel.LineResult>(json);
-        List<OcrModels10.TextBlock> blocks = new List<OcrModels10.TextBlock>();
+        List<BlockListModels.TextBlock> blocks = new List<BlockListModels.TextBlock>();
 
         // Each bbox needs eight integers, four x,y corners in the same order the Parse helpers
         // use.
         for (int i = 0; i < root.lines.Count; i++)
         {
             RawOcrModel.LineItem line = root.lines[i];
-            OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+            BlockListModels.TextBlock block = new BlockListModels.TextBlock();
             block.Text = line.text;
             block.TopLeft = new Point(line.bbox[0], line.bbox[1]);
             block.TopRight = new Point(line.bbox[2], line.bbox[3]);

@@ -383,13 +383,13 @@ internal sealed class OcrHelper
     /// </summary>
     public static string BuildLocatedText(string json, Image image)
     {
-        OcrModels10.OcrResult2 ocrResult = new OcrModels10.OcrResult2();
-        ocrResult.result = new List<OcrModels10.TextBlock>();
+        BlockListModels.OcrResult2 ocrResult = new BlockListModels.OcrResult2();
+        ocrResult.result = new List<BlockListModels.TextBlock>();
         ocrResult.isHasLocation = true;
         OcrResponse response = JsonConvert.DeserializeObject<OcrResponse>(json);
         for (int i = 0; i < response.Result.Count; i++)
         {
-            OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+            BlockListModels.TextBlock block = new BlockListModels.TextBlock();
             block.Text = response.Result[i].Text;
             block.TopLeft = response.Result[i].TopLeft;
             block.TopRight = response.Result[i].TopRight;
@@ -407,13 +407,13 @@ internal sealed class OcrHelper
     /// </summary>
     public static string NormalizeOcrJson(string json)
     {
-        OcrModels10.OcrResult2 ocrResult = new OcrModels10.OcrResult2();
-        ocrResult.result = new List<OcrModels10.TextBlock>();
+        BlockListModels.OcrResult2 ocrResult = new BlockListModels.OcrResult2();
+        ocrResult.result = new List<BlockListModels.TextBlock>();
         ocrResult.isHasLocation = true;
         OcrResponse response = JsonConvert.DeserializeObject<OcrResponse>(json);
         for (int i = 0; i < response.Result.Count; i++)
         {
-            OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+            BlockListModels.TextBlock block = new BlockListModels.TextBlock();
             block.Text = response.Result[i].Text;
             block.TopLeft = response.Result[i].TopLeft;
             block.TopRight = response.Result[i].TopRight;

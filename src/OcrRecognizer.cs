@@ -30,13 +30,13 @@ internal sealed class OcrRecognizer
 		string url = StringTable.ays(1503802320) + text + StringTable.ays(1503802368) + token;
 		string responseJson = NetUtil.PostText(url, data);
 		OcrRecognizer.OcrResponse response = JsonConvert.DeserializeObject<OcrRecognizer.OcrResponse>(responseJson);
-		OcrModels10.OcrResult2 result = new OcrModels10.OcrResult2();
-		result.result = new List<OcrModels10.TextBlock>();
+		BlockListModels.OcrResult2 result = new BlockListModels.OcrResult2();
+		result.result = new List<BlockListModels.TextBlock>();
 		result.isHasLocation = false;
 		int num = 0;
 		while (num < response.words_result.Count)
 		{
-			OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+			BlockListModels.TextBlock block = new BlockListModels.TextBlock();
 			block.Text = response.words_result[num].words.ToString();
 			// The parsed response carries no positions, so all corners are (0,0) and isHasLocation
 			// is false.

@@ -88,14 +88,14 @@ sealed partial class OcrService {
 		string paramx = "app_id=2174372713&" + HttpUtility.UrlEncode(ImageToBase64) + "&" + app_key + "&sign=" + sign + "&version=1.7&type=0";
 		string result = PostJson("https://api.youtu.qq.com/ocrapi/tableocr", paramx);
 		OcrResponse resultRoot = Newtonsoft.Json.JsonConvert.DeserializeObject<OcrResponse>(result);
-		OcrModels10.OcrResult2 resultTemp = new OcrModels10.OcrResult2();
-		resultTemp.result = new List<OcrModels10.TextBlock>();
+		BlockListModels.OcrResult2 resultTemp = new BlockListModels.OcrResult2();
+		resultTemp.result = new List<BlockListModels.TextBlock>();
 		resultTemp.isHasLocation = true;
 		// Throws NullReferenceException if the response has no data or no prism_wordsInfo.
 		for (int i = 0; i < resultRoot.data.prism_wordsInfo.Count; i++) {
 			string finalText = resultRoot.data.prism_wordsInfo[i].word.Trim();
 
-			OcrModels10.TextBlock ryTemp = new OcrModels10.TextBlock();
+			BlockListModels.TextBlock ryTemp = new BlockListModels.TextBlock();
 			ryTemp.Text = finalText;
 			var points = resultRoot.data.prism_wordsInfo[i].pos;
 			// pos is read as four corners in clockwise order from top-left. A word with fewer than
@@ -127,13 +127,13 @@ sealed partial class OcrService {
 		string paramx = "app_id=2174372713&" + HttpUtility.UrlEncode(ImageToBase64) + "&" + app_key + "&sign=" + sign + "&version=1.7&type=0";
 		string result = PostJson("https://api.youtu.qq.com/ocrapi/tableocr", paramx);
 		OcrResponse resultRoot = Newtonsoft.Json.JsonConvert.DeserializeObject<OcrResponse>(result);
-		OcrModels10.OcrResult2 resultTemp = new OcrModels10.OcrResult2();
-		resultTemp.result = new List<OcrModels10.TextBlock>();
+		BlockListModels.OcrResult2 resultTemp = new BlockListModels.OcrResult2();
+		resultTemp.result = new List<BlockListModels.TextBlock>();
 		resultTemp.isHasLocation = true;
 		for (int i = 0; i < resultRoot.data.prism_wordsInfo.Count; i++) {
 			string finalText = resultRoot.data.prism_wordsInfo[i].word.Trim();
 
-			OcrModels10.TextBlock ryTemp = new OcrModels10.TextBlock();
+			BlockListModels.TextBlock ryTemp = new BlockListModels.TextBlock();
 			ryTemp.Text = finalText;
 			var points = resultRoot.data.prism_wordsInfo[i].pos;
 			ryTemp.TopLeft = new Point(points[0].x, points[0].y);

@@ -15,7 +15,7 @@ internal sealed partial class PaddleOcr
     /// Runs table detection on the recognized boxes and returns the grid as JSON, with cells
     /// ordered by TableCellHelper.SortCells. The image must be a Bitmap, or the cast throws.
     /// </summary>
-    public static string ConvertLayoutJson(List<OcrModels10.TextBlock> blocks, Image image)
+    public static string ConvertLayoutJson(List<BlockListModels.TextBlock> blocks, Image image)
     {
         SpreadsheetModel.SheetGrid result = new SpreadsheetModel.SheetGrid();
         TableDetector detector = new TableDetector();
@@ -89,8 +89,8 @@ internal sealed partial class PaddleOcr
             // process throws, the file stays on disk.
             File.Delete(imagePath);
 
-            var ocrResult = new OcrModels10.OcrResult2();
-            ocrResult.result = new List<OcrModels10.TextBlock>();
+            var ocrResult = new BlockListModels.OcrResult2();
+            ocrResult.result = new List<BlockListModels.TextBlock>();
             ocrResult.isHasLocation = true;
             var response = JsonConvert.DeserializeObject<OcrResponse>(holder.outputText);
             // Each result copies its four corner points in the order top-left, top-right,
@@ -98,7 +98,7 @@ internal sealed partial class PaddleOcr
             for (int i = 0; i < response.Result.Count; i++)
             {
                 var entry = response.Result[i];
-                var block = new OcrModels10.TextBlock();
+                var block = new BlockListModels.TextBlock();
                 block.Text = entry.Text;
                 block.TopLeft = entry.text_box_position.TopLeft;
                 block.TopRight = entry.text_box_position.TopRight;
@@ -179,14 +179,14 @@ internal sealed partial class PaddleOcr
             process.WaitForExit();
             File.Delete(imagePath);
 
-            var ocrResult = new OcrModels10.OcrResult2();
-            ocrResult.result = new List<OcrModels10.TextBlock>();
+            var ocrResult = new BlockListModels.OcrResult2();
+            ocrResult.result = new List<BlockListModels.TextBlock>();
             ocrResult.isHasLocation = true;
             var response = JsonConvert.DeserializeObject<OcrResponse>(holder.outputText);
             for (int i = 0; i < response.Result.Count; i++)
             {
                 var entry = response.Result[i];
-                var block = new OcrModels10.TextBlock();
+                var block = new BlockListModels.TextBlock();
                 block.Text = entry.Text;
                 block.TopLeft = entry.text_box_position.TopLeft;
                 block.TopRight = entry.text_box_position.TopRight;
@@ -234,15 +234,15 @@ internal sealed partial class PaddleOcr
             state.process.WaitForExit();
             File.Delete(imagePath);
 
-            var ocrResult = new OcrModels10.OcrResult2();
-            ocrResult.result = new List<OcrModels10.TextBlock>();
+            var ocrResult = new BlockListModels.OcrResult2();
+            ocrResult.result = new List<BlockListModels.TextBlock>();
             ocrResult.isHasLocation = true;
             // Each box is read by index as four x,y pairs, so it must hold at least eight values.
             var response = JsonConvert.DeserializeObject<PaddleV2Models.PaddleV2Response>(state.output);
             for (int i = 0; i < response.data.Count; i++)
             {
                 var entry = response.data[i];
-                var block = new OcrModels10.TextBlock();
+                var block = new BlockListModels.TextBlock();
                 block.Text = entry.text;
                 block.TopLeft = new Point(entry.box[0], entry.box[1]);
                 block.TopRight = new Point(entry.box[2], entry.box[3]);

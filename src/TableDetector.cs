@@ -27,7 +27,7 @@ internal sealed class TableDetector
     /// <param name="data"></param>
     /// <param name="picture"></param>
     /// <returns></returns>
-    public string ExtractTableJson(List<OcrModels10.TextBlock> data, Bitmap picture)
+    public string ExtractTableJson(List<BlockListModels.TextBlock> data, Bitmap picture)
     {
         // Only the size of the picture is used. Its pixels are never read, and the grid is found
         // from block outlines drawn on this blank canvas.
@@ -35,7 +35,7 @@ internal sealed class TableDetector
         var statistics = new List<Statistics>();
         var textBlocks = new List<TableDetectorBlock>();
 
-        foreach (OcrModels10.TextBlock block in data)
+        foreach (BlockListModels.TextBlock block in data)
         {
             int offsetX = 0;
             // Pulls each box 1 px in from the top and from the bottom and leaves the sides as they

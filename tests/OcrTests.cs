@@ -20,9 +20,9 @@ public class OcrTests
         }
     }
 
-    private static OcrModels10.TextBlock Box(string text, int x, int y, int width, int height)
+    private static BlockListModels.TextBlock Box(string text, int x, int y, int width, int height)
     {
-        OcrModels10.TextBlock block = new OcrModels10.TextBlock();
+        BlockListModels.TextBlock block = new BlockListModels.TextBlock();
         block.Text = text;
         block.TopLeft = new Point(x, y);
         block.TopRight = new Point(x + width, y);
@@ -34,7 +34,7 @@ public class OcrTests
     [Fact]
     public void TableDetectorFindsTheRowsAndColumnsOfADrawnGrid()
     {
-        List<OcrModels10.TextBlock> blocks = new List<OcrModels10.TextBlock>();
+        List<BlockListModels.TextBlock> blocks = new List<BlockListModels.TextBlock>();
         string[,] texts = { { "A1", "B1", "C1" }, { "A2", "B2", "C2" } };
         for (int row = 0; row < 2; row++)
         {

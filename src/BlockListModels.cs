@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 
-public sealed class OcrModels10
+public sealed class BlockListModels
 {
     public sealed class OcrResult2
     {
