@@ -3,7 +3,7 @@ using System.Drawing;
 
 public sealed class BlockListModels
 {
-    public sealed class OcrResult2
+    public sealed class BlockList
     {
         public List<TextBlock> result { get; set; }
         public bool isHasLocation { get; set; }

@@ -22,7 +22,7 @@ public static partial class OcrEngines
     public static string RecognizeMathFormula(Image img)
     {
         HttpWebRequest httpWebRequest;
-        BlockListModels.OcrResult2 result;
+        BlockListModels.BlockList result;
         int num;
         string str;
         TextBlock aOL;
@@ -64,7 +64,7 @@ public static partial class OcrEngines
         streamReader.Close();
         responseStream.Close();
         latexJson = JsonConvert.DeserializeObject<OcrResponse>(str3);
-        result = new BlockListModels.OcrResult2();
+        result = new BlockListModels.BlockList();
         result.result = new List<BlockListModels.TextBlock>();
         result.isHasLocation = true;
         for (num = 0; num < latexJson.data.recognition.ocrLinesList.Count; num++)

@@ -295,7 +295,7 @@ public static partial class OcrEngines
 
     /// <summary>
     /// The user's script text is compiled and invoked inside this process. It must return a JSON
-    /// string in the OcrResult2 shape.
+    /// string in the BlockList shape.
     /// </summary>
     public static string RecognizeWithCustomScript(Image g, string type, out List<TextBlock> loc)
     {
@@ -328,7 +328,7 @@ public static partial class OcrEngines
         object ret = helper.Invoke(StringTable.Get(1503797285), img);
 
         string parse = (string)ret;
-        BlockListModels.OcrResult2 model = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(parse);
+        BlockListModels.BlockList model = JsonConvert.DeserializeObject<BlockListModels.BlockList>(parse);
 
         // isHasLocation decides between positioned blocks and plain concatenated lines.
         if (model.isHasLocation)
@@ -404,13 +404,13 @@ public static partial class OcrEngines
     }
 
     /// <summary>
-    /// Maps a JSON result in the OcrResult2 shape into the plain, JSON and CSV outputs, then
+    /// Maps a JSON result in the BlockList shape into the plain, JSON and CSV outputs, then
     /// returns the one type selects.
     /// </summary>
     public static string ParseJsonResult(string result, string type, out List<TextBlock> loc)
     {
         loc = null;
-        BlockListModels.OcrResult2 oCRRegex = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(result);
+        BlockListModels.BlockList oCRRegex = JsonConvert.DeserializeObject<BlockListModels.BlockList>(result);
 
         bool nr = oCRRegex.isHasLocation;
         if (nr)
@@ -658,7 +658,7 @@ public static partial class OcrEngines
         }
 
         OneNoteOcrReply.ApiResponse data = JsonConvert.DeserializeObject<OneNoteOcrReply.ApiResponse>(str);
-        BlockListModels.OcrResult2 re = new BlockListModels.OcrResult2();
+        BlockListModels.BlockList re = new BlockListModels.BlockList();
         re.result = new List<BlockListModels.TextBlock>();
         re.isHasLocation = true;
         for (int i = 0; i < data.Blocks.Count; i++)

@@ -479,7 +479,7 @@ public static partial class OcrEngines
 
     public static string RecognizeTextLayout(Image image, string scriptName)
     {
-        BlockListModels.OcrResult2 document;
+        BlockListModels.BlockList document;
         int i;
         TextBlock doc;
         string recognitionResult;
@@ -491,7 +491,7 @@ public static partial class OcrEngines
         Assembly asm = CSScriptLibrary.CSScript.LoadCode(path, null, false, new string[0]);
         CSScriptLibrary.AsmHelper scriptAgent = new CSScriptLibrary.AsmHelper(asm);
         recognitionResult = (string)scriptAgent.Invoke(StringTable.Get(1503797285), image);
-        document = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(recognitionResult);
+        document = JsonConvert.DeserializeObject<BlockListModels.BlockList>(recognitionResult);
         // With locations, the blocks go through layout formatting. Without them, texts are joined
         // with a separator after each entry, including the last.
         if (document.isHasLocation)
@@ -531,7 +531,7 @@ public static partial class OcrEngines
     public static string RecognizeWithParameters(Image image, string scriptName, string parameter)
     {
         int i;
-        BlockListModels.OcrResult2 document;
+        BlockListModels.BlockList document;
         TextBlock item;
         string recognitionResult;
         List<TextBlock> docs;
@@ -542,7 +542,7 @@ public static partial class OcrEngines
         // parameter is passed as a second argument to the script's entry method. The result is
         // always treated as located text.
         recognitionResult = (string)scriptAgent.Invoke(StringTable.Get(1503797285), image, parameter);
-        document = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(recognitionResult);
+        document = JsonConvert.DeserializeObject<BlockListModels.BlockList>(recognitionResult);
         docs = new List<TextBlock>();
         i = 0;
 
@@ -565,7 +565,7 @@ public static partial class OcrEngines
     public static string RecognizeTencentText(Image image)
     {
         ResultTypes.Bounds2 coord;
-        BlockListModels.OcrResult2 document;
+        BlockListModels.BlockList document;
         int i;
         ConfigModels.AppConfiguration config;
         BlockListModels.TextBlock block;
@@ -631,7 +631,7 @@ public static partial class OcrEngines
         try
         {
             parsed = JsonConvert.DeserializeObject<ResultTypes.RecognitionResult>(result);
-            document = new BlockListModels.OcrResult2();
+            document = new BlockListModels.BlockList();
             document.result = new List<BlockListModels.TextBlock>();
             document.isHasLocation = true;
             j = 0;
@@ -691,7 +691,7 @@ public static partial class OcrEngines
     public static string RecognizeBaiduWords(Image image)
     {
         BaiduFormulaReply.BoundingBox location;
-        BlockListModels.OcrResult2 document;
+        BlockListModels.BlockList document;
         int i;
         TextBlock item;
         string text;
@@ -724,7 +724,7 @@ public static partial class OcrEngines
         // Nothing here is inside try, so a malformed reply, or a null chars list, throws without
         // being logged.
         parsed = JsonConvert.DeserializeObject<BaiduFormulaReply.OcrResult2>(str);
-        document = new BlockListModels.OcrResult2();
+        document = new BlockListModels.BlockList();
         document.result = new List<BlockListModels.TextBlock>();
         document.isHasLocation = true;
         k = 0;
@@ -781,7 +781,7 @@ public static partial class OcrEngines
     public static string RecognizeEduPaper(Image image)
     {
         global::TencentEduPaperReply.ItemCoord coord;
-        BlockListModels.OcrResult2 document;
+        BlockListModels.BlockList document;
         int i;
         TextBlock item;
         int j;
@@ -818,7 +818,7 @@ public static partial class OcrEngines
         try
         {
             parsed = JsonConvert.DeserializeObject<global::TencentEduPaperReply.EduPaperResult>(response);
-            document = new BlockListModels.OcrResult2();
+            document = new BlockListModels.BlockList();
             document.result = new List<BlockListModels.TextBlock>();
             document.isHasLocation = true;
             j = 0;

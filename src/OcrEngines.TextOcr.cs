@@ -354,7 +354,7 @@ public static partial class OcrEngines
         string json = PostApiRequest(StringTable.ays(1503826390), payload);
         BaiduRegionReply.OcrResponse root = JsonConvert.DeserializeObject<BaiduRegionReply.OcrResponse>(json);
 
-        BlockListModels.OcrResult2 result = new BlockListModels.OcrResult2();
+        BlockListModels.BlockList result = new BlockListModels.BlockList();
         result.result = new List<BlockListModels.TextBlock>();
         result.isHasLocation = true;
 
@@ -397,7 +397,7 @@ public static partial class OcrEngines
         // here wrapped in an AggregateException.
         string json = task.Result;
 
-        BlockListModels.OcrResult2 result = new BlockListModels.OcrResult2();
+        BlockListModels.BlockList result = new BlockListModels.BlockList();
         result.result = new List<BlockListModels.TextBlock>();
         result.isHasLocation = true;
 

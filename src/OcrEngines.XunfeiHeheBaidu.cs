@@ -106,7 +106,7 @@ public static partial class OcrEngines
         CSScriptLibrary.AsmHelper helper = new CSScriptLibrary.AsmHelper(CSScriptLibrary.CSScript.LoadCode(src, null, false, new string[0]));
         string resString = (string)helper.Invoke(StringTable.Get(1503797285), img, BlockOcr);
 
-        BlockListModels.OcrResult2 ResData = JsonConvert.DeserializeObject<BlockListModels.OcrResult2>(resString);
+        BlockListModels.BlockList ResData = JsonConvert.DeserializeObject<BlockListModels.BlockList>(resString);
 
         //识别文字
         if (ResData.isHasLocation)

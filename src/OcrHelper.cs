@@ -383,7 +383,7 @@ internal sealed class OcrHelper
     /// </summary>
     public static string BuildLocatedText(string json, Image image)
     {
-        BlockListModels.OcrResult2 ocrResult = new BlockListModels.OcrResult2();
+        BlockListModels.BlockList ocrResult = new BlockListModels.BlockList();
         ocrResult.result = new List<BlockListModels.TextBlock>();
         ocrResult.isHasLocation = true;
         OcrResponse response = JsonConvert.DeserializeObject<OcrResponse>(json);
@@ -402,12 +402,12 @@ internal sealed class OcrHelper
     }
 
     /// <summary>
-    /// Re-wraps the parsed lines as an OcrResult2 marked as having locations; the order of lines is
+    /// Re-wraps the parsed lines as a BlockList marked as having locations; the order of lines is
     /// kept.
     /// </summary>
     public static string NormalizeOcrJson(string json)
     {
-        BlockListModels.OcrResult2 ocrResult = new BlockListModels.OcrResult2();
+        BlockListModels.BlockList ocrResult = new BlockListModels.BlockList();
         ocrResult.result = new List<BlockListModels.TextBlock>();
         ocrResult.isHasLocation = true;
         OcrResponse response = JsonConvert.DeserializeObject<OcrResponse>(json);

@@ -30,7 +30,7 @@ internal sealed class OcrRecognizer
 		string url = StringTable.ays(1503802320) + text + StringTable.ays(1503802368) + token;
 		string responseJson = NetUtil.PostText(url, data);
 		OcrRecognizer.OcrResponse response = JsonConvert.DeserializeObject<OcrRecognizer.OcrResponse>(responseJson);
-		BlockListModels.OcrResult2 result = new BlockListModels.OcrResult2();
+		BlockListModels.BlockList result = new BlockListModels.BlockList();
 		result.result = new List<BlockListModels.TextBlock>();
 		result.isHasLocation = false;
 		int num = 0;

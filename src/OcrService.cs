@@ -88,7 +88,7 @@ sealed partial class OcrService {
 		string paramx = "app_id=2174372713&" + HttpUtility.UrlEncode(ImageToBase64) + "&" + app_key + "&sign=" + sign + "&version=1.7&type=0";
 		string result = PostJson("https://api.youtu.qq.com/ocrapi/tableocr", paramx);
 		OcrResponse resultRoot = Newtonsoft.Json.JsonConvert.DeserializeObject<OcrResponse>(result);
-		BlockListModels.OcrResult2 resultTemp = new BlockListModels.OcrResult2();
+		BlockListModels.BlockList resultTemp = new BlockListModels.BlockList();
 		resultTemp.result = new List<BlockListModels.TextBlock>();
 		resultTemp.isHasLocation = true;
 		// Throws NullReferenceException if the response has no data or no prism_wordsInfo.
@@ -127,7 +127,7 @@ sealed partial class OcrService {
 		string paramx = "app_id=2174372713&" + HttpUtility.UrlEncode(ImageToBase64) + "&" + app_key + "&sign=" + sign + "&version=1.7&type=0";
 		string result = PostJson("https://api.youtu.qq.com/ocrapi/tableocr", paramx);
 		OcrResponse resultRoot = Newtonsoft.Json.JsonConvert.DeserializeObject<OcrResponse>(result);
-		BlockListModels.OcrResult2 resultTemp = new BlockListModels.OcrResult2();
+		BlockListModels.BlockList resultTemp = new BlockListModels.BlockList();
 		resultTemp.result = new List<BlockListModels.TextBlock>();
 		resultTemp.isHasLocation = true;
 		for (int i = 0; i < resultRoot.data.prism_wordsInfo.Count; i++) {

@@ -89,7 +89,7 @@ internal sealed partial class PaddleOcr
             // process throws, the file stays on disk.
             File.Delete(imagePath);
 
-            var ocrResult = new BlockListModels.OcrResult2();
+            var ocrResult = new BlockListModels.BlockList();
             ocrResult.result = new List<BlockListModels.TextBlock>();
             ocrResult.isHasLocation = true;
             var response = JsonConvert.DeserializeObject<OcrResponse>(holder.outputText);
@@ -150,7 +150,7 @@ internal sealed partial class PaddleOcr
 
     /// <summary>
     /// Runs the same engine call as RunPaddleOcrToJson, but without dark-image inversion or table
-    /// detection. It returns the raw boxes serialized as OcrResult2.
+    /// detection. It returns the raw boxes serialized as BlockList.
     /// </summary>
     public static string RunOcrProcess(Image image, string language)
     {
@@ -179,7 +179,7 @@ internal sealed partial class PaddleOcr
             process.WaitForExit();
             File.Delete(imagePath);
 
-            var ocrResult = new BlockListModels.OcrResult2();
+            var ocrResult = new BlockListModels.BlockList();
             ocrResult.result = new List<BlockListModels.TextBlock>();
             ocrResult.isHasLocation = true;
             var response = JsonConvert.DeserializeObject<OcrResponse>(holder.outputText);
@@ -234,7 +234,7 @@ internal sealed partial class PaddleOcr
             state.process.WaitForExit();
             File.Delete(imagePath);
 
-            var ocrResult = new BlockListModels.OcrResult2();
+            var ocrResult = new BlockListModels.BlockList();
             ocrResult.result = new List<BlockListModels.TextBlock>();
             ocrResult.isHasLocation = true;
             // Each box is read by index as four x,y pairs, so it must hold at least eight values.
