@@ -401,7 +401,7 @@ public static partial class OcrEngines
         result.result = new List<BlockListModels.TextBlock>();
         result.isHasLocation = true;
 
-        OcrResult2 root = JsonConvert.DeserializeObject<OcrResult2>(json);
+        WindowsOcrReport root = JsonConvert.DeserializeObject<WindowsOcrReport>(json);
         for (int i = 0; i < root.Result.Count; i++)
         {
             BlockListModels.TextBlock block = new BlockListModels.TextBlock();

@@ -61,7 +61,7 @@ public static partial class OcrEngines
         }
 
     }
-    public sealed class OcrResult2
+    public sealed class WindowsOcrReport
     {
         public List<RecognitionEntry> Result { get; set; }
     }
