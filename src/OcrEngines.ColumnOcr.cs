@@ -65,7 +65,7 @@ public static partial class OcrEngines
         try
         {
             TencentModels.DetectionResult baiDuResult = JsonConvert.DeserializeObject<TencentModels.DetectionResult>(resultStrJson);
-            List<TencentModels.Coordinate2> Polygon;
+            List<TencentModels.PolygonPoint> Polygon;
             List<TextBlock> charOcrInfoList = new List<TextBlock>();
             for (int i = 0; i < baiDuResult.TextDetections.Count; i++)
             {
@@ -378,7 +378,7 @@ public static partial class OcrEngines
             List<TextBlock> charOcrInfoList = new List<TextBlock>();
             foreach (var textDetection in detection.TextDetections)
             {
-                List<TencentModels.Coordinate2> polygon = textDetection.Polygon;
+                List<TencentModels.PolygonPoint> polygon = textDetection.Polygon;
                 charOcrInfoList.Add(new TextBlock
                 {
                     Char = textDetection.DetectedText.Trim(),

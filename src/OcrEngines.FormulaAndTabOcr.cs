@@ -339,7 +339,7 @@ public static partial class OcrEngines
         /// <summary>
         /// 
         /// </summary>
-        public sealed class Coordinate2
+        public sealed class PolygonPoint
         {
             public int X { get; set; }
             public int Y { get; set; }
@@ -353,7 +353,7 @@ public static partial class OcrEngines
         public sealed class TextDetection
         {
             public string DetectedText { get; set; }
-            public List<Coordinate2> Polygon { get; set; }
+            public List<PolygonPoint> Polygon { get; set; }
         }
     }
 
