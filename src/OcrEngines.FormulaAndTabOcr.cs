@@ -310,9 +310,9 @@ public static partial class OcrEngines
             public List<TableRow> Rows { get; set; }
         }
 
-        public sealed class OcrResult2
+        public sealed class BlockResult
         {
-            public OcrResult2()
+            public BlockResult()
             {
                 Blocks = new List<OcrItem>();
             }

@@ -682,11 +682,11 @@ public static partial class OcrEngines
     /// Converts line results into items with four-point locations. A null input or null lines list
     /// gives an empty result.
     /// </summary>
-    public static TableModels.OcrResult2 ToTextBlocks(RawOcrModel.LineResult data)
+    public static TableModels.BlockResult ToTextBlocks(RawOcrModel.LineResult data)
     {
         List<List<int>> haijia;
-        TableModels.OcrResult2 re = new TableModels.OcrResult2();
-        TableModels.OcrResult2 pro;
+        TableModels.BlockResult re = new TableModels.BlockResult();
+        TableModels.BlockResult pro;
         bool dam = data == null || data.lines == null;
         if (dam)
         {
@@ -727,12 +727,12 @@ public static partial class OcrEngines
     /// <summary>
     /// Copies every box point as an [x, y] pair. Unlike ToTextBlocks, any number of points is kept.
     /// </summary>
-    public static TableModels.OcrResult2 ToTextBlocksFromData(OneNoteOcrReply.ApiResponse data)
+    public static TableModels.BlockResult ToTextBlocksFromData(OneNoteOcrReply.ApiResponse data)
     {
-        TableModels.OcrResult2 re = new TableModels.OcrResult2();
+        TableModels.BlockResult re = new TableModels.BlockResult();
         TableModels.OcrItem item;
         List<int> list;
-        TableModels.OcrResult2 oMM;
+        TableModels.BlockResult oMM;
         bool wordLansge = data == null || data.Blocks == null;
         if (wordLansge)
         {
@@ -784,7 +784,7 @@ public static partial class OcrEngines
         File.Delete(path);
 
         OneNoteOcrReply.ApiResponse data = JsonConvert.DeserializeObject<OneNoteOcrReply.ApiResponse>(str);
-        TableModels.OcrResult2 re = ToTextBlocksFromData(data);
+        TableModels.BlockResult re = ToTextBlocksFromData(data);
         string result = JsonConvert.SerializeObject(re);
         return result;
     }
@@ -797,7 +797,7 @@ public static partial class OcrEngines
     {
         string signal = RecognizeTableText(img);
         RawOcrModel.LineResult rectValue = JsonConvert.DeserializeObject<RawOcrModel.LineResult>(signal);
-        TableModels.OcrResult2 preSolved = new TableModels.OcrResult2();
+        TableModels.BlockResult preSolved = new TableModels.BlockResult();
         bool nr = rectValue == null || rectValue.lines == null;
         if (nr)
         {
@@ -865,7 +865,7 @@ public static partial class OcrEngines
     {
         string str = RecognizeTextPlain(img);
         RawOcrModel.LineResult resultState = JsonConvert.DeserializeObject<RawOcrModel.LineResult>(str);
-        TableModels.OcrResult2 oCRRegex = ToTextBlocks(resultState);
+        TableModels.BlockResult oCRRegex = ToTextBlocks(resultState);
         string result = JsonConvert.SerializeObject(oCRRegex);
         string words = result;
         return words;

@@ -701,7 +701,7 @@ public static partial class OcrEngines
     {
         string json = ToDataUrl(img);
         BaiduRegionReply.OcrResponse root = JsonConvert.DeserializeObject<BaiduRegionReply.OcrResponse>(json);
-        TableModels.OcrResult2 result = new TableModels.OcrResult2();
+        TableModels.BlockResult result = new TableModels.BlockResult();
 
         // A null response, or one without regions, returns the result with nothing added.
         if (root?.result?.regions != null)
