@@ -55,7 +55,7 @@ internal sealed class BaiduFormulaReply
     }
 
     /// <summary>
-    /// A phrase with its box; this is the element type of OcrResult2.formula_result.
+    /// A phrase with its box; this is the element type of FormulaResponse.formula_result.
     /// </summary>
     public sealed class LocatedPhrase
     {
@@ -227,7 +227,7 @@ internal sealed class BaiduFormulaReply
     /// <summary>
     /// Top-level result with separate lists for formulas and words; either is null if never set.
     /// </summary>
-    public sealed class OcrResult2
+    public sealed class FormulaResponse
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private List<BaiduFormulaReply.LocatedPhrase> formulaResult;
@@ -235,7 +235,7 @@ internal sealed class BaiduFormulaReply
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private List<BaiduFormulaReply.WordResult> wordsResult;
 
-        public OcrResult2()
+        public FormulaResponse()
         {
         }
 

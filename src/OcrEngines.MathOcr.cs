@@ -706,7 +706,7 @@ public static partial class OcrEngines
         baiduAppid = config.CustomKey.MathOCR.baiduAppid;
         baiduKey = config.CustomKey.MathOCR.baiduKey;
         token = RequestAccessToken(baiduAppid, baiduKey);
-        BaiduFormulaReply.OcrResult2 parsed;
+        BaiduFormulaReply.FormulaResponse parsed;
         List<TextBlock> docs;
         byte[] bytee = ImageToJpegBytes(image);
         string body = StringTable.Get(1503802307) + HttpUtility.UrlEncode(Convert.ToBase64String(bytee)) + StringTable.Get(1503822256);
@@ -723,7 +723,7 @@ public static partial class OcrEngines
         string str = myHTTP.Send(options, false, false).GetHtml();
         // Nothing here is inside try, so a malformed reply, or a null chars list, throws without
         // being logged.
-        parsed = JsonConvert.DeserializeObject<BaiduFormulaReply.OcrResult2>(str);
+        parsed = JsonConvert.DeserializeObject<BaiduFormulaReply.FormulaResponse>(str);
         document = new BlockListModels.BlockList();
         document.result = new List<BlockListModels.TextBlock>();
         document.isHasLocation = true;
