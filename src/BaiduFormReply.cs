@@ -10,7 +10,7 @@ internal sealed class BaiduFormReply
     /// <summary>
     /// 坐标
     /// </summary>
-    public sealed class OcrWord2
+    public sealed class FormCell
     {
         /// <summary>
         /// 列坐标：确定是在excel第几列，从图片左往右，依次递增
@@ -77,9 +77,9 @@ internal sealed class BaiduFormReply
         /// <summary>
         /// 表格主体
         /// </summary>
-        private List<OcrWord2> _body;
+        private List<FormCell> _body;
 
-        public List<OcrWord2> body
+        public List<FormCell> body
         {
             get
             {

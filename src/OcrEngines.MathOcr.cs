@@ -37,7 +37,7 @@ public static partial class OcrEngines
         sr = 0;
         while (sr < parsed.forms[0].body.Count)
         {
-            BaiduFormReply.OcrWord2 col = parsed.forms[0].body[sr];
+            BaiduFormReply.FormCell col = parsed.forms[0].body[sr];
             cell = new SpreadsheetModel.CellRange();
             int columnCount = parsed.forms[0].body[sr].column.Count;
             int rowCount = parsed.forms[0].body[sr].Rows.Count;

@@ -847,7 +847,7 @@ public static partial class OcrEngines
         zzb.cells = new List<SpreadsheetModel.CellRange>();
         for (int i = 0; i < page.forms[0].body.Count; i++)
         {
-            BaiduFormReply.OcrWord2 item = page.forms[0].body[i];
+            BaiduFormReply.FormCell item = page.forms[0].body[i];
             SpreadsheetModel.CellRange c = new SpreadsheetModel.CellRange();
             int cols = page.forms[0].body[i].column.Count;
             int rows = page.forms[0].body[i].Rows.Count;
