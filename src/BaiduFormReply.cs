@@ -72,7 +72,7 @@ internal sealed class BaiduFormReply
     /// <summary>
     /// 表格
     /// </summary>
-    public sealed class OcrLine2
+    public sealed class FormTable
     {
         /// <summary>
         /// 表格主体
@@ -101,9 +101,9 @@ internal sealed class BaiduFormReply
         /// <summary>
         /// 表格信息
         /// </summary>
-        private List<OcrLine2> _Forms;
+        private List<FormTable> _Forms;
 
-        public List<OcrLine2> forms
+        public List<FormTable> forms
         {
             get
             {
