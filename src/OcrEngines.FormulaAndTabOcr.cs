@@ -69,7 +69,7 @@ public static partial class OcrEngines
         result.isHasLocation = true;
         for (num = 0; num < latexJson.data.recognition.ocrLinesList.Count; num++)
         {
-            OcrLine2 item = latexJson.data.recognition.ocrLinesList[num];
+            FormulaLine item = latexJson.data.recognition.ocrLinesList[num];
             for (num1 = 0; num1 < item.data.Count; num1++)
             {
                 string src = item.data[num1].value.Replace(Common.LoadIni2(OCR_Breanch_Define.MathOCRSplit2), Common.LoadIni2(OCR_Breanch_Define.MathOCRSplit1)).Replace(Common.LoadIni2(OCR_Breanch_Define.MathOCRSplit3), Common.LoadIni2(OCR_Breanch_Define.MathOCRSplit4));

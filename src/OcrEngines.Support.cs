@@ -22,10 +22,10 @@ public static partial class OcrEngines
 
     public sealed class FormulaRecognition
     {
-        public List<OcrLine2> ocrLinesList { get; set; }
+        public List<FormulaLine> ocrLinesList { get; set; }
     }
 
-    public sealed class OcrLine2
+    public sealed class FormulaLine
     {
         public List<OcrWordBox> data { get; set; }
     }
