@@ -13,7 +13,7 @@ internal sealed class OcrHelper
     /// One recognised line. Text is null when the engine printed fewer text lines than box lines;
     /// modtxt is only a scratch copy of the raw box line and is emptied after parsing.
     /// </summary>
-    public sealed class OcrLine2
+    public sealed class EngineOutputLine
     {
         public string Text { get; set; }
 
@@ -30,7 +30,7 @@ internal sealed class OcrHelper
 
     public sealed class OcrResponse
     {
-        public List<OcrLine2> Result { get; set; }
+        public List<EngineOutputLine> Result { get; set; }
     }
 
     private static string ParseOcrOutput(string output)
@@ -42,7 +42,7 @@ internal sealed class OcrHelper
         {
             StringTable.ays(1503817065)
         }, StringSplitOptions.None);
-        List<OcrLine2> boxes = new List<OcrLine2>();
+        List<EngineOutputLine> boxes = new List<EngineOutputLine>();
         List<string> texts = new List<string>();
         for (int i = 0; i < lines.Length; i++)
         {
@@ -55,7 +55,7 @@ internal sealed class OcrHelper
                 bool isBox = boxPrefix == StringTable.ays(1503809021);
                 if (isBox)
                 {
-                    OcrLine2 line = new OcrLine2();
+                    EngineOutputLine line = new EngineOutputLine();
                     line.modtxt = lines[i];
                     boxes.Add(line);
                 }
