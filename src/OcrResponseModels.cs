@@ -12,7 +12,7 @@ internal sealed class OcrResponseModels
     public sealed class WordLine
     {
         public string boundingBox { get; set; }
-        public List<OcrWord2> words { get; set; }
+        public List<LineWord> words { get; set; }
         public string text { get; set; }
     }
 
@@ -24,7 +24,7 @@ internal sealed class OcrResponseModels
         public string lang { get; set; }
     }
 
-    public sealed class OcrWord2
+    public sealed class LineWord
     {
         public string boundingBox { get; set; }
         public string word { get; set; }
