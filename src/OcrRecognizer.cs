@@ -57,7 +57,7 @@ internal sealed class OcrRecognizer
 	/// </summary>
 	public sealed class OcrResponse
 	{
-		public List<OcrRecognizer.OcrWord2> words_result
+		public List<OcrRecognizer.WordsEntry> words_result
 		{
 			get
 			{
@@ -70,10 +70,10 @@ internal sealed class OcrRecognizer
 		}
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private List<OcrRecognizer.OcrWord2> wordsResult;
+		private List<OcrRecognizer.WordsEntry> wordsResult;
 	}
 
-	public sealed class OcrWord2
+	public sealed class WordsEntry
 	{
 		public string words
 		{
