@@ -564,7 +564,7 @@ public static partial class OcrEngines
 
     public static string RecognizeTencentText(Image image)
     {
-        ResultTypes.Bounds2 coord;
+        ResultTypes.ItemBounds coord;
         BlockListModels.BlockList document;
         int i;
         ConfigModels.AppConfiguration config;

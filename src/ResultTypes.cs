@@ -7,7 +7,7 @@ using Newtonsoft.Json;
 /// </summary>
 internal sealed class ResultTypes
 {
-	public sealed class Bounds2
+	public sealed class ItemBounds
 	{
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private int xValue;
@@ -76,7 +76,7 @@ internal sealed class ResultTypes
 		private string itemText;
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		private Bounds2 itemCoord;
+		private ItemBounds itemCoord;
 
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string itemString;
@@ -98,7 +98,7 @@ internal sealed class ResultTypes
 			}
 		}
 
-		public Bounds2 itemcoord
+		public ItemBounds itemcoord
 		{
 			get
 			{
