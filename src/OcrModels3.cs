@@ -183,7 +183,7 @@ internal sealed class OcrModels3
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private string _orientation;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        private List<Table2> _tables;
+        private List<TableInfo> _tables;
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         private List<string> _regions;
 
@@ -205,7 +205,7 @@ internal sealed class OcrModels3
             }
         }
 
-        public List<Table2> tables
+        public List<TableInfo> tables
         {
             get
             {
@@ -233,7 +233,7 @@ internal sealed class OcrModels3
     /// <summary>
     /// rowNum and colNum are strings, and nothing ties them to the number of cells.
     /// </summary>
-    public sealed class Table2
+    public sealed class TableInfo
     {
         // Fields
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -246,7 +246,7 @@ internal sealed class OcrModels3
         private string _colNum;
 
         // Methods
-        public Table2()
+        public TableInfo()
         {
         }
 
