@@ -805,7 +805,7 @@ public sealed partial class AnnotationForm : Form
                 bool hasTop = top != null;
                 if (hasTop)
                 {
-                    selected.SetModified(true);
+                    top.SetModified(true);
                 }
                 Refresh();
             }

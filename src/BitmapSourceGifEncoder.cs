@@ -140,7 +140,7 @@ public sealed class BitmapSourceGifEncoder : IDisposable
         return stream;
     }
 
-    private void SetStream(Stream value)
+    public void SetStream(Stream value)
     {
         stream = value;
     }

@@ -15,7 +15,7 @@ internal sealed class DrawingTool : ShapeTool
             if (flag2)
             {
                 OverlayState.SetTheme(control.GetActiveKind());
-                control.SetShapeKind(ShapeKind.Rectangle);
+                control.SetShapeKind(ShapeKind.Select);
                 control.tools[3].OnMouseDown(control, e);
             }
         }

@@ -75,13 +75,14 @@ internal sealed class EffectRectangle : OutlineRectangle
 		bool flag = DrawingExtensions.IsSizable(rectangle);
 		if (flag)
 		{
-			// LightGray is replaced through SetColor with White before the brush is built from GetColor().
-			bool flag2 = this.GetColor() == ThemeColors.LightGray;
+			// LightGray is painted as White; the stored color stays LightGray.
+			Color fill = this.GetColor();
+			bool flag2 = fill == ThemeColors.LightGray;
 			if (flag2)
 			{
-				this.SetColor(Color.White);
+				fill = Color.White;
 			}
-			Brush brush = new SolidBrush(this.GetColor());
+			Brush brush = new SolidBrush(fill);
 			try
 			{
 				graphics.FillRectangle(brush, rectangle);

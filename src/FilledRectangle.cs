@@ -96,16 +96,16 @@ internal sealed class FilledRectangle : OutlineRectangle
 
         if (isPrint)
         {
-            // A light grey fill is replaced by white permanently before painting, so drawing
-            // changes the stored color.
-            bool isBottom = this.GetColor() == ThemeColors.LightGray;
+            // A light grey fill is painted white; the stored color stays light grey.
+            Color fill = this.GetColor();
+            bool isBottom = fill == ThemeColors.LightGray;
 
             if (isBottom)
             {
-                this.SetColor(Color.White);
+                fill = Color.White;
             }
 
-            Brush brush = new SolidBrush(this.GetColor());
+            Brush brush = new SolidBrush(fill);
             try
             {
                 g.FillRectangle(brush, rect);

@@ -592,7 +592,7 @@ public sealed partial class FloatingToolbarForm : Form
         else
         {
             Rectangle bounds = screen.Bounds;
-            bool flag4 = bounds.Contains(Location);
+            bool flag4 = bounds.Contains(config2.Set.PanelLocation);
             if (flag4)
             {
                 Location = config2.Set.PanelLocation;
@@ -1448,7 +1448,7 @@ public sealed partial class FloatingToolbarForm : Form
                             // The new provider goes to the client and the main form before the
                             // config is saved.
                             string text = config5.Interface.Trans = toolStripMenuItem.Text.Replace(StringTable.ays(1503800579), string.Empty);
-                            SharedState.GetMainForm().SettingsWindow.AppIdBox.SetSelection(text);
+                            SharedState.GetMainForm().SettingsWindow?.AppIdBox.SetSelection(text);
                             mainForm.ApplyTranslationInterface(text);
                             UserDataStore.ApplyOnUiThread(config5);
                         }

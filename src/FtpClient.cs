@@ -78,18 +78,18 @@ public sealed partial class FtpClient
 
     public string GetUser()
     {
-        string result = this.remotePath;
+        string result = this.userName;
         return result;
     }
 
     public void SetUser(string value)
     {
-        this.remotePath = value;
+        this.userName = value;
     }
 
     public void SetPassword(string value)
     {
-        this.userName = value;
+        this.password = value;
     }
 
     public void SetAccount(string value)

@@ -490,6 +490,7 @@ public sealed class GifEncoder : IDisposable
             }
         }
         reader.Unlock();
+        bitmap.Dispose();
     }
 
     /// <summary>

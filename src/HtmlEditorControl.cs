@@ -1755,13 +1755,16 @@ public sealed partial class HtmlEditorControl : UserControl
                 }
                 else
                 {
+                    // An outside page loads in place and gets no access to this control.
                     e.Cancel = false;
+                    browser.ObjectForScripting = null;
                 }
             }
         }
         else
         {
             e.Cancel = false;
+            browser.ObjectForScripting = this;
         }
     }
 

@@ -624,6 +624,7 @@ public sealed partial class IconFile
         {
             Bitmap bit = new Bitmap(images[index].Width, images[index].Height, PixelFormat.Format32bppArgb);
             System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bit);
+            g.DrawImage(images[index], 0, 0, bit.Width, bit.Height);
             g.RotateTransform(90);
             g.Dispose();
             bit.Save(mss, ImageFormat.Bmp);

@@ -25,9 +25,9 @@ internal sealed class ImageProcessor
         BitmapData bitmapData = source.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.ReadWrite, source.PixelFormat);
         this.scan0 = (byte*)(void*)bitmapData.Scan0;
         this.stride = bitmapData.Stride;
-        source.UnlockBits(bitmapData);
         byte* ptr = (byte*)(void*)Marshal.AllocHGlobal(height * this.stride);
         ImageProcessor.RtlMoveMemory((void*)ptr, (void*)this.scan0, height * this.stride);
+        source.UnlockBits(bitmapData);
         // new Bitmap(width, height) is 32bpp ARGB, whatever the source format is.
         System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(source.Width, source.Height);
         BitmapData bitmapData2 = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, bitmap.PixelFormat);

@@ -800,8 +800,7 @@ public static partial class OcrEngines
     {
         using (MemoryStream ms = new MemoryStream())
         {
-            // Saves in the image's own format, so the bytes are PNG only when the source was.
-            img.Save(ms, img.RawFormat);
+            img.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             byte[] buffer = ms.ToArray();
             return Convert.ToBase64String(buffer);
         }

@@ -347,7 +347,7 @@ public sealed partial class ReportCollection : ISerializable
         {
             if (target.GetId() == shape.GetId())
             {
-                target.SetSelected(true);
+                shape.SetSelected(true);
                 break;
             }
         }

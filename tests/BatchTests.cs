@@ -23,7 +23,7 @@ public class BatchTests : IDisposable
     private readonly string folder = Path.Combine(Path.GetTempPath(), "batch-" + Guid.NewGuid().ToString("N"));
     private readonly string input;
     private readonly string output;
-    private readonly string[] storePaths = { UserDataStore.MainDataPath, UserDataStore.RecordPath };
+    private readonly string[] storePaths = { UserDataStore.MainDataPath, UserDataStore.RecordPath, UserDataStore.SettingsPath };
     private readonly byte[][] savedStore;
     private readonly System.Windows.Forms.Timer watcher = new System.Windows.Forms.Timer { Interval = 10 };
     private readonly OcrBatchForm form = new OcrBatchForm();
@@ -285,6 +285,32 @@ public class BatchTests : IDisposable
         editor.Stop();
         Assert.Equal("recognised " + new Size(40, 20), shown);
         Assert.Equal("corrected", row.Cells[Id(1503806897)].Value);
+    }
+
+    // A run switches the recognition format to the transit one; a run that ends by itself (here
+    // with no row waiting) puts the user's format back, as stop does.
+    [Fact]
+    public void ARunThatEndsPutsBackTheSavedRecognitionFormat()
+    {
+        using (MainForm main = MainTests.Start())
+        {
+            try
+            {
+                MakeImage("page1", 40, 20);
+                Load();
+                string format = UserDataStore.LoadOrCreateConfig().Set.OCRFormat;
+
+                Call("StartButton_Click", form, EventArgs.Empty);
+                Thread worker = (Thread)Field("workerThread");
+                PumpUntil(() => !worker.IsAlive);
+
+                Assert.Equal(format, UserDataStore.LoadOrCreateConfig().Set.OCRFormat);
+            }
+            finally
+            {
+                SharedState.SetMainForm(null);
+            }
+        }
     }
 
     [Fact]

@@ -433,6 +433,56 @@ public class CaptureTests : IDisposable
         }
     }
 
+    // The light grey swatch fills white on the image, while the shapes keep the colour the user
+    // picked (the toolbar shows it selected from that colour).
+    [Fact]
+    public void ALightGreyFillIsPaintedWhiteAndKeepsItsColour()
+    {
+        using (Form window = ShowWindow(new Rectangle(50, 50, 400, 300), Color.Black))
+        using (AnnotationForm form = OpenEditor(new Rectangle(50, 50, 400, 300)))
+        {
+            ReportBase.SetDefaultColor(ThemeColors.LightGray);
+            form.SetShapeKind(ShapeKind.FilledRectangle);
+            Drag(form, new Point(100, 100), new Point(200, 160));
+            ReportBase fill = form.GetShapes()[0];
+            ReportBase.SetDefaultBrushKind(ReportBase.BrushKind.Fill);
+            form.SetShapeKind(ShapeKind.Effect);
+            Drag(form, new Point(250, 100), new Point(350, 160));
+            ReportBase effect = form.GetShapes()[0];
+            form.Refresh();
+
+            Bitmap image = (Bitmap)form.GetCompositeImage();
+            Assert.Equal(Color.White.ToArgb(), image.GetPixel(100, 80).ToArgb());
+            Assert.Equal(Color.White.ToArgb(), image.GetPixel(250, 80).ToArgb());
+            Assert.Equal(ThemeColors.LightGray, fill.GetColor());
+            Assert.Equal(ThemeColors.LightGray, effect.GetColor());
+        }
+    }
+
+    // Off the drawing cursor (over a selected shape's handle), a press with the highlight tool
+    // hands over to the select tool: the drag resizes the shape and the highlight tool stays picked.
+    [Fact]
+    public void APressOnAHandleWithTheHighlightToolResizesTheShapeAndKeepsTheTool()
+    {
+        using (AnnotationForm form = OpenEditor(new Rectangle(50, 50, 400, 300)))
+        {
+            Click(form, "selectButton");
+            Click(form, "rectangleButton");
+            Drag(form, new Point(100, 100), new Point(200, 160));
+            // Selected, as a click with the select tool leaves it.
+            form.GetShapes()[0].SetSelected(true);
+            form.SetShapeKind(ShapeKind.Highlight);
+            Drag(form, new Point(200, 160), new Point(230, 180));
+            Assert.Equal(new Rectangle(100, 100, 130, 80), form.GetShapes()[0].GetBounds());
+            Assert.Equal(ShapeKind.Highlight, form.GetActiveKind());
+
+            // A copy (as the undo history keeps) selects the shape it was made from.
+            form.GetShapes().DeselectAll();
+            form.GetShapes().SelectMatching(form.GetShapes()[0].Clone());
+            Assert.True(form.GetShapes()[0].IsSelected());
+        }
+    }
+
     // With no animation folder the floating panel loads no frames and starts no timer; the next
     // capture stops it all the same.
     [Fact]

@@ -198,4 +198,26 @@ public class EditorTests : KeepsSavedFiles
             Assert.Equal("<p>three</p>", editor.GetBodyHtml());
         }
     }
+
+    // A link followed in place opens an outside page, which gets no access to the editor; the
+    // editor's own page, loaded again, has it back.
+    [Fact]
+    public void AnOutsidePageOpenedInPlaceCannotReachTheEditor()
+    {
+        using (MainForm form = MainTests.Start())
+        {
+            HtmlEditorControl editor = form.OcrEditor;
+            WebBrowser browser = MainTests.Field<WebBrowser>(editor, "browser");
+            Assert.Same(editor, browser.ObjectForScripting);
+
+            editor.NavigateTo("http://example.com/");
+            Application.DoEvents();
+            Assert.Null(browser.ObjectForScripting);
+
+            // Loading a document brings the editor's page back; the load then stops at the body
+            // style's hidden member name.
+            Assert.Throws<BusinessException>(() => editor.LoadHtmlDocument("<p>back</p>"));
+            Assert.Same(editor, browser.ObjectForScripting);
+        }
+    }
 }

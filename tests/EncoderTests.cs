@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using Xunit;
 
@@ -24,6 +25,16 @@ public class EncoderTests
         }
         IconFile back = new IconFile(file.SaveToBytes(true));
         Assert.Single(back.GetImages());
+        Assert.Equal(Color.Red.ToArgb(), ((Bitmap)back.GetImages()[0]).GetPixel(16, 16).ToArgb());
+
+        // Without the 32-bit option, a picture of another format is converted, not dropped.
+        Bitmap rgb = new Bitmap(32, 32, PixelFormat.Format24bppRgb);
+        using (Graphics g = Graphics.FromImage(rgb))
+        {
+            g.Clear(Color.Red);
+        }
+        file.SetImages(new List<Image> { rgb });
+        back = new IconFile(file.SaveToBytes(false));
         Assert.Equal(Color.Red.ToArgb(), ((Bitmap)back.GetImages()[0]).GetPixel(16, 16).ToArgb());
     }
 

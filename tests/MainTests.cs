@@ -230,8 +230,9 @@ public class MainTests : KeepsSavedFiles
         }
     }
 
-    // Behind the licence check, the tray's floating toolbar opens; a press on its handle starts a
-    // drag, and a double press brings the hidden main window back.
+    // Behind the licence check, the tray's floating toolbar opens on this screen, even when its
+    // saved place is off every screen; a translator picked from it is saved; a press on its handle
+    // starts a drag, and a double press brings the hidden main window back.
     [Fact]
     public void TheFloatingToolbarsHandleDragsItAndBringsTheMainWindowBack()
     {
@@ -240,8 +241,23 @@ public class MainTests : KeepsSavedFiles
             ApiKeys.IsLicensed = false;
             try
             {
+                // Saved where no screen is now (a monitor since removed): the bar comes up on this one.
+                ConfigModels.AppConfiguration config = UserDataStore.LoadOrCreateConfig();
+                config.Set.PanelLocation = new Point(5000, 5000);
+                UserDataStore.SaveMainData(config);
                 Call(form, "CenterPopupShow", form, EventArgs.Empty);
                 Assert.True(form.FloatingPanel.Visible);
+                Assert.True(Screen.FromControl(form.FloatingPanel).Bounds.Contains(form.FloatingPanel.Location));
+
+                // A translator picked while the settings window was never opened is saved.
+                ContextMenuStrip menu = Field<ContextMenuStrip>(form.FloatingPanel, "translateMenu");
+                // The menu opens only on an activated copy; laid out, its items click as they do there.
+                menu.PerformLayout();
+                ToolStripItem item = menu.Items[1];
+                string picked = item.Text.Replace(StringTable.ays(1503800579), string.Empty);
+                item.PerformClick();
+                Assert.Equal(picked, UserDataStore.LoadOrCreateConfig().Interface.Trans);
+
                 Control handle = Field<Control>(form.FloatingPanel, "dragHandle");
                 Assert.Null(PressMouse(handle, false));
                 form.HideMainWindow();

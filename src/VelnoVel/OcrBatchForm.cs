@@ -839,6 +839,10 @@ namespace VelnoVel
                     //结束后
                     StartButton.Text = StringTable.Get(1503817390);
                     SavePackedResult(config);
+
+                    //返回配置格式化
+                    config.Set.OCRFormat = savedOcrFormat;
+                    UserDataStore.ApplyOnUiThread(config);
                 });
                 workerThread.Start();
             }
