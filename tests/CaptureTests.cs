@@ -29,6 +29,7 @@ public class CaptureTests : IDisposable
         OverlayState.SetEnabled(false);
         ReportBase.SetDefaultColor(Color.Black);
         ReportBase.SetDefaultLineWidth(1);
+        ReportBase.SetDefaultBrushKind(ReportBase.BrushKind.Solid);
     }
 
     public void Dispose()
