@@ -106,7 +106,7 @@ public sealed partial class FtpClient
     public void Connect()
     {
         this.controlSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-        IPEndPoint endPoint = new IPEndPoint(IPAddress.Parse(this.GetHost()), this.port);
+        IPEndPoint endPoint = new IPEndPoint(Array.Find(Dns.GetHostAddresses(this.GetHost()), a => a.AddressFamily == AddressFamily.InterNetwork), this.port);
         try
         {
             this.controlSocket.Connect(endPoint);
@@ -194,7 +194,7 @@ public sealed partial class FtpClient
             num = socket.Receive(this.buffer, this.buffer.Length, SocketFlags.None);
             this.message += this.encoding.GetString(this.buffer, 0, num);
         }
-        while (num >= this.buffer.Length);
+        while (num > 0);
         string[] result = this.message.Split(new char[]
         {
             '\n'
@@ -429,11 +429,11 @@ public sealed partial class FtpClient
 
     public void UploadFile(string fileName)
     {
-        this.SetTransferMode(FtpClient.TransferMode.BIN);
         if (!this.connected)
         {
             this.Connect();
         }
+        this.SetTransferMode(FtpClient.TransferMode.BIN);
         Socket socket = this.OpenDataSocket();
         this.SendCommand(StringTable.ays(1503801155) + Path.GetFileName(fileName));
         if (this.replyCode != 125 && this.replyCode != 150)

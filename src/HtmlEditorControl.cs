@@ -1692,9 +1692,9 @@ public sealed partial class HtmlEditorControl : UserControl
             case HeadingLevel.Preformatted:
                 num = 7;
                 break;
-            // Normal and any unlisted value use the same block index as Preformatted.
+            // Normal and any unlisted value use block index 0, the normal paragraph.
             default:
-                num = 7;
+                num = 0;
                 break;
         }
         bool flag = !GeneralUtil.IsNull(browser.Document);

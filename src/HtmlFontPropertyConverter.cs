@@ -213,8 +213,8 @@ internal sealed class QuadSelectionTool : ShapeTool
         }
 
         _shape.SetModified(true);
-        // Handles are dragged only while _clickCount is still 0.
-        if (_clickCount == 0)
+        // Handles are dragged only during the first press, which OnMouseDown counts as 1.
+        if (_clickCount == 1)
         {
             using (new RegionScope(form, _shape.GetPaddedBounds))
             {
@@ -225,8 +225,7 @@ internal sealed class QuadSelectionTool : ShapeTool
 
     public override void OnMouseUp(AnnotationForm form, MouseEventArgs e)
     {
-        // Any double click makes _clickCount nonzero, after which OnMouseMove no longer moves a
-        // handle.
+        // The first release ends the dragging; after it OnMouseMove no longer moves a handle.
         _clickCount++;
         if (_shape == null)
             return;

@@ -251,11 +251,11 @@ public sealed partial class IconFile
             pixelTable.Add(i.ToString(), Color.FromArgb(bits[offset + 3], bits[offset + 2], bits[offset + 1], bits[offset]));
             offset += 4;
         }
-        bits_length = width * height / 8 + offset;					//设置源数据中的数据终点位置
         int linebytes = width / 8;										//一行总共的字节数（bits）
         int mod = width % 8;										//一行上给出的像素值数量是否能铺满所有字节
         if (mod != 0) linebytes++; mod = linebytes % 4;	
         if (mod != 0) linebytes += 4 - mod;
+        bits_length = linebytes * height + offset;					//设置源数据中的数据终点位置（色彩行与掩码行一样补齐4字节）
         recv_bits = new byte[linebytes * height];				//构造色彩信息缓存
         Array.Copy(bits, bits_length, recv_bits, 0, recv_bits.Length);  //复制色彩信息数据
         for (int i = 0; i != recv_bits.Length; i++)
@@ -269,6 +269,7 @@ public sealed partial class IconFile
         {
             viewline = (height - 1 - i) * (linebytes * 8);							//每行需偏移的位数
             counter = i * bmpData.Stride;											//每行需要偏移的值					
+            offset = bits_length - linebytes * (i + 1); r = 7;						//每行色彩数据从补齐后的行首开始
             for (int j = 0; j != bmpData.Width; j++)
             {
                 byte key = bits[offset];													//颜色索引
@@ -500,6 +501,7 @@ public sealed partial class IconFile
 
             fs.Write(bitByteList[i], 0, bitByteList[i].Length);	//写picture位图数据
         }
+        fs.Seek(0, SeekOrigin.Begin);
         return fs;
     }
 
@@ -547,6 +549,7 @@ public sealed partial class IconFile
         bitmap.UnlockBits(bmpData);							//解锁位图
 
         int linebytes = bitmap.Width / 8;								//计算32图每行所占字节数
+        if (bitmap.Width % 8 != 0) linebytes++;							//不足8位的像素也占一个字节
         int mod = linebytes % 4;								//是否需要补齐
         if (mod != 0) linebytes += 4 - mod;
         byte[] bitsbuf = new byte[linebytes * height];			 //存储二进制透明信息数组
@@ -560,6 +563,7 @@ public sealed partial class IconFile
         {
             y = row * linebytes;
             i_pixelValue = row * width * 3;
+            bitCount = 0;													//每行从字节的最高位开始
 
             x = i * bmpData.Stride;
 
@@ -581,6 +585,7 @@ public sealed partial class IconFile
                 }
 
             }
+            if (bitCount != 0) bitsbuf[y] = (byte)(bitsbuf[y] << 8 - bitCount);	//行尾不足8位时左对齐
         }
         MemoryStream fa = new MemoryStream();
         System.Drawing.Bitmap newbitmap = new System.Drawing.Bitmap(10, 1, PixelFormat.Format24bppRgb);		//构造24图像

@@ -388,6 +388,7 @@ public sealed partial class ReportCollection : ISerializable
         for (int i = count - 1; i >= 0; i--)
         {
             Shapes.RemoveAt(i);
+            removed = true;
         }
 
         bool result = removed;
@@ -407,6 +408,7 @@ public sealed partial class ReportCollection : ISerializable
                 if (!bounds.Contains(Shapes[i].GetBounds()))
                 {
                     Shapes.RemoveAt(i);
+                    removed = true;
                 }
             }
         }

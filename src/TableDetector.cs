@@ -1048,13 +1048,13 @@ internal sealed class TableDetector
                         isFirst = true;
                     }
 
-                    // Each text is followed by a comma, and Trim removes only whitespace. Two
-                    // blocks give "A,B,".
+                    // Each text is followed by a comma; the last one is trimmed below. Two blocks
+                    // give "A,B".
                     tempTxt = tempTxt + block.Text + ",";
                 }
             }
             // Replaces the text taken from cell.Text earlier.
-            cellInfo.text = tempTxt.Trim();
+            cellInfo.text = tempTxt.TrimEnd(',').Trim();
             table.cells.Add(cellInfo);
         }
 

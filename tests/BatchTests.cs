@@ -263,6 +263,9 @@ public class BatchTests : IDisposable
     {
         MakeImage("page1", 40, 20);
         Load();
+        // A right-click below the rows, with none selected, opens no row menu.
+        Call("FileGrid_MouseUp", form, new MouseEventArgs(MouseButtons.Right, 1, 20, 300, 0));
+        Assert.False(((ContextMenuStrip)Field("rowContextMenu")).Visible);
         DataGridViewRow row = Grid().Rows[0];
         row.Cells[Id(1503806824)].Value = Id(1503806882);
         SetResults("recognised");
@@ -299,9 +302,15 @@ public class BatchTests : IDisposable
                 MakeImage("page1", 40, 20);
                 Load();
                 string format = UserDataStore.LoadOrCreateConfig().Set.OCRFormat;
+                // The run waits paused at its first row while the list is cleared.
+                ManualResetEvent pause = (ManualResetEvent)Field("pauseEvent");
+                pause.Reset();
 
                 Call("StartButton_Click", form, EventArgs.Empty);
                 Thread worker = (Thread)Field("workerThread");
+                PumpUntil(() => (worker.ThreadState & System.Threading.ThreadState.WaitSleepJoin) != 0);
+                Call("ClearButton_Click", form, EventArgs.Empty);
+                pause.Set();
                 PumpUntil(() => !worker.IsAlive);
 
                 Assert.Equal(format, UserDataStore.LoadOrCreateConfig().Set.OCRFormat);
@@ -311,6 +320,23 @@ public class BatchTests : IDisposable
                 SharedState.SetMainForm(null);
             }
         }
+    }
+
+    // A closed window's boxes leave the shared drop event, so a drop reaches the open window.
+    [Fact]
+    public void AFolderDroppedOnABoxFillsIt()
+    {
+        OcrBatchForm closed = new OcrBatchForm();
+        closed.Show();
+        closed.Close();
+        form.Show();
+        TextBox box = (TextBox)Field("inputPathTextBox");
+        ElevatedDragDropManager.ElevatedDragDropArgs drop = new ElevatedDragDropManager.ElevatedDragDropArgs { HWnd = box.Handle };
+        drop.Items.Add(output);
+
+        ((Delegate)typeof(ElevatedDragDropManager).GetField("ElevatedDragDrop", Private).GetValue(ElevatedDragDropManager.Instance)).DynamicInvoke(ElevatedDragDropManager.Instance, drop);
+
+        Assert.Equal(output, box.Text);
     }
 
     [Fact]

@@ -208,6 +208,9 @@ public class CaptureTests : IDisposable
             Assert.Equal(count, form.GetShapes().CountShapes());
             Click(form, "toolButton9");
             Assert.Equal(new Rectangle(130, 120, 100, 60), form.GetShapes()[0].GetBounds());
+            // Removing every shape reports that something changed.
+            Assert.True(form.GetShapes().RemoveAllItems());
+            Assert.Equal(0, form.GetShapes().CountShapes());
         }
     }
 

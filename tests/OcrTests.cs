@@ -48,7 +48,7 @@ public class OcrTests
         Assert.Equal(6, table.cells.Count);
         foreach (TableDetector.TableModels.CellInfo cell in table.cells)
         {
-            Assert.Equal(texts[cell.start_row, cell.start_column] + ",", cell.text);
+            Assert.Equal(texts[cell.start_row, cell.start_column], cell.text);
         }
     }
 

@@ -246,15 +246,18 @@ namespace VelnoVel
         private void EnableTextBoxDragDrop(TextBox textBox)
         {
             ElevatedDragDropManager.Instance.EnableDragDrop(textBox.Handle);
-            // Each call adds another handler to the shared singleton event. The HWnd test limits
-            // each box to drops on itself, and only the first dropped item is used.
-            ElevatedDragDropManager.Instance.ElevatedDragDrop += (sender, e) =>
+            // Each call adds another handler to the shared singleton event, and the box removes it
+            // when it is disposed. The HWnd test limits each box to drops on itself, and only the
+            // first dropped item is used.
+            EventHandler<ElevatedDragDropManager.ElevatedDragDropArgs> onDrop = (sender, e) =>
             {
                 if (e.HWnd == textBox.Handle && e.Items.Count > 0)
                 {
                     textBox.Text = e.Items[0];
                 }
             };
+            ElevatedDragDropManager.Instance.ElevatedDragDrop += onDrop;
+            textBox.Disposed += (sender, e) => ElevatedDragDropManager.Instance.ElevatedDragDrop -= onDrop;
         }
 
         private void InterfaceTypeDropDown_Click(object sender, EventArgs e)
@@ -577,8 +580,11 @@ namespace VelnoVel
 
                 if (image == null)
                 {
-                    row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
-                    row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
+                    Invoke((ThreadStart)(() =>
+                    {
+                        row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
+                        row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
+                    }));
                     // Returning false ends the batch loop in StartButton_Click, not just this row.
                     return false;
                 }
@@ -614,8 +620,11 @@ namespace VelnoVel
                     }
                     catch
                     {
-                        row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
-                        row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
+                        Invoke((ThreadStart)(() =>
+                        {
+                            row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
+                            row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
+                        }));
                         return false;
                     }
                     image.Dispose();
@@ -623,8 +632,11 @@ namespace VelnoVel
                     //过滤消息
                     if (SharedState.GetMainForm().ResultText.Contains(StringTable.Get(1503807247)))
                     {
-                        row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
-                        row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
+                        Invoke((ThreadStart)(() =>
+                        {
+                            row.Cells[StringTable.Get(1503806824)].Value = StringTable.Get(1503807172);
+                            row.Cells[StringTable.Get(1503806824)].Style.ForeColor = Color.FromArgb(255, 0, 102);
+                        }));
                         return false;
                     }
                     else
@@ -674,7 +686,7 @@ namespace VelnoVel
                 }));
 
                 //导出文件
-                SaveRowResult(row, config);
+                Invoke((ThreadStart)(() => SaveRowResult(row, config)));
             }
             return true;
         }
@@ -829,16 +841,26 @@ namespace VelnoVel
                     {
                         //等待信号
                         pauseEvent.WaitOne();
-                        if (fileGrid.Rows[i].Cells[StringTable.Get(1503806824)].Value.ToString() == StringTable.Get(1503806819))
+                        // The grid is read on the UI thread, where a clear of the list may have
+                        // removed the row.
+                        DataGridViewRow row = null;
+                        Invoke((ThreadStart)(() =>
+                        {
+                            if (i < fileGrid.Rows.Count && fileGrid.Rows[i].Cells[StringTable.Get(1503806824)].Value.ToString() == StringTable.Get(1503806819)) row = fileGrid.Rows[i];
+                        }));
+                        if (row != null)
                         {
                             //图片文字转换
-                            if (!ProcessRow(fileGrid.Rows[i], config)) break;
+                            if (!ProcessRow(row, config)) break;
                         }
                     }
 
                     //结束后
-                    StartButton.Text = StringTable.Get(1503817390);
-                    SavePackedResult(config);
+                    Invoke((ThreadStart)(() =>
+                    {
+                        StartButton.Text = StringTable.Get(1503817390);
+                        if (fileGrid.Rows.Count > 0) SavePackedResult(config);
+                    }));
 
                     //返回配置格式化
                     config.Set.OCRFormat = savedOcrFormat;
@@ -1023,7 +1045,7 @@ namespace VelnoVel
                         break;
                     }
                 }
-                if (selectedIndex == GetRowIndexAtY(e.Y))
+                if (selectedIndex != -1 && selectedIndex == GetRowIndexAtY(e.Y))
                 {
                     rowContextMenu.Show(fileGrid, e.Location);
                     return;
